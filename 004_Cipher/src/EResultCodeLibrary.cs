@@ -1,0 +1,32 @@
+/// <summary>
+/// SUCCESS is 0, and the other codes are positions in the list. Append new codes at the end so
+/// existing values do not change.
+/// </summary>
+public enum EResultCodeLibrary
+{
+	SUCCESS,
+	ERR_INVALID_ARGS,
+	ERR_SEQUENCE,
+	ERR_USAGE,
+	ERR_NOT_INSTANCED,
+	ERR_DUPLICATE,
+	ERR_FILE_READ,
+	ERR_FILE_WRITE,
+	ERR_FILE_NOT_EXISTS,
+	ERR_ASSTBNDL_WWW_REQUEST,
+	ERR_ASSTBNDL_NOW_LOADING,
+	ERR_ASSTBNDL_LOAD_FAILED,
+	ERR_SQNCR_IS_NOT_RUNNING,
+	ERR_SQNCR_NULL_INITIALIZER,
+	ERR_EVNT_ALREADY_REGISTED_KEY,
+	ERR_EVNT_NOT_REGISTED_KEY,
+	/// <summary>
+	/// RET_EVNT_STACK_EXECTOR_BREAK is a status and not an error, but it is still a value other
+	/// than SUCCESS.
+	/// </summary>
+	RET_EVNT_STACK_EXECTOR_BREAK,
+	ERR_TASK_ALREADY_REGISTED_KEY,
+	ERR_TASK_NOT_REGISTED_KEY,
+	ERR_STATE_ALREADY_REGISTED_KEY,
+	ERR_STATE_NOT_REGISTED_KEY
+}

@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace MasterDataTown
+{
+    //-------------------------------------------------------------------------
+    public class LcDataTownInfo
+    {
+        public int StageId { get; set; }
+        public Dictionary<EFacilityType, int> FacilityLevel = new Dictionary<EFacilityType, int>();
+    }
+}
