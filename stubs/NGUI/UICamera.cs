@@ -1,0 +1,68 @@
+// Stand-in for NGUI's UICamera: the event source of the interface. There is no touch screen; the
+// start names what is touched (Click, Type) and UICamera sends the events to that object as NGUI
+// would: OnPress(true), OnPress(false), OnClick through SendMessage, which runs UIButton.onClick,
+// UIToggle and the game's own OnClick handlers.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UICamera : MonoBehaviour
+{
+	public static List<UICamera> list = new List<UICamera>();
+	public static GameObject hoveredObject;
+	public static Camera currentCamera;
+
+	public bool useMouse = true;
+	public bool useTouch = true;
+
+	void OnEnable()
+	{
+		if (!list.Contains(this)) list.Add(this);
+	}
+
+	void OnDisable()
+	{
+		list.Remove(this);
+	}
+
+	// The camera that takes input now: the first enabled one with touch or mouse on.
+	private static UICamera InputCamera()
+	{
+		return list.Find(c => c != null && c.enabled && (c.useTouch || c.useMouse));
+	}
+
+	// The active object of that name, if a camera takes input and its collider (if any) is on.
+	private static GameObject Target(string aName)
+	{
+		UICamera camera = InputCamera();
+		if (camera == null) return null;
+		GameObject target = GameObject.Find(aName);
+		if (target == null || !target.activeInHierarchy) return null;
+		Collider c = target.GetComponent<Collider>();
+		if (c != null && !c.enabled) return null;
+		currentCamera = camera.GetComponent<Camera>();
+		hoveredObject = target;
+		return target;
+	}
+
+	// A tap on the named active object: false when there is none or no camera takes input.
+	public static bool Click(string aName)
+	{
+		GameObject target = Target(aName);
+		if (target == null) return false;
+		target.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+		target.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+		target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+		return true;
+	}
+
+	// Text typed into the named active UIInput and sent with return.
+	public static bool Type(string aName, string aText)
+	{
+		GameObject target = Target(aName);
+		UIInput input = target != null ? target.GetComponent<UIInput>() : null;
+		if (input == null || !input.enabled) return false;
+		input.value = aText;
+		input.Submit();
+		return true;
+	}
+}
