@@ -5,7 +5,8 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public abstract class UITweener : MonoBehaviour
+// Not abstract, so that a scene field of this type can be filled with a plain one (which moves nothing).
+public class UITweener : MonoBehaviour
 {
 	public enum Style { Once, Loop, PingPong }
 
@@ -93,7 +94,7 @@ public abstract class UITweener : MonoBehaviour
 		OnUpdate(animationCurve != null ? animationCurve.Evaluate(aFactor) : aFactor);
 	}
 
-	protected abstract void OnUpdate(float aFactor);
+	protected virtual void OnUpdate(float aFactor) {}
 }
 
 // Fades the widget or panel on its object (or only its own value when there is none).
