@@ -427,7 +427,7 @@ public sealed partial class PrpgSerializer : TypeModel
 		}
 		// Field 1 is written even when false, so the receiver always gets an explicit value.
 		bool overwrite = obj.overwrite;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteBoolean(overwrite, writer);
 		// Unknown fields kept from an earlier read go after the known ones.
 		ProtoWriter.AppendExtensionData(obj, writer);
@@ -477,7 +477,7 @@ public sealed partial class PrpgSerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(C2S_SetUserChapterData), obj.GetType());
 		}
 		long user_id = obj.user_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(user_id, writer);
 		ChapterData chapter_data = obj.chapter_data;
 		// A null chapter_data writes nothing at all. On reading, its absence leaves the target's
@@ -557,7 +557,7 @@ public sealed partial class PrpgSerializer : TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof(C2S_SetUserStageData), obj.GetType());
 		}
 		long user_id = obj.user_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(user_id, writer);
 		StageData stage_data = obj.stage_data;
 		// A null stage_data writes nothing, so the reader keeps whatever stage_data the target
@@ -637,19 +637,19 @@ public sealed partial class PrpgSerializer : TypeModel
 		// Fields 1, 2, 4, 5 and 6 are always written, even when zero. Fields 9 to 11 further down
 		// are written only when they differ from 0 or false.
 		long user_id = obj.user_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(user_id, writer);
 		int map_id = obj.map_id;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(map_id, writer);
 		int stage_id = obj.stage_id;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(stage_id, writer);
 		int dungeon_id = obj.dungeon_id;
-		ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(dungeon_id, writer);
 		int floor_id = obj.floor_id;
-		ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(floor_id, writer);
 		// A null or empty list writes nothing. Each id gets its own header, so 5 and 300 become
 		// 0x38 0x05 0x38 0xAC 0x02.
@@ -658,7 +658,7 @@ public sealed partial class PrpgSerializer : TypeModel
 		{
 			foreach (long friendId in friend_id)
 			{
-				ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
 				ProtoWriter.WriteInt64(friendId, writer);
 			}
 		}
@@ -682,20 +682,20 @@ public sealed partial class PrpgSerializer : TypeModel
 		// while a reader filling an existing object keeps the old value.
 		if (exp_max != 0)
 		{
-			ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(exp_max, writer);
 		}
 		bool enter_flg = obj.enter_flg;
 		// Only true is written, for the same reason as exp_max above.
 		if (enter_flg)
 		{
-			ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
 			ProtoWriter.WriteBoolean(enter_flg, writer);
 		}
 		int event_dungeon_id = obj.event_dungeon_id;
 		if (event_dungeon_id != 0)
 		{
-			ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(event_dungeon_id, writer);
 		}
 		List<ItemInfo> start_use_item_info = obj.start_use_item_info;
@@ -790,7 +790,7 @@ public sealed partial class PrpgSerializer : TypeModel
 				if (reader.WireType == WireType.String)
 				{
 					SubItemToken token = ProtoReader.StartSubItem(reader);
-					while (ProtoReader.HasSubValue(WireType.Varint, reader))
+					while (ProtoReader.HasSubValue(WireType.Variant, reader))
 					{
 						list.Add(reader.ReadInt64());
 					}

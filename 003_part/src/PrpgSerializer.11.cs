@@ -11,7 +11,7 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
         long userId = message.user_id;
         // user_id is always written, even when 0. As a varint, 300 encodes as tag 0x08 followed by
         // 0xAC 0x02.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt64(userId, writer);
         Protocol.ItemInfo createItem = message.create_item_info;
         if (createItem != null) {
@@ -134,7 +134,7 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
         if (message.GetType() != typeof(Protocol.C2S_SynthesisUserItem))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Protocol.C2S_SynthesisUserItem), message.GetType());
         long userId = message.user_id;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt64(userId, writer);
         Protocol.ItemInfo baseItem = message.base_item_info;
         if (baseItem != null) {
@@ -233,7 +233,7 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
         if (message.GetType() != typeof(Protocol.C2S_UpdateUserFacebookFriend))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Protocol.C2S_UpdateUserFacebookFriend), message.GetType());
         long userId = message.user_id;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt64(userId, writer);
         System.Collections.Generic.List<long> friendIds = message.facebook_id;
         if (friendIds != null) {
@@ -244,7 +244,7 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
                     friendId = enumerator.Current;
                     // Each id gets its own header (tag byte 0x10), which is the unpacked form. The
                     // reader also accepts packed input.
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
                     ProtoBuf.ProtoWriter.WriteInt64(friendId, writer);
                 }
             }
@@ -254,12 +254,12 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
         // field leaves the property untouched, so 0 and false cost no bytes. A negative list_no
         // takes ten bytes as an int32 varint, and header 3 is the tag byte 0x18.
         if (listNo != 0) {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(listNo, writer);
         }
         bool isLast = message.is_last;
         if (isLast) {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteBoolean(isLast, writer);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData(message, writer);
@@ -302,7 +302,7 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
                     // The packed block is length-prefixed. HasSubValue stays true until that
                     // length is used up, so an empty block adds nothing.
                     ProtoBuf.SubItemToken packedToken = ProtoBuf.ProtoReader.StartSubItem(reader);
-                    while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, reader))
+                    while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader))
                         friendIds.Add(reader.ReadInt64());
                     ProtoBuf.ProtoReader.EndSubItem(packedToken, reader);
                 }
@@ -350,7 +350,7 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
         if (message.GetType() != typeof(Protocol.C2S_UpdateUserItem))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Protocol.C2S_UpdateUserItem), message.GetType());
         long userId = message.user_id;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt64(userId, writer);
         System.Collections.Generic.List<Protocol.ItemInfo> addItems = message.add_item_info;
         if (addItems != null) {
@@ -383,12 +383,12 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
         Protocol.ChangeItemReason reason = message.change_item_reason;
         // change_item_reason is always written, even as 0, unlike list_no and is_last in the
         // friend message.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
         Protocol.ChangeItemReason reasonValue = reason;
-        if (reasonValue != Protocol.ChangeItemReason.NULL) {
-            if (reasonValue == Protocol.ChangeItemReason.POPUP)
+        if (reasonValue != Protocol.ChangeItemReason.CHANGE_ITEM_REASON_NONE) {
+            if (reasonValue == Protocol.ChangeItemReason.CHANGE_ITEM_REASON_TRASH)
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
-            else if (reasonValue == Protocol.ChangeItemReason.NO_POPUP)
+            else if (reasonValue == Protocol.ChangeItemReason.CHANGEE_ITEM_REASON_DELIVERY)
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
             else
                 ProtoBuf.ProtoWriter.ThrowEnumException(writer, reasonValue);
@@ -464,13 +464,13 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
                 // number throws rather than being stored as a raw cast.
                 if (reasonValue != 0) {
                     if (reasonValue == 1)
-                        reason = Protocol.ChangeItemReason.POPUP;
+                        reason = Protocol.ChangeItemReason.CHANGE_ITEM_REASON_TRASH;
                     else if (reasonValue == 2)
-                        reason = Protocol.ChangeItemReason.NO_POPUP;
+                        reason = Protocol.ChangeItemReason.CHANGEE_ITEM_REASON_DELIVERY;
                     else
                         reader.ThrowEnumException(typeof(Protocol.ChangeItemReason), reasonValue);
                 } else
-                    reason = Protocol.ChangeItemReason.NULL;
+                    reason = Protocol.ChangeItemReason.CHANGE_ITEM_REASON_NONE;
                 message.change_item_reason = reason;
                 break;
                 default: if (message == null) {
@@ -498,19 +498,19 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
         if (message.GetType() != typeof(Protocol.C2S_UseUserGem))
             ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(Protocol.C2S_UseUserGem), message.GetType());
         long userId = message.user_id;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt64(userId, writer);
         Protocol.DungeonBuyType buyType = message.buy_type;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         Protocol.DungeonBuyType buyTypeValue = buyType;
-        if (buyTypeValue != Protocol.DungeonBuyType.DUNGEON_TYPE_CRYSTAL_INCREASE) {
-            if (buyTypeValue == Protocol.DungeonBuyType.DUNGEON_TYPE_HP)
+        if (buyTypeValue != Protocol.DungeonBuyType.BUY_TYPE_NONE) {
+            if (buyTypeValue == Protocol.DungeonBuyType.BUY_TYPE_HP_RECOVER)
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
-            else if (buyTypeValue == Protocol.DungeonBuyType.DUNGEON_TYPE_ATK)
+            else if (buyTypeValue == Protocol.DungeonBuyType.BUY_TYPE_MONSTER_KILL)
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
-            else if (buyTypeValue == Protocol.DungeonBuyType.DUNGEON_TYPE_KEYBOX_POINT)
+            else if (buyTypeValue == Protocol.DungeonBuyType.BUY_TYPE_SEND_WAREHOUSE)
                 ProtoBuf.ProtoWriter.WriteInt32(3, writer);
-            else if (buyTypeValue == Protocol.DungeonBuyType.DUNGEON_TYPE_EP)
+            else if (buyTypeValue == Protocol.DungeonBuyType.BUY_TYPE_ESCAPE)
                 ProtoBuf.ProtoWriter.WriteInt32(4, writer);
             else
                 ProtoBuf.ProtoWriter.ThrowEnumException(writer, buyTypeValue);
@@ -519,7 +519,7 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
         // param is always written, including 0 and negative values; a negative one takes ten
         // bytes.
         int param = message.param;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(param, writer);
         System.Collections.Generic.List<Protocol.ItemInfo> bagItems = message.bag_item;
         if (bagItems != null) {
@@ -564,19 +564,19 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
                 int buyTypeValue = default(int);
                 buyTypeValue = reader.ReadInt32();
                 if (buyTypeValue == 0) {
-                    buyType = Protocol.DungeonBuyType.DUNGEON_TYPE_CRYSTAL_INCREASE;
+                    buyType = Protocol.DungeonBuyType.BUY_TYPE_NONE;
                     message.buy_type = buyType;
                 } else if (buyTypeValue == 1) {
-                    buyType = Protocol.DungeonBuyType.DUNGEON_TYPE_HP;
+                    buyType = Protocol.DungeonBuyType.BUY_TYPE_HP_RECOVER;
                     message.buy_type = buyType;
                 } else if (buyTypeValue == 2) {
-                    buyType = Protocol.DungeonBuyType.DUNGEON_TYPE_ATK;
+                    buyType = Protocol.DungeonBuyType.BUY_TYPE_MONSTER_KILL;
                     message.buy_type = buyType;
                 } else if (buyTypeValue == 3) {
-                    buyType = Protocol.DungeonBuyType.DUNGEON_TYPE_KEYBOX_POINT;
+                    buyType = Protocol.DungeonBuyType.BUY_TYPE_SEND_WAREHOUSE;
                     message.buy_type = buyType;
                 } else if (buyTypeValue == 4) {
-                    buyType = Protocol.DungeonBuyType.DUNGEON_TYPE_EP;
+                    buyType = Protocol.DungeonBuyType.BUY_TYPE_ESCAPE;
                     message.buy_type = buyType;
                 } else {
                     reader.ThrowEnumException(typeof(Protocol.DungeonBuyType), buyTypeValue);
@@ -632,11 +632,11 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
     /// writers.
     /// </summary>
     private static void Write(Protocol.ChangeItemReason value, ProtoBuf.ProtoWriter writer) {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
-        if (value != Protocol.ChangeItemReason.NULL) {
-            if (value == Protocol.ChangeItemReason.POPUP)
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
+        if (value != Protocol.ChangeItemReason.CHANGE_ITEM_REASON_NONE) {
+            if (value == Protocol.ChangeItemReason.CHANGE_ITEM_REASON_TRASH)
                 ProtoBuf.ProtoWriter.WriteInt32(1, writer);
-            else if (value == Protocol.ChangeItemReason.NO_POPUP)
+            else if (value == Protocol.ChangeItemReason.CHANGEE_ITEM_REASON_DELIVERY)
                 ProtoBuf.ProtoWriter.WriteInt32(2, writer);
             else
                 ProtoBuf.ProtoWriter.ThrowEnumException(writer, value);
@@ -654,14 +654,14 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
         rawValue = reader.ReadInt32();
         if (rawValue != 0) {
             if (rawValue == 1)
-                result = Protocol.ChangeItemReason.POPUP;
+                result = Protocol.ChangeItemReason.CHANGE_ITEM_REASON_TRASH;
             else if (rawValue == 2)
-                result = Protocol.ChangeItemReason.NO_POPUP;
+                result = Protocol.ChangeItemReason.CHANGEE_ITEM_REASON_DELIVERY;
             else {
                 reader.ThrowEnumException(typeof(Protocol.ChangeItemReason), rawValue);
             }
         } else {
-            result = Protocol.ChangeItemReason.NULL;
+            result = Protocol.ChangeItemReason.CHANGE_ITEM_REASON_NONE;
         }
         return result;
     }
@@ -675,19 +675,19 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
         int mapId = message.map_id;
         // Field numbers are 1, 3 and 4. Field 2 is not handled, so on read it reaches the default
         // case and lands in extension data.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(mapId, writer);
         Protocol.MapState state = message.state;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
         Protocol.MapState stateValue = state;
         // NOT_STAGE_MAP is the only member that can be written, as 0. Any other MapState throws
         // here, and any nonzero number throws on read.
-        if (stateValue == Protocol.MapState.NOT_STAGE_MAP)
+        if (stateValue == Protocol.MapState.MAP_STATE_NONE)
             ProtoBuf.ProtoWriter.WriteInt32(0, writer);
         else
             ProtoBuf.ProtoWriter.ThrowEnumException(writer, stateValue);
         int flag = message.flag;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteInt32(flag, writer);
         ProtoBuf.ProtoWriter.AppendExtensionData(message, writer);
     }
@@ -722,7 +722,7 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
                 Protocol.MapState state = default(Protocol.MapState);
                 number = reader.ReadInt32();
                 if (number == 0)
-                    state = Protocol.MapState.NOT_STAGE_MAP;
+                    state = Protocol.MapState.MAP_STATE_NONE;
                 else
                     reader.ThrowEnumException(typeof(Protocol.MapState), number);
                 message.state = state;

@@ -21,13 +21,13 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof (CoffinData), actual.GetType());
 		}
 		long coffin_id = obj.coffin_id;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(coffin_id, writer);
 		int coffin_apper_no = obj.coffin_apper_no;
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(coffin_apper_no, writer);
 		long user_id = obj.user_id;
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(user_id, writer);
 		string name = obj.name;
 		if (name != null)
@@ -38,13 +38,13 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
 		int death_position_x = obj.death_position_x;
 		if (death_position_x != 0)
 			{
-				ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 				ProtoWriter.WriteInt32(death_position_x, writer);
 			}
 		int death_position_y = obj.death_position_y;
 		if (death_position_y != 0)
 			{
-				ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 				ProtoWriter.WriteInt32(death_position_y, writer);
 			}
 		// Unknown fields kept from an earlier read are written back, so data from a newer peer
@@ -165,10 +165,10 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof (CoffinGetData), actual.GetType());
 		}
 		long coffin_id = obj.coffin_id;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(coffin_id, writer);
 		int coffin_apper_no = obj.coffin_apper_no;
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(coffin_apper_no, writer);
 		ProtoWriter.AppendExtensionData(obj, writer);
 	}
@@ -231,10 +231,10 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
 			TypeModel.ThrowUnexpectedSubtype(typeof (CoffinMailData), actual.GetType());
 		}
 		long coffin_id = obj.coffin_id;
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(coffin_id, writer);
 		long user_id = obj.user_id;
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(user_id, writer);
 		string name = obj.name;
 		if (name != null)
@@ -259,31 +259,31 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
 		int death_position_x = obj.death_position_x;
 		if (death_position_x != 0)
 			{
-				ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 				ProtoWriter.WriteInt32(death_position_x, writer);
 			}
 		int death_position_y = obj.death_position_y;
 		if (death_position_y != 0)
 			{
-				ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 				ProtoWriter.WriteInt32(death_position_y, writer);
 			}
 		int death_date = obj.death_date;
 		if (death_date != 0)
 			{
-				ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
 				ProtoWriter.WriteInt32(death_date, writer);
 			}
 		int read_date = obj.read_date;
 		if (read_date != 0)
 			{
-				ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
 				ProtoWriter.WriteInt32(read_date, writer);
 			}
 		int item_get_date = obj.item_get_date;
 		if (item_get_date != 0)
 			{
-				ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
 				ProtoWriter.WriteInt32(item_get_date, writer);
 			}
 		ProtoWriter.AppendExtensionData(obj, writer);
@@ -435,22 +435,20 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
 
 	/// <summary>
 	/// Enum values go on the wire as field 1 with the number picked here, not the C# underlying
-	/// value; unlisted members throw. Only three Consts members are writable, so
-	/// ALLIANCE_ENTRY_MAX, DUNGEON_BUY_INTERVAL and DUNGEON_BUY_MAX can be read but writing them
-	/// throws.
+	/// value; unlisted members throw.
 	/// </summary>
 	private static void Write(Consts value, ProtoWriter writer)
 	{
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		switch (value)
 		{
-		case Consts.ALLIANCE_CHECK_CREATE_INTERVAL:
+		case Consts.SYNTHESIS_MATERIAL_MAX_NUM:
 			ProtoWriter.WriteInt32(10, writer);
 			return;
-		case Consts.ALLIANCE_CANDIDATE_MAX:
+		case Consts.ITEM_LEVEL_MAX:
 			ProtoWriter.WriteInt32(99, writer);
 			return;
-		case Consts.DUNGEON_BASE_MOVE_MIN:
+		case Consts.SKILL_SLOT_MAX_NUM:
 			ProtoWriter.WriteInt32(3, writer);
 			return;
 		default:
@@ -459,7 +457,7 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
 		}
 	}
 	/// <summary>
-	/// Reading accepts 3, 10, 99, 100, 101 and 102; any other number throws through
+	/// Reading accepts 3, 10 and 99; any other number throws through
 	/// ThrowEnumException, so a new constant must be added here before a peer sends it.
 	/// </summary>
 	private static Consts Read(Consts value, ProtoReader reader)
@@ -469,26 +467,17 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
 		switch (num)
 		{
 		case 10:
-			result = Consts.ALLIANCE_CHECK_CREATE_INTERVAL;
+			result = Consts.SYNTHESIS_MATERIAL_MAX_NUM;
 			break;
 		default:
 			switch (num)
 			{
 			case 99:
-				result = Consts.ALLIANCE_CANDIDATE_MAX;
-				break;
-			case 100:
-				result = Consts.ALLIANCE_ENTRY_MAX;
-				break;
-			case 101:
-				result = Consts.DUNGEON_BUY_INTERVAL;
-				break;
-			case 102:
-				result = Consts.DUNGEON_BUY_MAX;
+				result = Consts.ITEM_LEVEL_MAX;
 				break;
 			default:
 				// The value 3 is matched in this inner default branch; moving the check elsewhere
-				// must keep 3 mapping to DUNGEON_BASE_MOVE_MIN and every other unmatched number
+				// must keep 3 mapping to SKILL_SLOT_MAX_NUM and every other unmatched number
 				// throwing.
 				if (num != 3)
 				{
@@ -496,7 +485,7 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
 				}
 				else
 				{
-					result = Consts.DUNGEON_BASE_MOVE_MIN;
+					result = Consts.SKILL_SLOT_MAX_NUM;
 				}
 				break;
 			}
@@ -510,40 +499,40 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
 	/// </summary>
 	private static void Write(CriticalCode value, ProtoWriter writer)
 	{
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		switch (value)
 		{
-		case CriticalCode.OK:
+		case CriticalCode.RESULT_CODE_SUCCESS:
 			ProtoWriter.WriteInt32(0, writer);
 			return;
-		case CriticalCode.NG:
+		case CriticalCode.RESULT_CODE_ERROR_PROTBUF:
 			ProtoWriter.WriteInt32(1, writer);
 			return;
-		case CriticalCode.SESSION:
+		case CriticalCode.RESULT_CODE_ERROR_CRYPT:
 			ProtoWriter.WriteInt32(2, writer);
 			return;
-		case CriticalCode.CANNOT_CREATE_MORE:
+		case CriticalCode.RESULT_CODE_ERROR_NO_REQUEST:
 			ProtoWriter.WriteInt32(3, writer);
 			return;
-		case CriticalCode.CANNOT_ENTRY_MORE:
+		case CriticalCode.RESULT_CODE_ERROR_NO_HANDLER:
 			ProtoWriter.WriteInt32(4, writer);
 			return;
-		case CriticalCode.ALREADY_ENTERED:
+		case CriticalCode.RESULT_CODE_ERROR_EXCEPTION:
 			ProtoWriter.WriteInt32(5, writer);
 			return;
-		case CriticalCode.NOT_LEADER:
+		case CriticalCode.RESULT_CODE_ERROR_NOT_INITIALIZED:
 			ProtoWriter.WriteInt32(6, writer);
 			return;
-		case CriticalCode.NOT_MATCH:
+		case CriticalCode.RESULT_CODE_ERROR_AUTH_TICKET_CRITICAL:
 			ProtoWriter.WriteInt32(7, writer);
 			return;
-		case CriticalCode.CANNOT_FURTHER:
+		case CriticalCode.RESULT_CODE_ERROR_AUTH_TICKET_EXPIRE_CRITICAL:
 			ProtoWriter.WriteInt32(8, writer);
 			return;
-		case CriticalCode.NO_AP:
+		case CriticalCode.RESULT_CODE_ERROR_M_VERSION:
 			ProtoWriter.WriteInt32(9, writer);
 			return;
-		case CriticalCode.CANNOT_BATTLE:
+		case CriticalCode.RESULT_CODE_ERROR_ILLEGAL_REQ_ORDER:
 			ProtoWriter.WriteInt32(10, writer);
 			return;
 		default:
@@ -561,37 +550,37 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
 		switch (num)
 		{
 		case 0:
-			result = CriticalCode.OK;
+			result = CriticalCode.RESULT_CODE_SUCCESS;
 			return result;
 		case 1:
-			result = CriticalCode.NG;
+			result = CriticalCode.RESULT_CODE_ERROR_PROTBUF;
 			return result;
 		case 2:
-			result = CriticalCode.SESSION;
+			result = CriticalCode.RESULT_CODE_ERROR_CRYPT;
 			return result;
 		case 3:
-			result = CriticalCode.CANNOT_CREATE_MORE;
+			result = CriticalCode.RESULT_CODE_ERROR_NO_REQUEST;
 			return result;
 		case 4:
-			result = CriticalCode.CANNOT_ENTRY_MORE;
+			result = CriticalCode.RESULT_CODE_ERROR_NO_HANDLER;
 			return result;
 		case 5:
-			result = CriticalCode.ALREADY_ENTERED;
+			result = CriticalCode.RESULT_CODE_ERROR_EXCEPTION;
 			return result;
 		case 6:
-			result = CriticalCode.NOT_LEADER;
+			result = CriticalCode.RESULT_CODE_ERROR_NOT_INITIALIZED;
 			return result;
 		case 7:
-			result = CriticalCode.NOT_MATCH;
+			result = CriticalCode.RESULT_CODE_ERROR_AUTH_TICKET_CRITICAL;
 			return result;
 		case 8:
-			result = CriticalCode.CANNOT_FURTHER;
+			result = CriticalCode.RESULT_CODE_ERROR_AUTH_TICKET_EXPIRE_CRITICAL;
 			return result;
 		case 9:
-			result = CriticalCode.NO_AP;
+			result = CriticalCode.RESULT_CODE_ERROR_M_VERSION;
 			return result;
 		case 10:
-			result = CriticalCode.CANNOT_BATTLE;
+			result = CriticalCode.RESULT_CODE_ERROR_ILLEGAL_REQ_ORDER;
 			return result;
 		}
 		reader.ThrowEnumException(typeof(CriticalCode), num);
@@ -603,22 +592,22 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
 	/// </summary>
 	private static void Write(DungeonBuyType value, ProtoWriter writer)
 	{
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		switch (value)
 		{
-		case DungeonBuyType.CRYSTAL:
+		case DungeonBuyType.BUY_TYPE_NONE:
 			ProtoWriter.WriteInt32(0, writer);
 			return;
-		case DungeonBuyType.MONEY:
+		case DungeonBuyType.BUY_TYPE_HP_RECOVER:
 			ProtoWriter.WriteInt32(1, writer);
 			return;
-		case DungeonBuyType.MEDAL:
+		case DungeonBuyType.BUY_TYPE_MONSTER_KILL:
 			ProtoWriter.WriteInt32(2, writer);
 			return;
-		case DungeonBuyType.HONOR:
+		case DungeonBuyType.BUY_TYPE_SEND_WAREHOUSE:
 			ProtoWriter.WriteInt32(3, writer);
 			return;
-		case DungeonBuyType.AD:
+		case DungeonBuyType.BUY_TYPE_ESCAPE:
 			ProtoWriter.WriteInt32(4, writer);
 			return;
 		default:
@@ -633,19 +622,19 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
 		switch (num)
 		{
 		case 0:
-			result = DungeonBuyType.CRYSTAL;
+			result = DungeonBuyType.BUY_TYPE_NONE;
 			return result;
 		case 1:
-			result = DungeonBuyType.MONEY;
+			result = DungeonBuyType.BUY_TYPE_HP_RECOVER;
 			return result;
 		case 2:
-			result = DungeonBuyType.MEDAL;
+			result = DungeonBuyType.BUY_TYPE_MONSTER_KILL;
 			return result;
 		case 3:
-			result = DungeonBuyType.HONOR;
+			result = DungeonBuyType.BUY_TYPE_SEND_WAREHOUSE;
 			return result;
 		case 4:
-			result = DungeonBuyType.AD;
+			result = DungeonBuyType.BUY_TYPE_ESCAPE;
 			return result;
 		}
 		reader.ThrowEnumException(typeof(DungeonBuyType), num);
@@ -657,37 +646,37 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
 	/// </summary>
 	private static void Write(FacilitiesType value, ProtoWriter writer)
 	{
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		switch (value)
 		{
-		case FacilitiesType.GACHA:
+		case FacilitiesType.FACILITIES_TYPE_NONE:
 			ProtoWriter.WriteInt32(0, writer);
 			return;
-		case FacilitiesType.DUNGEON:
+		case FacilitiesType.FACILITIES_TYPE_SHOP:
 			ProtoWriter.WriteInt32(1, writer);
 			return;
-		case FacilitiesType.DUNGEON_DUNGEON:
+		case FacilitiesType.FACILITIES_TYPE_CHURCH:
 			ProtoWriter.WriteInt32(2, writer);
 			return;
-		case FacilitiesType.BINGO:
+		case FacilitiesType.FACILITIES_TYPE_BLACKSMITH:
 			ProtoWriter.WriteInt32(3, writer);
 			return;
-		case FacilitiesType.CHECK:
+		case FacilitiesType.FACILITIES_TYPE_GACHA:
 			ProtoWriter.WriteInt32(4, writer);
 			return;
-		case FacilitiesType.RANK:
+		case FacilitiesType.FACILITIES_TYPE_PUB:
 			ProtoWriter.WriteInt32(5, writer);
 			return;
-		case FacilitiesType.LIVE:
+		case FacilitiesType.FACILITIES_TYPE_PARK:
 			ProtoWriter.WriteInt32(6, writer);
 			return;
-		case FacilitiesType.SHOP:
+		case FacilitiesType.FACILITIES_TYPE_MAP:
 			ProtoWriter.WriteInt32(7, writer);
 			return;
-		case FacilitiesType.MONEY_DUNGEON:
+		case FacilitiesType.FACILITIES_TYPE_EVENT_D:
 			ProtoWriter.WriteInt32(8, writer);
 			return;
-		case FacilitiesType.STORE_INCREASE_LEFT:
+		case FacilitiesType.FACILITIES_TYPE_POT:
 			ProtoWriter.WriteInt32(9, writer);
 			return;
 		default:
@@ -702,34 +691,34 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
 		switch (num)
 		{
 		case 0:
-			result = FacilitiesType.GACHA;
+			result = FacilitiesType.FACILITIES_TYPE_NONE;
 			return result;
 		case 1:
-			result = FacilitiesType.DUNGEON;
+			result = FacilitiesType.FACILITIES_TYPE_SHOP;
 			return result;
 		case 2:
-			result = FacilitiesType.DUNGEON_DUNGEON;
+			result = FacilitiesType.FACILITIES_TYPE_CHURCH;
 			return result;
 		case 3:
-			result = FacilitiesType.BINGO;
+			result = FacilitiesType.FACILITIES_TYPE_BLACKSMITH;
 			return result;
 		case 4:
-			result = FacilitiesType.CHECK;
+			result = FacilitiesType.FACILITIES_TYPE_GACHA;
 			return result;
 		case 5:
-			result = FacilitiesType.RANK;
+			result = FacilitiesType.FACILITIES_TYPE_PUB;
 			return result;
 		case 6:
-			result = FacilitiesType.LIVE;
+			result = FacilitiesType.FACILITIES_TYPE_PARK;
 			return result;
 		case 7:
-			result = FacilitiesType.SHOP;
+			result = FacilitiesType.FACILITIES_TYPE_MAP;
 			return result;
 		case 8:
-			result = FacilitiesType.MONEY_DUNGEON;
+			result = FacilitiesType.FACILITIES_TYPE_EVENT_D;
 			return result;
 		case 9:
-			result = FacilitiesType.STORE_INCREASE_LEFT;
+			result = FacilitiesType.FACILITIES_TYPE_POT;
 			return result;
 		}
 		reader.ThrowEnumException(typeof(FacilitiesType), num);
@@ -742,19 +731,19 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
 	/// </summary>
 	private static void Write(Failed_reason value, ProtoWriter writer)
 	{
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		switch (value)
 		{
-		case Failed_reason.Failed_None:
+		case Failed_reason.FAILED_REASON_NONE:
 			ProtoWriter.WriteInt32(0, writer);
 			return;
-		case Failed_reason.Failed_Prize:
+		case Failed_reason.FAILED_REASON_MONSTER:
 			ProtoWriter.WriteInt32(1, writer);
 			return;
-		case Failed_reason.Failed_Timeout:
+		case Failed_reason.FAILED_REASON_HUNGRY:
 			ProtoWriter.WriteInt32(2, writer);
 			return;
-		case Failed_reason.Failed_IndexMiss:
+		case Failed_reason.FAILED_REASON_RETIRE:
 			ProtoWriter.WriteInt32(3, writer);
 			return;
 		default:
@@ -769,16 +758,16 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
 		switch (num)
 		{
 		case 0:
-			result = Failed_reason.Failed_None;
+			result = Failed_reason.FAILED_REASON_NONE;
 			return result;
 		case 1:
-			result = Failed_reason.Failed_Prize;
+			result = Failed_reason.FAILED_REASON_MONSTER;
 			return result;
 		case 2:
-			result = Failed_reason.Failed_Timeout;
+			result = Failed_reason.FAILED_REASON_HUNGRY;
 			return result;
 		case 3:
-			result = Failed_reason.Failed_IndexMiss;
+			result = Failed_reason.FAILED_REASON_RETIRE;
 			return result;
 		}
 		reader.ThrowEnumException(typeof(Failed_reason), num);

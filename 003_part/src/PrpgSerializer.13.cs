@@ -15,55 +15,55 @@ public sealed partial class PrpgSerializer : TypeModel {
             // wire, so any derived instance throws here instead of being written partially.
             TypeModel.ThrowUnexpectedSubtype(typeof(Protocol.FailedData), value.GetType());
         }
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         // The wire numbers are spaced by ten (FINISHED is 10, VERSION_UP is 140) and are listed
         // here explicitly, so the numeric value of the C# enum member never reaches the wire.
         // Reordering the enum is harmless, but changing a number here breaks agreement with the
         // peer and with the matching Read.
         switch (value.result_dungeon) {
-            case Protocol.ResultDungeon.UNDEFINED:
+            case Protocol.ResultDungeon.TX_DG_RESULT_R000:
                 ProtoWriter.WriteInt32(0, writer);
                 break;
-            case Protocol.ResultDungeon.FINISHED:
+            case Protocol.ResultDungeon.TX_DG_RESULT_R010:
                 ProtoWriter.WriteInt32(10, writer);
                 break;
-            case Protocol.ResultDungeon.RETREATED:
+            case Protocol.ResultDungeon.TX_DG_RESULT_R020:
                 ProtoWriter.WriteInt32(20, writer);
                 break;
-            case Protocol.ResultDungeon.DEFEATED:
+            case Protocol.ResultDungeon.TX_DG_RESULT_R030:
                 ProtoWriter.WriteInt32(30, writer);
                 break;
-            case Protocol.ResultDungeon.ESCAPED:
+            case Protocol.ResultDungeon.TX_DG_RESULT_R040:
                 ProtoWriter.WriteInt32(40, writer);
                 break;
-            case Protocol.ResultDungeon.CLEARED:
+            case Protocol.ResultDungeon.TX_DG_RESULT_R050:
                 ProtoWriter.WriteInt32(50, writer);
                 break;
-            case Protocol.ResultDungeon.EXPIRED:
+            case Protocol.ResultDungeon.TX_DG_RESULT_R060:
                 ProtoWriter.WriteInt32(60, writer);
                 break;
-            case Protocol.ResultDungeon.DUNGEON_OUT:
+            case Protocol.ResultDungeon.TX_DG_RESULT_R070:
                 ProtoWriter.WriteInt32(70, writer);
                 break;
-            case Protocol.ResultDungeon.EXPIRED_OUT:
+            case Protocol.ResultDungeon.TX_DG_RESULT_R080:
                 ProtoWriter.WriteInt32(80, writer);
                 break;
-            case Protocol.ResultDungeon.ERROR_ABEND:
+            case Protocol.ResultDungeon.TX_DG_RESULT_R090:
                 ProtoWriter.WriteInt32(90, writer);
                 break;
-            case Protocol.ResultDungeon.ERROR_CONNECT:
+            case Protocol.ResultDungeon.TX_DG_RESULT_R100:
                 ProtoWriter.WriteInt32(100, writer);
                 break;
-            case Protocol.ResultDungeon.INVALID_VERSION:
+            case Protocol.ResultDungeon.TX_DG_RESULT_R110:
                 ProtoWriter.WriteInt32(110, writer);
                 break;
-            case Protocol.ResultDungeon.BAN:
+            case Protocol.ResultDungeon.TX_DG_RESULT_R120:
                 ProtoWriter.WriteInt32(120, writer);
                 break;
-            case Protocol.ResultDungeon.MAINTENANCE:
+            case Protocol.ResultDungeon.TX_DG_RESULT_R130:
                 ProtoWriter.WriteInt32(130, writer);
                 break;
-            case Protocol.ResultDungeon.VERSION_UP:
+            case Protocol.ResultDungeon.TX_DG_RESULT_R140:
                 ProtoWriter.WriteInt32(140, writer);
                 break;
             default:
@@ -72,56 +72,56 @@ public sealed partial class PrpgSerializer : TypeModel {
                 ProtoWriter.ThrowEnumException(writer, value.result_dungeon);
                 break;
         }
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         // The situation codes follow the same ten-step scheme, running from 0 to 150. Any number
         // added here needs the same number in the Read switch for field 2.
         switch (value.result_dungeon_situation) {
-            case Protocol.ResultDungeonSituation.UNDEFINED:
+            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S000:
                 ProtoWriter.WriteInt32(0, writer);
                 break;
-            case Protocol.ResultDungeonSituation.HP_BREAK:
+            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S010:
                 ProtoWriter.WriteInt32(10, writer);
                 break;
-            case Protocol.ResultDungeonSituation.STARVE:
+            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S020:
                 ProtoWriter.WriteInt32(20, writer);
                 break;
-            case Protocol.ResultDungeonSituation.GIVE_UP:
+            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S030:
                 ProtoWriter.WriteInt32(30, writer);
                 break;
-            case Protocol.ResultDungeonSituation.ATTACKED_BY:
+            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S040:
                 ProtoWriter.WriteInt32(40, writer);
                 break;
-            case Protocol.ResultDungeonSituation.KILL_RECAST:
+            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S050:
                 ProtoWriter.WriteInt32(50, writer);
                 break;
-            case Protocol.ResultDungeonSituation.BAD_STATUS:
+            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S060:
                 ProtoWriter.WriteInt32(60, writer);
                 break;
-            case Protocol.ResultDungeonSituation.BY_BURST:
+            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S070:
                 ProtoWriter.WriteInt32(70, writer);
                 break;
-            case Protocol.ResultDungeonSituation.FAINTING:
+            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S080:
                 ProtoWriter.WriteInt32(80, writer);
                 break;
-            case Protocol.ResultDungeonSituation.NO_ASCEND_KEY:
+            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S090:
                 ProtoWriter.WriteInt32(90, writer);
                 break;
-            case Protocol.ResultDungeonSituation.NO_REASCEND_KEY:
+            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S100:
                 ProtoWriter.WriteInt32(100, writer);
                 break;
-            case Protocol.ResultDungeonSituation.LOST_ASCEND_KEY:
+            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S110:
                 ProtoWriter.WriteInt32(110, writer);
                 break;
-            case Protocol.ResultDungeonSituation.KICK_OUT:
+            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S120:
                 ProtoWriter.WriteInt32(120, writer);
                 break;
-            case Protocol.ResultDungeonSituation.AUTO_ESCAPE_BAD_STATUS:
+            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S130:
                 ProtoWriter.WriteInt32(130, writer);
                 break;
-            case Protocol.ResultDungeonSituation.HAMMER_OUT_OF_RANGE:
+            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S140:
                 ProtoWriter.WriteInt32(140, writer);
                 break;
-            case Protocol.ResultDungeonSituation.OTHER:
+            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S150:
                 ProtoWriter.WriteInt32(150, writer);
                 break;
             default:
@@ -132,20 +132,20 @@ public sealed partial class PrpgSerializer : TypeModel {
         // Death coordinates are written as plain Int32 varints. A negative coordinate is
         // sign-extended and costs ten bytes on the wire.
         int num = value.death_position_x;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer); ProtoWriter.WriteInt32(num, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteInt32(num, writer);
         num = value.death_position_y;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer); ProtoWriter.WriteInt32(num, writer);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer); ProtoWriter.WriteInt32(num, writer);
         num = value.result_dungeon_param;
         // A zero parameter is left out entirely. After a round trip the reader's default gives
         // zero back.
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer); ProtoWriter.WriteInt32(num, writer);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer); ProtoWriter.WriteInt32(num, writer);
         }
         num = value.result_dungeon_situation_param;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer); ProtoWriter.WriteInt32(num, writer);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer); ProtoWriter.WriteInt32(num, writer);
         }
         // Unknown fields kept from an earlier Read are written back after the known ones, so data
         // from a newer peer survives being passed through.
@@ -169,21 +169,21 @@ public sealed partial class PrpgSerializer : TypeModel {
                     // guard is repeated in every branch.
                     if (value == null) { Protocol.FailedData obj = new Protocol.FailedData(); ProtoReader.NoteObject(obj, reader); value = obj; }
                     switch (raw = reader.ReadInt32()) {
-                        case 0: value.result_dungeon = Protocol.ResultDungeon.UNDEFINED; break;
-                        case 10: value.result_dungeon = Protocol.ResultDungeon.FINISHED; break;
-                        case 20: value.result_dungeon = Protocol.ResultDungeon.RETREATED; break;
-                        case 30: value.result_dungeon = Protocol.ResultDungeon.DEFEATED; break;
-                        case 40: value.result_dungeon = Protocol.ResultDungeon.ESCAPED; break;
-                        case 50: value.result_dungeon = Protocol.ResultDungeon.CLEARED; break;
-                        case 60: value.result_dungeon = Protocol.ResultDungeon.EXPIRED; break;
-                        case 70: value.result_dungeon = Protocol.ResultDungeon.DUNGEON_OUT; break;
-                        case 80: value.result_dungeon = Protocol.ResultDungeon.EXPIRED_OUT; break;
-                        case 90: value.result_dungeon = Protocol.ResultDungeon.ERROR_ABEND; break;
-                        case 100: value.result_dungeon = Protocol.ResultDungeon.ERROR_CONNECT; break;
-                        case 110: value.result_dungeon = Protocol.ResultDungeon.INVALID_VERSION; break;
-                        case 120: value.result_dungeon = Protocol.ResultDungeon.BAN; break;
-                        case 130: value.result_dungeon = Protocol.ResultDungeon.MAINTENANCE; break;
-                        case 140: value.result_dungeon = Protocol.ResultDungeon.VERSION_UP; break;
+                        case 0: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R000; break;
+                        case 10: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R010; break;
+                        case 20: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R020; break;
+                        case 30: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R030; break;
+                        case 40: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R040; break;
+                        case 50: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R050; break;
+                        case 60: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R060; break;
+                        case 70: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R070; break;
+                        case 80: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R080; break;
+                        case 90: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R090; break;
+                        case 100: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R100; break;
+                        case 110: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R110; break;
+                        case 120: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R120; break;
+                        case 130: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R130; break;
+                        case 140: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R140; break;
                         // An unknown wire code throws instead of being kept as a raw value. A peer
                         // sending a newer code, such as 150 for field 1, makes the whole message
                         // fail to read.
@@ -193,22 +193,22 @@ public sealed partial class PrpgSerializer : TypeModel {
                 case 2:
                     if (value == null) { Protocol.FailedData obj = new Protocol.FailedData(); ProtoReader.NoteObject(obj, reader); value = obj; }
                     switch (raw = reader.ReadInt32()) {
-                        case 0: value.result_dungeon_situation = Protocol.ResultDungeonSituation.UNDEFINED; break;
-                        case 10: value.result_dungeon_situation = Protocol.ResultDungeonSituation.HP_BREAK; break;
-                        case 20: value.result_dungeon_situation = Protocol.ResultDungeonSituation.STARVE; break;
-                        case 30: value.result_dungeon_situation = Protocol.ResultDungeonSituation.GIVE_UP; break;
-                        case 40: value.result_dungeon_situation = Protocol.ResultDungeonSituation.ATTACKED_BY; break;
-                        case 50: value.result_dungeon_situation = Protocol.ResultDungeonSituation.KILL_RECAST; break;
-                        case 60: value.result_dungeon_situation = Protocol.ResultDungeonSituation.BAD_STATUS; break;
-                        case 70: value.result_dungeon_situation = Protocol.ResultDungeonSituation.BY_BURST; break;
-                        case 80: value.result_dungeon_situation = Protocol.ResultDungeonSituation.FAINTING; break;
-                        case 90: value.result_dungeon_situation = Protocol.ResultDungeonSituation.NO_ASCEND_KEY; break;
-                        case 100: value.result_dungeon_situation = Protocol.ResultDungeonSituation.NO_REASCEND_KEY; break;
-                        case 110: value.result_dungeon_situation = Protocol.ResultDungeonSituation.LOST_ASCEND_KEY; break;
-                        case 120: value.result_dungeon_situation = Protocol.ResultDungeonSituation.KICK_OUT; break;
-                        case 130: value.result_dungeon_situation = Protocol.ResultDungeonSituation.AUTO_ESCAPE_BAD_STATUS; break;
-                        case 140: value.result_dungeon_situation = Protocol.ResultDungeonSituation.HAMMER_OUT_OF_RANGE; break;
-                        case 150: value.result_dungeon_situation = Protocol.ResultDungeonSituation.OTHER; break;
+                        case 0: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S000; break;
+                        case 10: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S010; break;
+                        case 20: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S020; break;
+                        case 30: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S030; break;
+                        case 40: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S040; break;
+                        case 50: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S050; break;
+                        case 60: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S060; break;
+                        case 70: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S070; break;
+                        case 80: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S080; break;
+                        case 90: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S090; break;
+                        case 100: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S100; break;
+                        case 110: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S110; break;
+                        case 120: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S120; break;
+                        case 130: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S130; break;
+                        case 140: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S140; break;
+                        case 150: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S150; break;
                         // The same rule as field 1 applies: a situation code that is not a
                         // multiple of ten in 0–150 throws.
                         default: reader.ThrowEnumException(typeof(Protocol.ResultDungeonSituation), raw); break;
@@ -312,15 +312,15 @@ public sealed partial class PrpgSerializer : TypeModel {
     /// </summary>
     private static void Write(Protocol.ForgingType value, ProtoWriter writer) {
         // enum type with 3 values
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch (value) {
-            case Protocol.ForgingType.FORGING_NULL:
+            case Protocol.ForgingType.FORGING_TYPE_NONE:
                 ProtoWriter.WriteInt32(0, writer);
                 break;
-            case Protocol.ForgingType.FORGING:
+            case Protocol.ForgingType.FORGING_TYPE_NORMAL:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case Protocol.ForgingType.EVOLVE:
+            case Protocol.ForgingType.FORGING_TYPE_PREMIOR:
                 ProtoWriter.WriteInt32(2, writer);
                 break;
             default:
@@ -335,9 +335,9 @@ public sealed partial class PrpgSerializer : TypeModel {
     private static Protocol.ForgingType Read(Protocol.ForgingType value, ProtoReader reader) {
         int raw = reader.ReadInt32();
         switch (raw) {
-            case 0: return Protocol.ForgingType.FORGING_NULL;
-            case 1: return Protocol.ForgingType.FORGING;
-            case 2: return Protocol.ForgingType.EVOLVE;
+            case 0: return Protocol.ForgingType.FORGING_TYPE_NONE;
+            case 1: return Protocol.ForgingType.FORGING_TYPE_NORMAL;
+            case 2: return Protocol.ForgingType.FORGING_TYPE_PREMIOR;
             default: reader.ThrowEnumException(typeof(Protocol.ForgingType), raw); return default(Protocol.ForgingType);
         }
     }
@@ -348,18 +348,18 @@ public sealed partial class PrpgSerializer : TypeModel {
     /// </summary>
     private static void Write(Protocol.FriendType value, ProtoWriter writer) {
         // enum type with 4 values
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         switch (value) {
-            case Protocol.FriendType.NOT_FRIEND:
+            case Protocol.FriendType.FRIEND_TYPE_FACEBOOK:
                 ProtoWriter.WriteInt32(0, writer);
                 break;
-            case Protocol.FriendType.FOLLOW:
+            case Protocol.FriendType.FRIEND_TYPE_CODE:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case Protocol.FriendType.FOLLOWED:
+            case Protocol.FriendType.FRIEND_TYPE_APPLE:
                 ProtoWriter.WriteInt32(2, writer);
                 break;
-            case Protocol.FriendType.FRIEND:
+            case Protocol.FriendType.FRIEND_TYPE_GOOGLE:
                 ProtoWriter.WriteInt32(3, writer);
                 break;
             default:
@@ -373,10 +373,10 @@ public sealed partial class PrpgSerializer : TypeModel {
     private static Protocol.FriendType Read(Protocol.FriendType value, ProtoReader reader) {
         int raw = reader.ReadInt32();
         switch (raw) {
-            case 0: return Protocol.FriendType.NOT_FRIEND;
-            case 1: return Protocol.FriendType.FOLLOW;
-            case 2: return Protocol.FriendType.FOLLOWED;
-            case 3: return Protocol.FriendType.FRIEND;
+            case 0: return Protocol.FriendType.FRIEND_TYPE_FACEBOOK;
+            case 1: return Protocol.FriendType.FRIEND_TYPE_CODE;
+            case 2: return Protocol.FriendType.FRIEND_TYPE_APPLE;
+            case 3: return Protocol.FriendType.FRIEND_TYPE_GOOGLE;
             default: reader.ThrowEnumException(typeof(Protocol.FriendType), raw); return default(Protocol.FriendType);
         }
     }
@@ -387,48 +387,48 @@ public sealed partial class PrpgSerializer : TypeModel {
     /// </summary>
     private static void Write(Protocol.GameProgressStatusType value, ProtoWriter writer) {
         // enum type with 11 values
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
-        if (value == Protocol.GameProgressStatusType.NONE)
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        if (value == Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_NONE)
         {
             ProtoWriter.WriteInt32(0, writer);
         }
-        else if (value == Protocol.GameProgressStatusType.PROMOTION)
+        else if (value == Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_FORCE_END)
         {
             ProtoWriter.WriteInt32(1, writer);
         }
-        else if (value == Protocol.GameProgressStatusType.LVUP)
+        else if (value == Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_END)
         {
             ProtoWriter.WriteInt32(2, writer);
         }
-        else if (value == Protocol.GameProgressStatusType.SKILLUP)
+        else if (value == Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_RETIRE_END)
         {
             ProtoWriter.WriteInt32(3, writer);
         }
-        else if (value == Protocol.GameProgressStatusType.ENHANCE)
+        else if (value == Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_DEATH_END)
         {
             ProtoWriter.WriteInt32(4, writer);
         }
-        else if (value == Protocol.GameProgressStatusType.FORGING)
+        else if (value == Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_NORMAL_MOVE)
         {
             ProtoWriter.WriteInt32(5, writer);
         }
-        else if (value == Protocol.GameProgressStatusType.REFORGING)
+        else if (value == Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_WARP_MOVE)
         {
             ProtoWriter.WriteInt32(6, writer);
         }
-        else if (value == Protocol.GameProgressStatusType.ROULETTE)
+        else if (value == Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_PAY_MOVE)
         {
             ProtoWriter.WriteInt32(7, writer);
         }
-        else if (value == Protocol.GameProgressStatusType.RANKING)
+        else if (value == Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_RESTART_END)
         {
             ProtoWriter.WriteInt32(8, writer);
         }
-        else if (value == Protocol.GameProgressStatusType.EXPDROP)
+        else if (value == Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_CANCEL_RESTART)
         {
             ProtoWriter.WriteInt32(9, writer);
         }
-        else if (value == Protocol.GameProgressStatusType.ROULETTE_EXTRA)
+        else if (value == Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_CANCEL_RESTART_TOO_OLD)
         {
             ProtoWriter.WriteInt32(10, writer);
         }
@@ -443,17 +443,17 @@ public sealed partial class PrpgSerializer : TypeModel {
     private static Protocol.GameProgressStatusType Read(Protocol.GameProgressStatusType value, ProtoReader reader) {
         int raw = reader.ReadInt32();
         switch (raw) {
-            case 0: return Protocol.GameProgressStatusType.NONE;
-            case 1: return Protocol.GameProgressStatusType.PROMOTION;
-            case 2: return Protocol.GameProgressStatusType.LVUP;
-            case 3: return Protocol.GameProgressStatusType.SKILLUP;
-            case 4: return Protocol.GameProgressStatusType.ENHANCE;
-            case 5: return Protocol.GameProgressStatusType.FORGING;
-            case 6: return Protocol.GameProgressStatusType.REFORGING;
-            case 7: return Protocol.GameProgressStatusType.ROULETTE;
-            case 8: return Protocol.GameProgressStatusType.RANKING;
-            case 9: return Protocol.GameProgressStatusType.EXPDROP;
-            case 10: return Protocol.GameProgressStatusType.ROULETTE_EXTRA;
+            case 0: return Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_NONE;
+            case 1: return Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_FORCE_END;
+            case 2: return Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_END;
+            case 3: return Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_RETIRE_END;
+            case 4: return Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_DEATH_END;
+            case 5: return Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_NORMAL_MOVE;
+            case 6: return Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_WARP_MOVE;
+            case 7: return Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_PAY_MOVE;
+            case 8: return Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_RESTART_END;
+            case 9: return Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_CANCEL_RESTART;
+            case 10: return Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_CANCEL_RESTART_TOO_OLD;
             default: reader.ThrowEnumException(typeof(Protocol.GameProgressStatusType), raw); return default(Protocol.GameProgressStatusType);
         }
     }
@@ -463,16 +463,16 @@ public sealed partial class PrpgSerializer : TypeModel {
     /// </summary>
     private static void Write(Protocol.GenderType value, ProtoWriter writer) {
         // enum type with 3 values
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
-        if (value == Protocol.GenderType.UNDEFINED)
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        if (value == Protocol.GenderType.GENDER_TYPE_NONE)
         {
             ProtoWriter.WriteInt32(0, writer);
         }
-        else if (value == Protocol.GenderType.MALE)
+        else if (value == Protocol.GenderType.GENDER_TYPE_MALE)
         {
             ProtoWriter.WriteInt32(1, writer);
         }
-        else if (value == Protocol.GenderType.FEMALE)
+        else if (value == Protocol.GenderType.GENDER_TYPE_FEMALE)
         {
             ProtoWriter.WriteInt32(2, writer);
         }
@@ -488,9 +488,9 @@ public sealed partial class PrpgSerializer : TypeModel {
     private static Protocol.GenderType Read(Protocol.GenderType value, ProtoReader reader) {
         int raw = reader.ReadInt32();
         switch (raw) {
-            case 0: return Protocol.GenderType.UNDEFINED;
-            case 1: return Protocol.GenderType.MALE;
-            case 2: return Protocol.GenderType.FEMALE;
+            case 0: return Protocol.GenderType.GENDER_TYPE_NONE;
+            case 1: return Protocol.GenderType.GENDER_TYPE_MALE;
+            case 2: return Protocol.GenderType.GENDER_TYPE_FEMALE;
             default: reader.ThrowEnumException(typeof(Protocol.GenderType), raw); return default(Protocol.GenderType);
         }
     }
@@ -505,9 +505,9 @@ public sealed partial class PrpgSerializer : TypeModel {
             TypeModel.ThrowUnexpectedSubtype(typeof(Protocol.HandlingLog), value.GetType());
         }
         int num = value.move_camera_count;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer); ProtoWriter.WriteInt32(num, writer);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer); ProtoWriter.WriteInt32(num, writer);
         num = value.cancel_attack_count;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer); ProtoWriter.WriteInt32(num, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer); ProtoWriter.WriteInt32(num, writer);
         // The turn fields and over_draw_line_count are floats under Fixed32, four bytes each,
         // while the counts are Int32 varints. The wire types must match the Read cases or decoding
         // fails.
@@ -518,14 +518,14 @@ public sealed partial class PrpgSerializer : TypeModel {
         num2 = value.use_skill_turn;
         ProtoWriter.WriteFieldHeader(5, WireType.Fixed32, writer); ProtoWriter.WriteSingle(num2, writer);
         num = value.floor_window_count;
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer); ProtoWriter.WriteInt32(num, writer);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer); ProtoWriter.WriteInt32(num, writer);
         num2 = value.over_draw_line_count;
         ProtoWriter.WriteFieldHeader(7, WireType.Fixed32, writer); ProtoWriter.WriteSingle(num2, writer);
         num = value.non_operation_sec;
-        ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer); ProtoWriter.WriteInt32(num, writer);
+        ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer); ProtoWriter.WriteInt32(num, writer);
         bool flag = value.is_kill_all;
         // The boolean is written as a one-byte varint, 0 or 1.
-        ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer); ProtoWriter.WriteBoolean(flag, writer);
+        ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer); ProtoWriter.WriteBoolean(flag, writer);
         ProtoWriter.AppendExtensionData(value, writer);
     }
     /// <summary>
@@ -612,9 +612,9 @@ public sealed partial class PrpgSerializer : TypeModel {
         long num2 = value.sequence;
         // The sequence is a 64-bit varint, and a negative value takes ten bytes. The quantity that
         // follows is always written, zero included.
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer); ProtoWriter.WriteInt64(num2, writer);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer); ProtoWriter.WriteInt64(num2, writer);
         int num = value.quantity;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer); ProtoWriter.WriteInt32(num, writer);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer); ProtoWriter.WriteInt32(num, writer);
         ProtoWriter.AppendExtensionData(value, writer);
     }
 }

@@ -308,16 +308,16 @@ public sealed partial class PrpgSerializer : TypeModel
     // written when the default case throws, so the output stream is left partial.
     switch (instance)
     {
-      case Protocol.InfomationType.COMMON:
+      case Protocol.InfomationType.INFOMATION_TYPE_NONE:
         ProtoBuf.ProtoWriter.WriteInt32(0, dest);
         break;
-      case Protocol.InfomationType.UPDATE:
+      case Protocol.InfomationType.INFOMATION_TYPE_ALL:
         ProtoBuf.ProtoWriter.WriteInt32(1, dest);
         break;
-      case Protocol.InfomationType.MOVE:
+      case Protocol.InfomationType.INFOMATION_TYPE_INFO_LIST:
         ProtoBuf.ProtoWriter.WriteInt32(2, dest);
         break;
-      case Protocol.InfomationType.MOVEANDUPDATE:
+      case Protocol.InfomationType.INFOMATION_TYPE_ROTATION_BANNAR:
         ProtoBuf.ProtoWriter.WriteInt32(3, dest);
         break;
       default:
@@ -339,16 +339,16 @@ public sealed partial class PrpgSerializer : TypeModel
     switch (value)
     {
       case 0:
-        result = Protocol.InfomationType.COMMON;
+        result = Protocol.InfomationType.INFOMATION_TYPE_NONE;
         break;
       case 1:
-        result = Protocol.InfomationType.UPDATE;
+        result = Protocol.InfomationType.INFOMATION_TYPE_ALL;
         break;
       case 2:
-        result = Protocol.InfomationType.MOVE;
+        result = Protocol.InfomationType.INFOMATION_TYPE_INFO_LIST;
         break;
       case 3:
-        result = Protocol.InfomationType.MOVEANDUPDATE;
+        result = Protocol.InfomationType.INFOMATION_TYPE_ROTATION_BANNAR;
         break;
       default:
         source.ThrowEnumException(typeof(Protocol.InfomationType), value);
@@ -365,22 +365,22 @@ public sealed partial class PrpgSerializer : TypeModel
     // without a case here throws on write.
     switch (instance)
     {
-      case Protocol.InventoryType.EQUIPMENT:
+      case Protocol.InventoryType.INVENTORY_TYPE_NONE:
         ProtoBuf.ProtoWriter.WriteInt32(0, dest);
         break;
-      case Protocol.InventoryType.ITEM:
+      case Protocol.InventoryType.INVENTORY_TYPE_GEM:
         ProtoBuf.ProtoWriter.WriteInt32(1, dest);
         break;
-      case Protocol.InventoryType.RUNE:
+      case Protocol.InventoryType.INVENTORY_TYPE_GOLD:
         ProtoBuf.ProtoWriter.WriteInt32(2, dest);
         break;
-      case Protocol.InventoryType.FRIENDSHIP:
+      case Protocol.InventoryType.INVENTORY_TYPE_STAMINA:
         ProtoBuf.ProtoWriter.WriteInt32(3, dest);
         break;
-      case Protocol.InventoryType.SPHERE:
+      case Protocol.InventoryType.INVENTORY_TYPE_ITEM:
         ProtoBuf.ProtoWriter.WriteInt32(4, dest);
         break;
-      case Protocol.InventoryType.HSP:
+      case Protocol.InventoryType.INVENTORY_TYPE_JOB:
         ProtoBuf.ProtoWriter.WriteInt32(5, dest);
         break;
       default:
@@ -401,22 +401,22 @@ public sealed partial class PrpgSerializer : TypeModel
     switch (value)
     {
       case 0:
-        result = Protocol.InventoryType.EQUIPMENT;
+        result = Protocol.InventoryType.INVENTORY_TYPE_NONE;
         break;
       case 1:
-        result = Protocol.InventoryType.ITEM;
+        result = Protocol.InventoryType.INVENTORY_TYPE_GEM;
         break;
       case 2:
-        result = Protocol.InventoryType.RUNE;
+        result = Protocol.InventoryType.INVENTORY_TYPE_GOLD;
         break;
       case 3:
-        result = Protocol.InventoryType.FRIENDSHIP;
+        result = Protocol.InventoryType.INVENTORY_TYPE_STAMINA;
         break;
       case 4:
-        result = Protocol.InventoryType.SPHERE;
+        result = Protocol.InventoryType.INVENTORY_TYPE_ITEM;
         break;
       case 5:
-        result = Protocol.InventoryType.HSP;
+        result = Protocol.InventoryType.INVENTORY_TYPE_JOB;
         break;
       default:
         source.ThrowEnumException(typeof(Protocol.InventoryType), value);
@@ -433,19 +433,19 @@ public sealed partial class PrpgSerializer : TypeModel
     // inverse of this switch.
     switch (instance)
     {
-      case Protocol.InvitationStatusType.INVITED_WAITING:
+      case Protocol.InvitationStatusType.INVITATION_STATUS_TYPE_NONE:
         ProtoBuf.ProtoWriter.WriteInt32(0, dest);
         break;
-      case Protocol.InvitationStatusType.INVITED_AUTO_WAITING:
+      case Protocol.InvitationStatusType.INVITATION_STATUS_TYPE_GEM:
         ProtoBuf.ProtoWriter.WriteInt32(1, dest);
         break;
-      case Protocol.InvitationStatusType.INVITED_AUTO:
+      case Protocol.InvitationStatusType.INVITATION_STATUS_TYPE_STAMINA:
         ProtoBuf.ProtoWriter.WriteInt32(2, dest);
         break;
-      case Protocol.InvitationStatusType.INVITED_WAITING_COMPLETE:
+      case Protocol.InvitationStatusType.INVITATION_STATUS_TYPE_WAIT:
         ProtoBuf.ProtoWriter.WriteInt32(3, dest);
         break;
-      case Protocol.InvitationStatusType.INVITED_COMPLETE:
+      case Protocol.InvitationStatusType.INVITATION_STATUS_TYPE_STOP:
         ProtoBuf.ProtoWriter.WriteInt32(4, dest);
         break;
       default:
@@ -465,19 +465,19 @@ public sealed partial class PrpgSerializer : TypeModel
     switch (value)
     {
       case 0:
-        result = Protocol.InvitationStatusType.INVITED_WAITING;
+        result = Protocol.InvitationStatusType.INVITATION_STATUS_TYPE_NONE;
         break;
       case 1:
-        result = Protocol.InvitationStatusType.INVITED_AUTO_WAITING;
+        result = Protocol.InvitationStatusType.INVITATION_STATUS_TYPE_GEM;
         break;
       case 2:
-        result = Protocol.InvitationStatusType.INVITED_AUTO;
+        result = Protocol.InvitationStatusType.INVITATION_STATUS_TYPE_STAMINA;
         break;
       case 3:
-        result = Protocol.InvitationStatusType.INVITED_WAITING_COMPLETE;
+        result = Protocol.InvitationStatusType.INVITATION_STATUS_TYPE_WAIT;
         break;
       case 4:
-        result = Protocol.InvitationStatusType.INVITED_COMPLETE;
+        result = Protocol.InvitationStatusType.INVITATION_STATUS_TYPE_STOP;
         break;
       default:
         source.ThrowEnumException(typeof(Protocol.InvitationStatusType), value);
@@ -508,16 +508,16 @@ public sealed partial class PrpgSerializer : TypeModel
     // messages will disagree.
     switch (type)
     {
-      case Protocol.ItemBoxType.UNKNOWN:
+      case Protocol.ItemBoxType.ITEM_BOX_TYPE_GAME:
         ProtoBuf.ProtoWriter.WriteInt32(0, dest);
         break;
-      case Protocol.ItemBoxType.USER_SEND:
+      case Protocol.ItemBoxType.ITEM_BOX_TYPE_FRIEND:
         ProtoBuf.ProtoWriter.WriteInt32(1, dest);
         break;
-      case Protocol.ItemBoxType.SYSTEM_SEND:
+      case Protocol.ItemBoxType.ITEM_BOX_TYPE_FRIEND_RES:
         ProtoBuf.ProtoWriter.WriteInt32(2, dest);
         break;
-      case Protocol.ItemBoxType.USER_ITEM_EXPIRED:
+      case Protocol.ItemBoxType.ITEM_BOX_TYPE_COFFIN:
         ProtoBuf.ProtoWriter.WriteInt32(3, dest);
         break;
       default:
@@ -557,22 +557,22 @@ public sealed partial class PrpgSerializer : TypeModel
     // it.
     switch (inventory_type)
     {
-      case Protocol.InventoryType.EQUIPMENT:
+      case Protocol.InventoryType.INVENTORY_TYPE_NONE:
         ProtoBuf.ProtoWriter.WriteInt32(0, dest);
         break;
-      case Protocol.InventoryType.ITEM:
+      case Protocol.InventoryType.INVENTORY_TYPE_GEM:
         ProtoBuf.ProtoWriter.WriteInt32(1, dest);
         break;
-      case Protocol.InventoryType.RUNE:
+      case Protocol.InventoryType.INVENTORY_TYPE_GOLD:
         ProtoBuf.ProtoWriter.WriteInt32(2, dest);
         break;
-      case Protocol.InventoryType.FRIENDSHIP:
+      case Protocol.InventoryType.INVENTORY_TYPE_STAMINA:
         ProtoBuf.ProtoWriter.WriteInt32(3, dest);
         break;
-      case Protocol.InventoryType.SPHERE:
+      case Protocol.InventoryType.INVENTORY_TYPE_ITEM:
         ProtoBuf.ProtoWriter.WriteInt32(4, dest);
         break;
-      case Protocol.InventoryType.HSP:
+      case Protocol.InventoryType.INVENTORY_TYPE_JOB:
         ProtoBuf.ProtoWriter.WriteInt32(5, dest);
         break;
       default:
@@ -672,16 +672,16 @@ public sealed partial class PrpgSerializer : TypeModel
           switch (enumValue)
           {
             case 0:
-              itemBoxType = Protocol.ItemBoxType.UNKNOWN;
+              itemBoxType = Protocol.ItemBoxType.ITEM_BOX_TYPE_GAME;
               break;
             case 1:
-              itemBoxType = Protocol.ItemBoxType.USER_SEND;
+              itemBoxType = Protocol.ItemBoxType.ITEM_BOX_TYPE_FRIEND;
               break;
             case 2:
-              itemBoxType = Protocol.ItemBoxType.SYSTEM_SEND;
+              itemBoxType = Protocol.ItemBoxType.ITEM_BOX_TYPE_FRIEND_RES;
               break;
             case 3:
-              itemBoxType = Protocol.ItemBoxType.USER_ITEM_EXPIRED;
+              itemBoxType = Protocol.ItemBoxType.ITEM_BOX_TYPE_COFFIN;
               break;
             default:
               source.ThrowEnumException(typeof(Protocol.ItemBoxType), enumValue);
@@ -760,22 +760,22 @@ public sealed partial class PrpgSerializer : TypeModel
           switch (enumValue)
           {
             case 0:
-              inventoryType = Protocol.InventoryType.EQUIPMENT;
+              inventoryType = Protocol.InventoryType.INVENTORY_TYPE_NONE;
               break;
             case 1:
-              inventoryType = Protocol.InventoryType.ITEM;
+              inventoryType = Protocol.InventoryType.INVENTORY_TYPE_GEM;
               break;
             case 2:
-              inventoryType = Protocol.InventoryType.RUNE;
+              inventoryType = Protocol.InventoryType.INVENTORY_TYPE_GOLD;
               break;
             case 3:
-              inventoryType = Protocol.InventoryType.FRIENDSHIP;
+              inventoryType = Protocol.InventoryType.INVENTORY_TYPE_STAMINA;
               break;
             case 4:
-              inventoryType = Protocol.InventoryType.SPHERE;
+              inventoryType = Protocol.InventoryType.INVENTORY_TYPE_ITEM;
               break;
             case 5:
-              inventoryType = Protocol.InventoryType.HSP;
+              inventoryType = Protocol.InventoryType.INVENTORY_TYPE_JOB;
               break;
             default:
               source.ThrowEnumException(typeof(Protocol.InventoryType), enumValue);
@@ -909,16 +909,16 @@ public sealed partial class PrpgSerializer : TypeModel
     ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
     switch (instance)
     {
-      case Protocol.ItemBoxType.UNKNOWN:
+      case Protocol.ItemBoxType.ITEM_BOX_TYPE_GAME:
         ProtoBuf.ProtoWriter.WriteInt32(0, dest);
         break;
-      case Protocol.ItemBoxType.USER_SEND:
+      case Protocol.ItemBoxType.ITEM_BOX_TYPE_FRIEND:
         ProtoBuf.ProtoWriter.WriteInt32(1, dest);
         break;
-      case Protocol.ItemBoxType.SYSTEM_SEND:
+      case Protocol.ItemBoxType.ITEM_BOX_TYPE_FRIEND_RES:
         ProtoBuf.ProtoWriter.WriteInt32(2, dest);
         break;
-      case Protocol.ItemBoxType.USER_ITEM_EXPIRED:
+      case Protocol.ItemBoxType.ITEM_BOX_TYPE_COFFIN:
         ProtoBuf.ProtoWriter.WriteInt32(3, dest);
         break;
       default:
@@ -937,16 +937,16 @@ public sealed partial class PrpgSerializer : TypeModel
     switch (value)
     {
       case 0:
-        result = Protocol.ItemBoxType.UNKNOWN;
+        result = Protocol.ItemBoxType.ITEM_BOX_TYPE_GAME;
         break;
       case 1:
-        result = Protocol.ItemBoxType.USER_SEND;
+        result = Protocol.ItemBoxType.ITEM_BOX_TYPE_FRIEND;
         break;
       case 2:
-        result = Protocol.ItemBoxType.SYSTEM_SEND;
+        result = Protocol.ItemBoxType.ITEM_BOX_TYPE_FRIEND_RES;
         break;
       case 3:
-        result = Protocol.ItemBoxType.USER_ITEM_EXPIRED;
+        result = Protocol.ItemBoxType.ITEM_BOX_TYPE_COFFIN;
         break;
       default:
         source.ThrowEnumException(typeof(Protocol.ItemBoxType), value);
@@ -965,34 +965,34 @@ public sealed partial class PrpgSerializer : TypeModel
     ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
     switch (instance)
     {
-      case Protocol.ItemCategory.ENHANCEMENT_HEAL:
+      case Protocol.ItemCategory.ITEM_CATEGORY_NONE:
         ProtoBuf.ProtoWriter.WriteInt32(0, dest);
         break;
-      case Protocol.ItemCategory.ENHANCEMENT_EVOLUTION:
+      case Protocol.ItemCategory.ITEM_CATEGORY_KNIFE:
         ProtoBuf.ProtoWriter.WriteInt32(1, dest);
         break;
-      case Protocol.ItemCategory.ENHANCEMENT_ATTRIBUTE:
+      case Protocol.ItemCategory.ITEM_CATEGORY_SWORD:
         ProtoBuf.ProtoWriter.WriteInt32(2, dest);
         break;
-      case Protocol.ItemCategory.ENHANCEMENT_STATUS:
+      case Protocol.ItemCategory.ITEM_CATEGORY_HAMMER:
         ProtoBuf.ProtoWriter.WriteInt32(3, dest);
         break;
-      case Protocol.ItemCategory.ENHANCEMENT_VARIETY:
+      case Protocol.ItemCategory.ITEM_CATEGORY_AXE:
         ProtoBuf.ProtoWriter.WriteInt32(4, dest);
         break;
-      case Protocol.ItemCategory.ENHANCEMENT_PERSIST:
+      case Protocol.ItemCategory.ITEM_CATEGORY_LANCE:
         ProtoBuf.ProtoWriter.WriteInt32(5, dest);
         break;
-      case Protocol.ItemCategory.ENHANCEMENT_EXPAND:
+      case Protocol.ItemCategory.ITEM_CATEGORY_CLAW:
         ProtoBuf.ProtoWriter.WriteInt32(6, dest);
         break;
-      case Protocol.ItemCategory.COOPERATION_SUPPORT:
+      case Protocol.ItemCategory.ITEM_CATEGORY_WAND:
         ProtoBuf.ProtoWriter.WriteInt32(7, dest);
         break;
-      case Protocol.ItemCategory.CONSUME_ITEM:
+      case Protocol.ItemCategory.ITEM_CATEGORY_SHIELD:
         ProtoBuf.ProtoWriter.WriteInt32(8, dest);
         break;
-      case Protocol.ItemCategory.BILLING_ITEM:
+      case Protocol.ItemCategory.ITEM_CATEGORY_ACCESSORY:
         ProtoBuf.ProtoWriter.WriteInt32(9, dest);
         break;
       default:

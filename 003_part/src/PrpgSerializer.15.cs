@@ -29,25 +29,25 @@ public sealed partial class PrpgSerializer : TypeModel
       // to throw before it is used.
       default: x1.ThrowEnumException(typeof(ItemCategory), x2); x = default;
       break;
-      case 0: x = ItemCategory.EQUIPMENT;
+      case 0: x = ItemCategory.ITEM_CATEGORY_NONE;
       break;
-      case 1: x = ItemCategory.POTION;
+      case 1: x = ItemCategory.ITEM_CATEGORY_KNIFE;
       break;
-      case 2: x = ItemCategory.MATERIAL;
+      case 2: x = ItemCategory.ITEM_CATEGORY_SWORD;
       break;
-      case 3: x = ItemCategory.EXTREMEITEM;
+      case 3: x = ItemCategory.ITEM_CATEGORY_HAMMER;
       break;
-      case 4: x = ItemCategory.SEED;
+      case 4: x = ItemCategory.ITEM_CATEGORY_AXE;
       break;
-      case 5: x = ItemCategory.CROPS;
+      case 5: x = ItemCategory.ITEM_CATEGORY_LANCE;
       break;
-      case 6: x = ItemCategory.PETFRIENDSHIP;
+      case 6: x = ItemCategory.ITEM_CATEGORY_CLAW;
       break;
-      case 7: x = ItemCategory.FRIENDSHIPUP;
+      case 7: x = ItemCategory.ITEM_CATEGORY_WAND;
       break;
-      case 8: x = ItemCategory.GEM;
+      case 8: x = ItemCategory.ITEM_CATEGORY_SHIELD;
       break;
-      case 9: x = ItemCategory.SKILL_LEARN_ITEM;
+      case 9: x = ItemCategory.ITEM_CATEGORY_ACCESSORY;
       break;
     }
 
@@ -61,50 +61,50 @@ public sealed partial class PrpgSerializer : TypeModel
     if (x0.GetType() != typeof(ItemInfo))
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(ItemInfo), x0.GetType());
     // Fields 1 to 4 are written even when zero, unlike the skill slots and flags below.
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, x1);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, x1);
     global::ProtoBuf.ProtoWriter.WriteInt64(x0.unique_item_id, x1);
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Varint, x1);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Variant, x1);
     global::ProtoBuf.ProtoWriter.WriteInt32(x0.item_id, x1);
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Varint, x1);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Variant, x1);
     global::ProtoBuf.ProtoWriter.WriteInt32(x0.item_level, x1);
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.Varint, x1);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.Variant, x1);
     global::ProtoBuf.ProtoWriter.WriteInt32(x0.count, x1);
     // Skill slots are written only when nonzero, so a zero slot is absent on the wire and reads
     // back as the field's default.
     if (x0.skill1 != 0)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.Varint, x1);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.Variant, x1);
       global::ProtoBuf.ProtoWriter.WriteInt32(x0.skill1, x1);
     }
     if (x0.skill2 != 0)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, WireType.Varint, x1);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, WireType.Variant, x1);
       global::ProtoBuf.ProtoWriter.WriteInt32(x0.skill2, x1);
     }
     if (x0.skill3 != 0)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, WireType.Varint, x1);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, WireType.Variant, x1);
       global::ProtoBuf.ProtoWriter.WriteInt32(x0.skill3, x1);
     }
     if (x0.skill4 != 0)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, WireType.Varint, x1);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, WireType.Variant, x1);
       global::ProtoBuf.ProtoWriter.WriteInt32(x0.skill4, x1);
     }
     if (x0.skill5 != 0)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, WireType.Varint, x1);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, WireType.Variant, x1);
       global::ProtoBuf.ProtoWriter.WriteInt32(x0.skill5, x1);
     }
     // The flags are written only when true; a false flag costs no bytes.
     if (x0.is_equip != false)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, WireType.Varint, x1);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, WireType.Variant, x1);
       global::ProtoBuf.ProtoWriter.WriteBoolean(x0.is_equip, x1);
     }
     if (x0.in_bag_flg != false)
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, WireType.Varint, x1);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, WireType.Variant, x1);
       global::ProtoBuf.ProtoWriter.WriteBoolean(x0.in_bag_flg, x1);
     }
     // Unknown fields kept from an earlier read are written back after the known ones, so a round
@@ -215,19 +215,19 @@ public sealed partial class PrpgSerializer : TypeModel
   /// </summary>
   private static void Write(ItemType x0, global::ProtoBuf.ProtoWriter x1)
   {
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, x1);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, x1);
     switch (x0)
     {
       default: global::ProtoBuf.ProtoWriter.ThrowEnumException(x1, x0); break;
-      case ItemType.WEAPON: global::ProtoBuf.ProtoWriter.WriteInt32(0, x1);
+      case ItemType.ITEM_TYPE_NONE: global::ProtoBuf.ProtoWriter.WriteInt32(0, x1);
       break;
-      case ItemType.SHIELD: global::ProtoBuf.ProtoWriter.WriteInt32(1, x1);
+      case ItemType.ITEM_TYPE_NORMAL: global::ProtoBuf.ProtoWriter.WriteInt32(1, x1);
       break;
-      case ItemType.AMOR: global::ProtoBuf.ProtoWriter.WriteInt32(2, x1);
+      case ItemType.ITEM_TYPE_EQUIP: global::ProtoBuf.ProtoWriter.WriteInt32(2, x1);
       break;
-      case ItemType.STONE: global::ProtoBuf.ProtoWriter.WriteInt32(3, x1);
+      case ItemType.ITEM_TYPE_SKILL: global::ProtoBuf.ProtoWriter.WriteInt32(3, x1);
       break;
-      case ItemType.ACC: global::ProtoBuf.ProtoWriter.WriteInt32(4, x1);
+      case ItemType.ITEM_TYPE_KEY: global::ProtoBuf.ProtoWriter.WriteInt32(4, x1);
       break;
     }
   }
@@ -239,15 +239,15 @@ public sealed partial class PrpgSerializer : TypeModel
     switch (x2) {
       default: x1.ThrowEnumException(typeof(ItemType), x2); x = default;
       break;
-      case 0: x = ItemType.WEAPON;
+      case 0: x = ItemType.ITEM_TYPE_NONE;
       break;
-      case 1: x = ItemType.SHIELD;
+      case 1: x = ItemType.ITEM_TYPE_NORMAL;
       break;
-      case 2: x = ItemType.AMOR;
+      case 2: x = ItemType.ITEM_TYPE_EQUIP;
       break;
-      case 3: x = ItemType.STONE;
+      case 3: x = ItemType.ITEM_TYPE_SKILL;
       break;
-      case 4: x = ItemType.ACC;
+      case 4: x = ItemType.ITEM_TYPE_KEY;
       break;
     }
 
@@ -258,29 +258,29 @@ public sealed partial class PrpgSerializer : TypeModel
   {
     if (x0.GetType() != typeof(JobInfo))
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(JobInfo), x0.GetType());
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, x1);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, x1);
     global::ProtoBuf.ProtoWriter.WriteInt32(x0.job_id, x1);
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Varint, x1);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Variant, x1);
     // The gender is mapped member by member, so a value outside NONE, MAN and WOMAN throws instead
     // of writing its raw number.
     switch (x0.gender_type)
     {
       default: global::ProtoBuf.ProtoWriter.ThrowEnumException(x1, x0.gender_type); break;
-      case GenderType.NONE: global::ProtoBuf.ProtoWriter.WriteInt32(0, x1);
+      case GenderType.GENDER_TYPE_NONE: global::ProtoBuf.ProtoWriter.WriteInt32(0, x1);
       break;
-      case GenderType.MAN: global::ProtoBuf.ProtoWriter.WriteInt32(1, x1);
+      case GenderType.GENDER_TYPE_MALE: global::ProtoBuf.ProtoWriter.WriteInt32(1, x1);
       break;
-      case GenderType.WOMAN: global::ProtoBuf.ProtoWriter.WriteInt32(2, x1);
+      case GenderType.GENDER_TYPE_FEMALE: global::ProtoBuf.ProtoWriter.WriteInt32(2, x1);
       break;
     }
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Varint, x1);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Variant, x1);
     global::ProtoBuf.ProtoWriter.WriteInt32(x0.level, x1);
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.Varint, x1);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.Variant, x1);
     global::ProtoBuf.ProtoWriter.WriteInt32(x0.exp, x1);
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.Varint, x1);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.Variant, x1);
     // Both unique ids are 64-bit and written even when zero.
     global::ProtoBuf.ProtoWriter.WriteInt64(x0.weapon_unique_id, x1);
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, WireType.Varint, x1);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, WireType.Variant, x1);
     global::ProtoBuf.ProtoWriter.WriteInt64(x0.shield_unique_id, x1);
     global::ProtoBuf.ProtoWriter.AppendExtensionData(x0, x1);
   }
@@ -308,11 +308,11 @@ public sealed partial class PrpgSerializer : TypeModel
           switch (x4) {
             default: x1.ThrowEnumException(typeof(GenderType), x4); x3 = default;
             break;
-            case 0: x3 = GenderType.NONE;
+            case 0: x3 = GenderType.GENDER_TYPE_NONE;
             break;
-            case 1: x3 = GenderType.MAN;
+            case 1: x3 = GenderType.GENDER_TYPE_MALE;
             break;
-            case 2: x3 = GenderType.WOMAN;
+            case 2: x3 = GenderType.GENDER_TYPE_FEMALE;
             break;
           }
           x0.gender_type = x3;
@@ -361,13 +361,13 @@ public sealed partial class PrpgSerializer : TypeModel
   /// </summary>
   private static void Write(LanguageType x0, global::ProtoBuf.ProtoWriter x1)
   {
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, x1);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, x1);
     switch (x0)
     {
       default: global::ProtoBuf.ProtoWriter.ThrowEnumException(x1, x0); break;
-      case LanguageType.JPN: global::ProtoBuf.ProtoWriter.WriteInt32(0, x1);
+      case LanguageType.LANGUAGE_TYPE_ENGLISH: global::ProtoBuf.ProtoWriter.WriteInt32(0, x1);
       break;
-      case LanguageType.ENG: global::ProtoBuf.ProtoWriter.WriteInt32(1, x1);
+      case LanguageType.LANGUAGE_TYPE_JAPANESE: global::ProtoBuf.ProtoWriter.WriteInt32(1, x1);
       break;
     }
   }
@@ -379,9 +379,9 @@ public sealed partial class PrpgSerializer : TypeModel
     switch (x2) {
       default: x1.ThrowEnumException(typeof(LanguageType), x2); x = default;
       break;
-      case 0: x = LanguageType.JPN;
+      case 0: x = LanguageType.LANGUAGE_TYPE_ENGLISH;
       break;
-      case 1: x = LanguageType.ENG;
+      case 1: x = LanguageType.LANGUAGE_TYPE_JAPANESE;
       break;
     }
 
@@ -489,17 +489,17 @@ public sealed partial class PrpgSerializer : TypeModel
   /// </summary>
   private static void Write(MapFlag x0, global::ProtoBuf.ProtoWriter x1)
   {
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, x1);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, x1);
     switch (x0)
     {
       default: global::ProtoBuf.ProtoWriter.ThrowEnumException(x1, x0); break;
-      case MapFlag.MAP_Normal: global::ProtoBuf.ProtoWriter.WriteInt32(0, x1);
+      case MapFlag.MAP_FLAG_NONE: global::ProtoBuf.ProtoWriter.WriteInt32(0, x1);
       break;
-      case MapFlag.MAP_Locked: global::ProtoBuf.ProtoWriter.WriteInt32(1, x1);
+      case MapFlag.MAP_FLAG_LOCK: global::ProtoBuf.ProtoWriter.WriteInt32(1, x1);
       break;
-      case MapFlag.MAP_Cleard: global::ProtoBuf.ProtoWriter.WriteInt32(2, x1);
+      case MapFlag.MAP_FLAG_NEW: global::ProtoBuf.ProtoWriter.WriteInt32(2, x1);
       break;
-      case MapFlag.MAP_Clear_Seed: global::ProtoBuf.ProtoWriter.WriteInt32(4, x1);
+      case MapFlag.MAP_FLAG_HIDE: global::ProtoBuf.ProtoWriter.WriteInt32(4, x1);
       break;
     }
   }
@@ -515,13 +515,13 @@ public sealed partial class PrpgSerializer : TypeModel
     switch (x2) {
       default: x1.ThrowEnumException(typeof(MapFlag), x2); x = default;
       break;
-      case 0: x = MapFlag.MAP_Normal;
+      case 0: x = MapFlag.MAP_FLAG_NONE;
       break;
-      case 1: x = MapFlag.MAP_Locked;
+      case 1: x = MapFlag.MAP_FLAG_LOCK;
       break;
-      case 2: x = MapFlag.MAP_Cleard;
+      case 2: x = MapFlag.MAP_FLAG_NEW;
       break;
-      case 4: x = MapFlag.MAP_Clear_Seed;
+      case 4: x = MapFlag.MAP_FLAG_HIDE;
       break;
     }
 
@@ -533,11 +533,11 @@ public sealed partial class PrpgSerializer : TypeModel
   /// </summary>
   private static void Write(MapState x0, global::ProtoBuf.ProtoWriter x1)
   {
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, x1);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, x1);
     switch (x0)
     {
       default: global::ProtoBuf.ProtoWriter.ThrowEnumException(x1, x0); break;
-      case MapState.SUCCESS: global::ProtoBuf.ProtoWriter.WriteInt32(0, x1);
+      case MapState.MAP_STATE_NONE: global::ProtoBuf.ProtoWriter.WriteInt32(0, x1);
       break;
     }
   }
@@ -549,7 +549,7 @@ public sealed partial class PrpgSerializer : TypeModel
     switch (x2) {
       default: x1.ThrowEnumException(typeof(MapState), x2); x = default;
       break;
-      case 0: x = MapState.SUCCESS;
+      case 0: x = MapState.MAP_STATE_NONE;
       break;
     }
 
@@ -563,9 +563,9 @@ public sealed partial class PrpgSerializer : TypeModel
     if (x0.GetType() != typeof(MonsterAttackData))
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(MonsterAttackData), x0.GetType());
     // Both fields are always written, including zeros.
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, x1);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, x1);
     global::ProtoBuf.ProtoWriter.WriteInt32(x0.monster_id, x1);
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Varint, x1);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Variant, x1);
     global::ProtoBuf.ProtoWriter.WriteInt32(x0.count, x1);
     global::ProtoBuf.ProtoWriter.AppendExtensionData(x0, x1);
   }
@@ -611,15 +611,15 @@ public sealed partial class PrpgSerializer : TypeModel
   /// </summary>
   private static void Write(PartnerSelectType x0, global::ProtoBuf.ProtoWriter x1)
   {
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, x1);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, x1);
     switch (x0)
     {
       default: global::ProtoBuf.ProtoWriter.ThrowEnumException(x1, x0); break;
-      case PartnerSelectType.NO_SELECT: global::ProtoBuf.ProtoWriter.WriteInt32(0, x1);
+      case PartnerSelectType.PARTNER_SELECT_TYPE_NONE: global::ProtoBuf.ProtoWriter.WriteInt32(0, x1);
       break;
-      case PartnerSelectType.RECEIVE: global::ProtoBuf.ProtoWriter.WriteInt32(1, x1);
+      case PartnerSelectType.PARTNER_SELECT_TYPE_FACEBOOK: global::ProtoBuf.ProtoWriter.WriteInt32(1, x1);
       break;
-      case PartnerSelectType.SELECTED: global::ProtoBuf.ProtoWriter.WriteInt32(2, x1);
+      case PartnerSelectType.PARTNER_SELECT_TYPE_RANDOM: global::ProtoBuf.ProtoWriter.WriteInt32(2, x1);
       break;
     }
   }
@@ -631,11 +631,11 @@ public sealed partial class PrpgSerializer : TypeModel
     switch (x2) {
       default: x1.ThrowEnumException(typeof(PartnerSelectType), x2); x = default;
       break;
-      case 0: x = PartnerSelectType.NO_SELECT;
+      case 0: x = PartnerSelectType.PARTNER_SELECT_TYPE_NONE;
       break;
-      case 1: x = PartnerSelectType.RECEIVE;
+      case 1: x = PartnerSelectType.PARTNER_SELECT_TYPE_FACEBOOK;
       break;
-      case 2: x = PartnerSelectType.SELECTED;
+      case 2: x = PartnerSelectType.PARTNER_SELECT_TYPE_RANDOM;
       break;
     }
 
@@ -647,13 +647,13 @@ public sealed partial class PrpgSerializer : TypeModel
   /// </summary>
   private static void Write(PayType x0, global::ProtoBuf.ProtoWriter x1)
   {
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, x1);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, x1);
     switch (x0)
     {
       default: global::ProtoBuf.ProtoWriter.ThrowEnumException(x1, x0); break;
-      case PayType.CASH_ONLY: global::ProtoBuf.ProtoWriter.WriteInt32(0, x1);
+      case PayType.PAY_TYPE_GEM: global::ProtoBuf.ProtoWriter.WriteInt32(0, x1);
       break;
-      case PayType.NO_CASH_ONLY: global::ProtoBuf.ProtoWriter.WriteInt32(1, x1);
+      case PayType.PAY_TYPE_GOLD: global::ProtoBuf.ProtoWriter.WriteInt32(1, x1);
       break;
     }
   }
@@ -665,9 +665,9 @@ public sealed partial class PrpgSerializer : TypeModel
     switch (x2) {
       default: x1.ThrowEnumException(typeof(PayType), x2); x = default;
       break;
-      case 0: x = PayType.CASH_ONLY;
+      case 0: x = PayType.PAY_TYPE_GEM;
       break;
-      case 1: x = PayType.NO_CASH_ONLY;
+      case 1: x = PayType.PAY_TYPE_GOLD;
       break;
     }
 
@@ -680,17 +680,17 @@ public sealed partial class PrpgSerializer : TypeModel
   /// </summary>
   private static void Write(PlatformType x0, global::ProtoBuf.ProtoWriter x1)
   {
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, x1);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, x1);
     switch (x0)
     {
       default: global::ProtoBuf.ProtoWriter.ThrowEnumException(x1, x0); break;
-      case PlatformType.PLATFORM_OTHER: global::ProtoBuf.ProtoWriter.WriteInt32(0, x1);
+      case PlatformType.PLATFORM_TYPE_NONE: global::ProtoBuf.ProtoWriter.WriteInt32(0, x1);
       break;
-      case PlatformType.PLATFORM_IPHONE: global::ProtoBuf.ProtoWriter.WriteInt32(1, x1);
+      case PlatformType.PLATFORM_TYPE_ANDROID: global::ProtoBuf.ProtoWriter.WriteInt32(1, x1);
       break;
-      case PlatformType.PLATFORM_ANDROID: global::ProtoBuf.ProtoWriter.WriteInt32(2, x1);
+      case PlatformType.PLATFORM_TYPE_IOS: global::ProtoBuf.ProtoWriter.WriteInt32(2, x1);
       break;
-      case PlatformType.PLATFORM_EDITOR: global::ProtoBuf.ProtoWriter.WriteInt32(3, x1);
+      case PlatformType.PLATFORM_TYPE_WEBPLAYER: global::ProtoBuf.ProtoWriter.WriteInt32(3, x1);
       break;
     }
   }
@@ -702,13 +702,13 @@ public sealed partial class PrpgSerializer : TypeModel
     switch (x2) {
       default: x1.ThrowEnumException(typeof(PlatformType), x2); x = default;
       break;
-      case 0: x = PlatformType.PLATFORM_OTHER;
+      case 0: x = PlatformType.PLATFORM_TYPE_NONE;
       break;
-      case 1: x = PlatformType.PLATFORM_IPHONE;
+      case 1: x = PlatformType.PLATFORM_TYPE_ANDROID;
       break;
-      case 2: x = PlatformType.PLATFORM_ANDROID;
+      case 2: x = PlatformType.PLATFORM_TYPE_IOS;
       break;
-      case 3: x = PlatformType.PLATFORM_EDITOR;
+      case 3: x = PlatformType.PLATFORM_TYPE_WEBPLAYER;
       break;
     }
 

@@ -64,650 +64,650 @@ public sealed partial class PrpgSerializer : TypeModel {
 		// a field number. The unboxing cast works because value holds a boxed PrpgMessageID that
 		// was just read from obj.msg_id.
 		switch((global::Protocol.PrpgMessageID)value) {
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_INVALID:
+			case global::Protocol.PrpgMessageID.UNKNOWN_MESSAGE_ID:
 				// PRPG_MSGID_INVALID is listed, so it is written like any other kind instead of
 				// being rejected. A caller that wants to refuse it has to check before calling
 				// Write.
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_INVALID, dest);
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.UNKNOWN_MESSAGE_ID, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_REQ_SAMPLE:
+			case global::Protocol.PrpgMessageID.REQ_SAMPLE:
 				// Known kinds are written with WriteInt32 as a varint. An enum value from 0 to 127
 				// takes one byte after the 0x10 tag. Any negative enum value would take ten bytes,
 				// because WriteInt32 sign-extends it to 64 bits before encoding.
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_REQ_SAMPLE, dest);
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.REQ_SAMPLE, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_RES_SAMPLE:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_RES_SAMPLE, dest);
+			case global::Protocol.PrpgMessageID.RES_SAMPLE:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.RES_SAMPLE, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_ECHO:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_ECHO, dest);
+			case global::Protocol.PrpgMessageID.C2S_ECHO:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_ECHO, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_ECHO:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_ECHO, dest);
+			case global::Protocol.PrpgMessageID.S2C_ECHO:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_ECHO, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CREATE_CHARA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CREATE_CHARA, dest);
+			case global::Protocol.PrpgMessageID.C2S_CREATE_CHARA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CREATE_CHARA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CREATE_CHARA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CREATE_CHARA, dest);
+			case global::Protocol.PrpgMessageID.S2C_CREATE_CHARA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CREATE_CHARA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_LOGIN:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_LOGIN, dest);
+			case global::Protocol.PrpgMessageID.C2S_LOGIN:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_LOGIN, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_LOGIN:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_LOGIN, dest);
+			case global::Protocol.PrpgMessageID.S2C_LOGIN:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_LOGIN, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_LOGOUT:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_LOGOUT, dest);
+			case global::Protocol.PrpgMessageID.C2S_LOGOUT:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_LOGOUT, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_LOGOUT:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_LOGOUT, dest);
+			case global::Protocol.PrpgMessageID.S2C_LOGOUT:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_LOGOUT, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USERINFO:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USERINFO, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_INFO:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_INFO, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USERINFO:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USERINFO, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_INFO:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_INFO, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USERITEM_INFO:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USERITEM_INFO, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_ITEM_INFO:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_ITEM_INFO, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USERITEM_INFO:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USERITEM_INFO, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_ITEM_INFO:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_ITEM_INFO, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_STAGE_SCORE:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_STAGE_SCORE, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_STAGE_SCORE:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_STAGE_SCORE, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_STAGE_SCORE:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_STAGE_SCORE, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_STAGE_SCORE:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_STAGE_SCORE, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_RANKING:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_RANKING, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_RANKING:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_RANKING, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_RANKING:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_RANKING, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_RANKING:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_RANKING, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_START_STAGE:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_START_STAGE, dest);
+			case global::Protocol.PrpgMessageID.C2S_START_STAGE:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_START_STAGE, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_START_STAGE:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_START_STAGE, dest);
+			case global::Protocol.PrpgMessageID.S2C_START_STAGE:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_START_STAGE, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_SET_STAGE_RESULT:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_SET_STAGE_RESULT, dest);
+			case global::Protocol.PrpgMessageID.C2S_SET_STAGE_RESULT:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_SET_STAGE_RESULT, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_SET_STAGE_RESULT:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_SET_STAGE_RESULT, dest);
+			case global::Protocol.PrpgMessageID.S2C_SET_STAGE_RESULT:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_SET_STAGE_RESULT, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_COFFIN_DATA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_COFFIN_DATA, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_COFFIN_DATA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_COFFIN_DATA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_COFFIN_DATA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_COFFIN_DATA, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_COFFIN_DATA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_COFFIN_DATA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_FELLOWSHIP_RECORD:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_FELLOWSHIP_RECORD, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_FELLOWSHIP_RECORD:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_FELLOWSHIP_RECORD, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_FELLOWSHIP_RECORD:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_FELLOWSHIP_RECORD, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_FELLOWSHIP_RECORD:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_FELLOWSHIP_RECORD, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CREATE_USER_NPC:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CREATE_USER_NPC, dest);
+			case global::Protocol.PrpgMessageID.C2S_CREATE_USER_NPC:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CREATE_USER_NPC, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CREATE_USER_NPC:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CREATE_USER_NPC, dest);
+			case global::Protocol.PrpgMessageID.S2C_CREATE_USER_NPC:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CREATE_USER_NPC, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_NPC_DATA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_NPC_DATA, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_NPC_DATA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_NPC_DATA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_NPC_DATA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_NPC_DATA, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_NPC_DATA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_NPC_DATA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CANCEL_USER_NPC:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CANCEL_USER_NPC, dest);
+			case global::Protocol.PrpgMessageID.C2S_CANCEL_USER_NPC:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CANCEL_USER_NPC, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CANCEL_USER_NPC:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CANCEL_USER_NPC, dest);
+			case global::Protocol.PrpgMessageID.S2C_CANCEL_USER_NPC:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CANCEL_USER_NPC, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_PARTNERSHIP_DATA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_PARTNERSHIP_DATA, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_PARTNERSHIP_DATA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_PARTNERSHIP_DATA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_PARTNERSHIP_DATA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_PARTNERSHIP_DATA, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_PARTNERSHIP_DATA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_PARTNERSHIP_DATA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CREATE_USER_PARTNERSHIP:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CREATE_USER_PARTNERSHIP, dest);
+			case global::Protocol.PrpgMessageID.C2S_CREATE_USER_PARTNERSHIP:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CREATE_USER_PARTNERSHIP, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CREATE_USER_PARTNERSHIP:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CREATE_USER_PARTNERSHIP, dest);
+			case global::Protocol.PrpgMessageID.S2C_CREATE_USER_PARTNERSHIP:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CREATE_USER_PARTNERSHIP, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CANCEL_USER_PARTNERSHIP:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CANCEL_USER_PARTNERSHIP, dest);
+			case global::Protocol.PrpgMessageID.C2S_CANCEL_USER_PARTNERSHIP:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CANCEL_USER_PARTNERSHIP, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CANCEL_USER_PARTNERSHIP:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CANCEL_USER_PARTNERSHIP, dest);
+			case global::Protocol.PrpgMessageID.S2C_CANCEL_USER_PARTNERSHIP:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CANCEL_USER_PARTNERSHIP, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_SIMPLE_DATA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_SIMPLE_DATA, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_SIMPLE_DATA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_SIMPLE_DATA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_SIMPLE_DATA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_SIMPLE_DATA, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_SIMPLE_DATA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_SIMPLE_DATA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_SEQUENCE_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_SEQUENCE_LIST, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_SEQUENCE_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_SEQUENCE_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_SEQUENCE_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_SEQUENCE_LIST, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_SEQUENCE_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_SEQUENCE_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_SEQUENCE_STATUS:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_SEQUENCE_STATUS, dest);
+			case global::Protocol.PrpgMessageID.C2S_CHANGE_USER_SEQUENCE_STATUS:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CHANGE_USER_SEQUENCE_STATUS, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_SEQUENCE_STATUS:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_SEQUENCE_STATUS, dest);
+			case global::Protocol.PrpgMessageID.S2C_CHANGE_USER_SEQUENCE_STATUS:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CHANGE_USER_SEQUENCE_STATUS, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_ITEM_BAG:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_ITEM_BAG, dest);
+			case global::Protocol.PrpgMessageID.C2S_CHANGE_USER_ITEM_BAG:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CHANGE_USER_ITEM_BAG, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_ITEM_BAG:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_ITEM_BAG, dest);
+			case global::Protocol.PrpgMessageID.S2C_CHANGE_USER_ITEM_BAG:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CHANGE_USER_ITEM_BAG, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_WAREHOUSE:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_WAREHOUSE, dest);
+			case global::Protocol.PrpgMessageID.C2S_CHANGE_USER_WAREHOUSE:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CHANGE_USER_WAREHOUSE, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_WAREHOUSE:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_WAREHOUSE, dest);
+			case global::Protocol.PrpgMessageID.S2C_CHANGE_USER_WAREHOUSE:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CHANGE_USER_WAREHOUSE, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_ITEM_BOX:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_ITEM_BOX, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_ITEM_BOX:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_ITEM_BOX, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_ITEM_BOX:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_ITEM_BOX, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_ITEM_BOX:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_ITEM_BOX, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_OPEN_USER_ITEM_BOX:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_OPEN_USER_ITEM_BOX, dest);
+			case global::Protocol.PrpgMessageID.C2S_OPEN_USER_ITEM_BOX:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_OPEN_USER_ITEM_BOX, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_OPEN_USER_ITEM_BOX:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_OPEN_USER_ITEM_BOX, dest);
+			case global::Protocol.PrpgMessageID.S2C_OPEN_USER_ITEM_BOX:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_OPEN_USER_ITEM_BOX, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_SET_USER_STAGE_DATA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_SET_USER_STAGE_DATA, dest);
+			case global::Protocol.PrpgMessageID.C2S_SET_USER_STAGE_DATA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_SET_USER_STAGE_DATA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_SET_USER_STAGE_DATA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_SET_USER_STAGE_DATA, dest);
+			case global::Protocol.PrpgMessageID.S2C_SET_USER_STAGE_DATA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_SET_USER_STAGE_DATA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_STAGE_DATA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_STAGE_DATA, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_STAGE_DATA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_STAGE_DATA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_STAGE_DATA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_STAGE_DATA, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_STAGE_DATA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_STAGE_DATA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_SET_USER_CHAPTER_DATA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_SET_USER_CHAPTER_DATA, dest);
+			case global::Protocol.PrpgMessageID.C2S_SET_USER_CHAPTER_DATA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_SET_USER_CHAPTER_DATA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_SET_USER_CHAPTER_DATA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_SET_USER_CHAPTER_DATA, dest);
+			case global::Protocol.PrpgMessageID.S2C_SET_USER_CHAPTER_DATA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_SET_USER_CHAPTER_DATA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_CHAPTER_DATA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_CHAPTER_DATA, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_CHAPTER_DATA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_CHAPTER_DATA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_CHAPTER_DATA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_CHAPTER_DATA, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_CHAPTER_DATA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_CHAPTER_DATA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_EQUIP:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_EQUIP, dest);
+			case global::Protocol.PrpgMessageID.C2S_CHANGE_USER_EQUIP:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CHANGE_USER_EQUIP, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_EQUIP:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_EQUIP, dest);
+			case global::Protocol.PrpgMessageID.S2C_CHANGE_USER_EQUIP:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CHANGE_USER_EQUIP, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_FAVORITE:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_FAVORITE, dest);
+			case global::Protocol.PrpgMessageID.C2S_CHANGE_USER_FAVORITE:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CHANGE_USER_FAVORITE, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_FAVORITE:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_FAVORITE, dest);
+			case global::Protocol.PrpgMessageID.S2C_CHANGE_USER_FAVORITE:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CHANGE_USER_FAVORITE, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_USE_USER_GEM:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_USE_USER_GEM, dest);
+			case global::Protocol.PrpgMessageID.C2S_USE_USER_GEM:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_USE_USER_GEM, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_USE_USER_GEM:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_USE_USER_GEM, dest);
+			case global::Protocol.PrpgMessageID.S2C_USE_USER_GEM:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_USE_USER_GEM, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_SHOP_ITEM_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_SHOP_ITEM_LIST, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_SHOP_ITEM_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_SHOP_ITEM_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_SHOP_ITEM_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_SHOP_ITEM_LIST, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_SHOP_ITEM_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_SHOP_ITEM_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_BUY_USER_ITEM:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_BUY_USER_ITEM, dest);
+			case global::Protocol.PrpgMessageID.C2S_BUY_USER_ITEM:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_BUY_USER_ITEM, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_BUY_USER_ITEM:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_BUY_USER_ITEM, dest);
+			case global::Protocol.PrpgMessageID.S2C_BUY_USER_ITEM:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_BUY_USER_ITEM, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_SALE_USER_ITEM:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_SALE_USER_ITEM, dest);
+			case global::Protocol.PrpgMessageID.C2S_SALE_USER_ITEM:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_SALE_USER_ITEM, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_SALE_USER_ITEM:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_SALE_USER_ITEM, dest);
+			case global::Protocol.PrpgMessageID.S2C_SALE_USER_ITEM:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_SALE_USER_ITEM, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_OPEN_SEQUENCE_INFO_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_OPEN_SEQUENCE_INFO_LIST, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_OPEN_SEQUENCE_INFO_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_OPEN_SEQUENCE_INFO_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_OPEN_SEQUENCE_INFO_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_OPEN_SEQUENCE_INFO_LIST, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_OPEN_SEQUENCE_INFO_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_OPEN_SEQUENCE_INFO_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_ENTRY_FACEBOOK_ID:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_ENTRY_FACEBOOK_ID, dest);
+			case global::Protocol.PrpgMessageID.C2S_ENTRY_FACEBOOK_ID:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_ENTRY_FACEBOOK_ID, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_ENTRY_FACEBOOK_ID:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_ENTRY_FACEBOOK_ID, dest);
+			case global::Protocol.PrpgMessageID.S2C_ENTRY_FACEBOOK_ID:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_ENTRY_FACEBOOK_ID, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_UPDATE_USER_FACEBOOK_FRIEND:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_UPDATE_USER_FACEBOOK_FRIEND, dest);
+			case global::Protocol.PrpgMessageID.C2S_UPDATE_USER_FACEBOOK_FRIEND:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_UPDATE_USER_FACEBOOK_FRIEND, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_UPDATE_USER_FACEBOOK_FRIEND:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_UPDATE_USER_FACEBOOK_FRIEND, dest);
+			case global::Protocol.PrpgMessageID.S2C_UPDATE_USER_FACEBOOK_FRIEND:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_UPDATE_USER_FACEBOOK_FRIEND, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_FRIEND_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_FRIEND_LIST, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_FRIEND_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_FRIEND_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_FRIEND_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_FRIEND_LIST, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_FRIEND_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_FRIEND_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_REMOVE_USER_FRIEND_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_REMOVE_USER_FRIEND_LIST, dest);
+			case global::Protocol.PrpgMessageID.C2S_REMOVE_USER_FRIEND_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_REMOVE_USER_FRIEND_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_REMOVE_USER_FRIEND_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_REMOVE_USER_FRIEND_LIST, dest);
+			case global::Protocol.PrpgMessageID.S2C_REMOVE_USER_FRIEND_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_REMOVE_USER_FRIEND_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_APPLY_FRIEND_MANUAL:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_APPLY_FRIEND_MANUAL, dest);
+			case global::Protocol.PrpgMessageID.C2S_APPLY_FRIEND_MANUAL:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_APPLY_FRIEND_MANUAL, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_APPLY_FRIEND_MANUAL:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_APPLY_FRIEND_MANUAL, dest);
+			case global::Protocol.PrpgMessageID.S2C_APPLY_FRIEND_MANUAL:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_APPLY_FRIEND_MANUAL, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_FRIEND_APPLICATION:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_FRIEND_APPLICATION, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_FRIEND_APPLICATION:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_FRIEND_APPLICATION, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_FRIEND_APPLICATION:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_FRIEND_APPLICATION, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_FRIEND_APPLICATION:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_FRIEND_APPLICATION, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_AGREE_FRIEND_MANUAL:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_AGREE_FRIEND_MANUAL, dest);
+			case global::Protocol.PrpgMessageID.C2S_AGREE_FRIEND_MANUAL:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_AGREE_FRIEND_MANUAL, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_AGREE_FRIEND_MANUAL:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_AGREE_FRIEND_MANUAL, dest);
+			case global::Protocol.PrpgMessageID.S2C_AGREE_FRIEND_MANUAL:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_AGREE_FRIEND_MANUAL, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_INTERESTS_STAGE_STATUS:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_INTERESTS_STAGE_STATUS, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_INTERESTS_STAGE_STATUS:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_INTERESTS_STAGE_STATUS, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_INTERESTS_STAGE_STATUS:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_INTERESTS_STAGE_STATUS, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_INTERESTS_STAGE_STATUS:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_INTERESTS_STAGE_STATUS, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_REMOVE_FACEBOOK_ID:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_REMOVE_FACEBOOK_ID, dest);
+			case global::Protocol.PrpgMessageID.C2S_REMOVE_FACEBOOK_ID:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_REMOVE_FACEBOOK_ID, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_REMOVE_FACEBOOK_ID:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_REMOVE_FACEBOOK_ID, dest);
+			case global::Protocol.PrpgMessageID.S2C_REMOVE_FACEBOOK_ID:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_REMOVE_FACEBOOK_ID, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_PARTNERSHIP_CANDIDATE_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_PARTNERSHIP_CANDIDATE_LIST, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_PARTNERSHIP_CANDIDATE_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_PARTNERSHIP_CANDIDATE_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_PARTNERSHIP_CANDIDATE_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_PARTNERSHIP_CANDIDATE_LIST, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_PARTNERSHIP_CANDIDATE_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_PARTNERSHIP_CANDIDATE_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_SEARCH_USER_DATA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_SEARCH_USER_DATA, dest);
+			case global::Protocol.PrpgMessageID.C2S_SEARCH_USER_DATA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_SEARCH_USER_DATA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_SEARCH_USER_DATA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_SEARCH_USER_DATA, dest);
+			case global::Protocol.PrpgMessageID.S2C_SEARCH_USER_DATA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_SEARCH_USER_DATA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_BLOCK_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_BLOCK_LIST, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_BLOCK_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_BLOCK_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_BLOCK_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_BLOCK_LIST, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_BLOCK_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_BLOCK_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CREATE_USER_BLOCK_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CREATE_USER_BLOCK_LIST, dest);
+			case global::Protocol.PrpgMessageID.C2S_CREATE_USER_BLOCK_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CREATE_USER_BLOCK_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CREATE_USER_BLOCK_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CREATE_USER_BLOCK_LIST, dest);
+			case global::Protocol.PrpgMessageID.S2C_CREATE_USER_BLOCK_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CREATE_USER_BLOCK_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CANCEL_USER_BLOCK_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CANCEL_USER_BLOCK_LIST, dest);
+			case global::Protocol.PrpgMessageID.C2S_CANCEL_USER_BLOCK_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CANCEL_USER_BLOCK_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CANCEL_USER_BLOCK_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CANCEL_USER_BLOCK_LIST, dest);
+			case global::Protocol.PrpgMessageID.S2C_CANCEL_USER_BLOCK_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CANCEL_USER_BLOCK_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHECK_NEW_ARRIVALS:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHECK_NEW_ARRIVALS, dest);
+			case global::Protocol.PrpgMessageID.C2S_CHECK_NEW_ARRIVALS:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CHECK_NEW_ARRIVALS, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHECK_NEW_ARRIVALS:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHECK_NEW_ARRIVALS, dest);
+			case global::Protocol.PrpgMessageID.S2C_CHECK_NEW_ARRIVALS:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CHECK_NEW_ARRIVALS, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_RECOVER_USER_STAMINA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_RECOVER_USER_STAMINA, dest);
+			case global::Protocol.PrpgMessageID.C2S_RECOVER_USER_STAMINA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_RECOVER_USER_STAMINA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_RECOVER_USER_STAMINA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_RECOVER_USER_STAMINA, dest);
+			case global::Protocol.PrpgMessageID.S2C_RECOVER_USER_STAMINA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_RECOVER_USER_STAMINA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_EXPAND_USER_STAMINA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_EXPAND_USER_STAMINA, dest);
+			case global::Protocol.PrpgMessageID.C2S_EXPAND_USER_STAMINA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_EXPAND_USER_STAMINA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_EXPAND_USER_STAMINA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_EXPAND_USER_STAMINA, dest);
+			case global::Protocol.PrpgMessageID.S2C_EXPAND_USER_STAMINA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_EXPAND_USER_STAMINA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHECK_START_STAGE:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHECK_START_STAGE, dest);
+			case global::Protocol.PrpgMessageID.C2S_CHECK_START_STAGE:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CHECK_START_STAGE, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHECK_START_STAGE:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHECK_START_STAGE, dest);
+			case global::Protocol.PrpgMessageID.S2C_CHECK_START_STAGE:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CHECK_START_STAGE, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_FRIEND_CODE:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_FRIEND_CODE, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_FRIEND_CODE:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_FRIEND_CODE, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_FRIEND_CODE:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_FRIEND_CODE, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_FRIEND_CODE:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_FRIEND_CODE, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_SYNTHESIS_USER_ITEM:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_SYNTHESIS_USER_ITEM, dest);
+			case global::Protocol.PrpgMessageID.C2S_SYNTHESIS_USER_ITEM:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_SYNTHESIS_USER_ITEM, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_SYNTHESIS_USER_ITEM:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_SYNTHESIS_USER_ITEM, dest);
+			case global::Protocol.PrpgMessageID.S2C_SYNTHESIS_USER_ITEM:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_SYNTHESIS_USER_ITEM, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_UPDATE_USER_ITEM:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_UPDATE_USER_ITEM, dest);
+			case global::Protocol.PrpgMessageID.C2S_UPDATE_USER_ITEM:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_UPDATE_USER_ITEM, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_UPDATE_USER_ITEM:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_UPDATE_USER_ITEM, dest);
+			case global::Protocol.PrpgMessageID.S2C_UPDATE_USER_ITEM:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_UPDATE_USER_ITEM, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_STAGE_STAR:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_STAGE_STAR, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_STAGE_STAR:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_STAGE_STAR, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_STAGE_STAR:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_STAGE_STAR, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_STAGE_STAR:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_STAGE_STAR, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_AVATAR:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_AVATAR, dest);
+			case global::Protocol.PrpgMessageID.C2S_CHANGE_USER_AVATAR:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CHANGE_USER_AVATAR, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_AVATAR:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_AVATAR, dest);
+			case global::Protocol.PrpgMessageID.S2C_CHANGE_USER_AVATAR:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CHANGE_USER_AVATAR, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_FACILITIES_LEVEL:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_FACILITIES_LEVEL, dest);
+			case global::Protocol.PrpgMessageID.C2S_CHANGE_USER_FACILITIES_LEVEL:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CHANGE_USER_FACILITIES_LEVEL, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_FACILITIES_LEVEL:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_FACILITIES_LEVEL, dest);
+			case global::Protocol.PrpgMessageID.S2C_CHANGE_USER_FACILITIES_LEVEL:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CHANGE_USER_FACILITIES_LEVEL, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_FICKLE_FORGING_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_FICKLE_FORGING_LIST, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_FICKLE_FORGING_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_FICKLE_FORGING_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_FICKLE_FORGING_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_FICKLE_FORGING_LIST, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_FICKLE_FORGING_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_FICKLE_FORGING_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_FORGE_FICKLE_ITEM:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_FORGE_FICKLE_ITEM, dest);
+			case global::Protocol.PrpgMessageID.C2S_FORGE_FICKLE_ITEM:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_FORGE_FICKLE_ITEM, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_FORGE_FICKLE_ITEM:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_FORGE_FICKLE_ITEM, dest);
+			case global::Protocol.PrpgMessageID.S2C_FORGE_FICKLE_ITEM:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_FORGE_FICKLE_ITEM, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_BUY_USER_SPELL:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_BUY_USER_SPELL, dest);
+			case global::Protocol.PrpgMessageID.C2S_BUY_USER_SPELL:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_BUY_USER_SPELL, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_BUY_USER_SPELL:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_BUY_USER_SPELL, dest);
+			case global::Protocol.PrpgMessageID.S2C_BUY_USER_SPELL:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_BUY_USER_SPELL, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_SPELL_SHOP_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_SPELL_SHOP_LIST, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_SPELL_SHOP_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_SPELL_SHOP_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_SPELL_SHOP_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_SPELL_SHOP_LIST, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_SPELL_SHOP_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_SPELL_SHOP_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_SPELL_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_SPELL_LIST, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_SPELL_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_SPELL_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_SPELL_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_SPELL_LIST, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_SPELL_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_SPELL_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_END_SEQUENCE_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_END_SEQUENCE_LIST, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_END_SEQUENCE_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_END_SEQUENCE_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_END_SEQUENCE_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_END_SEQUENCE_LIST, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_END_SEQUENCE_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_END_SEQUENCE_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_EXCELLENT_USER_INFO:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_EXCELLENT_USER_INFO, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_EXCELLENT_USER_INFO:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_EXCELLENT_USER_INFO, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_EXCELLENT_USER_INFO:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_EXCELLENT_USER_INFO, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_EXCELLENT_USER_INFO:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_EXCELLENT_USER_INFO, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_SEND_COFFIN_ITEM:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_SEND_COFFIN_ITEM, dest);
+			case global::Protocol.PrpgMessageID.C2S_SEND_COFFIN_ITEM:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_SEND_COFFIN_ITEM, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_SEND_COFFIN_ITEM:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_SEND_COFFIN_ITEM, dest);
+			case global::Protocol.PrpgMessageID.S2C_SEND_COFFIN_ITEM:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_SEND_COFFIN_ITEM, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_RESET_USER_SEQUENCE_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_RESET_USER_SEQUENCE_LIST, dest);
+			case global::Protocol.PrpgMessageID.C2S_RESET_USER_SEQUENCE_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_RESET_USER_SEQUENCE_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_RESET_USER_SEQUENCE_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_RESET_USER_SEQUENCE_LIST, dest);
+			case global::Protocol.PrpgMessageID.S2C_RESET_USER_SEQUENCE_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_RESET_USER_SEQUENCE_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_CURRENT_CHAPTER:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_CURRENT_CHAPTER, dest);
+			case global::Protocol.PrpgMessageID.C2S_CHANGE_USER_CURRENT_CHAPTER:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CHANGE_USER_CURRENT_CHAPTER, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_CURRENT_CHAPTER:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_CURRENT_CHAPTER, dest);
+			case global::Protocol.PrpgMessageID.S2C_CHANGE_USER_CURRENT_CHAPTER:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CHANGE_USER_CURRENT_CHAPTER, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_BUY_USER_GOLD:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_BUY_USER_GOLD, dest);
+			case global::Protocol.PrpgMessageID.C2S_BUY_USER_GOLD:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_BUY_USER_GOLD, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_BUY_USER_GOLD:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_BUY_USER_GOLD, dest);
+			case global::Protocol.PrpgMessageID.S2C_BUY_USER_GOLD:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_BUY_USER_GOLD, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_STAR_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_STAR_LIST, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_STAR_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_STAR_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_STAR_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_STAR_LIST, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_STAR_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_STAR_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CONTINUE_USER_DUNGEON:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CONTINUE_USER_DUNGEON, dest);
+			case global::Protocol.PrpgMessageID.C2S_CONTINUE_USER_DUNGEON:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CONTINUE_USER_DUNGEON, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CONTINUE_USER_DUNGEON:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CONTINUE_USER_DUNGEON, dest);
+			case global::Protocol.PrpgMessageID.S2C_CONTINUE_USER_DUNGEON:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CONTINUE_USER_DUNGEON, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_HELP:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_HELP, dest);
+			case global::Protocol.PrpgMessageID.C2S_CHANGE_USER_HELP:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CHANGE_USER_HELP, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_HELP:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_HELP, dest);
+			case global::Protocol.PrpgMessageID.S2C_CHANGE_USER_HELP:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CHANGE_USER_HELP, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_MESSAGE_FLG:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_MESSAGE_FLG, dest);
+			case global::Protocol.PrpgMessageID.C2S_CHANGE_USER_MESSAGE_FLG:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CHANGE_USER_MESSAGE_FLG, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_MESSAGE_FLG:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_MESSAGE_FLG, dest);
+			case global::Protocol.PrpgMessageID.S2C_CHANGE_USER_MESSAGE_FLG:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CHANGE_USER_MESSAGE_FLG, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_SYNTHESIS_USER_EQUIP:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_SYNTHESIS_USER_EQUIP, dest);
+			case global::Protocol.PrpgMessageID.C2S_SYNTHESIS_USER_EQUIP:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_SYNTHESIS_USER_EQUIP, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_SYNTHESIS_USER_EQUIP:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_SYNTHESIS_USER_EQUIP, dest);
+			case global::Protocol.PrpgMessageID.S2C_SYNTHESIS_USER_EQUIP:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_SYNTHESIS_USER_EQUIP, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_INFOMATION:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_INFOMATION, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_INFOMATION:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_INFOMATION, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_INFOMATION:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_INFOMATION, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_INFOMATION:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_INFOMATION, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_ASSET_SERVER_INFO:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_ASSET_SERVER_INFO, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_ASSET_SERVER_INFO:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_ASSET_SERVER_INFO, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_ASSET_SERVER_INFO:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_ASSET_SERVER_INFO, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_ASSET_SERVER_INFO:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_ASSET_SERVER_INFO, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_EXTEND_ITEM_BAG:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_EXTEND_ITEM_BAG, dest);
+			case global::Protocol.PrpgMessageID.C2S_EXTEND_ITEM_BAG:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_EXTEND_ITEM_BAG, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_EXTEND_ITEM_BAG:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_EXTEND_ITEM_BAG, dest);
+			case global::Protocol.PrpgMessageID.S2C_EXTEND_ITEM_BAG:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_EXTEND_ITEM_BAG, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_PLAY_JOB_GACHA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_PLAY_JOB_GACHA, dest);
+			case global::Protocol.PrpgMessageID.C2S_PLAY_JOB_GACHA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_PLAY_JOB_GACHA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_PLAY_JOB_GACHA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_PLAY_JOB_GACHA, dest);
+			case global::Protocol.PrpgMessageID.S2C_PLAY_JOB_GACHA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_PLAY_JOB_GACHA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_JOB:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_JOB, dest);
+			case global::Protocol.PrpgMessageID.C2S_CHANGE_JOB:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CHANGE_JOB, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_JOB:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_JOB, dest);
+			case global::Protocol.PrpgMessageID.S2C_CHANGE_JOB:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CHANGE_JOB, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_JOB_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_JOB_LIST, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_JOB_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_JOB_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_JOB_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_JOB_LIST, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_JOB_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_JOB_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_ADD_FRIEND:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_ADD_FRIEND, dest);
+			case global::Protocol.PrpgMessageID.C2S_ADD_FRIEND:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_ADD_FRIEND, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_ADD_FRIEND:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_ADD_FRIEND, dest);
+			case global::Protocol.PrpgMessageID.S2C_ADD_FRIEND:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_ADD_FRIEND, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_FOLLOWER_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_FOLLOWER_LIST, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_FOLLOWER_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_FOLLOWER_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_FOLLOWER_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_FOLLOWER_LIST, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_FOLLOWER_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_FOLLOWER_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_FACEBOOK_NOT_FRIEND:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_FACEBOOK_NOT_FRIEND, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_FACEBOOK_NOT_FRIEND:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_FACEBOOK_NOT_FRIEND, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_FACEBOOK_NOT_FRIEND:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_FACEBOOK_NOT_FRIEND, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_FACEBOOK_NOT_FRIEND:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_FACEBOOK_NOT_FRIEND, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_GENDER:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_GENDER, dest);
+			case global::Protocol.PrpgMessageID.C2S_CHANGE_GENDER:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CHANGE_GENDER, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_GENDER:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_GENDER, dest);
+			case global::Protocol.PrpgMessageID.S2C_CHANGE_GENDER:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CHANGE_GENDER, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_SEND_USER_STAMINA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_SEND_USER_STAMINA, dest);
+			case global::Protocol.PrpgMessageID.C2S_SEND_USER_STAMINA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_SEND_USER_STAMINA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_SEND_USER_STAMINA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_SEND_USER_STAMINA, dest);
+			case global::Protocol.PrpgMessageID.S2C_SEND_USER_STAMINA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_SEND_USER_STAMINA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_ENTRY_SERIAL_CODE:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_ENTRY_SERIAL_CODE, dest);
+			case global::Protocol.PrpgMessageID.C2S_ENTRY_SERIAL_CODE:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_ENTRY_SERIAL_CODE, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_ENTRY_SERIAL_CODE:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_ENTRY_SERIAL_CODE, dest);
+			case global::Protocol.PrpgMessageID.S2C_ENTRY_SERIAL_CODE:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_ENTRY_SERIAL_CODE, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_EVENT_RANKING:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_EVENT_RANKING, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_EVENT_RANKING:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_EVENT_RANKING, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_EVENT_RANKING:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_EVENT_RANKING, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_EVENT_RANKING:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_EVENT_RANKING, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_EVENT_RANKING_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_EVENT_RANKING_LIST, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_EVENT_RANKING_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_EVENT_RANKING_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_EVENT_RANKING_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_EVENT_RANKING_LIST, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_EVENT_RANKING_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_EVENT_RANKING_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_ACQUAINTANCE_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_ACQUAINTANCE_LIST, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_ACQUAINTANCE_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_ACQUAINTANCE_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_ACQUAINTANCE_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_ACQUAINTANCE_LIST, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_ACQUAINTANCE_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_ACQUAINTANCE_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_QUEST_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_QUEST_LIST, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_QUEST_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_QUEST_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_QUEST_LIST:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_QUEST_LIST, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_QUEST_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_QUEST_LIST, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_QUEST_STATUS:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_QUEST_STATUS, dest);
+			case global::Protocol.PrpgMessageID.C2S_CHANGE_USER_QUEST_STATUS:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CHANGE_USER_QUEST_STATUS, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_QUEST_STATUS:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_QUEST_STATUS, dest);
+			case global::Protocol.PrpgMessageID.S2C_CHANGE_USER_QUEST_STATUS:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CHANGE_USER_QUEST_STATUS, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_BUY_GEM:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_BUY_GEM, dest);
+			case global::Protocol.PrpgMessageID.C2S_BUY_GEM:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_BUY_GEM, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_BUY_GEM:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_BUY_GEM, dest);
+			case global::Protocol.PrpgMessageID.S2C_BUY_GEM:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_BUY_GEM, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_DESTROY_POT:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_DESTROY_POT, dest);
+			case global::Protocol.PrpgMessageID.C2S_DESTROY_POT:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_DESTROY_POT, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_DESTROY_POT:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_DESTROY_POT, dest);
+			case global::Protocol.PrpgMessageID.S2C_DESTROY_POT:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_DESTROY_POT, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_INVITATION_STATUS:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_INVITATION_STATUS, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_INVITATION_STATUS:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_INVITATION_STATUS, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_INVITATION_STATUS:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_INVITATION_STATUS, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_INVITATION_STATUS:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_INVITATION_STATUS, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_SEND_INVITATION_REWARD:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_SEND_INVITATION_REWARD, dest);
+			case global::Protocol.PrpgMessageID.C2S_SEND_INVITATION_REWARD:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_SEND_INVITATION_REWARD, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_SEND_INVITATION_REWARD:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_SEND_INVITATION_REWARD, dest);
+			case global::Protocol.PrpgMessageID.S2C_SEND_INVITATION_REWARD:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_SEND_INVITATION_REWARD, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_PLAY_ABILITY_GACHA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_PLAY_ABILITY_GACHA, dest);
+			case global::Protocol.PrpgMessageID.C2S_PLAY_ABILITY_GACHA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_PLAY_ABILITY_GACHA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_PLAY_ABILITY_GACHA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_PLAY_ABILITY_GACHA, dest);
+			case global::Protocol.PrpgMessageID.S2C_PLAY_ABILITY_GACHA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_PLAY_ABILITY_GACHA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_ABILITY:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_USER_ABILITY, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_USER_ABILITY:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_USER_ABILITY, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_ABILITY:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_USER_ABILITY, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_USER_ABILITY:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_USER_ABILITY, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_SET_USER_ABILITY:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_SET_USER_ABILITY, dest);
+			case global::Protocol.PrpgMessageID.C2S_SET_USER_ABILITY:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_SET_USER_ABILITY, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_SET_USER_ABILITY:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_SET_USER_ABILITY, dest);
+			case global::Protocol.PrpgMessageID.S2C_SET_USER_ABILITY:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_SET_USER_ABILITY, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_SERVER_DATA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_GET_SERVER_DATA, dest);
+			case global::Protocol.PrpgMessageID.C2S_GET_SERVER_DATA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_SERVER_DATA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_SERVER_DATA:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_GET_SERVER_DATA, dest);
+			case global::Protocol.PrpgMessageID.S2C_GET_SERVER_DATA:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_SERVER_DATA, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_PROFILE:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_PROFILE, dest);
+			case global::Protocol.PrpgMessageID.C2S_CHANGE_USER_PROFILE:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CHANGE_USER_PROFILE, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_PROFILE:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_PROFILE, dest);
+			case global::Protocol.PrpgMessageID.S2C_CHANGE_USER_PROFILE:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CHANGE_USER_PROFILE, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_RANDOM_MSG:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_RANDOM_MSG, dest);
+			case global::Protocol.PrpgMessageID.C2S_CHANGE_USER_RANDOM_MSG:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CHANGE_USER_RANDOM_MSG, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_RANDOM_MSG:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_RANDOM_MSG, dest);
+			case global::Protocol.PrpgMessageID.S2C_CHANGE_USER_RANDOM_MSG:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CHANGE_USER_RANDOM_MSG, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_OPTION:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHANGE_USER_OPTION, dest);
+			case global::Protocol.PrpgMessageID.C2S_CHANGE_USER_OPTION:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CHANGE_USER_OPTION, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_OPTION:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHANGE_USER_OPTION, dest);
+			case global::Protocol.PrpgMessageID.S2C_CHANGE_USER_OPTION:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CHANGE_USER_OPTION, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHECK_USER_LOGIN_REWARD:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_C2S_CHECK_USER_LOGIN_REWARD, dest);
+			case global::Protocol.PrpgMessageID.C2S_CHECK_USER_LOGIN_REWARD:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CHECK_USER_LOGIN_REWARD, dest);
 				break;
-			case global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHECK_USER_LOGIN_REWARD:
-				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.PRPG_MSGID_S2C_CHECK_USER_LOGIN_REWARD, dest);
+			case global::Protocol.PrpgMessageID.S2C_CHECK_USER_LOGIN_REWARD:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CHECK_USER_LOGIN_REWARD, dest);
 				break;
 			// Values reaching this branch have already had their tag byte 0x10 written at the
 			// header line above. See the note there about discarding dest after a failure.

@@ -19,1071 +19,1071 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
             // decodes without error.
             case 0:
                 {
-                    result = Protocol.PrpgMessageID.NULL;
+                    result = Protocol.PrpgMessageID.UNKNOWN_MESSAGE_ID;
                     break;
                 }
             case 101:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_PLAYER_POP_VERSION_Q;
+                    result = Protocol.PrpgMessageID.REQ_SAMPLE;
                     break;
                 }
             case 102:
                 {
-                    result = Protocol.PrpgMessageID.DATA_PLAYER_POP_VERSION_2_S;
+                    result = Protocol.PrpgMessageID.RES_SAMPLE;
                     break;
                 }
             case 103:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_PLAYER_RGST_ENTER_GAME_Q;
+                    result = Protocol.PrpgMessageID.C2S_ECHO;
                     break;
                 }
             case 104:
                 {
-                    result = Protocol.PrpgMessageID.DATA_PLAYER_RGST_ENTER_GAME_2_S;
+                    result = Protocol.PrpgMessageID.S2C_ECHO;
                     break;
                 }
             case 105:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_PLAYER_RGST_START_TUTORIAL_Q;
+                    result = Protocol.PrpgMessageID.C2S_CREATE_CHARA;
                     break;
                 }
             case 106:
                 {
-                    result = Protocol.PrpgMessageID.DATA_PLAYER_RGST_START_TUTORIAL_2_S;
+                    result = Protocol.PrpgMessageID.S2C_CREATE_CHARA;
                     break;
                 }
             case 107:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_PLAYER_RGST_SET_USER_Q;
+                    result = Protocol.PrpgMessageID.C2S_LOGIN;
                     break;
                 }
             case 108:
                 {
-                    result = Protocol.PrpgMessageID.DATA_PLAYER_RGST_SET_USER_2_S;
+                    result = Protocol.PrpgMessageID.S2C_LOGIN;
                     break;
                 }
             case 109:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_PLAYER_RGST_BEGIN_Q;
+                    result = Protocol.PrpgMessageID.C2S_LOGOUT;
                     break;
                 }
             case 110:
                 {
-                    result = Protocol.PrpgMessageID.DATA_PLAYER_RGST_BEGIN_2_S;
+                    result = Protocol.PrpgMessageID.S2C_LOGOUT;
                     break;
                 }
             case 111:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_PLAYER_RGST_RETRY_BEGIN_Q;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_INFO;
                     break;
                 }
             case 112:
                 {
-                    result = Protocol.PrpgMessageID.DATA_PLAYER_RGST_RETRY_BEGIN_2_S;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_INFO;
                     break;
                 }
             case 113:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_PLAYER_RGST_SET_FRIEND_Q;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_ITEM_INFO;
                     break;
                 }
             case 114:
                 {
-                    result = Protocol.PrpgMessageID.DATA_PLAYER_RGST_SET_FRIEND_2_S;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_ITEM_INFO;
                     break;
                 }
             case 115:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_PLAYER_RGST_FINISH_Q;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_STAGE_SCORE;
                     break;
                 }
             case 116:
                 {
-                    result = Protocol.PrpgMessageID.DATA_PLAYER_RGST_FINISH_2_S;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_STAGE_SCORE;
                     break;
                 }
             case 117:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_PLAYER_RGST_FINISH_TUTORIAL_Q;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_RANKING;
                     break;
                 }
             case 118:
                 {
-                    result = Protocol.PrpgMessageID.DATA_PLAYER_RGST_FINISH_TUTORIAL_2_S;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_RANKING;
                     break;
                 }
             case 119:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_PLAYER_RGST_INSTALL_COMPLETE_Q;
+                    result = Protocol.PrpgMessageID.C2S_START_STAGE;
                     break;
                 }
             case 120:
                 {
-                    result = Protocol.PrpgMessageID.DATA_PLAYER_RGST_INSTALL_COMPLETE_2_S;
+                    result = Protocol.PrpgMessageID.S2C_START_STAGE;
                     break;
                 }
             case 121:
                 {
-                    result = Protocol.PrpgMessageID.DATA_PLAYER_BENEFIT_INFO_2_S;
+                    result = Protocol.PrpgMessageID.C2S_SET_STAGE_RESULT;
                     break;
                 }
             case 122:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_PLAYER_BENEFIT_GET_Q;
+                    result = Protocol.PrpgMessageID.S2C_SET_STAGE_RESULT;
                     break;
                 }
             case 123:
                 {
-                    result = Protocol.PrpgMessageID.DATA_PLAYER_BENEFIT_GET_2_S;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_COFFIN_DATA;
                     break;
                 }
             case 124:
                 {
-                    result = Protocol.PrpgMessageID.NOTICE_PLAYER_FRIEND_REQUEST_2_S;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_COFFIN_DATA;
                     break;
                 }
             case 125:
                 {
-                    result = Protocol.PrpgMessageID.DATA_PLAYER_FRIEND_LIST_2_S;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_FELLOWSHIP_RECORD;
                     break;
                 }
             case 126:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_PLAYER_FRIEND_ACCEPT_Q;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_FELLOWSHIP_RECORD;
                     break;
                 }
             case 127:
                 {
-                    result = Protocol.PrpgMessageID.DATA_PLAYER_FRIEND_ACCEPT_2_S;
+                    result = Protocol.PrpgMessageID.C2S_CREATE_USER_NPC;
                     break;
                 }
             case 128:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_PLAYER_FRIEND_DECLINE_Q;
+                    result = Protocol.PrpgMessageID.S2C_CREATE_USER_NPC;
                     break;
                 }
             case 129:
                 {
-                    result = Protocol.PrpgMessageID.DATA_PLAYER_FRIEND_DECLINE_2_S;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_NPC_DATA;
                     break;
                 }
             case 130:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_PLAYER_FRIEND_REFUSE_Q;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_NPC_DATA;
                     break;
                 }
             case 131:
                 {
-                    result = Protocol.PrpgMessageID.DATA_PLAYER_FRIEND_REFUSE_2_S;
+                    result = Protocol.PrpgMessageID.C2S_CANCEL_USER_NPC;
                     break;
                 }
             case 132:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_PLAYER_FRIEND_CANCEL_Q;
+                    result = Protocol.PrpgMessageID.S2C_CANCEL_USER_NPC;
                     break;
                 }
             case 133:
                 {
-                    result = Protocol.PrpgMessageID.DATA_PLAYER_FRIEND_CANCEL_2_S;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_PARTNERSHIP_DATA;
                     break;
                 }
             case 134:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_PLAYER_FRIEND_REMOVE_Q;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_PARTNERSHIP_DATA;
                     break;
                 }
             case 135:
                 {
-                    result = Protocol.PrpgMessageID.DATA_PLAYER_FRIEND_REMOVE_2_S;
+                    result = Protocol.PrpgMessageID.C2S_CREATE_USER_PARTNERSHIP;
                     break;
                 }
             case 136:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_PLAYER_FRIEND_CHECK_Q;
+                    result = Protocol.PrpgMessageID.S2C_CREATE_USER_PARTNERSHIP;
                     break;
                 }
             case 137:
                 {
-                    result = Protocol.PrpgMessageID.DATA_PLAYER_FRIEND_CHECK_2_S;
+                    result = Protocol.PrpgMessageID.C2S_CANCEL_USER_PARTNERSHIP;
                     break;
                 }
             case 138:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_PLAYER_FRIEND_QUERY_Q;
+                    result = Protocol.PrpgMessageID.S2C_CANCEL_USER_PARTNERSHIP;
                     break;
                 }
             case 139:
                 {
-                    result = Protocol.PrpgMessageID.DATA_PLAYER_FRIEND_QUERY_2_S;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_SIMPLE_DATA;
                     break;
                 }
             case 140:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_PLAYER_USER_SET_Q;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_SIMPLE_DATA;
                     break;
                 }
             case 141:
                 {
-                    result = Protocol.PrpgMessageID.DATA_PLAYER_USER_SET_2_S;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_SEQUENCE_LIST;
                     break;
                 }
             case 142:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_PLAYER_USER_SET_PREORDER_CHECK_Q;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_SEQUENCE_LIST;
                     break;
                 }
             case 143:
                 {
-                    result = Protocol.PrpgMessageID.DATA_PLAYER_USER_SET_PREORDER_CHECK_2_S;
+                    result = Protocol.PrpgMessageID.C2S_CHANGE_USER_SEQUENCE_STATUS;
                     break;
                 }
             case 144:
                 {
-                    result = Protocol.PrpgMessageID.DATA_PLAYER_FIND_BLACK_LINK_2_S;
+                    result = Protocol.PrpgMessageID.S2C_CHANGE_USER_SEQUENCE_STATUS;
                     break;
                 }
             case 145:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_PLAYER_RGST_START_GAME_Q;
+                    result = Protocol.PrpgMessageID.C2S_CHANGE_USER_ITEM_BAG;
                     break;
                 }
             case 146:
                 {
-                    result = Protocol.PrpgMessageID.DATA_PLAYER_RGST_START_GAME_2_S;
+                    result = Protocol.PrpgMessageID.S2C_CHANGE_USER_ITEM_BAG;
                     break;
                 }
             case 147:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_PATTERN_INFO_2_S;
+                    result = Protocol.PrpgMessageID.C2S_CHANGE_USER_WAREHOUSE;
                     break;
                 }
             case 148:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_PATTERN_SETTING_Q;
+                    result = Protocol.PrpgMessageID.S2C_CHANGE_USER_WAREHOUSE;
                     break;
                 }
             case 149:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_PATTERN_SETTING_2_S;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_ITEM_BOX;
                     break;
                 }
             case 150:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_RANKING_INFO_2_S;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_ITEM_BOX;
                     break;
                 }
             case 151:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_RANKING_GET_SCORE_Q;
+                    result = Protocol.PrpgMessageID.C2S_OPEN_USER_ITEM_BOX;
                     break;
                 }
             case 152:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_RANKING_GET_SCORE_2_S;
+                    result = Protocol.PrpgMessageID.S2C_OPEN_USER_ITEM_BOX;
                     break;
                 }
             case 153:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_RANKING_GET_FRIEND_SCORE_Q;
+                    result = Protocol.PrpgMessageID.C2S_SET_USER_STAGE_DATA;
                     break;
                 }
             case 154:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_RANKING_GET_FRIEND_SCORE_2_S;
+                    result = Protocol.PrpgMessageID.S2C_SET_USER_STAGE_DATA;
                     break;
                 }
             case 155:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_RANKING_SET_SCORE_Q;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_STAGE_DATA;
                     break;
                 }
             case 156:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_RANKING_SET_SCORE_2_S;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_STAGE_DATA;
                     break;
                 }
             case 157:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_ARTICLE_ARRIVE_2_S;
+                    result = Protocol.PrpgMessageID.C2S_SET_USER_CHAPTER_DATA;
                     break;
                 }
             case 158:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_ARTICLE_REFRESH_Q;
+                    result = Protocol.PrpgMessageID.S2C_SET_USER_CHAPTER_DATA;
                     break;
                 }
             case 159:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_ARTICLE_REFRESH_2_S;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_CHAPTER_DATA;
                     break;
                 }
             case 160:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_ARTICLE_DELETE_Q;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_CHAPTER_DATA;
                     break;
                 }
             case 161:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_ARTICLE_DELETE_2_S;
+                    result = Protocol.PrpgMessageID.C2S_CHANGE_USER_EQUIP;
                     break;
                 }
             case 162:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_ARTICLE_SETTING_Q;
+                    result = Protocol.PrpgMessageID.S2C_CHANGE_USER_EQUIP;
                     break;
                 }
             case 163:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_ARTICLE_SETTING_2_S;
+                    result = Protocol.PrpgMessageID.C2S_CHANGE_USER_FAVORITE;
                     break;
                 }
             case 164:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_ARTICLE_UPDATE_Q;
+                    result = Protocol.PrpgMessageID.S2C_CHANGE_USER_FAVORITE;
                     break;
                 }
             case 165:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_ARTICLE_UPDATE_2_S;
+                    result = Protocol.PrpgMessageID.C2S_USE_USER_GEM;
                     break;
                 }
             case 166:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_ARTICLE_UPDATE_READ_TIME_Q;
+                    result = Protocol.PrpgMessageID.S2C_USE_USER_GEM;
                     break;
                 }
             case 167:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_ARTICLE_EVAL_Q;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_SHOP_ITEM_LIST;
                     break;
                 }
             case 168:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_STAMP_SEND_Q;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_SHOP_ITEM_LIST;
                     break;
                 }
             case 169:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_STAMP_SEND_COUPON_Q;
+                    result = Protocol.PrpgMessageID.C2S_BUY_USER_ITEM;
                     break;
                 }
             case 170:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_STAMP_SEND_2_S;
+                    result = Protocol.PrpgMessageID.S2C_BUY_USER_ITEM;
                     break;
                 }
             case 171:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_ARTICLE_INFO_2_S;
+                    result = Protocol.PrpgMessageID.C2S_SALE_USER_ITEM;
                     break;
                 }
             case 172:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_ARTICLE_EVAL_2_S;
+                    result = Protocol.PrpgMessageID.S2C_SALE_USER_ITEM;
                     break;
                 }
             case 173:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_ARTICLE_TIME_LIMIT_2_S;
+                    result = Protocol.PrpgMessageID.C2S_GET_OPEN_SEQUENCE_INFO_LIST;
                     break;
                 }
             case 174:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_ARTICLE_FAVORITE_Q;
+                    result = Protocol.PrpgMessageID.S2C_GET_OPEN_SEQUENCE_INFO_LIST;
                     break;
                 }
             case 175:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_ARTICLE_FAVORITE_2_S;
+                    result = Protocol.PrpgMessageID.C2S_ENTRY_FACEBOOK_ID;
                     break;
                 }
             case 176:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_ARTICLE_GET_2_S;
+                    result = Protocol.PrpgMessageID.S2C_ENTRY_FACEBOOK_ID;
                     break;
                 }
             case 177:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_STAMP_GET_2_S;
+                    result = Protocol.PrpgMessageID.C2S_UPDATE_USER_FACEBOOK_FRIEND;
                     break;
                 }
             case 178:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_ARTICLE_LIST_Q;
+                    result = Protocol.PrpgMessageID.S2C_UPDATE_USER_FACEBOOK_FRIEND;
                     break;
                 }
             case 179:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_ARTICLE_LIST_2_S;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_FRIEND_LIST;
                     break;
                 }
             case 180:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_ARTICLE_SEARCH_Q;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_FRIEND_LIST;
                     break;
                 }
             case 181:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_ARTICLE_SEARCH_2_S;
+                    result = Protocol.PrpgMessageID.C2S_REMOVE_USER_FRIEND_LIST;
                     break;
                 }
             case 182:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_PATTERN_SET_Q;
+                    result = Protocol.PrpgMessageID.S2C_REMOVE_USER_FRIEND_LIST;
                     break;
                 }
             case 183:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_PATTERN_SET_2_S;
+                    result = Protocol.PrpgMessageID.C2S_APPLY_FRIEND_MANUAL;
                     break;
                 }
             case 184:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_PATTERN_DELETE_Q;
+                    result = Protocol.PrpgMessageID.S2C_APPLY_FRIEND_MANUAL;
                     break;
                 }
             case 185:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_PATTERN_DELETE_2_S;
+                    result = Protocol.PrpgMessageID.C2S_GET_FRIEND_APPLICATION;
                     break;
                 }
             case 186:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_PATTERN_GET_Q;
+                    result = Protocol.PrpgMessageID.S2C_GET_FRIEND_APPLICATION;
                     break;
                 }
             case 187:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_PATTERN_GET_2_S;
+                    result = Protocol.PrpgMessageID.C2S_AGREE_FRIEND_MANUAL;
                     break;
                 }
             case 188:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_RECRUITING_SET_Q;
+                    result = Protocol.PrpgMessageID.S2C_AGREE_FRIEND_MANUAL;
                     break;
                 }
             case 189:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_RECRUITING_SET_2_S;
+                    result = Protocol.PrpgMessageID.C2S_GET_INTERESTS_STAGE_STATUS;
                     break;
                 }
             case 190:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_RECRUITING_SETUP_NOTICE_Q;
+                    result = Protocol.PrpgMessageID.S2C_GET_INTERESTS_STAGE_STATUS;
                     break;
                 }
             case 191:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_RECRUITING_SETUP_NOTICE_2_S;
+                    result = Protocol.PrpgMessageID.C2S_REMOVE_FACEBOOK_ID;
                     break;
                 }
             case 192:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_RECRUITING_SETUP_FRIEND_Q;
+                    result = Protocol.PrpgMessageID.S2C_REMOVE_FACEBOOK_ID;
                     break;
                 }
             case 193:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_RECRUITING_SETUP_FRIEND_2_S;
+                    result = Protocol.PrpgMessageID.C2S_GET_PARTNERSHIP_CANDIDATE_LIST;
                     break;
                 }
             case 194:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_RECRUITING_SETUP_BLACKLIST_SEARCH_Q;
+                    result = Protocol.PrpgMessageID.S2C_GET_PARTNERSHIP_CANDIDATE_LIST;
                     break;
                 }
             case 195:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_RECRUITING_SETUP_BLACKLIST_SEARCH_2_S;
+                    result = Protocol.PrpgMessageID.C2S_SEARCH_USER_DATA;
                     break;
                 }
             case 196:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_RECRUITING_SETUP_RELEASE_Q;
+                    result = Protocol.PrpgMessageID.S2C_SEARCH_USER_DATA;
                     break;
                 }
             case 197:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_RECRUITING_SETUP_RELEASE_2_S;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_BLOCK_LIST;
                     break;
                 }
             case 198:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_RECRUITING_SIGN_Q;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_BLOCK_LIST;
                     break;
                 }
             case 199:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_RECRUITING_SIGN_2_S;
+                    result = Protocol.PrpgMessageID.C2S_CREATE_USER_BLOCK_LIST;
                     break;
                 }
             case 200:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_RECRUITING_QUERY_Q;
+                    result = Protocol.PrpgMessageID.S2C_CREATE_USER_BLOCK_LIST;
                     break;
                 }
             case 201:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_RECRUITING_QUERY_2_S;
+                    result = Protocol.PrpgMessageID.C2S_CANCEL_USER_BLOCK_LIST;
                     break;
                 }
             case 202:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_RECRUITING_SIGN_OFF_Q;
+                    result = Protocol.PrpgMessageID.S2C_CANCEL_USER_BLOCK_LIST;
                     break;
                 }
             case 203:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_RECRUITING_SIGN_OFF_2_S;
+                    result = Protocol.PrpgMessageID.C2S_CHECK_NEW_ARRIVALS;
                     break;
                 }
             case 204:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_RECRUITING_DELETE_Q;
+                    result = Protocol.PrpgMessageID.S2C_CHECK_NEW_ARRIVALS;
                     break;
                 }
             // The numbers 205 and 206 have no case, so a message carrying either of them fails in
             // the default branch.
             case 207:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_COMMUNITY_ARTICLE_ATTENTION_LIST_Q;
+                    result = Protocol.PrpgMessageID.C2S_RECOVER_USER_STAMINA;
                     break;
                 }
             case 208:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_ARTICLE_ATTENTION_LIST_2_S;
+                    result = Protocol.PrpgMessageID.S2C_RECOVER_USER_STAMINA;
                     break;
                 }
             case 209:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_RECRUITING_INFO_2_S;
+                    result = Protocol.PrpgMessageID.C2S_EXPAND_USER_STAMINA;
                     break;
                 }
             case 210:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_GACHA_DRAW_Q;
+                    result = Protocol.PrpgMessageID.S2C_EXPAND_USER_STAMINA;
                     break;
                 }
             case 211:
                 {
-                    result = Protocol.PrpgMessageID.DATA_GACHA_DRAW_2_S;
+                    result = Protocol.PrpgMessageID.C2S_CHECK_START_STAGE;
                     break;
                 }
             case 212:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_GACHA_PAY_DRAW_Q;
+                    result = Protocol.PrpgMessageID.S2C_CHECK_START_STAGE;
                     break;
                 }
             case 213:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_GACHA_PAY_DRAW_PLURAL_Q;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_FRIEND_CODE;
                     break;
                 }
             case 214:
                 {
-                    result = Protocol.PrpgMessageID.DATA_GACHA_PAY_DRAW_2_S;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_FRIEND_CODE;
                     break;
                 }
             case 215:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_GACHA_LIST_Q;
+                    result = Protocol.PrpgMessageID.C2S_SYNTHESIS_USER_ITEM;
                     break;
                 }
             case 216:
                 {
-                    result = Protocol.PrpgMessageID.DATA_GACHA_LIST_2_S;
+                    result = Protocol.PrpgMessageID.S2C_SYNTHESIS_USER_ITEM;
                     break;
                 }
             case 217:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_GACHA_EXCHANGE_MEDAL_Q;
+                    result = Protocol.PrpgMessageID.C2S_UPDATE_USER_ITEM;
                     break;
                 }
             case 218:
                 {
-                    result = Protocol.PrpgMessageID.DATA_GACHA_EXCHANGE_MEDAL_2_S;
+                    result = Protocol.PrpgMessageID.S2C_UPDATE_USER_ITEM;
                     break;
                 }
             case 219:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_GACHA_UPDATE_Q;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_STAGE_STAR;
                     break;
                 }
             case 220:
                 {
-                    result = Protocol.PrpgMessageID.DATA_GACHA_UPDATE_2_S;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_STAGE_STAR;
                     break;
                 }
             case 221:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_GACHA_MEDAL_LIST_Q;
+                    result = Protocol.PrpgMessageID.C2S_CHANGE_USER_AVATAR;
                     break;
                 }
             case 222:
                 {
-                    result = Protocol.PrpgMessageID.DATA_GACHA_MEDAL_LIST_2_S;
+                    result = Protocol.PrpgMessageID.S2C_CHANGE_USER_AVATAR;
                     break;
                 }
             case 223:
                 {
-                    result = Protocol.PrpgMessageID.DATA_COMMUNITY_ARTICLE_SEREACH_RECRUITING_2_S;
+                    result = Protocol.PrpgMessageID.C2S_CHANGE_USER_FACILITIES_LEVEL;
                     break;
                 }
             case 224:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_LIBRARY_INFO_GET_Q;
+                    result = Protocol.PrpgMessageID.S2C_CHANGE_USER_FACILITIES_LEVEL;
                     break;
                 }
             case 225:
                 {
-                    result = Protocol.PrpgMessageID.DATA_LIBRARY_INFO_GET_2_S;
+                    result = Protocol.PrpgMessageID.C2S_GET_FICKLE_FORGING_LIST;
                     break;
                 }
             case 226:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_LIBRARY_ACHIEVEMENT_GET_Q;
+                    result = Protocol.PrpgMessageID.S2C_GET_FICKLE_FORGING_LIST;
                     break;
                 }
             case 227:
                 {
-                    result = Protocol.PrpgMessageID.DATA_LIBRARY_ACHIEVEMENT_GET_2_S;
+                    result = Protocol.PrpgMessageID.C2S_FORGE_FICKLE_ITEM;
                     break;
                 }
             case 228:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_LIBRARY_MONSTER_GET_Q;
+                    result = Protocol.PrpgMessageID.S2C_FORGE_FICKLE_ITEM;
                     break;
                 }
             case 229:
                 {
-                    result = Protocol.PrpgMessageID.DATA_LIBRARY_MONSTER_GET_2_S;
+                    result = Protocol.PrpgMessageID.C2S_BUY_USER_SPELL;
                     break;
                 }
             case 230:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_LIBRARY_DROP_BOOK_GET_Q;
+                    result = Protocol.PrpgMessageID.S2C_BUY_USER_SPELL;
                     break;
                 }
             case 231:
                 {
-                    result = Protocol.PrpgMessageID.DATA_LIBRARY_DROP_BOOK_GET_2_S;
+                    result = Protocol.PrpgMessageID.C2S_GET_SPELL_SHOP_LIST;
                     break;
                 }
             case 232:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_LIBRARY_TRIP_LOG_GET_Q;
+                    result = Protocol.PrpgMessageID.S2C_GET_SPELL_SHOP_LIST;
                     break;
                 }
             case 233:
                 {
-                    result = Protocol.PrpgMessageID.DATA_LIBRARY_TRIP_LOG_GET_2_S;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_SPELL_LIST;
                     break;
                 }
             case 234:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_LIBRARY_TRIP_LOG_GET_SP_Q;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_SPELL_LIST;
                     break;
                 }
             case 235:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_LIBRARY_ACHIEVEMENT_STAR_ITEM_CHANGE_Q;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_END_SEQUENCE_LIST;
                     break;
                 }
             case 236:
                 {
-                    result = Protocol.PrpgMessageID.DATA_LIBRARY_ACHIEVEMENT_STAR_ITEM_CHANGE_2_S;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_END_SEQUENCE_LIST;
                     break;
                 }
             case 237:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_LIBRARY_STAMP_GET_Q;
+                    result = Protocol.PrpgMessageID.C2S_GET_EXCELLENT_USER_INFO;
                     break;
                 }
             case 238:
                 {
-                    result = Protocol.PrpgMessageID.DATA_LIBRARY_STAMP_GET_2_S;
+                    result = Protocol.PrpgMessageID.S2C_GET_EXCELLENT_USER_INFO;
                     break;
                 }
             case 239:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_LIBRARY_STAMP_DICTIONARY_Q;
+                    result = Protocol.PrpgMessageID.C2S_SEND_COFFIN_ITEM;
                     break;
                 }
             case 240:
                 {
-                    result = Protocol.PrpgMessageID.DATA_LIBRARY_STAMP_DICTIONARY_2_S;
+                    result = Protocol.PrpgMessageID.S2C_SEND_COFFIN_ITEM;
                     break;
                 }
             case 241:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_LIBRARY_ACHIEVEMENT_NICK_NAME_GET_Q;
+                    result = Protocol.PrpgMessageID.C2S_RESET_USER_SEQUENCE_LIST;
                     break;
                 }
             case 242:
                 {
-                    result = Protocol.PrpgMessageID.DATA_LIBRARY_ACHIEVEMENT_NICK_NAME_GET_2_S;
+                    result = Protocol.PrpgMessageID.S2C_RESET_USER_SEQUENCE_LIST;
                     break;
                 }
             case 243:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_LIBRARY_NEW_ARRIVAL_Q;
+                    result = Protocol.PrpgMessageID.C2S_CHANGE_USER_CURRENT_CHAPTER;
                     break;
                 }
             case 244:
                 {
-                    result = Protocol.PrpgMessageID.DATA_LIBRARY_NEW_ARRIVAL_2_S;
+                    result = Protocol.PrpgMessageID.S2C_CHANGE_USER_CURRENT_CHAPTER;
                     break;
                 }
             case 245:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_QUEST_COMPLETED_UI_Q;
+                    result = Protocol.PrpgMessageID.C2S_BUY_USER_GOLD;
                     break;
                 }
             case 246:
                 {
-                    result = Protocol.PrpgMessageID.DATA_QUEST_COMPLETED_UI_2_S;
+                    result = Protocol.PrpgMessageID.S2C_BUY_USER_GOLD;
                     break;
                 }
             case 247:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_QUEST_LIST_Q;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_STAR_LIST;
                     break;
                 }
             case 248:
                 {
-                    result = Protocol.PrpgMessageID.DATA_QUEST_LIST_2_S;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_STAR_LIST;
                     break;
                 }
             case 249:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_QUEST_PERIOD_ACCEPT_Q;
+                    result = Protocol.PrpgMessageID.C2S_CONTINUE_USER_DUNGEON;
                     break;
                 }
             case 250:
                 {
-                    result = Protocol.PrpgMessageID.DATA_QUEST_PERIOD_ACCEPT_2_S;
+                    result = Protocol.PrpgMessageID.S2C_CONTINUE_USER_DUNGEON;
                     break;
                 }
             case 251:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_QUEST_CLEAR_REWARD_Q;
+                    result = Protocol.PrpgMessageID.C2S_CHANGE_USER_HELP;
                     break;
                 }
             case 252:
                 {
-                    result = Protocol.PrpgMessageID.DATA_QUEST_CLEAR_REWARD_2_S;
+                    result = Protocol.PrpgMessageID.S2C_CHANGE_USER_HELP;
                     break;
                 }
             case 253:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_PLAYER_BENEFIT_BILLING_LOG_Q;
+                    result = Protocol.PrpgMessageID.C2S_CHANGE_USER_MESSAGE_FLG;
                     break;
                 }
             case 254:
                 {
-                    result = Protocol.PrpgMessageID.DATA_PLAYER_BENEFIT_BILLING_LOG_2_S;
+                    result = Protocol.PrpgMessageID.S2C_CHANGE_USER_MESSAGE_FLG;
                     break;
                 }
             // The numbers 255 to 258 have no case and fail in the default branch like any other
             // unknown value.
             case 259:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_HOME_HOME_INFO_Q;
+                    result = Protocol.PrpgMessageID.C2S_SYNTHESIS_USER_EQUIP;
                     break;
                 }
             case 260:
                 {
-                    result = Protocol.PrpgMessageID.DATA_HOME_HOME_INFO_2_S;
+                    result = Protocol.PrpgMessageID.S2C_SYNTHESIS_USER_EQUIP;
                     break;
                 }
             case 261:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_HOME_SAVE_DATA_Q;
+                    result = Protocol.PrpgMessageID.C2S_GET_INFOMATION;
                     break;
                 }
             case 262:
                 {
-                    result = Protocol.PrpgMessageID.DATA_HOME_SAVE_DATA_2_S;
+                    result = Protocol.PrpgMessageID.S2C_GET_INFOMATION;
                     break;
                 }
             case 263:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_HOME_CHANGE_PARTY_Q;
+                    result = Protocol.PrpgMessageID.C2S_GET_ASSET_SERVER_INFO;
                     break;
                 }
             case 264:
                 {
-                    result = Protocol.PrpgMessageID.DATA_HOME_CHANGE_PARTY_2_S;
+                    result = Protocol.PrpgMessageID.S2C_GET_ASSET_SERVER_INFO;
                     break;
                 }
             case 265:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_HOME_DEFENSE_PARTY_Q;
+                    result = Protocol.PrpgMessageID.C2S_EXTEND_ITEM_BAG;
                     break;
                 }
             case 266:
                 {
-                    result = Protocol.PrpgMessageID.DATA_HOME_DEFENSE_PARTY_2_S;
+                    result = Protocol.PrpgMessageID.S2C_EXTEND_ITEM_BAG;
                     break;
                 }
             case 267:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_HOME_OTHER_PARTY_Q;
+                    result = Protocol.PrpgMessageID.C2S_PLAY_JOB_GACHA;
                     break;
                 }
             case 268:
                 {
-                    result = Protocol.PrpgMessageID.DATA_HOME_OTHER_PARTY_2_S;
+                    result = Protocol.PrpgMessageID.S2C_PLAY_JOB_GACHA;
                     break;
                 }
             case 269:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_HOME_MONSTER_CHANGE_Q;
+                    result = Protocol.PrpgMessageID.C2S_CHANGE_JOB;
                     break;
                 }
             case 270:
                 {
-                    result = Protocol.PrpgMessageID.DATA_HOME_MONSTER_CHANGE_2_S;
+                    result = Protocol.PrpgMessageID.S2C_CHANGE_JOB;
                     break;
                 }
             case 271:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_HOME_TOWN_RUB_Q;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_JOB_LIST;
                     break;
                 }
             case 272:
                 {
-                    result = Protocol.PrpgMessageID.DATA_HOME_TOWN_RUB_2_S;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_JOB_LIST;
                     break;
                 }
             case 273:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_HOME_STAMINA_GET_Q;
+                    result = Protocol.PrpgMessageID.C2S_ADD_FRIEND;
                     break;
                 }
             case 274:
                 {
-                    result = Protocol.PrpgMessageID.DATA_HOME_STAMINA_GET_2_S;
+                    result = Protocol.PrpgMessageID.S2C_ADD_FRIEND;
                     break;
                 }
             case 275:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_STAMINA_USE_ITEM_Q;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_FOLLOWER_LIST;
                     break;
                 }
             case 276:
                 {
-                    result = Protocol.PrpgMessageID.DATA_STAMINA_USE_ITEM_2_S;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_FOLLOWER_LIST;
                     break;
                 }
             case 277:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_BATTLE_SAVE_DATA_Q;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_FACEBOOK_NOT_FRIEND;
                     break;
                 }
             case 278:
                 {
-                    result = Protocol.PrpgMessageID.DATA_BATTLE_SAVE_DATA_2_S;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_FACEBOOK_NOT_FRIEND;
                     break;
                 }
             case 279:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_BATTLE_RUB_RUN_COMPLETE_Q;
+                    result = Protocol.PrpgMessageID.C2S_CHANGE_GENDER;
                     break;
                 }
             case 280:
                 {
-                    result = Protocol.PrpgMessageID.DATA_BATTLE_RUB_RUN_COMPLETE_2_S;
+                    result = Protocol.PrpgMessageID.S2C_CHANGE_GENDER;
                     break;
                 }
             case 281:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_BATTLE_TOWN_ENTRY_Q;
+                    result = Protocol.PrpgMessageID.C2S_SEND_USER_STAMINA;
                     break;
                 }
             case 282:
                 {
-                    result = Protocol.PrpgMessageID.DATA_BATTLE_TOWN_ENTRY_2_S;
+                    result = Protocol.PrpgMessageID.S2C_SEND_USER_STAMINA;
                     break;
                 }
             case 283:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_BATTLE_TOWN_CONTINUE_Q;
+                    result = Protocol.PrpgMessageID.C2S_ENTRY_SERIAL_CODE;
                     break;
                 }
             case 284:
                 {
-                    result = Protocol.PrpgMessageID.DATA_BATTLE_TOWN_CONTINUE_2_S;
+                    result = Protocol.PrpgMessageID.S2C_ENTRY_SERIAL_CODE;
                     break;
                 }
             case 285:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_SHOP_SHOP_LIST_Q;
+                    result = Protocol.PrpgMessageID.C2S_GET_EVENT_RANKING;
                     break;
                 }
             case 286:
                 {
-                    result = Protocol.PrpgMessageID.DATA_SHOP_SHOP_LIST_2_S;
+                    result = Protocol.PrpgMessageID.S2C_GET_EVENT_RANKING;
                     break;
                 }
             case 287:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_SHOP_ITEM_LIST_Q;
+                    result = Protocol.PrpgMessageID.C2S_GET_EVENT_RANKING_LIST;
                     break;
                 }
             case 288:
                 {
-                    result = Protocol.PrpgMessageID.DATA_SHOP_ITEM_LIST_2_S;
+                    result = Protocol.PrpgMessageID.S2C_GET_EVENT_RANKING_LIST;
                     break;
                 }
             case 289:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_SHOP_SMITH_LIST_Q;
+                    result = Protocol.PrpgMessageID.C2S_GET_ACQUAINTANCE_LIST;
                     break;
                 }
             case 290:
                 {
-                    result = Protocol.PrpgMessageID.DATA_SHOP_SMITH_LIST_2_S;
+                    result = Protocol.PrpgMessageID.S2C_GET_ACQUAINTANCE_LIST;
                     break;
                 }
             case 291:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_SHOP_BUY_Q;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_QUEST_LIST;
                     break;
                 }
             case 292:
                 {
-                    result = Protocol.PrpgMessageID.DATA_SHOP_BUY_2_S;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_QUEST_LIST;
                     break;
                 }
             case 293:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_SHOP_SALE_Q;
+                    result = Protocol.PrpgMessageID.C2S_CHANGE_USER_QUEST_STATUS;
                     break;
                 }
             case 294:
                 {
-                    result = Protocol.PrpgMessageID.DATA_SHOP_SALE_2_S;
+                    result = Protocol.PrpgMessageID.S2C_CHANGE_USER_QUEST_STATUS;
                     break;
                 }
             case 295:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_SHOP_BUY_NUM_Q;
+                    result = Protocol.PrpgMessageID.C2S_BUY_GEM;
                     break;
                 }
             case 296:
                 {
-                    result = Protocol.PrpgMessageID.DATA_SHOP_BUY_NUM_2_S;
+                    result = Protocol.PrpgMessageID.S2C_BUY_GEM;
                     break;
                 }
             case 297:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_SHOP_BUY_COOK_Q;
+                    result = Protocol.PrpgMessageID.C2S_DESTROY_POT;
                     break;
                 }
             case 298:
                 {
-                    result = Protocol.PrpgMessageID.DATA_SHOP_BUY_COOK_2_S;
+                    result = Protocol.PrpgMessageID.S2C_DESTROY_POT;
                     break;
                 }
             case 299:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_SHOP_BUY_DRINK_Q;
+                    result = Protocol.PrpgMessageID.C2S_GET_INVITATION_STATUS;
                     break;
                 }
             case 300:
                 {
-                    result = Protocol.PrpgMessageID.DATA_SHOP_BUY_DRINK_2_S;
+                    result = Protocol.PrpgMessageID.S2C_GET_INVITATION_STATUS;
                     break;
                 }
             case 301:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_SHOP_BUY_FOR_MON_NUM_Q;
+                    result = Protocol.PrpgMessageID.C2S_SEND_INVITATION_REWARD;
                     break;
                 }
             case 302:
                 {
-                    result = Protocol.PrpgMessageID.DATA_SHOP_BUY_FOR_MON_NUM_2_S;
+                    result = Protocol.PrpgMessageID.S2C_SEND_INVITATION_REWARD;
                     break;
                 }
             case 303:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_SHOP_SALE_MON_Q;
+                    result = Protocol.PrpgMessageID.C2S_PLAY_ABILITY_GACHA;
                     break;
                 }
             case 304:
                 {
-                    result = Protocol.PrpgMessageID.DATA_SHOP_SALE_MON_2_S;
+                    result = Protocol.PrpgMessageID.S2C_PLAY_ABILITY_GACHA;
                     break;
                 }
             case 305:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_SHOP_DEFENSE_PARTS_Q;
+                    result = Protocol.PrpgMessageID.C2S_GET_USER_ABILITY;
                     break;
                 }
             case 306:
                 {
-                    result = Protocol.PrpgMessageID.DATA_SHOP_DEFENSE_PARTS_2_S;
+                    result = Protocol.PrpgMessageID.S2C_GET_USER_ABILITY;
                     break;
                 }
             case 307:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_SHOP_BUY_TREASRE_MAP_NUM_Q;
+                    result = Protocol.PrpgMessageID.C2S_SET_USER_ABILITY;
                     break;
                 }
             case 308:
                 {
-                    result = Protocol.PrpgMessageID.DATA_SHOP_BUY_TREASRE_MAP_NUM_2_S;
+                    result = Protocol.PrpgMessageID.S2C_SET_USER_ABILITY;
                     break;
                 }
             case 309:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_QUEST_TOWN_ENTRY_Q;
+                    result = Protocol.PrpgMessageID.C2S_GET_SERVER_DATA;
                     break;
                 }
             case 310:
                 {
-                    result = Protocol.PrpgMessageID.DATA_QUEST_TOWN_ENTRY_2_S;
+                    result = Protocol.PrpgMessageID.S2C_GET_SERVER_DATA;
                     break;
                 }
             case 311:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_QUEST_TOWN_END_Q;
+                    result = Protocol.PrpgMessageID.C2S_CHANGE_USER_PROFILE;
                     break;
                 }
             case 312:
                 {
-                    result = Protocol.PrpgMessageID.DATA_QUEST_TOWN_END_2_S;
+                    result = Protocol.PrpgMessageID.S2C_CHANGE_USER_PROFILE;
                     break;
                 }
             case 313:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_QUEST_RUB_ENTRY_Q;
+                    result = Protocol.PrpgMessageID.C2S_CHANGE_USER_RANDOM_MSG;
                     break;
                 }
             case 314:
                 {
-                    result = Protocol.PrpgMessageID.DATA_QUEST_RUB_ENTRY_2_S;
+                    result = Protocol.PrpgMessageID.S2C_CHANGE_USER_RANDOM_MSG;
                     break;
                 }
             case 315:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_QUEST_RUB_STOCK_Q;
+                    result = Protocol.PrpgMessageID.C2S_CHANGE_USER_OPTION;
                     break;
                 }
             case 316:
                 {
-                    result = Protocol.PrpgMessageID.DATA_QUEST_RUB_STOCK_2_S;
+                    result = Protocol.PrpgMessageID.S2C_CHANGE_USER_OPTION;
                     break;
                 }
             case 317:
                 {
-                    result = Protocol.PrpgMessageID.METHOD_QUEST_RUB_RETURN_STOCK_Q;
+                    result = Protocol.PrpgMessageID.C2S_CHECK_USER_LOGIN_REWARD;
                     break;
                 }
             case 318:
                 {
-                    result = Protocol.PrpgMessageID.DATA_QUEST_RUB_RETURN_STOCK_2_S;
+                    result = Protocol.PrpgMessageID.S2C_CHECK_USER_LOGIN_REWARD;
                     break;
                 }
             // ThrowEnumException reports the raw number. The break after it is reached only if

@@ -263,154 +263,154 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         switch (val)
         {
-            case global::Protocol.ResultCode.FAILED:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_INVALID_PARAM:
                 // Negative codes are sent as sign-extended varints, so -1 takes ten bytes (FF FF
                 // FF FF FF FF FF FF FF 01) while 0 takes one. Read below must map each number back
                 // to the same member.
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)-1, writer);
                 break;
-            case global::Protocol.ResultCode.FAILED_NODATA:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_AUTH_TICKET:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)-3, writer);
                 break;
-            case global::Protocol.ResultCode.FAILED_ALREADY_USER_EXIST:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_AUTH_TICKET_EXPIRE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)-4, writer);
                 break;
-            case global::Protocol.ResultCode.FAILED_UPDATE_FRIEND:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_UNKNOWN:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)-5, writer);
                 break;
-            case global::Protocol.ResultCode.FAILED_ALREADY_HAVE_ITEM:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_EXIST_NPC:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)-20, writer);
                 break;
-            case global::Protocol.ResultCode.FAILED_ALREADY_LEVEL:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_NOT_EXIST_NPC:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)-21, writer);
                 break;
-            case global::Protocol.ResultCode.FAILED_DB_INSERT_ITEM:
+            case global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_SEQUENCE_NO:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)-30, writer);
                 break;
-            case global::Protocol.ResultCode.FAILED_DB_UPDATE_ITEM:
+            case global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_PHASE_NOT_CLEAR:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)-31, writer);
                 break;
-            case global::Protocol.ResultCode.FAILED_DB_ERROR:
+            case global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_PHASE_NOT_APPEAR:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)-32, writer);
                 break;
-            case global::Protocol.ResultCode.FAILED_INVALID_ITEM:
+            case global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_PHASE_ALREADY_CLEAR:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)-33, writer);
                 break;
-            case global::Protocol.ResultCode.FAILED_SHIFT_ITEM:
+            case global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_PHASE_ALREADY_APPEAR:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)-34, writer);
                 break;
-            case global::Protocol.ResultCode.FAILED_PLAYER_PROPERTY:
+            case global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_ALREADY_CLEARED:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)35, writer);
                 break;
-            case global::Protocol.ResultCode.FAILED_ALREADY_WEAPON_TYPE:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_GOLD:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)-40, writer);
                 break;
-            case global::Protocol.ResultCode.FAILED_NO_WEAPON_TYPE:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)-41, writer);
                 break;
-            case global::Protocol.ResultCode.FAILED_GEM_ENOUGH_PLACE:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_LEVEL:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)-42, writer);
                 break;
-            case global::Protocol.ResultCode.FAILED_GEM_ALREADY_HAVE_GEM:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_STAMINA:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)-43, writer);
                 break;
-            case global::Protocol.ResultCode.FAILED_NO_MORE_JEWEL:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_ITEM:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)-44, writer);
                 break;
-            case global::Protocol.ResultCode.FAILED_ARTIFACT_NOT_HAVE:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_GOLD:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)-51, writer);
                 break;
-            case global::Protocol.ResultCode.FAILED_ARTIFACT_UPGRADE_MAX_LEVEL:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_GEM:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)-52, writer);
                 break;
-            case global::Protocol.ResultCode.FAILED_ARTIFACT_LEVEL:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_LEVEL:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)-53, writer);
                 break;
-            case global::Protocol.ResultCode.FAILED_ARTIFACT_ACHIVEMENT:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_STAMINA:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)-54, writer);
                 break;
-            case global::Protocol.ResultCode.FAILED_ARTIFACT_STONE:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_ITEM:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)-55, writer);
                 break;
-            case global::Protocol.ResultCode.FAILED_NO_ARTIFACT:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_CURRENCY_MISMATCH:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)-60, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_NONE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_CAN_UPDATE_VERSION:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_MENTENANCE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_NEW_CHARACTER:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_EXCEPTION_HANDLER:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_SET_PLAYER_PROPERTY:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_NOT_EXIST_USER:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)10, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_ENTER_GAME:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_EXIST_USER:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)11, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_LEAVE_GAME:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_PROHIBIT_USER:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)12, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_PICKUP_GEM:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_TIME_OVER:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)13, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_ADD_ARTIFACT:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_TOO_MANY_FRIEND:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)14, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_ADD_ITEM:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_WAREHOUSE_LIMIT:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)15, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_ADD_WEAPON:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_ITEMBAG_LIMIT:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)16, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_UPHILL_GEM:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_ITEMBOX_LIMIT:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)17, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_PEEK_JEWEL:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_BLOCK_LIST_LIMIT:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)18, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_REFINING_GEM:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_ALREADY_APPLY:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)21, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_GET_JEWEL:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_COLLABORATOR_LIMIT:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)19, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_SET_WEAPON:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_PROHIBIT_APPLY:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)20, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_UPGRADE_ARTIFACT:
+            case global::Protocol.ResultCode.RESULT_CODE_SHOP_TIME_OVER:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)50, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_UPGRADE_ARTIFACT_STONE:
+            case global::Protocol.ResultCode.RESULT_CODE_SHOP_SHORT_OF_ITEM_COUNT:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)51, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_CHARGE_ARTIFACT:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_FACEBOOK_CONNECTED:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)52, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_RELEASE_ARTIFACT:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_ALREADY_FRIEND:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)53, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_SELECT_ARTIFACT:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_INVALID_CODE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)54, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_LIMITTED_ARTIFACT:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_HSP_AUTH:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)55, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_SAVE_SELECTED_ARTIFACT:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_HSP_PAYMENT:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)56, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_DISCHARGE_ARTIFACT:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_SERIAL_INVALID:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)57, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_ADD_ACHIVEMENT:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_SERIAL_USED:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)58, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_ADD_ARTIFACT_STONE:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_JOB_LEVEL_LIMIT:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)59, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_UPGARDE_ARTIFACT:
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_UNDER_INVESTIGATION:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)60, writer);
                 break;
             default:
@@ -430,57 +430,57 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
         int raw = reader.ReadInt32();
         switch (raw)
         {
-            case -1: value = global::Protocol.ResultCode.FAILED; break;
-            case -3: value = global::Protocol.ResultCode.FAILED_NODATA; break;
-            case -4: value = global::Protocol.ResultCode.FAILED_ALREADY_USER_EXIST; break;
-            case -5: value = global::Protocol.ResultCode.FAILED_UPDATE_FRIEND; break;
-            case -20: value = global::Protocol.ResultCode.FAILED_ALREADY_HAVE_ITEM; break;
-            case -21: value = global::Protocol.ResultCode.FAILED_ALREADY_LEVEL; break;
-            case -30: value = global::Protocol.ResultCode.FAILED_DB_INSERT_ITEM; break;
-            case -31: value = global::Protocol.ResultCode.FAILED_DB_UPDATE_ITEM; break;
-            case -32: value = global::Protocol.ResultCode.FAILED_DB_ERROR; break;
-            case -33: value = global::Protocol.ResultCode.FAILED_INVALID_ITEM; break;
-            case -34: value = global::Protocol.ResultCode.FAILED_SHIFT_ITEM; break;
-            case 35: value = global::Protocol.ResultCode.FAILED_PLAYER_PROPERTY; break;
-            case -40: value = global::Protocol.ResultCode.FAILED_ALREADY_WEAPON_TYPE; break;
-            case -41: value = global::Protocol.ResultCode.FAILED_NO_WEAPON_TYPE; break;
-            case -42: value = global::Protocol.ResultCode.FAILED_GEM_ENOUGH_PLACE; break;
-            case -43: value = global::Protocol.ResultCode.FAILED_GEM_ALREADY_HAVE_GEM; break;
-            case -44: value = global::Protocol.ResultCode.FAILED_NO_MORE_JEWEL; break;
-            case -51: value = global::Protocol.ResultCode.FAILED_ARTIFACT_NOT_HAVE; break;
-            case -52: value = global::Protocol.ResultCode.FAILED_ARTIFACT_UPGRADE_MAX_LEVEL; break;
-            case -53: value = global::Protocol.ResultCode.FAILED_ARTIFACT_LEVEL; break;
-            case -54: value = global::Protocol.ResultCode.FAILED_ARTIFACT_ACHIVEMENT; break;
-            case -55: value = global::Protocol.ResultCode.FAILED_ARTIFACT_STONE; break;
-            case -60: value = global::Protocol.ResultCode.FAILED_NO_ARTIFACT; break;
-            case 0: value = global::Protocol.ResultCode.SUCCESS; break;
-            case 2: value = global::Protocol.ResultCode.SUCCESS_CAN_UPDATE_VERSION; break;
-            case 3: value = global::Protocol.ResultCode.SUCCESS_NEW_CHARACTER; break;
-            case 10: value = global::Protocol.ResultCode.SUCCESS_SET_PLAYER_PROPERTY; break;
-            case 11: value = global::Protocol.ResultCode.SUCCESS_ENTER_GAME; break;
-            case 12: value = global::Protocol.ResultCode.SUCCESS_LEAVE_GAME; break;
-            case 13: value = global::Protocol.ResultCode.SUCCESS_PICKUP_GEM; break;
-            case 14: value = global::Protocol.ResultCode.SUCCESS_ADD_ARTIFACT; break;
-            case 15: value = global::Protocol.ResultCode.SUCCESS_ADD_ITEM; break;
-            case 16: value = global::Protocol.ResultCode.SUCCESS_ADD_WEAPON; break;
-            case 17: value = global::Protocol.ResultCode.SUCCESS_UPHILL_GEM; break;
-            case 18: value = global::Protocol.ResultCode.SUCCESS_PEEK_JEWEL; break;
+            case -1: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_INVALID_PARAM; break;
+            case -3: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_AUTH_TICKET; break;
+            case -4: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_AUTH_TICKET_EXPIRE; break;
+            case -5: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_UNKNOWN; break;
+            case -20: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_EXIST_NPC; break;
+            case -21: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_NOT_EXIST_NPC; break;
+            case -30: value = global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_SEQUENCE_NO; break;
+            case -31: value = global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_PHASE_NOT_CLEAR; break;
+            case -32: value = global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_PHASE_NOT_APPEAR; break;
+            case -33: value = global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_PHASE_ALREADY_CLEAR; break;
+            case -34: value = global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_PHASE_ALREADY_APPEAR; break;
+            case 35: value = global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_ALREADY_CLEARED; break;
+            case -40: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_GOLD; break;
+            case -41: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM; break;
+            case -42: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_LEVEL; break;
+            case -43: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_STAMINA; break;
+            case -44: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_ITEM; break;
+            case -51: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_GOLD; break;
+            case -52: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_GEM; break;
+            case -53: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_LEVEL; break;
+            case -54: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_STAMINA; break;
+            case -55: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_ITEM; break;
+            case -60: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_CURRENCY_MISMATCH; break;
+            case 0: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_NONE; break;
+            case 2: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_MENTENANCE; break;
+            case 3: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_EXCEPTION_HANDLER; break;
+            case 10: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_NOT_EXIST_USER; break;
+            case 11: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_EXIST_USER; break;
+            case 12: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_PROHIBIT_USER; break;
+            case 13: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_TIME_OVER; break;
+            case 14: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_TOO_MANY_FRIEND; break;
+            case 15: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_WAREHOUSE_LIMIT; break;
+            case 16: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_ITEMBAG_LIMIT; break;
+            case 17: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_ITEMBOX_LIMIT; break;
+            case 18: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_BLOCK_LIST_LIMIT; break;
             // Case order has no effect; 21 sits before 19 and 20 here and in Write. Only the
             // pairing of wire number and member matters.
-            case 21: value = global::Protocol.ResultCode.SUCCESS_REFINING_GEM; break;
-            case 19: value = global::Protocol.ResultCode.SUCCESS_GET_JEWEL; break;
-            case 20: value = global::Protocol.ResultCode.SUCCESS_SET_WEAPON; break;
-            case 50: value = global::Protocol.ResultCode.SUCCESS_UPGRADE_ARTIFACT; break;
-            case 51: value = global::Protocol.ResultCode.SUCCESS_UPGRADE_ARTIFACT_STONE; break;
-            case 52: value = global::Protocol.ResultCode.SUCCESS_CHARGE_ARTIFACT; break;
-            case 53: value = global::Protocol.ResultCode.SUCCESS_RELEASE_ARTIFACT; break;
-            case 54: value = global::Protocol.ResultCode.SUCCESS_SELECT_ARTIFACT; break;
-            case 55: value = global::Protocol.ResultCode.SUCCESS_LIMITTED_ARTIFACT; break;
-            case 56: value = global::Protocol.ResultCode.SUCCESS_SAVE_SELECTED_ARTIFACT; break;
-            case 57: value = global::Protocol.ResultCode.SUCCESS_DISCHARGE_ARTIFACT; break;
-            case 58: value = global::Protocol.ResultCode.SUCCESS_ADD_ACHIVEMENT; break;
-            case 59: value = global::Protocol.ResultCode.SUCCESS_ADD_ARTIFACT_STONE; break;
-            case 60: value = global::Protocol.ResultCode.SUCCESS_UPGARDE_ARTIFACT; break;
+            case 21: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_ALREADY_APPLY; break;
+            case 19: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_COLLABORATOR_LIMIT; break;
+            case 20: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_PROHIBIT_APPLY; break;
+            case 50: value = global::Protocol.ResultCode.RESULT_CODE_SHOP_TIME_OVER; break;
+            case 51: value = global::Protocol.ResultCode.RESULT_CODE_SHOP_SHORT_OF_ITEM_COUNT; break;
+            case 52: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_FACEBOOK_CONNECTED; break;
+            case 53: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_ALREADY_FRIEND; break;
+            case 54: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_INVALID_CODE; break;
+            case 55: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_HSP_AUTH; break;
+            case 56: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_HSP_PAYMENT; break;
+            case 57: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_SERIAL_INVALID; break;
+            case 58: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_SERIAL_USED; break;
+            case 59: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_JOB_LEVEL_LIMIT; break;
+            case 60: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_UNDER_INVESTIGATION; break;
             // Wire numbers with no case, such as -2 or 1, throw here instead of being cast into
             // the enum. The read of the enclosing message stops with that exception.
             default: reader.ThrowEnumException(typeof(global::Protocol.ResultCode), raw); break;
@@ -496,49 +496,49 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         switch (val)
         {
-            case global::Protocol.ResultDungeon.SUCCESS:
+            case global::Protocol.ResultDungeon.TX_DG_RESULT_R000:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
                 break;
-            case global::Protocol.ResultDungeon.START:
+            case global::Protocol.ResultDungeon.TX_DG_RESULT_R010:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)10, writer);
                 break;
-            case global::Protocol.ResultDungeon.CLEAR:
+            case global::Protocol.ResultDungeon.TX_DG_RESULT_R020:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)20, writer);
                 break;
-            case global::Protocol.ResultDungeon.LEAVE:
+            case global::Protocol.ResultDungeon.TX_DG_RESULT_R030:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)30, writer);
                 break;
-            case global::Protocol.ResultDungeon.RETRY:
+            case global::Protocol.ResultDungeon.TX_DG_RESULT_R040:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)40, writer);
                 break;
-            case global::Protocol.ResultDungeon.WAVE_FAILED:
+            case global::Protocol.ResultDungeon.TX_DG_RESULT_R050:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)50, writer);
                 break;
-            case global::Protocol.ResultDungeon.WAVE_CLEAR:
+            case global::Protocol.ResultDungeon.TX_DG_RESULT_R060:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)60, writer);
                 break;
-            case global::Protocol.ResultDungeon.WAVE_SEND_CLEAR:
+            case global::Protocol.ResultDungeon.TX_DG_RESULT_R070:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)70, writer);
                 break;
-            case global::Protocol.ResultDungeon.WAVE_NEXT_REQUEST:
+            case global::Protocol.ResultDungeon.TX_DG_RESULT_R080:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)80, writer);
                 break;
-            case global::Protocol.ResultDungeon.WAVE_ALL_CLEAR:
+            case global::Protocol.ResultDungeon.TX_DG_RESULT_R090:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)90, writer);
                 break;
-            case global::Protocol.ResultDungeon.START_BLOCK_DIE:
+            case global::Protocol.ResultDungeon.TX_DG_RESULT_R100:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)100, writer);
                 break;
-            case global::Protocol.ResultDungeon.START_DISCONNECT_FOR_SERVER_FULL:
+            case global::Protocol.ResultDungeon.TX_DG_RESULT_R110:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)110, writer);
                 break;
-            case global::Protocol.ResultDungeon.START_DISCONNECT_FOR_SERVER_HANG:
+            case global::Protocol.ResultDungeon.TX_DG_RESULT_R120:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)120, writer);
                 break;
-            case global::Protocol.ResultDungeon.READY:
+            case global::Protocol.ResultDungeon.TX_DG_RESULT_R130:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)130, writer);
                 break;
-            case global::Protocol.ResultDungeon.ROOM_LEAVE_FOR_ALL_DIED:
+            case global::Protocol.ResultDungeon.TX_DG_RESULT_R140:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)140, writer);
                 break;
             default:
@@ -555,24 +555,24 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
         int raw = reader.ReadInt32();
         switch (raw)
         {
-            case 0: value = global::Protocol.ResultDungeon.SUCCESS; break;
-            case 10: value = global::Protocol.ResultDungeon.START; break;
-            case 20: value = global::Protocol.ResultDungeon.CLEAR; break;
-            case 30: value = global::Protocol.ResultDungeon.LEAVE; break;
-            case 40: value = global::Protocol.ResultDungeon.RETRY; break;
-            case 50: value = global::Protocol.ResultDungeon.WAVE_FAILED; break;
-            case 60: value = global::Protocol.ResultDungeon.WAVE_CLEAR; break;
-            case 70: value = global::Protocol.ResultDungeon.WAVE_SEND_CLEAR; break;
-            case 80: value = global::Protocol.ResultDungeon.WAVE_NEXT_REQUEST; break;
-            case 90: value = global::Protocol.ResultDungeon.WAVE_ALL_CLEAR; break;
+            case 0: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R000; break;
+            case 10: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R010; break;
+            case 20: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R020; break;
+            case 30: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R030; break;
+            case 40: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R040; break;
+            case 50: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R050; break;
+            case 60: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R060; break;
+            case 70: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R070; break;
+            case 80: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R080; break;
+            case 90: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R090; break;
             // START_BLOCK_DIE is 100 in ResultDungeon but 70 in ResultDungeonSituation. The two
             // enums share member names, not wire numbers, so values must not be moved from one to
             // the other by number.
-            case 100: value = global::Protocol.ResultDungeon.START_BLOCK_DIE; break;
-            case 110: value = global::Protocol.ResultDungeon.START_DISCONNECT_FOR_SERVER_FULL; break;
-            case 120: value = global::Protocol.ResultDungeon.START_DISCONNECT_FOR_SERVER_HANG; break;
-            case 130: value = global::Protocol.ResultDungeon.READY; break;
-            case 140: value = global::Protocol.ResultDungeon.ROOM_LEAVE_FOR_ALL_DIED; break;
+            case 100: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R100; break;
+            case 110: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R110; break;
+            case 120: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R120; break;
+            case 130: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R130; break;
+            case 140: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R140; break;
             default: reader.ThrowEnumException(typeof(global::Protocol.ResultDungeon), raw); break;
         }
         return value;
@@ -587,52 +587,52 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         switch (val)
         {
-            case global::Protocol.ResultDungeonSituation.SUCCESS:
+            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S000:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.RECEIVE_PLAY_INFO:
+            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S010:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)10, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.RECEIVE_WAVE_INFO:
+            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S020:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)20, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.RECEIVE_BOSS_WAVE_INFO:
+            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S030:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)30, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.RECEIVE_WAVE_CLEAR_LOG_INFO:
+            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S040:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)40, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.RECEIVE_CLEAR_INFO:
+            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S050:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)50, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.WAIT_BLOCK_DIE:
+            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S060:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)60, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.START_BLOCK_DIE:
+            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S070:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)70, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.ERROR_BLOCK_DIE_ALREADY_WINDOW_OPEN:
+            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S080:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)80, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.PLAY_MONSTER_WAVE_START:
+            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S090:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)90, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.RECEIVE_PLAYER_PARTY_INFO:
+            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S100:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)100, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.PLAY_NARRATION:
+            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S110:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)110, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.PLAY_ARTIFACT_NARRATION:
+            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S120:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)120, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.MONSTER_WAVE_FAILED:
+            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S130:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)130, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.DIALOG_START:
+            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S140:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)140, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.DIALOG_END:
+            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S150:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)150, writer);
                 break;
             default:
@@ -649,22 +649,22 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
         int raw = reader.ReadInt32();
         switch (raw)
         {
-            case 0: value = global::Protocol.ResultDungeonSituation.SUCCESS; break;
-            case 10: value = global::Protocol.ResultDungeonSituation.RECEIVE_PLAY_INFO; break;
-            case 20: value = global::Protocol.ResultDungeonSituation.RECEIVE_WAVE_INFO; break;
-            case 30: value = global::Protocol.ResultDungeonSituation.RECEIVE_BOSS_WAVE_INFO; break;
-            case 40: value = global::Protocol.ResultDungeonSituation.RECEIVE_WAVE_CLEAR_LOG_INFO; break;
-            case 50: value = global::Protocol.ResultDungeonSituation.RECEIVE_CLEAR_INFO; break;
-            case 60: value = global::Protocol.ResultDungeonSituation.WAIT_BLOCK_DIE; break;
-            case 70: value = global::Protocol.ResultDungeonSituation.START_BLOCK_DIE; break;
-            case 80: value = global::Protocol.ResultDungeonSituation.ERROR_BLOCK_DIE_ALREADY_WINDOW_OPEN; break;
-            case 90: value = global::Protocol.ResultDungeonSituation.PLAY_MONSTER_WAVE_START; break;
-            case 100: value = global::Protocol.ResultDungeonSituation.RECEIVE_PLAYER_PARTY_INFO; break;
-            case 110: value = global::Protocol.ResultDungeonSituation.PLAY_NARRATION; break;
-            case 120: value = global::Protocol.ResultDungeonSituation.PLAY_ARTIFACT_NARRATION; break;
-            case 130: value = global::Protocol.ResultDungeonSituation.MONSTER_WAVE_FAILED; break;
-            case 140: value = global::Protocol.ResultDungeonSituation.DIALOG_START; break;
-            case 150: value = global::Protocol.ResultDungeonSituation.DIALOG_END; break;
+            case 0: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S000; break;
+            case 10: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S010; break;
+            case 20: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S020; break;
+            case 30: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S030; break;
+            case 40: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S040; break;
+            case 50: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S050; break;
+            case 60: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S060; break;
+            case 70: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S070; break;
+            case 80: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S080; break;
+            case 90: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S090; break;
+            case 100: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S100; break;
+            case 110: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S110; break;
+            case 120: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S120; break;
+            case 130: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S130; break;
+            case 140: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S140; break;
+            case 150: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S150; break;
             default: reader.ThrowEnumException(typeof(global::Protocol.ResultDungeonSituation), raw); break;
         }
         return value;

@@ -323,10 +323,10 @@ public sealed partial class PrpgSerializer : TypeModel {
             global::Protocol.BuySpellType spellType = message.buy_spell_type;
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
             switch (spellType) {
-                case global::Protocol.BuySpellType.BuySpellType_NORMAL: { ProtoWriter.WriteInt32(0, writer); break; }
-                case global::Protocol.BuySpellType.BuySpellType_BudingMool: { ProtoWriter.WriteInt32(1, writer); break; }
-                case global::Protocol.BuySpellType.BuySpellType_WakeGem: { ProtoWriter.WriteInt32(2, writer); break; }
-                case global::Protocol.BuySpellType.BuySpellType_LINKCORE: { ProtoWriter.WriteInt32(3, writer); break; }
+                case global::Protocol.BuySpellType.BUY_SPELL_TYPE_NONE: { ProtoWriter.WriteInt32(0, writer); break; }
+                case global::Protocol.BuySpellType.BUY_SPELL_TYPE_RECOVER: { ProtoWriter.WriteInt32(1, writer); break; }
+                case global::Protocol.BuySpellType.BUY_SPELL_TYPE_ESCAPE: { ProtoWriter.WriteInt32(2, writer); break; }
+                case global::Protocol.BuySpellType.BUY_SPELL_TYPE_DESTORY: { ProtoWriter.WriteInt32(3, writer); break; }
                 // An unmapped enum value throws rather than writing a number the reader would
                 // reject.
                 default: ProtoWriter.ThrowEnumException(writer, spellType); break;
@@ -367,10 +367,10 @@ public sealed partial class PrpgSerializer : TypeModel {
                     if (message == null) { message = new S2C_BuyUserSpell(); ProtoReader.NoteObject(message, reader); }
                     value = reader.ReadInt32();
                     switch (value) {
-                        case 0: { spellType = global::Protocol.BuySpellType.BuySpellType_NORMAL; break; }
-                        case 1: { spellType = global::Protocol.BuySpellType.BuySpellType_BudingMool; break; }
-                        case 2: { spellType = global::Protocol.BuySpellType.BuySpellType_WakeGem; break; }
-                        case 3: { spellType = global::Protocol.BuySpellType.BuySpellType_LINKCORE; break; }
+                        case 0: { spellType = global::Protocol.BuySpellType.BUY_SPELL_TYPE_NONE; break; }
+                        case 1: { spellType = global::Protocol.BuySpellType.BUY_SPELL_TYPE_RECOVER; break; }
+                        case 2: { spellType = global::Protocol.BuySpellType.BUY_SPELL_TYPE_ESCAPE; break; }
+                        case 3: { spellType = global::Protocol.BuySpellType.BUY_SPELL_TYPE_DESTORY; break; }
                         // An unrecognised wire number throws, so the whole read fails instead of
                         // storing an undefined enum value or keeping it as extension data.
                         default: reader.ThrowEnumException(typeof(global::Protocol.BuySpellType), value); break;

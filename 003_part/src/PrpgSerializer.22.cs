@@ -35,7 +35,7 @@ public sealed partial class PrpgSerializer : TypeModel {
 					SubItemToken token = ProtoReader.StartSubItem(b);
 					// A null target makes the nested Read build a fresh ItemInfo for every
 					// element, so elements never share an instance.
-					Protocol.ItemInfo item = Read(null, b);
+					Protocol.ItemInfo item = Read((Protocol.ItemInfo)null, b);
 					ProtoReader.EndSubItem(token, b);
 					obj3.Add(item);
 				}
@@ -253,7 +253,7 @@ public sealed partial class PrpgSerializer : TypeModel {
 				do {
 					List<Protocol.ItemInfo> obj3 = list;
 					SubItemToken token = ProtoReader.StartSubItem(b);
-					Protocol.ItemInfo item = Read(null, b);
+					Protocol.ItemInfo item = Read((Protocol.ItemInfo)null, b);
 					ProtoReader.EndSubItem(token, b);
 					obj3.Add(item);
 				}

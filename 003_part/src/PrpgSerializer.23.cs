@@ -592,7 +592,7 @@ public sealed partial class PrpgSerializer : TypeModel
 													// stored as an undefined enum value.
 													if (num3 == 0)
 													{
-														num = LanguageType.JAPANESE;
+														num = LanguageType.LANGUAGE_TYPE_ENGLISH;
 													}
 													else
 													{
@@ -600,7 +600,7 @@ public sealed partial class PrpgSerializer : TypeModel
 														{
 															source.ThrowEnumException(typeof(LanguageType), num3);
 														}
-														num = LanguageType.UNUSED;
+														num = LanguageType.LANGUAGE_TYPE_JAPANESE;
 													}
 													LanguageType language_type = num;
 													grp.language_type = language_type;
@@ -823,19 +823,19 @@ public sealed partial class PrpgSerializer : TypeModel
 			ProtoWriter.WriteString(country_code, dest);
 		}
 		// The Write for this type skips fields that hold their default value: a false bool, a null
-		// or "" string, a zero server_unix_time and LanguageType.JAPANESE. A reader that never
+		// or "" string, a zero server_unix_time and LanguageType.LANGUAGE_TYPE_ENGLISH. A reader that never
 		// sees such a field keeps the default, so the round trip gives the same values back in
 		// fewer bytes.
-		if (grp.language_type != LanguageType.JAPANESE)
+		if (grp.language_type != LanguageType.LANGUAGE_TYPE_ENGLISH)
 		{
 			ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
 			LanguageType language_type = grp.language_type;
 			// This inner check repeats the outer one on purpose. It turns the enum back into its
 			// wire number (JAPANESE is 0, UNUSED is 1), and any other value throws after the field
 			// header has already gone out.
-			if (language_type != LanguageType.JAPANESE)
+			if (language_type != LanguageType.LANGUAGE_TYPE_ENGLISH)
 			{
-				if (language_type != LanguageType.UNUSED)
+				if (language_type != LanguageType.LANGUAGE_TYPE_JAPANESE)
 				{
 					ProtoWriter.ThrowEnumException(dest, language_type);
 				}

@@ -711,13 +711,13 @@ public sealed partial class PrpgSerializer : TypeModel {
 		// to dest.
 		switch (tmp_pay_type)
 		{
-			case PayType.PAY_GEM:
+			case PayType.PAY_TYPE_GEM:
 				// The enum's numeric value is what travels on the wire. Renumbering PayType would
 				// change the payload that the other side reads.
-				ProtoWriter.WriteInt32((int)PayType.PAY_GEM, dest);
+				ProtoWriter.WriteInt32((int)PayType.PAY_TYPE_GEM, dest);
 				break;
-			case PayType.PAY_GOLD:
-				ProtoWriter.WriteInt32((int)PayType.PAY_GOLD, dest);
+			case PayType.PAY_TYPE_GOLD:
+				ProtoWriter.WriteInt32((int)PayType.PAY_TYPE_GOLD, dest);
 				break;
 			default:
 				ProtoWriter.ThrowEnumException(dest, tmp_pay_type);

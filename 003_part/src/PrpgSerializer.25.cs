@@ -67,10 +67,10 @@ public sealed partial class PrpgSerializer : TypeModel {
 					switch (value)
 					{
 					case 0:
-						payType = PayType.GOLD;
+						payType = PayType.PAY_TYPE_GEM;
 						break;
 					case 1:
-						payType = PayType.GEM;
+						payType = PayType.PAY_TYPE_GOLD;
 						break;
 					default:
 						b.ThrowEnumException(typeof(PayType), value);
@@ -349,19 +349,19 @@ public sealed partial class PrpgSerializer : TypeModel {
 			// change the wire, but a new member throws until it gets a case here and in Read.
 			switch (a.invitation_status_type)
 			{
-			case InvitationStatusType.INVITATION_NONE:
+			case InvitationStatusType.INVITATION_STATUS_TYPE_NONE:
 				ProtoWriter.WriteInt32(0, b);
 				break;
-			case InvitationStatusType.INVITATION_INVITING:
+			case InvitationStatusType.INVITATION_STATUS_TYPE_GEM:
 				ProtoWriter.WriteInt32(1, b);
 				break;
-			case InvitationStatusType.INVITATION_REWARD:
+			case InvitationStatusType.INVITATION_STATUS_TYPE_STAMINA:
 				ProtoWriter.WriteInt32(2, b);
 				break;
-			case InvitationStatusType.INVITATION_REWARD_COMPLETION:
+			case InvitationStatusType.INVITATION_STATUS_TYPE_WAIT:
 				ProtoWriter.WriteInt32(3, b);
 				break;
-			case InvitationStatusType.INVITATION_OVER:
+			case InvitationStatusType.INVITATION_STATUS_TYPE_STOP:
 				ProtoWriter.WriteInt32(4, b);
 				break;
 			default:
@@ -416,19 +416,19 @@ public sealed partial class PrpgSerializer : TypeModel {
 						switch (value)
 						{
 						case 0:
-							statusType = InvitationStatusType.INVITATION_NONE;
+							statusType = InvitationStatusType.INVITATION_STATUS_TYPE_NONE;
 							break;
 						case 1:
-							statusType = InvitationStatusType.INVITATION_INVITING;
+							statusType = InvitationStatusType.INVITATION_STATUS_TYPE_GEM;
 							break;
 						case 2:
-							statusType = InvitationStatusType.INVITATION_REWARD;
+							statusType = InvitationStatusType.INVITATION_STATUS_TYPE_STAMINA;
 							break;
 						case 3:
-							statusType = InvitationStatusType.INVITATION_REWARD_COMPLETION;
+							statusType = InvitationStatusType.INVITATION_STATUS_TYPE_WAIT;
 							break;
 						case 4:
-							statusType = InvitationStatusType.INVITATION_OVER;
+							statusType = InvitationStatusType.INVITATION_STATUS_TYPE_STOP;
 							break;
 						default:
 							b.ThrowEnumException(typeof(InvitationStatusType), value);

@@ -172,152 +172,152 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
             // case both here and in Read, or writing it fails.
             switch (resultCode)
             {
-            case global::Protocol.ResultCode.VERSION_ERROR:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.VERSION_ERROR, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_INVALID_PARAM:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_INVALID_PARAM, writer);
                 break;
-            case global::Protocol.ResultCode.CLIENT_VERSION_UPDATE_EXIST:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.CLIENT_VERSION_UPDATE_EXIST, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_AUTH_TICKET:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_AUTH_TICKET, writer);
                 break;
-            case global::Protocol.ResultCode.VERSION_UNKNOWN_ERROR:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.VERSION_UNKNOWN_ERROR, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_AUTH_TICKET_EXPIRE:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_AUTH_TICKET_EXPIRE, writer);
                 break;
-            case global::Protocol.ResultCode.REQUIRE_RELOGIN_WITH_SESSION_TIMEOUT:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.REQUIRE_RELOGIN_WITH_SESSION_TIMEOUT, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_UNKNOWN:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_UNKNOWN, writer);
                 break;
-            case global::Protocol.ResultCode.SEVERE_ERROR:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.SEVERE_ERROR, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_EXIST_NPC:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_EXIST_NPC, writer);
                 break;
-            case global::Protocol.ResultCode.REQUIRE_RELOGIN_SEVERE_ERROR:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.REQUIRE_RELOGIN_SEVERE_ERROR, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_NOT_EXIST_NPC:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_NOT_EXIST_NPC, writer);
                 break;
-            case global::Protocol.ResultCode.RECEIPT_DUPLICATE_ERROR:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RECEIPT_DUPLICATE_ERROR, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_SEQUENCE_NO:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_SEQUENCE_NO, writer);
                 break;
-            case global::Protocol.ResultCode.REQUIRE_RELOGIN_THAT_NOT_PUB_COUNTRY:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.REQUIRE_RELOGIN_THAT_NOT_PUB_COUNTRY, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_PHASE_NOT_CLEAR:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_PHASE_NOT_CLEAR, writer);
                 break;
-            case global::Protocol.ResultCode.REQUIRE_RELOGIN_REVIEW_TROUBLE:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.REQUIRE_RELOGIN_REVIEW_TROUBLE, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_PHASE_NOT_APPEAR:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_PHASE_NOT_APPEAR, writer);
                 break;
-            case global::Protocol.ResultCode.IS_NOT_ENABLED_ANDROID_TOKEN_KEY:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.IS_NOT_ENABLED_ANDROID_TOKEN_KEY, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_PHASE_ALREADY_CLEAR:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_PHASE_ALREADY_CLEAR, writer);
                 break;
-            case global::Protocol.ResultCode.REQUIRE_RELOGIN_FBID_NOT_ENABLED:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.REQUIRE_RELOGIN_FBID_NOT_ENABLED, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_PHASE_ALREADY_APPEAR:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_PHASE_ALREADY_APPEAR, writer);
                 break;
-            case global::Protocol.ResultCode.REQUIRE_RELOGIN_UUID_NOT_ENABLED:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.REQUIRE_RELOGIN_UUID_NOT_ENABLED, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_ALREADY_CLEARED:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_ALREADY_CLEARED, writer);
                 break;
-            case global::Protocol.ResultCode.REQUIRE_RELOGIN_ERROR_B:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.REQUIRE_RELOGIN_ERROR_B, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_GOLD:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_GOLD, writer);
                 break;
-            case global::Protocol.ResultCode.ANDROID_LICENSE_ERROR:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.ANDROID_LICENSE_ERROR, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM, writer);
                 break;
-            case global::Protocol.ResultCode.AUTOMATION_REGIST_IS_INVALID:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.AUTOMATION_REGIST_IS_INVALID, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_LEVEL:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_LEVEL, writer);
                 break;
-            case global::Protocol.ResultCode.USER_TERMINATE_BY_BAN:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.USER_TERMINATE_BY_BAN, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_STAMINA:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_STAMINA, writer);
                 break;
-            case global::Protocol.ResultCode.WEB_PARSE_FAIL:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.WEB_PARSE_FAIL, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_ITEM:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_ITEM, writer);
                 break;
-            case global::Protocol.ResultCode.WEB_CONNECT_FAIL:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.WEB_CONNECT_FAIL, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_GOLD:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_GOLD, writer);
                 break;
-            case global::Protocol.ResultCode.WEB_HTTP_RESULT_ERROR:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.WEB_HTTP_RESULT_ERROR, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_GEM:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_GEM, writer);
                 break;
-            case global::Protocol.ResultCode.MASTERDATA_USER_MISSING:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.MASTERDATA_USER_MISSING, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_LEVEL:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_LEVEL, writer);
                 break;
-            case global::Protocol.ResultCode.SOCIAL_DATA_ACCESS_FAILED:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.SOCIAL_DATA_ACCESS_FAILED, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_STAMINA:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_STAMINA, writer);
                 break;
-            case global::Protocol.ResultCode.SUCCESS_OR_INDIVISUAL_ERROR:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.SUCCESS_OR_INDIVISUAL_ERROR, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_ITEM:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_ITEM, writer);
                 break;
-            case global::Protocol.ResultCode.ID_NUMBER_IS_INCONSISTENCY:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.ID_NUMBER_IS_INCONSISTENCY, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_CURRENCY_MISMATCH:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_CURRENCY_MISMATCH, writer);
                 break;
-            case global::Protocol.ResultCode.HOUSE_ITEM_EMPTY:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.HOUSE_ITEM_EMPTY, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_NONE:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_NONE, writer);
                 break;
-            case global::Protocol.ResultCode.GIFT_KEY_OVER_USE:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.GIFT_KEY_OVER_USE, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_MENTENANCE:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_MENTENANCE, writer);
                 break;
-            case global::Protocol.ResultCode.GIFT_KEY_NOT_USE:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.GIFT_KEY_NOT_USE, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_EXCEPTION_HANDLER:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_EXCEPTION_HANDLER, writer);
                 break;
-            case global::Protocol.ResultCode.CARD_MASTER_DATA_NOT_EXIST:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.CARD_MASTER_DATA_NOT_EXIST, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_NOT_EXIST_USER:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_NOT_EXIST_USER, writer);
                 break;
-            case global::Protocol.ResultCode.BOSS_SPEED_VICTORY_DATA_NOT_EXIST:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.BOSS_SPEED_VICTORY_DATA_NOT_EXIST, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_EXIST_USER:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_EXIST_USER, writer);
                 break;
-            case global::Protocol.ResultCode.FRIEND_ALREADY_HELPNATED:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.FRIEND_ALREADY_HELPNATED, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_PROHIBIT_USER:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_PROHIBIT_USER, writer);
                 break;
-            case global::Protocol.ResultCode.FRIEND_INVITATABLE_OVERED:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.FRIEND_INVITATABLE_OVERED, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_TIME_OVER:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_TIME_OVER, writer);
                 break;
-            case global::Protocol.ResultCode.FRIEND_MAXED:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.FRIEND_MAXED, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_TOO_MANY_FRIEND:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_TOO_MANY_FRIEND, writer);
                 break;
-            case global::Protocol.ResultCode.FRIEND_INVITATABLE_NOT_OVERED:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.FRIEND_INVITATABLE_NOT_OVERED, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_WAREHOUSE_LIMIT:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_WAREHOUSE_LIMIT, writer);
                 break;
-            case global::Protocol.ResultCode.DISCOVER_HELPENABLE_NUM_ERROR:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.DISCOVER_HELPENABLE_NUM_ERROR, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_ITEMBAG_LIMIT:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_ITEMBAG_LIMIT, writer);
                 break;
-            case global::Protocol.ResultCode.DISCOVER_ALREADY_HELPED:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.DISCOVER_ALREADY_HELPED, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_ITEMBOX_LIMIT:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_ITEMBOX_LIMIT, writer);
                 break;
-            case global::Protocol.ResultCode.DISCOVER_HELPENABLE_ALREADY_HAVE:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.DISCOVER_HELPENABLE_ALREADY_HAVE, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_BLOCK_LIST_LIMIT:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_BLOCK_LIST_LIMIT, writer);
                 break;
-            case global::Protocol.ResultCode.PARTY_ALREADY_JOIN:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.PARTY_ALREADY_JOIN, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_COLLABORATOR_LIMIT:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_COLLABORATOR_LIMIT, writer);
                 break;
-            case global::Protocol.ResultCode.SKILL_COST_OVER:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.SKILL_COST_OVER, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_PROHIBIT_APPLY:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_PROHIBIT_APPLY, writer);
                 break;
-            case global::Protocol.ResultCode.HONOR_NOT_ENOUGH:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.HONOR_NOT_ENOUGH, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_ALREADY_APPLY:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_ALREADY_APPLY, writer);
                 break;
-            case global::Protocol.ResultCode.GOLD_NOT_ENOUGH:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.GOLD_NOT_ENOUGH, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_SHOP_TIME_OVER:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_SHOP_TIME_OVER, writer);
                 break;
-            case global::Protocol.ResultCode.GEMSTONE_NOT_ENOUGH:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.GEMSTONE_NOT_ENOUGH, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_SHOP_SHORT_OF_ITEM_COUNT:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_SHOP_SHORT_OF_ITEM_COUNT, writer);
                 break;
-            case global::Protocol.ResultCode.ITEM_NOT_ENOUGH:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.ITEM_NOT_ENOUGH, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_FACEBOOK_CONNECTED:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_FACEBOOK_CONNECTED, writer);
                 break;
-            case global::Protocol.ResultCode.STAMINA_NOT_ENOUGH:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.STAMINA_NOT_ENOUGH, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_ALREADY_FRIEND:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_ALREADY_FRIEND, writer);
                 break;
-            case global::Protocol.ResultCode.GIFT_KEY_OVER_TIME_LIMIT:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.GIFT_KEY_OVER_TIME_LIMIT, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_INVALID_CODE:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_INVALID_CODE, writer);
                 break;
-            case global::Protocol.ResultCode.NONE_EQUIPMENTS:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.NONE_EQUIPMENTS, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_HSP_AUTH:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_HSP_AUTH, writer);
                 break;
-            case global::Protocol.ResultCode.NONE_STAGE_RECORD:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.NONE_STAGE_RECORD, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_HSP_PAYMENT:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_HSP_PAYMENT, writer);
                 break;
-            case global::Protocol.ResultCode.NONE_STAMINA_SHOP:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.NONE_STAMINA_SHOP, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_SERIAL_INVALID:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_SERIAL_INVALID, writer);
                 break;
-            case global::Protocol.ResultCode.NONE_SKILL_COST:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.NONE_SKILL_COST, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_SERIAL_USED:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_SERIAL_USED, writer);
                 break;
-            case global::Protocol.ResultCode.NONE_LIMITED_SHOP_STOCK:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.NONE_LIMITED_SHOP_STOCK, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_JOB_LEVEL_LIMIT:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_JOB_LEVEL_LIMIT, writer);
                 break;
-            case global::Protocol.ResultCode.CARD_NOT_FOUND:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.CARD_NOT_FOUND, writer);
+            case global::Protocol.ResultCode.RESULT_CODE_ERROR_UNDER_INVESTIGATION:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_UNDER_INVESTIGATION, writer);
                 break;
             default:
                 global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, resultCode);
@@ -339,43 +339,43 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
             // NONE is the skip value and is never put on the wire. On read, a missing field 3
             // leaves critical_code as the object already holds it, so a round trip returns NONE
             // only when that is the object's starting value.
-            if (criticalCode != global::Protocol.CriticalCode.NONE)
+            if (criticalCode != global::Protocol.CriticalCode.RESULT_CODE_SUCCESS)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
                 switch (criticalCode)
                 {
-                case global::Protocol.CriticalCode.NONE:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.CriticalCode.NONE, writer);
+                case global::Protocol.CriticalCode.RESULT_CODE_SUCCESS:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.CriticalCode.RESULT_CODE_SUCCESS, writer);
                     break;
-                case global::Protocol.CriticalCode.FORCE_TERMINATE:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.CriticalCode.FORCE_TERMINATE, writer);
+                case global::Protocol.CriticalCode.RESULT_CODE_ERROR_PROTBUF:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.CriticalCode.RESULT_CODE_ERROR_PROTBUF, writer);
                     break;
-                case global::Protocol.CriticalCode.VERSION_ERROR:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.CriticalCode.VERSION_ERROR, writer);
+                case global::Protocol.CriticalCode.RESULT_CODE_ERROR_CRYPT:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.CriticalCode.RESULT_CODE_ERROR_CRYPT, writer);
                     break;
-                case global::Protocol.CriticalCode.BEFORE_USE_TOOL:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.CriticalCode.BEFORE_USE_TOOL, writer);
+                case global::Protocol.CriticalCode.RESULT_CODE_ERROR_NO_REQUEST:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.CriticalCode.RESULT_CODE_ERROR_NO_REQUEST, writer);
                     break;
-                case global::Protocol.CriticalCode.USE_TOOL:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.CriticalCode.USE_TOOL, writer);
+                case global::Protocol.CriticalCode.RESULT_CODE_ERROR_NO_HANDLER:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.CriticalCode.RESULT_CODE_ERROR_NO_HANDLER, writer);
                     break;
-                case global::Protocol.CriticalCode.WAIT_REVERT:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.CriticalCode.WAIT_REVERT, writer);
+                case global::Protocol.CriticalCode.RESULT_CODE_ERROR_EXCEPTION:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.CriticalCode.RESULT_CODE_ERROR_EXCEPTION, writer);
                     break;
-                case global::Protocol.CriticalCode.TIMING_ERROR:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.CriticalCode.TIMING_ERROR, writer);
+                case global::Protocol.CriticalCode.RESULT_CODE_ERROR_NOT_INITIALIZED:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.CriticalCode.RESULT_CODE_ERROR_NOT_INITIALIZED, writer);
                     break;
-                case global::Protocol.CriticalCode.ATE_ERROR:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.CriticalCode.ATE_ERROR, writer);
+                case global::Protocol.CriticalCode.RESULT_CODE_ERROR_AUTH_TICKET_CRITICAL:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.CriticalCode.RESULT_CODE_ERROR_AUTH_TICKET_CRITICAL, writer);
                     break;
-                case global::Protocol.CriticalCode.BATTLE_INTERCEPT:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.CriticalCode.BATTLE_INTERCEPT, writer);
+                case global::Protocol.CriticalCode.RESULT_CODE_ERROR_AUTH_TICKET_EXPIRE_CRITICAL:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.CriticalCode.RESULT_CODE_ERROR_AUTH_TICKET_EXPIRE_CRITICAL, writer);
                     break;
-                case global::Protocol.CriticalCode.VALIDATION_ERROR:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.CriticalCode.VALIDATION_ERROR, writer);
+                case global::Protocol.CriticalCode.RESULT_CODE_ERROR_M_VERSION:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.CriticalCode.RESULT_CODE_ERROR_M_VERSION, writer);
                     break;
-                case global::Protocol.CriticalCode.MAINTENANCE:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.CriticalCode.MAINTENANCE, writer);
+                case global::Protocol.CriticalCode.RESULT_CODE_ERROR_ILLEGAL_REQ_ORDER:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.CriticalCode.RESULT_CODE_ERROR_ILLEGAL_REQ_ORDER, writer);
                     break;
                 default:
                     global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, criticalCode);
@@ -423,152 +423,152 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
                 // Both ends must share the same ResultCode list.
                 switch (value)
                 {
-                case (int)global::Protocol.ResultCode.VERSION_ERROR:
-                    resultCode = global::Protocol.ResultCode.VERSION_ERROR;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_INVALID_PARAM:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_INVALID_PARAM;
                     break;
-                case (int)global::Protocol.ResultCode.CLIENT_VERSION_UPDATE_EXIST:
-                    resultCode = global::Protocol.ResultCode.CLIENT_VERSION_UPDATE_EXIST;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_AUTH_TICKET:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_AUTH_TICKET;
                     break;
-                case (int)global::Protocol.ResultCode.VERSION_UNKNOWN_ERROR:
-                    resultCode = global::Protocol.ResultCode.VERSION_UNKNOWN_ERROR;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_AUTH_TICKET_EXPIRE:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_AUTH_TICKET_EXPIRE;
                     break;
-                case (int)global::Protocol.ResultCode.REQUIRE_RELOGIN_WITH_SESSION_TIMEOUT:
-                    resultCode = global::Protocol.ResultCode.REQUIRE_RELOGIN_WITH_SESSION_TIMEOUT;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_UNKNOWN:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_UNKNOWN;
                     break;
-                case (int)global::Protocol.ResultCode.SEVERE_ERROR:
-                    resultCode = global::Protocol.ResultCode.SEVERE_ERROR;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_EXIST_NPC:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_EXIST_NPC;
                     break;
-                case (int)global::Protocol.ResultCode.REQUIRE_RELOGIN_SEVERE_ERROR:
-                    resultCode = global::Protocol.ResultCode.REQUIRE_RELOGIN_SEVERE_ERROR;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_NOT_EXIST_NPC:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_NOT_EXIST_NPC;
                     break;
-                case (int)global::Protocol.ResultCode.RECEIPT_DUPLICATE_ERROR:
-                    resultCode = global::Protocol.ResultCode.RECEIPT_DUPLICATE_ERROR;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_SEQUENCE_NO:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_SEQUENCE_NO;
                     break;
-                case (int)global::Protocol.ResultCode.REQUIRE_RELOGIN_THAT_NOT_PUB_COUNTRY:
-                    resultCode = global::Protocol.ResultCode.REQUIRE_RELOGIN_THAT_NOT_PUB_COUNTRY;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_PHASE_NOT_CLEAR:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_PHASE_NOT_CLEAR;
                     break;
-                case (int)global::Protocol.ResultCode.REQUIRE_RELOGIN_REVIEW_TROUBLE:
-                    resultCode = global::Protocol.ResultCode.REQUIRE_RELOGIN_REVIEW_TROUBLE;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_PHASE_NOT_APPEAR:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_PHASE_NOT_APPEAR;
                     break;
-                case (int)global::Protocol.ResultCode.IS_NOT_ENABLED_ANDROID_TOKEN_KEY:
-                    resultCode = global::Protocol.ResultCode.IS_NOT_ENABLED_ANDROID_TOKEN_KEY;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_PHASE_ALREADY_CLEAR:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_PHASE_ALREADY_CLEAR;
                     break;
-                case (int)global::Protocol.ResultCode.REQUIRE_RELOGIN_FBID_NOT_ENABLED:
-                    resultCode = global::Protocol.ResultCode.REQUIRE_RELOGIN_FBID_NOT_ENABLED;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_PHASE_ALREADY_APPEAR:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_PHASE_ALREADY_APPEAR;
                     break;
-                case (int)global::Protocol.ResultCode.REQUIRE_RELOGIN_UUID_NOT_ENABLED:
-                    resultCode = global::Protocol.ResultCode.REQUIRE_RELOGIN_UUID_NOT_ENABLED;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_ALREADY_CLEARED:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_SEQUENCE_ALREADY_CLEARED;
                     break;
-                case (int)global::Protocol.ResultCode.REQUIRE_RELOGIN_ERROR_B:
-                    resultCode = global::Protocol.ResultCode.REQUIRE_RELOGIN_ERROR_B;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_GOLD:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_GOLD;
                     break;
-                case (int)global::Protocol.ResultCode.ANDROID_LICENSE_ERROR:
-                    resultCode = global::Protocol.ResultCode.ANDROID_LICENSE_ERROR;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
                     break;
-                case (int)global::Protocol.ResultCode.AUTOMATION_REGIST_IS_INVALID:
-                    resultCode = global::Protocol.ResultCode.AUTOMATION_REGIST_IS_INVALID;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_LEVEL:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_LEVEL;
                     break;
-                case (int)global::Protocol.ResultCode.USER_TERMINATE_BY_BAN:
-                    resultCode = global::Protocol.ResultCode.USER_TERMINATE_BY_BAN;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_STAMINA:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_STAMINA;
                     break;
-                case (int)global::Protocol.ResultCode.WEB_PARSE_FAIL:
-                    resultCode = global::Protocol.ResultCode.WEB_PARSE_FAIL;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_ITEM:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_ITEM;
                     break;
-                case (int)global::Protocol.ResultCode.WEB_CONNECT_FAIL:
-                    resultCode = global::Protocol.ResultCode.WEB_CONNECT_FAIL;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_GOLD:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_GOLD;
                     break;
-                case (int)global::Protocol.ResultCode.WEB_HTTP_RESULT_ERROR:
-                    resultCode = global::Protocol.ResultCode.WEB_HTTP_RESULT_ERROR;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_GEM:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_GEM;
                     break;
-                case (int)global::Protocol.ResultCode.MASTERDATA_USER_MISSING:
-                    resultCode = global::Protocol.ResultCode.MASTERDATA_USER_MISSING;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_LEVEL:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_LEVEL;
                     break;
-                case (int)global::Protocol.ResultCode.SOCIAL_DATA_ACCESS_FAILED:
-                    resultCode = global::Protocol.ResultCode.SOCIAL_DATA_ACCESS_FAILED;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_STAMINA:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_STAMINA;
                     break;
-                case (int)global::Protocol.ResultCode.SUCCESS_OR_INDIVISUAL_ERROR:
-                    resultCode = global::Protocol.ResultCode.SUCCESS_OR_INDIVISUAL_ERROR;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_ITEM:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_ITEM;
                     break;
-                case (int)global::Protocol.ResultCode.ID_NUMBER_IS_INCONSISTENCY:
-                    resultCode = global::Protocol.ResultCode.ID_NUMBER_IS_INCONSISTENCY;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_CURRENCY_MISMATCH:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_CURRENCY_MISMATCH;
                     break;
-                case (int)global::Protocol.ResultCode.HOUSE_ITEM_EMPTY:
-                    resultCode = global::Protocol.ResultCode.HOUSE_ITEM_EMPTY;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_NONE:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_NONE;
                     break;
-                case (int)global::Protocol.ResultCode.GIFT_KEY_OVER_USE:
-                    resultCode = global::Protocol.ResultCode.GIFT_KEY_OVER_USE;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_MENTENANCE:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_MENTENANCE;
                     break;
-                case (int)global::Protocol.ResultCode.GIFT_KEY_NOT_USE:
-                    resultCode = global::Protocol.ResultCode.GIFT_KEY_NOT_USE;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_EXCEPTION_HANDLER:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_EXCEPTION_HANDLER;
                     break;
-                case (int)global::Protocol.ResultCode.CARD_MASTER_DATA_NOT_EXIST:
-                    resultCode = global::Protocol.ResultCode.CARD_MASTER_DATA_NOT_EXIST;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_NOT_EXIST_USER:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_NOT_EXIST_USER;
                     break;
-                case (int)global::Protocol.ResultCode.BOSS_SPEED_VICTORY_DATA_NOT_EXIST:
-                    resultCode = global::Protocol.ResultCode.BOSS_SPEED_VICTORY_DATA_NOT_EXIST;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_EXIST_USER:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_EXIST_USER;
                     break;
-                case (int)global::Protocol.ResultCode.FRIEND_ALREADY_HELPNATED:
-                    resultCode = global::Protocol.ResultCode.FRIEND_ALREADY_HELPNATED;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_PROHIBIT_USER:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_PROHIBIT_USER;
                     break;
-                case (int)global::Protocol.ResultCode.FRIEND_INVITATABLE_OVERED:
-                    resultCode = global::Protocol.ResultCode.FRIEND_INVITATABLE_OVERED;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_TIME_OVER:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_TIME_OVER;
                     break;
-                case (int)global::Protocol.ResultCode.FRIEND_MAXED:
-                    resultCode = global::Protocol.ResultCode.FRIEND_MAXED;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_TOO_MANY_FRIEND:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_TOO_MANY_FRIEND;
                     break;
-                case (int)global::Protocol.ResultCode.FRIEND_INVITATABLE_NOT_OVERED:
-                    resultCode = global::Protocol.ResultCode.FRIEND_INVITATABLE_NOT_OVERED;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_WAREHOUSE_LIMIT:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_WAREHOUSE_LIMIT;
                     break;
-                case (int)global::Protocol.ResultCode.DISCOVER_HELPENABLE_NUM_ERROR:
-                    resultCode = global::Protocol.ResultCode.DISCOVER_HELPENABLE_NUM_ERROR;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_ITEMBAG_LIMIT:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_ITEMBAG_LIMIT;
                     break;
-                case (int)global::Protocol.ResultCode.DISCOVER_ALREADY_HELPED:
-                    resultCode = global::Protocol.ResultCode.DISCOVER_ALREADY_HELPED;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_ITEMBOX_LIMIT:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_ITEMBOX_LIMIT;
                     break;
-                case (int)global::Protocol.ResultCode.DISCOVER_HELPENABLE_ALREADY_HAVE:
-                    resultCode = global::Protocol.ResultCode.DISCOVER_HELPENABLE_ALREADY_HAVE;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_BLOCK_LIST_LIMIT:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_BLOCK_LIST_LIMIT;
                     break;
-                case (int)global::Protocol.ResultCode.PARTY_ALREADY_JOIN:
-                    resultCode = global::Protocol.ResultCode.PARTY_ALREADY_JOIN;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_COLLABORATOR_LIMIT:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_COLLABORATOR_LIMIT;
                     break;
-                case (int)global::Protocol.ResultCode.SKILL_COST_OVER:
-                    resultCode = global::Protocol.ResultCode.SKILL_COST_OVER;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_PROHIBIT_APPLY:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_PROHIBIT_APPLY;
                     break;
-                case (int)global::Protocol.ResultCode.HONOR_NOT_ENOUGH:
-                    resultCode = global::Protocol.ResultCode.HONOR_NOT_ENOUGH;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_ALREADY_APPLY:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_ALREADY_APPLY;
                     break;
-                case (int)global::Protocol.ResultCode.GOLD_NOT_ENOUGH:
-                    resultCode = global::Protocol.ResultCode.GOLD_NOT_ENOUGH;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_SHOP_TIME_OVER:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_SHOP_TIME_OVER;
                     break;
-                case (int)global::Protocol.ResultCode.GEMSTONE_NOT_ENOUGH:
-                    resultCode = global::Protocol.ResultCode.GEMSTONE_NOT_ENOUGH;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_SHOP_SHORT_OF_ITEM_COUNT:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_SHOP_SHORT_OF_ITEM_COUNT;
                     break;
-                case (int)global::Protocol.ResultCode.ITEM_NOT_ENOUGH:
-                    resultCode = global::Protocol.ResultCode.ITEM_NOT_ENOUGH;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_FACEBOOK_CONNECTED:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_FACEBOOK_CONNECTED;
                     break;
-                case (int)global::Protocol.ResultCode.STAMINA_NOT_ENOUGH:
-                    resultCode = global::Protocol.ResultCode.STAMINA_NOT_ENOUGH;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_ALREADY_FRIEND:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_ALREADY_FRIEND;
                     break;
-                case (int)global::Protocol.ResultCode.GIFT_KEY_OVER_TIME_LIMIT:
-                    resultCode = global::Protocol.ResultCode.GIFT_KEY_OVER_TIME_LIMIT;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_INVALID_CODE:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_INVALID_CODE;
                     break;
-                case (int)global::Protocol.ResultCode.NONE_EQUIPMENTS:
-                    resultCode = global::Protocol.ResultCode.NONE_EQUIPMENTS;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_HSP_AUTH:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_HSP_AUTH;
                     break;
-                case (int)global::Protocol.ResultCode.NONE_STAGE_RECORD:
-                    resultCode = global::Protocol.ResultCode.NONE_STAGE_RECORD;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_HSP_PAYMENT:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_HSP_PAYMENT;
                     break;
-                case (int)global::Protocol.ResultCode.NONE_STAMINA_SHOP:
-                    resultCode = global::Protocol.ResultCode.NONE_STAMINA_SHOP;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_SERIAL_INVALID:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_SERIAL_INVALID;
                     break;
-                case (int)global::Protocol.ResultCode.NONE_SKILL_COST:
-                    resultCode = global::Protocol.ResultCode.NONE_SKILL_COST;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_SERIAL_USED:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_SERIAL_USED;
                     break;
-                case (int)global::Protocol.ResultCode.NONE_LIMITED_SHOP_STOCK:
-                    resultCode = global::Protocol.ResultCode.NONE_LIMITED_SHOP_STOCK;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_JOB_LEVEL_LIMIT:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_JOB_LEVEL_LIMIT;
                     break;
-                case (int)global::Protocol.ResultCode.CARD_NOT_FOUND:
-                    resultCode = global::Protocol.ResultCode.CARD_NOT_FOUND;
+                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_UNDER_INVESTIGATION:
+                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_UNDER_INVESTIGATION;
                     break;
                 default:
                     reader.ThrowEnumException(typeof(global::Protocol.ResultCode), value);
@@ -593,38 +593,38 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
                 // NONE arriving explicitly is accepted even though Write never sends it.
                 switch (value)
                 {
-                case (int)global::Protocol.CriticalCode.NONE:
-                    criticalCode = global::Protocol.CriticalCode.NONE;
+                case (int)global::Protocol.CriticalCode.RESULT_CODE_SUCCESS:
+                    criticalCode = global::Protocol.CriticalCode.RESULT_CODE_SUCCESS;
                     break;
-                case (int)global::Protocol.CriticalCode.FORCE_TERMINATE:
-                    criticalCode = global::Protocol.CriticalCode.FORCE_TERMINATE;
+                case (int)global::Protocol.CriticalCode.RESULT_CODE_ERROR_PROTBUF:
+                    criticalCode = global::Protocol.CriticalCode.RESULT_CODE_ERROR_PROTBUF;
                     break;
-                case (int)global::Protocol.CriticalCode.VERSION_ERROR:
-                    criticalCode = global::Protocol.CriticalCode.VERSION_ERROR;
+                case (int)global::Protocol.CriticalCode.RESULT_CODE_ERROR_CRYPT:
+                    criticalCode = global::Protocol.CriticalCode.RESULT_CODE_ERROR_CRYPT;
                     break;
-                case (int)global::Protocol.CriticalCode.BEFORE_USE_TOOL:
-                    criticalCode = global::Protocol.CriticalCode.BEFORE_USE_TOOL;
+                case (int)global::Protocol.CriticalCode.RESULT_CODE_ERROR_NO_REQUEST:
+                    criticalCode = global::Protocol.CriticalCode.RESULT_CODE_ERROR_NO_REQUEST;
                     break;
-                case (int)global::Protocol.CriticalCode.USE_TOOL:
-                    criticalCode = global::Protocol.CriticalCode.USE_TOOL;
+                case (int)global::Protocol.CriticalCode.RESULT_CODE_ERROR_NO_HANDLER:
+                    criticalCode = global::Protocol.CriticalCode.RESULT_CODE_ERROR_NO_HANDLER;
                     break;
-                case (int)global::Protocol.CriticalCode.WAIT_REVERT:
-                    criticalCode = global::Protocol.CriticalCode.WAIT_REVERT;
+                case (int)global::Protocol.CriticalCode.RESULT_CODE_ERROR_EXCEPTION:
+                    criticalCode = global::Protocol.CriticalCode.RESULT_CODE_ERROR_EXCEPTION;
                     break;
-                case (int)global::Protocol.CriticalCode.TIMING_ERROR:
-                    criticalCode = global::Protocol.CriticalCode.TIMING_ERROR;
+                case (int)global::Protocol.CriticalCode.RESULT_CODE_ERROR_NOT_INITIALIZED:
+                    criticalCode = global::Protocol.CriticalCode.RESULT_CODE_ERROR_NOT_INITIALIZED;
                     break;
-                case (int)global::Protocol.CriticalCode.ATE_ERROR:
-                    criticalCode = global::Protocol.CriticalCode.ATE_ERROR;
+                case (int)global::Protocol.CriticalCode.RESULT_CODE_ERROR_AUTH_TICKET_CRITICAL:
+                    criticalCode = global::Protocol.CriticalCode.RESULT_CODE_ERROR_AUTH_TICKET_CRITICAL;
                     break;
-                case (int)global::Protocol.CriticalCode.BATTLE_INTERCEPT:
-                    criticalCode = global::Protocol.CriticalCode.BATTLE_INTERCEPT;
+                case (int)global::Protocol.CriticalCode.RESULT_CODE_ERROR_AUTH_TICKET_EXPIRE_CRITICAL:
+                    criticalCode = global::Protocol.CriticalCode.RESULT_CODE_ERROR_AUTH_TICKET_EXPIRE_CRITICAL;
                     break;
-                case (int)global::Protocol.CriticalCode.VALIDATION_ERROR:
-                    criticalCode = global::Protocol.CriticalCode.VALIDATION_ERROR;
+                case (int)global::Protocol.CriticalCode.RESULT_CODE_ERROR_M_VERSION:
+                    criticalCode = global::Protocol.CriticalCode.RESULT_CODE_ERROR_M_VERSION;
                     break;
-                case (int)global::Protocol.CriticalCode.MAINTENANCE:
-                    criticalCode = global::Protocol.CriticalCode.MAINTENANCE;
+                case (int)global::Protocol.CriticalCode.RESULT_CODE_ERROR_ILLEGAL_REQ_ORDER:
+                    criticalCode = global::Protocol.CriticalCode.RESULT_CODE_ERROR_ILLEGAL_REQ_ORDER;
                     break;
                 default:
                     reader.ThrowEnumException(typeof(global::Protocol.CriticalCode), value);
@@ -768,16 +768,16 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
             global::Protocol.LanguageType languageType = obj.language_type;
             // Japanese is the skip value, so in practice only English reaches the switch. Any
             // value other than Japanese or English throws instead of being written.
-            if (languageType != global::Protocol.LanguageType.Japanese)
+            if (languageType != global::Protocol.LanguageType.LANGUAGE_TYPE_ENGLISH)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, writer);
                 switch (languageType)
                 {
-                case global::Protocol.LanguageType.Japanese:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.LanguageType.Japanese, writer);
+                case global::Protocol.LanguageType.LANGUAGE_TYPE_ENGLISH:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.LanguageType.LANGUAGE_TYPE_ENGLISH, writer);
                     break;
-                case global::Protocol.LanguageType.English:
-                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.LanguageType.English, writer);
+                case global::Protocol.LanguageType.LANGUAGE_TYPE_JAPANESE:
+                    global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.LanguageType.LANGUAGE_TYPE_JAPANESE, writer);
                     break;
                 default:
                     global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, languageType);

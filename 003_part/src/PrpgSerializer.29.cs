@@ -44,7 +44,7 @@ public sealed partial class PrpgSerializer : TypeModel {
         int num1;
         // A header packs the field number with the wire type: field 1 as varint is (1 << 3) | 0 =
         // 8.
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num1 = instance.gold, dest);
         List<ItemInfo> item_info = instance.item_info;
         // A null list writes nothing, and so does an empty one; the reader cannot tell them apart.
@@ -65,17 +65,17 @@ public sealed partial class PrpgSerializer : TypeModel {
         // Zero is left off the wire, so a reader keeps whatever value its instance already held,
         // which is zero for a fresh instance.
         if (num2 != 0) {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num2, dest);
         }
         int num3 = instance.gold_art;
         if (num3 != 0) {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num3, dest);
         }
         int num4 = instance.gem_art;
         if (num4 != 0) {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num4, dest);
         }
         // Unknown fields captured on read are written after all known fields, so a message
@@ -145,7 +145,7 @@ public sealed partial class PrpgSerializer : TypeModel {
         if (instance.GetType() != typeof (global::Protocol.S2C_Sample))
             ThrowUnexpectedSubtype(typeof (global::Protocol.S2C_Sample), instance.GetType());
         int num;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num = instance.int_value, dest);
         string stirng_value = instance.stirng_value;
         // A null string is left off the wire, while an empty string is still written with a zero
@@ -268,25 +268,25 @@ public sealed partial class PrpgSerializer : TypeModel {
         int num1;
         // All seven fields of this message are written even when zero, so a reader always gets
         // each of them explicitly.
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num1 = instance.get_gem, dest);
         int num2;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num2 = instance.get_stamina, dest);
         int num3;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num3 = instance.have_gem, dest);
         int num4;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num4 = instance.have_gem_art, dest);
         int num5;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num5 = instance.have_stamina, dest);
         int num6;
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num6 = instance.recover_stamina_sec, dest);
         int num7;
-        ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num7 = instance.invited_count, dest);
         ProtoWriter.AppendExtensionData((IExtensible) instance, dest);
     }
@@ -347,13 +347,13 @@ public sealed partial class PrpgSerializer : TypeModel {
             TypeModel.ThrowUnexpectedSubtype(typeof (global::Protocol.S2C_SendUserStamina),
                 instance.GetType());
         int num1;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num1 = instance.stamina, dest);
         int num2;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num2 = instance.recover_stamina_sec, dest);
         int num3;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         // The three integer fields come before the repeated status list; field order on the wire
         // follows these calls.
         ProtoWriter.WriteInt32(num3 = instance.recovered_bonus_stamina, dest);
@@ -427,18 +427,18 @@ public sealed partial class PrpgSerializer : TypeModel {
         if (instance.GetType() != typeof (S2C_SetStageResult))
             ThrowUnexpectedSubtype(typeof (S2C_SetStageResult), instance.GetType());
         int num1;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num1 = instance.next_floor_id, dest);
         bool num2;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         // Booleans go out as a single varint, 1 for true and 0 for false, and are written even
         // when false.
         ProtoWriter.WriteBoolean(num2 = instance.limit_clear_flg, dest);
         bool num3;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteBoolean(num3 = instance.update_best_flg, dest);
         int num4;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num4 = instance.gold, dest);
         // Bag items use field 5 and spells field 6; each element is length-delimited and written
         // as its own header.
@@ -464,27 +464,27 @@ public sealed partial class PrpgSerializer : TypeModel {
         // the same on a fresh instance.
         int num5 = instance.stamina;
         if (num5 != 0) {
-            ProtoWriter.WriteFieldHeader(7, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num5, dest);
         }
         int num6 = instance.stamina_max;
         if (num6 != 0) {
-            ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num6, dest);
         }
         int num7 = instance.recover_stamina_sec;
         if (num7 != 0) {
-            ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num7, dest);
         }
         int num8 = instance.recover_coffin_stamina;
         if (num8 != 0) {
-            ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num8, dest);
         }
         int num9 = instance.gold_art;
         if (num9 != 0) {
-            ProtoWriter.WriteFieldHeader(11, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num9, dest);
         }
         ProtoWriter.AppendExtensionData((IExtensible) instance, dest);

@@ -65,39 +65,39 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
 		// Field 1 is always written, even when 0. Its header byte is (1 << 3) | 0 = 0x08, and a
 		// negative long takes a full 10-byte varint.
 		long userId = instance.user_id;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteInt64(userId, dest);
 		int mapId = instance.map_id;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteInt32(mapId, dest);
 		int stageId = instance.stage_id;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteInt32(stageId, dest);
 		int dungeonId = instance.dungeon_id;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteInt32(dungeonId, dest);
 		// Fields 6 and 7 are written unconditionally, so the first enum member still goes on the
 		// wire as 0.
 		global::Protocol.StartFloorType startFloorType = instance.start_floor_type;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
 		// Enum members map to wire numbers explicitly rather than by cast, so renumbering the C#
 		// enum does not change the wire value. Any value outside the five members throws, for
 		// example (StartFloorType)7.
 		switch (startFloorType)
 		{
-		case global::Protocol.StartFloorType.VERY_SLOW:
+		case global::Protocol.StartFloorType.START_FLOOR_TYPE_NONE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 			break;
-		case global::Protocol.StartFloorType.SLOW:
+		case global::Protocol.StartFloorType.START_FLOOR_TYPE_1ST:
 			global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 			break;
-		case global::Protocol.StartFloorType.NORMAL:
+		case global::Protocol.StartFloorType.START_FLOOR_TYPE_2ND:
 			global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 			break;
-		case global::Protocol.StartFloorType.QUICK:
+		case global::Protocol.StartFloorType.START_FLOOR_TYPE_3RD:
 			global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 			break;
-		case global::Protocol.StartFloorType.VERY_QUICK:
+		case global::Protocol.StartFloorType.START_FLOOR_TYPE_4TH:
 			global::ProtoBuf.ProtoWriter.WriteInt32(4, dest);
 			break;
 		default:
@@ -105,22 +105,22 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
 			break;
 		}
 		global::Protocol.StartLevelType startLevelType = instance.start_level_type;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
 		switch (startLevelType)
 		{
-		case global::Protocol.StartLevelType.VERY_SLOW:
+		case global::Protocol.StartLevelType.START_LEVEL_TYPE_NONE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 			break;
-		case global::Protocol.StartLevelType.SLOW:
+		case global::Protocol.StartLevelType.START_LEVEL_TYPE_1ST:
 			global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 			break;
-		case global::Protocol.StartLevelType.NORMAL:
+		case global::Protocol.StartLevelType.START_LEVEL_TYPE_2ND:
 			global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 			break;
-		case global::Protocol.StartLevelType.QUICK:
+		case global::Protocol.StartLevelType.START_LEVEL_TYPE_3RD:
 			global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 			break;
-		case global::Protocol.StartLevelType.VERY_QUICK:
+		case global::Protocol.StartLevelType.START_LEVEL_TYPE_4TH:
 			global::ProtoBuf.ProtoWriter.WriteInt32(4, dest);
 			break;
 		default:
@@ -136,16 +136,16 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
 			// is (8 << 3) | 0 = 0x40.
 			foreach (global::Protocol.StartOptionType option in optionList)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
 				switch (option)
 				{
-				case global::Protocol.StartOptionType.APP:
+				case global::Protocol.StartOptionType.START_OPTION_TYPE_NONE:
 					global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 					break;
-				case global::Protocol.StartOptionType.AI:
+				case global::Protocol.StartOptionType.START_OPTION_TYPE_SATIETY:
 					global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 					break;
-				case global::Protocol.StartOptionType.COLLABO:
+				case global::Protocol.StartOptionType.START_OPTION_TYPE_AUTO:
 					global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 					break;
 				default:
@@ -160,7 +160,7 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
 			List<long> userIdList = collabo_user_id;
 			foreach (long collaboUserId in userIdList)
 			{
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, dest);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
 				global::ProtoBuf.ProtoWriter.WriteInt64(collaboUserId, dest);
 			}
 		}
@@ -169,13 +169,13 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
 		int startFloorId = instance.start_floor_id;
 		if (startFloorId != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(startFloorId, dest);
 		}
 		int eventDungeonId = instance.event_dungeon_id;
 		if (eventDungeonId != 0)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, dest);
 			global::ProtoBuf.ProtoWriter.WriteInt32(eventDungeonId, dest);
 		}
 		List<global::Protocol.ItemInfo> start_use_item_info = instance.start_use_item_info;
@@ -254,19 +254,19 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
 				switch (rawValue)
 				{
 				case 0:
-					startFloorType = global::Protocol.StartFloorType.VERY_SLOW;
+					startFloorType = global::Protocol.StartFloorType.START_FLOOR_TYPE_NONE;
 					break;
 				case 1:
-					startFloorType = global::Protocol.StartFloorType.SLOW;
+					startFloorType = global::Protocol.StartFloorType.START_FLOOR_TYPE_1ST;
 					break;
 				case 2:
-					startFloorType = global::Protocol.StartFloorType.NORMAL;
+					startFloorType = global::Protocol.StartFloorType.START_FLOOR_TYPE_2ND;
 					break;
 				case 3:
-					startFloorType = global::Protocol.StartFloorType.QUICK;
+					startFloorType = global::Protocol.StartFloorType.START_FLOOR_TYPE_3RD;
 					break;
 				case 4:
-					startFloorType = global::Protocol.StartFloorType.VERY_QUICK;
+					startFloorType = global::Protocol.StartFloorType.START_FLOOR_TYPE_4TH;
 					break;
 				default:
 					source.ThrowEnumException(typeof(global::Protocol.StartFloorType), rawValue);
@@ -287,19 +287,19 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
 				switch (rawValue)
 				{
 				case 0:
-					startLevelType = global::Protocol.StartLevelType.VERY_SLOW;
+					startLevelType = global::Protocol.StartLevelType.START_LEVEL_TYPE_NONE;
 					break;
 				case 1:
-					startLevelType = global::Protocol.StartLevelType.SLOW;
+					startLevelType = global::Protocol.StartLevelType.START_LEVEL_TYPE_1ST;
 					break;
 				case 2:
-					startLevelType = global::Protocol.StartLevelType.NORMAL;
+					startLevelType = global::Protocol.StartLevelType.START_LEVEL_TYPE_2ND;
 					break;
 				case 3:
-					startLevelType = global::Protocol.StartLevelType.QUICK;
+					startLevelType = global::Protocol.StartLevelType.START_LEVEL_TYPE_3RD;
 					break;
 				case 4:
-					startLevelType = global::Protocol.StartLevelType.VERY_QUICK;
+					startLevelType = global::Protocol.StartLevelType.START_LEVEL_TYPE_4TH;
 					break;
 				default:
 					source.ThrowEnumException(typeof(global::Protocol.StartLevelType), rawValue);
@@ -336,13 +336,13 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
 						switch (rawOption)
 						{
 						case 0:
-							option = global::Protocol.StartOptionType.APP;
+							option = global::Protocol.StartOptionType.START_OPTION_TYPE_NONE;
 							break;
 						case 1:
-							option = global::Protocol.StartOptionType.AI;
+							option = global::Protocol.StartOptionType.START_OPTION_TYPE_SATIETY;
 							break;
 						case 2:
-							option = global::Protocol.StartOptionType.COLLABO;
+							option = global::Protocol.StartOptionType.START_OPTION_TYPE_AUTO;
 							break;
 						default:
 							source.ThrowEnumException(typeof(global::Protocol.StartOptionType), rawOption);
@@ -357,7 +357,7 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
 					// In packed form, HasSubValue keeps reporting values until the block's length
 					// prefix is used up.
 					global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
-					while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, source))
+					while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
 					{
 						List<global::Protocol.StartOptionType> optionList = start_option_type;
 						int rawOption = source.ReadInt32();
@@ -365,13 +365,13 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
 						switch (rawOption)
 						{
 						case 0:
-							option = global::Protocol.StartOptionType.APP;
+							option = global::Protocol.StartOptionType.START_OPTION_TYPE_NONE;
 							break;
 						case 1:
-							option = global::Protocol.StartOptionType.AI;
+							option = global::Protocol.StartOptionType.START_OPTION_TYPE_SATIETY;
 							break;
 						case 2:
-							option = global::Protocol.StartOptionType.COLLABO;
+							option = global::Protocol.StartOptionType.START_OPTION_TYPE_AUTO;
 							break;
 						default:
 							source.ThrowEnumException(typeof(global::Protocol.StartOptionType), rawOption);
@@ -411,7 +411,7 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
 				else
 				{
 					global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
-					while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, source))
+					while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, source))
 					{
 						collabo_user_id.Add(source.ReadInt64());
 					}
@@ -526,22 +526,22 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
 			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Protocol.C2S_ContinueUserDungeon), obj.GetType());
 		}
 		long userId = instance.user_id;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteInt64(userId, dest);
 		int mapId = instance.map_id;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteInt32(mapId, dest);
 		int stageId = instance.stage_id;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteInt32(stageId, dest);
 		int dungeonId = instance.dungeon_id;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteInt32(dungeonId, dest);
 		int floorId = instance.floor_id;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteInt32(floorId, dest);
 		int level = instance.level;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteInt32(level, dest);
 		global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
 	}
@@ -639,19 +639,19 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
 			global::ProtoBuf.ProtoWriter.WriteString(user_name, dest);
 		}
 		global::Protocol.PlatformType platformType = instance.platform_type;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
 		switch (platformType)
 		{
-		case global::Protocol.PlatformType.AND:
+		case global::Protocol.PlatformType.PLATFORM_TYPE_NONE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 			break;
-		case global::Protocol.PlatformType.IOS:
+		case global::Protocol.PlatformType.PLATFORM_TYPE_ANDROID:
 			global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 			break;
-		case global::Protocol.PlatformType.RMT:
+		case global::Protocol.PlatformType.PLATFORM_TYPE_IOS:
 			global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 			break;
-		case global::Protocol.PlatformType.STV:
+		case global::Protocol.PlatformType.PLATFORM_TYPE_WEBPLAYER:
 			global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 			break;
 		default:
@@ -669,18 +669,18 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
 		global::Protocol.GenderType gender_type = instance.gender_type;
 		// FEMALE (wire value 1) is the value left off the wire, not wire value 0. UNKNOWN (0) and
 		// MALE (2) are always written.
-		if (gender_type != global::Protocol.GenderType.FEMALE)
+		if (gender_type != global::Protocol.GenderType.GENDER_TYPE_MALE)
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
 			switch (gender_type)
 			{
-			case global::Protocol.GenderType.UNKNOWN:
+			case global::Protocol.GenderType.GENDER_TYPE_NONE:
 				global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 				break;
-			case global::Protocol.GenderType.FEMALE:
+			case global::Protocol.GenderType.GENDER_TYPE_MALE:
 				global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 				break;
-			case global::Protocol.GenderType.MALE:
+			case global::Protocol.GenderType.GENDER_TYPE_FEMALE:
 				global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 				break;
 			default:
@@ -745,16 +745,16 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
 				switch (rawValue)
 				{
 				case 0:
-					platformType = global::Protocol.PlatformType.AND;
+					platformType = global::Protocol.PlatformType.PLATFORM_TYPE_NONE;
 					break;
 				case 1:
-					platformType = global::Protocol.PlatformType.IOS;
+					platformType = global::Protocol.PlatformType.PLATFORM_TYPE_ANDROID;
 					break;
 				case 2:
-					platformType = global::Protocol.PlatformType.RMT;
+					platformType = global::Protocol.PlatformType.PLATFORM_TYPE_IOS;
 					break;
 				case 3:
-					platformType = global::Protocol.PlatformType.STV;
+					platformType = global::Protocol.PlatformType.PLATFORM_TYPE_WEBPLAYER;
 					break;
 				default:
 					source.ThrowEnumException(typeof(global::Protocol.PlatformType), rawValue);
@@ -790,13 +790,13 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
 				switch (rawValue)
 				{
 				case 0:
-					genderType = global::Protocol.GenderType.UNKNOWN;
+					genderType = global::Protocol.GenderType.GENDER_TYPE_NONE;
 					break;
 				case 1:
-					genderType = global::Protocol.GenderType.FEMALE;
+					genderType = global::Protocol.GenderType.GENDER_TYPE_MALE;
 					break;
 				case 2:
-					genderType = global::Protocol.GenderType.MALE;
+					genderType = global::Protocol.GenderType.GENDER_TYPE_FEMALE;
 					break;
 				default:
 					source.ThrowEnumException(typeof(global::Protocol.GenderType), rawValue);
@@ -846,10 +846,10 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
 			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::Protocol.C2S_CreateUserBlockList), obj.GetType());
 		}
 		long userId = instance.user_id;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteInt64(userId, dest);
 		long targetUserId = instance.target_user_id;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
 		global::ProtoBuf.ProtoWriter.WriteInt64(targetUserId, dest);
 		global::ProtoBuf.ProtoWriter.AppendExtensionData(instance, dest);
 	}

@@ -553,17 +553,17 @@ vals.Add(val60);
         // than being written.
         switch (sub)
         {
-            case Protocol.GameProgressStatusType.Idle: ProtoBuf.ProtoWriter.WriteInt32((int)Protocol.GameProgressStatusType.Idle, writer); break;
-            case Protocol.GameProgressStatusType.Start: ProtoBuf.ProtoWriter.WriteInt32((int)Protocol.GameProgressStatusType.Start, writer); break;
-            case Protocol.GameProgressStatusType.Play: ProtoBuf.ProtoWriter.WriteInt32((int)Protocol.GameProgressStatusType.Play, writer); break;
-            case Protocol.GameProgressStatusType.TmpPause: ProtoBuf.ProtoWriter.WriteInt32((int)Protocol.GameProgressStatusType.TmpPause, writer); break;
-            case Protocol.GameProgressStatusType.Pause: ProtoBuf.ProtoWriter.WriteInt32((int)Protocol.GameProgressStatusType.Pause, writer); break;
-            case Protocol.GameProgressStatusType.Dead: ProtoBuf.ProtoWriter.WriteInt32((int)Protocol.GameProgressStatusType.Dead, writer); break;
-            case Protocol.GameProgressStatusType.GameOver: ProtoBuf.ProtoWriter.WriteInt32((int)Protocol.GameProgressStatusType.GameOver, writer); break;
-            case Protocol.GameProgressStatusType.DeadScreen: ProtoBuf.ProtoWriter.WriteInt32((int)Protocol.GameProgressStatusType.DeadScreen, writer); break;
-            case Protocol.GameProgressStatusType.StageCleared: ProtoBuf.ProtoWriter.WriteInt32((int)Protocol.GameProgressStatusType.StageCleared, writer); break;
-            case Protocol.GameProgressStatusType.End: ProtoBuf.ProtoWriter.WriteInt32((int)Protocol.GameProgressStatusType.End, writer); break;
-            case Protocol.GameProgressStatusType.ContinueWait: ProtoBuf.ProtoWriter.WriteInt32((int)Protocol.GameProgressStatusType.ContinueWait, writer); break;
+            case Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_NONE: ProtoBuf.ProtoWriter.WriteInt32((int)Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_NONE, writer); break;
+            case Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_FORCE_END: ProtoBuf.ProtoWriter.WriteInt32((int)Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_FORCE_END, writer); break;
+            case Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_END: ProtoBuf.ProtoWriter.WriteInt32((int)Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_END, writer); break;
+            case Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_RETIRE_END: ProtoBuf.ProtoWriter.WriteInt32((int)Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_RETIRE_END, writer); break;
+            case Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_DEATH_END: ProtoBuf.ProtoWriter.WriteInt32((int)Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_DEATH_END, writer); break;
+            case Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_NORMAL_MOVE: ProtoBuf.ProtoWriter.WriteInt32((int)Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_NORMAL_MOVE, writer); break;
+            case Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_WARP_MOVE: ProtoBuf.ProtoWriter.WriteInt32((int)Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_WARP_MOVE, writer); break;
+            case Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_PAY_MOVE: ProtoBuf.ProtoWriter.WriteInt32((int)Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_PAY_MOVE, writer); break;
+            case Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_RESTART_END: ProtoBuf.ProtoWriter.WriteInt32((int)Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_RESTART_END, writer); break;
+            case Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_CANCEL_RESTART: ProtoBuf.ProtoWriter.WriteInt32((int)Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_CANCEL_RESTART, writer); break;
+            case Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_CANCEL_RESTART_TOO_OLD: ProtoBuf.ProtoWriter.WriteInt32((int)Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_CANCEL_RESTART_TOO_OLD, writer); break;
             // ThrowEnumException stops the write with an exception and does not substitute a
             // value.
             default: ProtoBuf.ProtoWriter.ThrowEnumException(writer , sub); break;

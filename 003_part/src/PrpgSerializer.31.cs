@@ -36,17 +36,17 @@ public sealed partial class PrpgSerializer : TypeModel
                     int statusValue = __reader.ReadInt32();
                     switch(statusValue)
                     {
-                        case 0: obj = Protocol.GameProgressStatusType.GameProgressStatusTypeStart; break;
-                        case 1: obj = Protocol.GameProgressStatusType.GameProgressStatusTypePlay; break;
-                        case 2: obj = Protocol.GameProgressStatusType.GameProgressStatusTypeRetry; break;
-                        case 3: obj = Protocol.GameProgressStatusType.GameProgressStatusTypeContinue; break;
-                        case 4: obj = Protocol.GameProgressStatusType.GameProgressStatusTypeMultiBoss; break;
-                        case 5: obj = Protocol.GameProgressStatusType.GameProgressStatusTypeGameOver; break;
-                        case 6: obj = Protocol.GameProgressStatusType.GameProgressStatusTypeComplete; break;
-                        case 7: obj = Protocol.GameProgressStatusType.GameProgressStatusTypeMapPass; break;
-                        case 8: obj = Protocol.GameProgressStatusType.GameProgressStatusTypeLoss; break;
-                        case 9: obj = Protocol.GameProgressStatusType.GameProgressStatusTypeRO; break;
-                        case 10: obj = Protocol.GameProgressStatusType.GameProgressStatusTypeEnd; break;
+                        case 0: obj = Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_NONE; break;
+                        case 1: obj = Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_FORCE_END; break;
+                        case 2: obj = Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_END; break;
+                        case 3: obj = Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_RETIRE_END; break;
+                        case 4: obj = Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_DEATH_END; break;
+                        case 5: obj = Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_NORMAL_MOVE; break;
+                        case 6: obj = Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_WARP_MOVE; break;
+                        case 7: obj = Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_PAY_MOVE; break;
+                        case 8: obj = Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_RESTART_END; break;
+                        case 9: obj = Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_CANCEL_RESTART; break;
+                        case 10: obj = Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_CANCEL_RESTART_TOO_OLD; break;
                         // Only wire values 0 to 10 are accepted; any other value throws instead of
                         // producing an undefined enum member.
                         default: __reader.ThrowEnumException(typeof(Protocol.GameProgressStatusType), statusValue); break;
@@ -173,10 +173,10 @@ public sealed partial class PrpgSerializer : TypeModel
         if(instance.GetType() != typeof(Protocol.SequenceData)) TypeModel.ThrowUnexpectedSubtype(typeof(Protocol.SequenceData), instance.GetType());
         int num = instance.sequence_id;
         // sequence_id and phase_id are written even when zero, so both always appear on the wire.
-        ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, __writer);
+        ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, __writer);
         ProtoWriter.WriteInt32(num, __writer);
         int num1 = instance.phase_id;
-        ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, __writer);
+        ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, __writer);
         ProtoWriter.WriteInt32(num1, __writer);
         // Extension fields kept during Read are written back after the known fields, which keeps
         // round-trips lossless for fields this code does not know.
@@ -217,13 +217,13 @@ public sealed partial class PrpgSerializer : TypeModel
         // leaves the default in place, so zero and absent mean the same here.
         if (instance.user_id != (ulong)0)
         {
-            ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, __writer);
+            ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, __writer);
             ulong num = instance.user_id;
             ProtoWriter.WriteUInt64(num, __writer);
         }
         if (instance.request_id != (int)0)
         {
-            ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, __writer);
+            ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, __writer);
             int num1 = instance.request_id;
             ProtoWriter.WriteInt32(num1, __writer);
         }
@@ -237,7 +237,7 @@ public sealed partial class PrpgSerializer : TypeModel
         }
         if (instance.server_id != (int)0)
         {
-            ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, __writer);
+            ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, __writer);
             int num2 = instance.server_id;
             ProtoWriter.WriteInt32(num2, __writer);
         }
@@ -255,7 +255,7 @@ public sealed partial class PrpgSerializer : TypeModel
         }
         if (instance.m_version != (int)0)
         {
-            ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, __writer);
+            ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, __writer);
             int num3 = instance.m_version;
             ProtoWriter.WriteInt32(num3, __writer);
         }
@@ -335,7 +335,7 @@ public sealed partial class PrpgSerializer : TypeModel
         // shop_list_id and gold_sale_value are always written, even at zero, while the later
         // integer fields are skipped at zero.
         int num = instance.shop_list_id;
-        ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, __writer);
+        ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, __writer);
         ProtoWriter.WriteInt32(num, __writer);
         Protocol.ItemInfo val = instance.item_info;
         if (val != null)
@@ -346,23 +346,23 @@ public sealed partial class PrpgSerializer : TypeModel
             ProtoWriter.EndSubItem(token, __writer);
         }
         int num1 = instance.gold_sale_value;
-        ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, __writer);
+        ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, __writer);
         ProtoWriter.WriteInt32(num1, __writer);
         if (instance.gem_sale_value != (int)0)
         {
-            ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, __writer);
+            ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, __writer);
             int num2 = instance.gem_sale_value;
             ProtoWriter.WriteInt32(num2, __writer);
         }
         if (instance.delivery_count != (int)0)
         {
-            ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, __writer);
+            ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, __writer);
             int num3 = instance.delivery_count;
             ProtoWriter.WriteInt32(num3, __writer);
         }
         if (instance.sale_limit_date != (int)0)
         {
-            ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, __writer);
+            ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, __writer);
             int num4 = instance.sale_limit_date;
             ProtoWriter.WriteInt32(num4, __writer);
         }
@@ -435,19 +435,19 @@ public sealed partial class PrpgSerializer : TypeModel
         // header is already in the stream and the writer output must not be used after that
         // exception.
         Protocol.BuySpellType obj = instance.buy_spell_type;
-        ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, __writer);
+        ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, __writer);
         switch (obj)
         {
-            case Protocol.BuySpellType.BuySpellTypeNone:
+            case Protocol.BuySpellType.BUY_SPELL_TYPE_NONE:
                 ProtoWriter.WriteInt32(0, __writer);
                 break;
-            case Protocol.BuySpellType.BuySpellTypeBomb:
+            case Protocol.BuySpellType.BUY_SPELL_TYPE_RECOVER:
                 ProtoWriter.WriteInt32(1, __writer);
                 break;
-            case Protocol.BuySpellType.BuySpellTypePowerUp:
+            case Protocol.BuySpellType.BUY_SPELL_TYPE_ESCAPE:
                 ProtoWriter.WriteInt32(2, __writer);
                 break;
-            case Protocol.BuySpellType.BuySpellTypeReborn:
+            case Protocol.BuySpellType.BUY_SPELL_TYPE_DESTORY:
                 ProtoWriter.WriteInt32(3, __writer);
                 break;
             // Only the four listed members can be written; any other value of the enum throws.
@@ -456,12 +456,12 @@ public sealed partial class PrpgSerializer : TypeModel
                 break;
         }
         int num = instance.count;
-        ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, __writer);
+        ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, __writer);
         ProtoWriter.WriteInt32(num, __writer);
         // gem is left out at zero; type and count are always sent.
         if (instance.gem != (int)0)
         {
-            ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, __writer);
+            ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, __writer);
             int num1 = instance.gem;
             ProtoWriter.WriteInt32(num1, __writer);
         }
@@ -488,10 +488,10 @@ public sealed partial class PrpgSerializer : TypeModel
                     int spellTypeValue = __reader.ReadInt32();
                     switch(spellTypeValue)
                     {
-                        case 0: obj = Protocol.BuySpellType.BuySpellTypeNone; break;
-                        case 1: obj = Protocol.BuySpellType.BuySpellTypeBomb; break;
-                        case 2: obj = Protocol.BuySpellType.BuySpellTypePowerUp; break;
-                        case 3: obj = Protocol.BuySpellType.BuySpellTypeReborn; break;
+                        case 0: obj = Protocol.BuySpellType.BUY_SPELL_TYPE_NONE; break;
+                        case 1: obj = Protocol.BuySpellType.BUY_SPELL_TYPE_RECOVER; break;
+                        case 2: obj = Protocol.BuySpellType.BUY_SPELL_TYPE_ESCAPE; break;
+                        case 3: obj = Protocol.BuySpellType.BUY_SPELL_TYPE_DESTORY; break;
                         // Wire values outside 0 to 3 throw, matching the set the writer accepts.
                         default: __reader.ThrowEnumException(typeof(Protocol.BuySpellType), spellTypeValue); break;
                     }
@@ -518,17 +518,17 @@ public sealed partial class PrpgSerializer : TypeModel
         int num = instance.map_id;
         // Field 2 is never written or read here; StageData uses numbers 1, 3, 4 and 5, and a field
         // 2 from another writer lands in extension data.
-        ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, __writer);
+        ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, __writer);
         ProtoWriter.WriteInt32(num, __writer);
         int num1 = instance.stage_id;
-        ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, __writer);
+        ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, __writer);
         ProtoWriter.WriteInt32(num1, __writer);
         Protocol.MapState obj = instance.state;
-        ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, __writer);
+        ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, __writer);
         // Only MapStateNone can be written, so state always goes out as 0 unless it throws.
         switch (obj)
         {
-            case Protocol.MapState.MapStateNone:
+            case Protocol.MapState.MAP_STATE_NONE:
                 ProtoWriter.WriteInt32(0, __writer);
                 break;
             default:
@@ -536,7 +536,7 @@ public sealed partial class PrpgSerializer : TypeModel
                 break;
         }
         int num2 = instance.flag;
-        ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, __writer);
+        ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, __writer);
         ProtoWriter.WriteInt32(num2, __writer);
         ProtoWriter.AppendExtensionData(instance, __writer);
     }
@@ -570,7 +570,7 @@ public sealed partial class PrpgSerializer : TypeModel
                     // Only the value 0 is accepted; any other state number throws during reading.
                     switch(stateValue)
                     {
-                        case 0: obj = Protocol.MapState.MapStateNone; break;
+                        case 0: obj = Protocol.MapState.MAP_STATE_NONE; break;
                         default: __reader.ThrowEnumException(typeof(Protocol.MapState), stateValue); break;
                     }
                     instance.state = obj;

@@ -79,49 +79,49 @@ public sealed partial class PrpgSerializer : TypeModel
 				// values. A new member needs a case here and in Read, or writing it throws.
 				switch (val)
 				{
-				case Protocol.ResultDungeon.NONE:
+				case Protocol.ResultDungeon.TX_DG_RESULT_R000:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)0, b);
 				break;
-case Protocol.ResultDungeon.TIMEUP:
+case Protocol.ResultDungeon.TX_DG_RESULT_R010:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)10, b);
 				break;
-case Protocol.ResultDungeon.DEAD:
+case Protocol.ResultDungeon.TX_DG_RESULT_R020:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)20, b);
 				break;
-case Protocol.ResultDungeon.QUIT:
+case Protocol.ResultDungeon.TX_DG_RESULT_R030:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)30, b);
 				break;
-case Protocol.ResultDungeon.CLEAR:
+case Protocol.ResultDungeon.TX_DG_RESULT_R040:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)40, b);
 				break;
-case Protocol.ResultDungeon.MIN_SECOND:
+case Protocol.ResultDungeon.TX_DG_RESULT_R050:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)50, b);
 				break;
-case Protocol.ResultDungeon.MAX_COMBO:
+case Protocol.ResultDungeon.TX_DG_RESULT_R060:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)60, b);
 				break;
-case Protocol.ResultDungeon.GREAT_CRITICAL:
+case Protocol.ResultDungeon.TX_DG_RESULT_R070:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)70, b);
 				break;
-case Protocol.ResultDungeon.LEAST_DAMAGE:
+case Protocol.ResultDungeon.TX_DG_RESULT_R080:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)80, b);
 				break;
-case Protocol.ResultDungeon.MAIDEN_FEVER:
+case Protocol.ResultDungeon.TX_DG_RESULT_R090:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)90, b);
 				break;
-case Protocol.ResultDungeon.FAN_ITEM_BONUS:
+case Protocol.ResultDungeon.TX_DG_RESULT_R100:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)100, b);
 				break;
-case Protocol.ResultDungeon.ASSIST_PLUS:
+case Protocol.ResultDungeon.TX_DG_RESULT_R110:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)110, b);
 				break;
-case Protocol.ResultDungeon.ASSIST_HONEST:
+case Protocol.ResultDungeon.TX_DG_RESULT_R120:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)120, b);
 				break;
-case Protocol.ResultDungeon.ASSIST_SUPPORT:
+case Protocol.ResultDungeon.TX_DG_RESULT_R130:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)130, b);
 				break;
-case Protocol.ResultDungeon.ASSIST_TRICKY:
+case Protocol.ResultDungeon.TX_DG_RESULT_R140:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)140, b);
 				break;
 				default:
@@ -147,52 +147,52 @@ case Protocol.ResultDungeon.ASSIST_TRICKY:
 				ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, b);
 				switch (val)
 				{
-				case Protocol.ResultDungeonSituation.NONE:
+				case Protocol.ResultDungeonSituation.TX_DG_RESULT_S000:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)0, b);
 				break;
-case Protocol.ResultDungeonSituation.DAMAGE:
+case Protocol.ResultDungeonSituation.TX_DG_RESULT_S010:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)10, b);
 				break;
-case Protocol.ResultDungeonSituation.RECOVERY:
+case Protocol.ResultDungeonSituation.TX_DG_RESULT_S020:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)20, b);
 				break;
-case Protocol.ResultDungeonSituation.BROKEN:
+case Protocol.ResultDungeonSituation.TX_DG_RESULT_S030:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)30, b);
 				break;
-case Protocol.ResultDungeonSituation.FROZEN:
+case Protocol.ResultDungeonSituation.TX_DG_RESULT_S040:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)40, b);
 				break;
-case Protocol.ResultDungeonSituation.POISON:
+case Protocol.ResultDungeonSituation.TX_DG_RESULT_S050:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)50, b);
 				break;
-case Protocol.ResultDungeonSituation.STUN:
+case Protocol.ResultDungeonSituation.TX_DG_RESULT_S060:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)60, b);
 				break;
-case Protocol.ResultDungeonSituation.TIMEOUT:
+case Protocol.ResultDungeonSituation.TX_DG_RESULT_S070:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)70, b);
 				break;
-case Protocol.ResultDungeonSituation.GAMEOVER:
+case Protocol.ResultDungeonSituation.TX_DG_RESULT_S080:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)80, b);
 				break;
-case Protocol.ResultDungeonSituation.MONSTER_KILL:
+case Protocol.ResultDungeonSituation.TX_DG_RESULT_S090:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)90, b);
 				break;
-case Protocol.ResultDungeonSituation.MONSTER_BREAK:
+case Protocol.ResultDungeonSituation.TX_DG_RESULT_S100:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)100, b);
 				break;
-case Protocol.ResultDungeonSituation.DAMAGE_LIMIT:
+case Protocol.ResultDungeonSituation.TX_DG_RESULT_S110:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)110, b);
 				break;
-case Protocol.ResultDungeonSituation.DAMAGE_COMBO:
+case Protocol.ResultDungeonSituation.TX_DG_RESULT_S120:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)120, b);
 				break;
-case Protocol.ResultDungeonSituation.DEATH_SUPPORT:
+case Protocol.ResultDungeonSituation.TX_DG_RESULT_S130:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)130, b);
 				break;
-case Protocol.ResultDungeonSituation.DEATH_FRIEND:
+case Protocol.ResultDungeonSituation.TX_DG_RESULT_S140:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)140, b);
 				break;
-case Protocol.ResultDungeonSituation.DEATH_ASSASSIN:
+case Protocol.ResultDungeonSituation.TX_DG_RESULT_S150:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)150, b);
 				break;
 				default:
@@ -335,21 +335,21 @@ case Protocol.ResultDungeonSituation.DEATH_ASSASSIN:
 				Protocol.ResultDungeon y = default(Protocol.ResultDungeon);
 				switch (x)
 				{
-				case 0: y = Protocol.ResultDungeon.NONE; break;
-				case 10: y = Protocol.ResultDungeon.TIMEUP; break;
-				case 20: y = Protocol.ResultDungeon.DEAD; break;
-				case 30: y = Protocol.ResultDungeon.QUIT; break;
-				case 40: y = Protocol.ResultDungeon.CLEAR; break;
-				case 50: y = Protocol.ResultDungeon.MIN_SECOND; break;
-				case 60: y = Protocol.ResultDungeon.MAX_COMBO; break;
-				case 70: y = Protocol.ResultDungeon.GREAT_CRITICAL; break;
-				case 80: y = Protocol.ResultDungeon.LEAST_DAMAGE; break;
-				case 90: y = Protocol.ResultDungeon.MAIDEN_FEVER; break;
-				case 100: y = Protocol.ResultDungeon.FAN_ITEM_BONUS; break;
-				case 110: y = Protocol.ResultDungeon.ASSIST_PLUS; break;
-				case 120: y = Protocol.ResultDungeon.ASSIST_HONEST; break;
-				case 130: y = Protocol.ResultDungeon.ASSIST_SUPPORT; break;
-				case 140: y = Protocol.ResultDungeon.ASSIST_TRICKY; break;
+				case 0: y = Protocol.ResultDungeon.TX_DG_RESULT_R000; break;
+				case 10: y = Protocol.ResultDungeon.TX_DG_RESULT_R010; break;
+				case 20: y = Protocol.ResultDungeon.TX_DG_RESULT_R020; break;
+				case 30: y = Protocol.ResultDungeon.TX_DG_RESULT_R030; break;
+				case 40: y = Protocol.ResultDungeon.TX_DG_RESULT_R040; break;
+				case 50: y = Protocol.ResultDungeon.TX_DG_RESULT_R050; break;
+				case 60: y = Protocol.ResultDungeon.TX_DG_RESULT_R060; break;
+				case 70: y = Protocol.ResultDungeon.TX_DG_RESULT_R070; break;
+				case 80: y = Protocol.ResultDungeon.TX_DG_RESULT_R080; break;
+				case 90: y = Protocol.ResultDungeon.TX_DG_RESULT_R090; break;
+				case 100: y = Protocol.ResultDungeon.TX_DG_RESULT_R100; break;
+				case 110: y = Protocol.ResultDungeon.TX_DG_RESULT_R110; break;
+				case 120: y = Protocol.ResultDungeon.TX_DG_RESULT_R120; break;
+				case 130: y = Protocol.ResultDungeon.TX_DG_RESULT_R130; break;
+				case 140: y = Protocol.ResultDungeon.TX_DG_RESULT_R140; break;
 				// An unmapped wire number throws, so the field is never silently set to the
 				// default member.
 				default: b.ThrowEnumException(typeof(Protocol.ResultDungeon), x); break;
@@ -379,22 +379,22 @@ case Protocol.ResultDungeonSituation.DEATH_ASSASSIN:
 				Protocol.ResultDungeonSituation y = default(Protocol.ResultDungeonSituation);
 				switch (x)
 				{
-				case 0: y = Protocol.ResultDungeonSituation.NONE; break;
-				case 10: y = Protocol.ResultDungeonSituation.DAMAGE; break;
-				case 20: y = Protocol.ResultDungeonSituation.RECOVERY; break;
-				case 30: y = Protocol.ResultDungeonSituation.BROKEN; break;
-				case 40: y = Protocol.ResultDungeonSituation.FROZEN; break;
-				case 50: y = Protocol.ResultDungeonSituation.POISON; break;
-				case 60: y = Protocol.ResultDungeonSituation.STUN; break;
-				case 70: y = Protocol.ResultDungeonSituation.TIMEOUT; break;
-				case 80: y = Protocol.ResultDungeonSituation.GAMEOVER; break;
-				case 90: y = Protocol.ResultDungeonSituation.MONSTER_KILL; break;
-				case 100: y = Protocol.ResultDungeonSituation.MONSTER_BREAK; break;
-				case 110: y = Protocol.ResultDungeonSituation.DAMAGE_LIMIT; break;
-				case 120: y = Protocol.ResultDungeonSituation.DAMAGE_COMBO; break;
-				case 130: y = Protocol.ResultDungeonSituation.DEATH_SUPPORT; break;
-				case 140: y = Protocol.ResultDungeonSituation.DEATH_FRIEND; break;
-				case 150: y = Protocol.ResultDungeonSituation.DEATH_ASSASSIN; break;
+				case 0: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S000; break;
+				case 10: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S010; break;
+				case 20: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S020; break;
+				case 30: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S030; break;
+				case 40: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S040; break;
+				case 50: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S050; break;
+				case 60: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S060; break;
+				case 70: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S070; break;
+				case 80: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S080; break;
+				case 90: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S090; break;
+				case 100: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S100; break;
+				case 110: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S110; break;
+				case 120: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S120; break;
+				case 130: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S130; break;
+				case 140: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S140; break;
+				case 150: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S150; break;
 				// Same rule as result_dungeon: wire numbers without a case throw instead of
 				// decoding.
 				default: b.ThrowEnumException(typeof(Protocol.ResultDungeonSituation), x); break;

@@ -61,21 +61,21 @@ public sealed partial class PrpgSerializer : TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         switch(value)
         {
-            case global::Protocol.StartFloorType.NO_START:
+            case global::Protocol.StartFloorType.START_FLOOR_TYPE_NONE:
                 ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                 break;
             // In this enum BEANING is wire value 1 and PREVIOUS is 2. StartLevelType below uses
             // the opposite pairing, so these mappings must not be copied between the two types.
-            case global::Protocol.StartFloorType.BEANING:
+            case global::Protocol.StartFloorType.START_FLOOR_TYPE_1ST:
                 ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
-            case global::Protocol.StartFloorType.PREVIOUS:
+            case global::Protocol.StartFloorType.START_FLOOR_TYPE_2ND:
                 ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
-            case global::Protocol.StartFloorType.RANDOM:
+            case global::Protocol.StartFloorType.START_FLOOR_TYPE_3RD:
                 ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                 break;
-            case global::Protocol.StartFloorType.BEST:
+            case global::Protocol.StartFloorType.START_FLOOR_TYPE_4TH:
                 ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                 break;
             // Any value outside the five listed members throws, including a number cast into the
@@ -95,20 +95,20 @@ public sealed partial class PrpgSerializer : TypeModel
         switch(readValue)
         {
             case 0:
-                return global::Protocol.StartFloorType.NO_START;
+                return global::Protocol.StartFloorType.START_FLOOR_TYPE_NONE;
             case 1:
-                return global::Protocol.StartFloorType.BEANING;
+                return global::Protocol.StartFloorType.START_FLOOR_TYPE_1ST;
             case 2:
-                return global::Protocol.StartFloorType.PREVIOUS;
+                return global::Protocol.StartFloorType.START_FLOOR_TYPE_2ND;
             case 3:
-                return global::Protocol.StartFloorType.RANDOM;
+                return global::Protocol.StartFloorType.START_FLOOR_TYPE_3RD;
             case 4:
-                return global::Protocol.StartFloorType.BEST;
+                return global::Protocol.StartFloorType.START_FLOOR_TYPE_4TH;
             default:
                 source.ThrowEnumException(typeof(global::Protocol.StartFloorType), readValue);
                 // Not reached, because ThrowEnumException throws. It is present only so that every
                 // path returns a value.
-                return global::Protocol.StartFloorType.NO_START;
+                return global::Protocol.StartFloorType.START_FLOOR_TYPE_NONE;
         }
     }
     /// <summary>
@@ -120,19 +120,19 @@ public sealed partial class PrpgSerializer : TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         switch(value)
         {
-            case global::Protocol.StartLevelType.NO_START:
+            case global::Protocol.StartLevelType.START_LEVEL_TYPE_NONE:
                 ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                 break;
-            case global::Protocol.StartLevelType.PREVIOUS:
+            case global::Protocol.StartLevelType.START_LEVEL_TYPE_1ST:
                 ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
-            case global::Protocol.StartLevelType.BEANING:
+            case global::Protocol.StartLevelType.START_LEVEL_TYPE_2ND:
                 ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
-            case global::Protocol.StartLevelType.RANDOM:
+            case global::Protocol.StartLevelType.START_LEVEL_TYPE_3RD:
                 ProtoBuf.ProtoWriter.WriteInt32(3, dest);
                 break;
-            case global::Protocol.StartLevelType.BEST:
+            case global::Protocol.StartLevelType.START_LEVEL_TYPE_4TH:
                 ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                 break;
             default:
@@ -150,18 +150,18 @@ public sealed partial class PrpgSerializer : TypeModel
         switch(readValue)
         {
             case 0:
-                return global::Protocol.StartLevelType.NO_START;
+                return global::Protocol.StartLevelType.START_LEVEL_TYPE_NONE;
             case 1:
-                return global::Protocol.StartLevelType.PREVIOUS;
+                return global::Protocol.StartLevelType.START_LEVEL_TYPE_1ST;
             case 2:
-                return global::Protocol.StartLevelType.BEANING;
+                return global::Protocol.StartLevelType.START_LEVEL_TYPE_2ND;
             case 3:
-                return global::Protocol.StartLevelType.RANDOM;
+                return global::Protocol.StartLevelType.START_LEVEL_TYPE_3RD;
             case 4:
-                return global::Protocol.StartLevelType.BEST;
+                return global::Protocol.StartLevelType.START_LEVEL_TYPE_4TH;
             default:
                 source.ThrowEnumException(typeof(global::Protocol.StartLevelType), readValue);
-                return global::Protocol.StartLevelType.NO_START;
+                return global::Protocol.StartLevelType.START_LEVEL_TYPE_NONE;
         }
     }
     /// <summary>
@@ -173,13 +173,13 @@ public sealed partial class PrpgSerializer : TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         switch(value)
         {
-            case global::Protocol.StartOptionType.NO_START:
+            case global::Protocol.StartOptionType.START_OPTION_TYPE_NONE:
                 ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                 break;
-            case global::Protocol.StartOptionType.PREVIOUS:
+            case global::Protocol.StartOptionType.START_OPTION_TYPE_SATIETY:
                 ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
-            case global::Protocol.StartOptionType.RANDOM:
+            case global::Protocol.StartOptionType.START_OPTION_TYPE_AUTO:
                 ProtoBuf.ProtoWriter.WriteInt32(2, dest);
                 break;
             default:
@@ -196,14 +196,14 @@ public sealed partial class PrpgSerializer : TypeModel
         switch(readValue)
         {
             case 0:
-                return global::Protocol.StartOptionType.NO_START;
+                return global::Protocol.StartOptionType.START_OPTION_TYPE_NONE;
             case 1:
-                return global::Protocol.StartOptionType.PREVIOUS;
+                return global::Protocol.StartOptionType.START_OPTION_TYPE_SATIETY;
             case 2:
-                return global::Protocol.StartOptionType.RANDOM;
+                return global::Protocol.StartOptionType.START_OPTION_TYPE_AUTO;
             default:
                 source.ThrowEnumException(typeof(global::Protocol.StartOptionType), readValue);
-                return global::Protocol.StartOptionType.NO_START;
+                return global::Protocol.StartOptionType.START_OPTION_TYPE_NONE;
         }
     }
     /// <summary>
@@ -557,10 +557,10 @@ public sealed partial class PrpgSerializer : TypeModel
         // already been written.
         switch(val7)
         {
-            case global::Protocol.UserGameStatusType.NORMAL:
+            case global::Protocol.UserGameStatusType.USER_GAME_STATUS_TYPE_NONE:
                 ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                 break;
-            case global::Protocol.UserGameStatusType.DUNGEON:
+            case global::Protocol.UserGameStatusType.USER_GAME_STATUS_TYPE_COFFIN:
                 ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
             default:
@@ -613,10 +613,10 @@ public sealed partial class PrpgSerializer : TypeModel
                     switch(val5)
                     {
                         case 0:
-                            val0 = global::Protocol.UserGameStatusType.NORMAL;
+                            val0 = global::Protocol.UserGameStatusType.USER_GAME_STATUS_TYPE_NONE;
                             break;
                         case 1:
-                            val0 = global::Protocol.UserGameStatusType.DUNGEON;
+                            val0 = global::Protocol.UserGameStatusType.USER_GAME_STATUS_TYPE_COFFIN;
                             break;
                         default:
                             source.ThrowEnumException(typeof(global::Protocol.UserGameStatusType), val5);
@@ -771,10 +771,10 @@ public sealed partial class PrpgSerializer : TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         switch(value)
         {
-            case global::Protocol.UserGameStatusType.NORMAL:
+            case global::Protocol.UserGameStatusType.USER_GAME_STATUS_TYPE_NONE:
                 ProtoBuf.ProtoWriter.WriteInt32(0, dest);
                 break;
-            case global::Protocol.UserGameStatusType.DUNGEON:
+            case global::Protocol.UserGameStatusType.USER_GAME_STATUS_TYPE_COFFIN:
                 ProtoBuf.ProtoWriter.WriteInt32(1, dest);
                 break;
             default:

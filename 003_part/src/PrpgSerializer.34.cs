@@ -24,7 +24,7 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
     {
         // This initial value only satisfies definite assignment. Out-of-range input throws before
         // it could be returned.
-        Protocol.UserGameStatusType result = Protocol.UserGameStatusType.NOT_INGAME;
+        Protocol.UserGameStatusType result = Protocol.UserGameStatusType.USER_GAME_STATUS_TYPE_NONE;
         int num = source.ReadInt32();
         if (num != 0)
         {
@@ -34,12 +34,12 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
             }
             else
             {
-                result = Protocol.UserGameStatusType.INGAME;
+                result = Protocol.UserGameStatusType.USER_GAME_STATUS_TYPE_COFFIN;
             }
         }
         else
         {
-            result = Protocol.UserGameStatusType.NOT_INGAME;
+            result = Protocol.UserGameStatusType.USER_GAME_STATUS_TYPE_NONE;
         }
         return result;
     }
@@ -56,7 +56,7 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
         // Fields 1 to 11 are always written, even when they are zero. For example, user_id 0 goes
         // out as the two bytes 0x08 0x00: the header is (1 << 3) | 0 = 8, followed by the value.
         long user_id = obj.user_id;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt64(user_id, dest);
 
         string name = obj.name;
@@ -70,42 +70,42 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
         }
 
         int level = obj.level;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
         // The int32 fields are plain varints, not zigzag-encoded. A negative value is
         // sign-extended to 64 bits, so level -1 takes 10 bytes after its header, while any value
         // from 0 to 127 takes one byte.
         ProtoBuf.ProtoWriter.WriteInt32(level, dest);
 
         int exp = obj.exp;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(exp, dest);
 
         int gold = obj.gold;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(gold, dest);
 
         int gem = obj.gem;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(gem, dest);
 
         int stamina = obj.stamina;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(stamina, dest);
 
         int stamina_max = obj.stamina_max;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(stamina_max, dest);
 
         int recover_stamina_sec = obj.recover_stamina_sec;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(recover_stamina_sec, dest);
 
         int set_chara_index = obj.set_chara_index;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(set_chara_index, dest);
 
         int avatar_id = obj.avatar_id;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(avatar_id, dest);
 
         string comment = obj.comment;
@@ -135,7 +135,7 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
         int current_stage_id = obj.current_stage_id;
         if (current_stage_id != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(15, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(15, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(current_stage_id, dest);
         }
 
@@ -144,28 +144,28 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
         {
             // The header for field 16 is (16 << 3) | 0 = 128. That is above 127, so it takes two
             // bytes, 0x80 0x01. The header for field 15 is 120 and still fits in one byte.
-            ProtoBuf.ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(gold_art, dest);
         }
 
         int gem_art = obj.gem_art;
         if (gem_art != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(17, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(17, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(gem_art, dest);
         }
 
         int bag_level = obj.bag_level;
         if (bag_level != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(18, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(18, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(bag_level, dest);
         }
 
         int bag_max_size = obj.bag_max_size;
         if (bag_max_size != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(19, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(19, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(bag_max_size, dest);
         }
 
@@ -183,7 +183,7 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
         int destroy_pot_count = obj.destroy_pot_count;
         if (destroy_pot_count != 0)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(21, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(21, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt32(destroy_pot_count, dest);
         }
 
@@ -673,11 +673,11 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
         // Fields 1 and 2 are always written. The bool travels as a varint 0 or 1, so true encodes
         // as 0x08 0x01.
         bool stamina_ready = obj.stamina_ready;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteBoolean(stamina_ready, dest);
 
         int stamina_wait_sec = obj.stamina_wait_sec;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(stamina_wait_sec, dest);
 
         long user_id = obj.user_id;
@@ -685,7 +685,7 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
         // apart.
         if (user_id != 0L)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
             ProtoBuf.ProtoWriter.WriteInt64(user_id, dest);
         }
 
@@ -780,7 +780,7 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
     /// </summary>
     private static void Write(Protocol.UserSearchType value, ProtoBuf.ProtoWriter dest)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         if (value != (Protocol.UserSearchType)0)
         {
             if (value != (Protocol.UserSearchType)1)
@@ -864,7 +864,7 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
         }
 
         long user_id = obj.user_id;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt64(user_id, dest);
 
         string name = obj.name;
@@ -884,15 +884,15 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
         // facebook_id is sent as a 64-bit varint, so the value 0 still costs two bytes, the header
         // 0x28 followed by 0x00.
         long facebook_id = obj.facebook_id;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt64(facebook_id, dest);
 
         int last_login_date = obj.last_login_date;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(last_login_date, dest);
 
         int total_floor_count = obj.total_floor_count;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(total_floor_count, dest);
 
         // The nested messages in fields 8 to 10 are written only when they are non-null, each

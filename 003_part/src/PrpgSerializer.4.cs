@@ -594,13 +594,13 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
 		default:
 			ProtoBuf.ProtoWriter.ThrowEnumException(writer, (object)obj.forging_type);
 			break;
-		case global::Protocol.ForgingType.SIMPLE:
+		case global::Protocol.ForgingType.FORGING_TYPE_NONE:
 			ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 			break;
-		case global::Protocol.ForgingType.NORMAL:
+		case global::Protocol.ForgingType.FORGING_TYPE_NORMAL:
 			ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 			break;
-		case global::Protocol.ForgingType.GENIUS:
+		case global::Protocol.ForgingType.FORGING_TYPE_PREMIOR:
 			ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 			break;
 		}
@@ -611,10 +611,10 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
 		default:
 			ProtoBuf.ProtoWriter.ThrowEnumException(writer, (object)obj.pay_type);
 			break;
-		case global::Protocol.PayType.PAY_RUBY:
+		case global::Protocol.PayType.PAY_TYPE_GEM:
 			ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 			break;
-		case global::Protocol.PayType.PAY_GOLD:
+		case global::Protocol.PayType.PAY_TYPE_GOLD:
 			ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 			break;
 		}
@@ -655,13 +655,13 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
 					reader.ThrowEnumException(typeof(global::Protocol.ForgingType), forgingValue);
 					break;
 				case 0:
-					obj.forging_type = global::Protocol.ForgingType.SIMPLE;
+					obj.forging_type = global::Protocol.ForgingType.FORGING_TYPE_NONE;
 					break;
 				case 1:
-					obj.forging_type = global::Protocol.ForgingType.NORMAL;
+					obj.forging_type = global::Protocol.ForgingType.FORGING_TYPE_NORMAL;
 					break;
 				case 2:
-					obj.forging_type = global::Protocol.ForgingType.GENIUS;
+					obj.forging_type = global::Protocol.ForgingType.FORGING_TYPE_PREMIOR;
 					break;
 				}
 				break;
@@ -681,10 +681,10 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
 					reader.ThrowEnumException(typeof(global::Protocol.PayType), payValue);
 					break;
 				case 0:
-					obj.pay_type = global::Protocol.PayType.PAY_RUBY;
+					obj.pay_type = global::Protocol.PayType.PAY_TYPE_GEM;
 					break;
 				case 1:
-					obj.pay_type = global::Protocol.PayType.PAY_GOLD;
+					obj.pay_type = global::Protocol.PayType.PAY_TYPE_GOLD;
 					break;
 				}
 				break;
@@ -752,16 +752,16 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
 		default:
 			ProtoBuf.ProtoWriter.ThrowEnumException(writer, (object)obj.platform_type);
 			break;
-		case global::Protocol.PlatformType.TEST1:
+		case global::Protocol.PlatformType.PLATFORM_TYPE_NONE:
 			ProtoBuf.ProtoWriter.WriteInt32(0, writer);
 			break;
-		case global::Protocol.PlatformType.TEST2:
+		case global::Protocol.PlatformType.PLATFORM_TYPE_ANDROID:
 			ProtoBuf.ProtoWriter.WriteInt32(1, writer);
 			break;
-		case global::Protocol.PlatformType.GOOGLE:
+		case global::Protocol.PlatformType.PLATFORM_TYPE_IOS:
 			ProtoBuf.ProtoWriter.WriteInt32(2, writer);
 			break;
-		case global::Protocol.PlatformType.AMAZON:
+		case global::Protocol.PlatformType.PLATFORM_TYPE_WEBPLAYER:
 			ProtoBuf.ProtoWriter.WriteInt32(3, writer);
 			break;
 		}
@@ -795,16 +795,16 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
 					reader.ThrowEnumException(typeof(global::Protocol.PlatformType), platformValue);
 					break;
 				case 0:
-					obj.platform_type = global::Protocol.PlatformType.TEST1;
+					obj.platform_type = global::Protocol.PlatformType.PLATFORM_TYPE_NONE;
 					break;
 				case 1:
-					obj.platform_type = global::Protocol.PlatformType.TEST2;
+					obj.platform_type = global::Protocol.PlatformType.PLATFORM_TYPE_ANDROID;
 					break;
 				case 2:
-					obj.platform_type = global::Protocol.PlatformType.GOOGLE;
+					obj.platform_type = global::Protocol.PlatformType.PLATFORM_TYPE_IOS;
 					break;
 				case 3:
-					obj.platform_type = global::Protocol.PlatformType.AMAZON;
+					obj.platform_type = global::Protocol.PlatformType.PLATFORM_TYPE_WEBPLAYER;
 					break;
 				}
 				break;

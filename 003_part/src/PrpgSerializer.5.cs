@@ -10,7 +10,7 @@ ThrowUnexpectedSubtype(typeof(Protocol.C2S_GetEventRankingList), obj.GetType());
 }
 {
 int value = obj.event_dungeon_id;
-ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 // Int32 goes out as a plain varint, so a negative value such as an offset of -1 takes ten bytes.
 // An event_dungeon_id of 5 is the two bytes 0x08 0x05: field 1 shifted left three with wire type
 // 0, then the value.
@@ -19,17 +19,17 @@ ProtoWriter.WriteInt32(value, writer);
 {
 bool value = obj.all;
 // A bool is a varint of 0 or 1 and is written even when false. Field 2 set to true is 0x10 0x01.
-ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 ProtoWriter.WriteBoolean(value, writer);
 }
 {
 int value = obj.offset;
-ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 ProtoWriter.WriteInt32(value, writer);
 }
 {
 int value = obj.limit;
-ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 ProtoWriter.WriteInt32(value, writer);
 }
 // Unknown fields kept from an earlier read are written after the known ones. A message passed
@@ -99,13 +99,13 @@ ThrowUnexpectedSubtype(typeof(Protocol.C2S_GetExcellentUserInfo), obj.GetType())
 }
 {
 long value = obj.user_id;
-ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 // Int64 is also a varint, so small positive ids take few bytes and negative ones take ten.
 ProtoWriter.WriteInt64(value, writer);
 }
 {
 int value = obj.map_id;
-ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 ProtoWriter.WriteInt32(value, writer);
 }
 ProtoWriter.AppendExtensionData(obj, writer);
@@ -149,21 +149,21 @@ ThrowUnexpectedSubtype(typeof(Protocol.C2S_GetFickleForgingList), obj.GetType())
 }
 {
 long value = obj.user_id;
-ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 ProtoWriter.WriteInt64(value, writer);
 }
 {
 Protocol.ForgingType value = obj.forging_type;
-ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 // Wire numbers 0, 1 and 2 are fixed here rather than taken from the enum's own values, so
 // renumbering or reordering the enum members does not change the wire format. A member not listed
 // throws instead of writing.
 switch(value) {
-case Protocol.ForgingType.Common:
+case Protocol.ForgingType.FORGING_TYPE_NONE:
 ProtoWriter.WriteInt32(0, writer); break;
-case Protocol.ForgingType.Jewel:
+case Protocol.ForgingType.FORGING_TYPE_NORMAL:
 ProtoWriter.WriteInt32(1, writer); break;
-case Protocol.ForgingType.Puzzle:
+case Protocol.ForgingType.FORGING_TYPE_PREMIOR:
 ProtoWriter.WriteInt32(2, writer); break;
 default:
 ProtoWriter.ThrowEnumException(writer, value); break;
@@ -193,9 +193,9 @@ int num = reader.ReadInt32();
 // members, fails the whole read rather than falling back to a default.
 switch(num)
 {
-          	case 0: value = Protocol.ForgingType.Common; break;
-          	case 1: value = Protocol.ForgingType.Jewel; break;
-          	case 2: value = Protocol.ForgingType.Puzzle; break;
+          	case 0: value = Protocol.ForgingType.FORGING_TYPE_NONE; break;
+          	case 1: value = Protocol.ForgingType.FORGING_TYPE_NORMAL; break;
+          	case 2: value = Protocol.ForgingType.FORGING_TYPE_PREMIOR; break;
           	default: reader.ThrowEnumException(typeof(Protocol.ForgingType), num); break;
           }
 obj.forging_type = value;
@@ -220,14 +220,14 @@ ThrowUnexpectedSubtype(typeof(Protocol.C2S_GetFriendApplication), obj.GetType())
 }
 {
 long value = obj.user_id;
-ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 ProtoWriter.WriteInt64(value, writer);
 }
 {
 bool value = obj.is_recipient;
 // False is not written at all, and the reader leaves is_recipient at the instance's current value.
 if(value) {
-ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 ProtoWriter.WriteBoolean(value, writer);
 }
 }
@@ -239,14 +239,14 @@ int value = obj.limit;
 // reader then keeps the value the instance already holds, so a zero only comes back as zero if
 // that starting value is zero.
 if(value != 0) {
-ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 ProtoWriter.WriteInt32(value, writer);
 }
 }
 {
 int value = obj.offset;
 if(value != 0) {
-ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 ProtoWriter.WriteInt32(value, writer);
 }
 }
@@ -307,21 +307,21 @@ ThrowUnexpectedSubtype(typeof(Protocol.C2S_GetInfomation), obj.GetType());
 }
 {
 long value = obj.user_id;
-ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 ProtoWriter.WriteInt64(value, writer);
 }
 {
 Protocol.InfomationType value = obj.infomation_type;
-ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 // Four fixed wire numbers, 0 to 3. An unlisted member throws rather than being sent.
 switch(value) {
-case Protocol.InfomationType.Adventure:
+case Protocol.InfomationType.INFOMATION_TYPE_NONE:
 ProtoWriter.WriteInt32(0, writer); break;
-case Protocol.InfomationType.Arena:
+case Protocol.InfomationType.INFOMATION_TYPE_ALL:
 ProtoWriter.WriteInt32(1, writer); break;
-case Protocol.InfomationType.Raid:
+case Protocol.InfomationType.INFOMATION_TYPE_INFO_LIST:
 ProtoWriter.WriteInt32(2, writer); break;
-case Protocol.InfomationType.Rune:
+case Protocol.InfomationType.INFOMATION_TYPE_ROTATION_BANNAR:
 ProtoWriter.WriteInt32(3, writer); break;
 default:
 ProtoWriter.ThrowEnumException(writer, value); break;
@@ -329,12 +329,12 @@ ProtoWriter.ThrowEnumException(writer, value); break;
 }
 {
 int value = obj.offset;
-ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 ProtoWriter.WriteInt32(value, writer);
 }
 {
 int value = obj.limit;
-ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 ProtoWriter.WriteInt32(value, writer);
 }
 ProtoWriter.AppendExtensionData(obj, writer);
@@ -361,10 +361,10 @@ switch(num)
 {
           	// Same fixed mapping as on the write side. Adding a member needs a case in both
           	// places, or one side throws.
-          	case 0: value = Protocol.InfomationType.Adventure; break;
-          	case 1: value = Protocol.InfomationType.Arena; break;
-          	case 2: value = Protocol.InfomationType.Raid; break;
-          	case 3: value = Protocol.InfomationType.Rune; break;
+          	case 0: value = Protocol.InfomationType.INFOMATION_TYPE_NONE; break;
+          	case 1: value = Protocol.InfomationType.INFOMATION_TYPE_ALL; break;
+          	case 2: value = Protocol.InfomationType.INFOMATION_TYPE_INFO_LIST; break;
+          	case 3: value = Protocol.InfomationType.INFOMATION_TYPE_ROTATION_BANNAR; break;
           	default: reader.ThrowEnumException(typeof(Protocol.InfomationType), num); break;
           }
 obj.infomation_type = value;
@@ -405,12 +405,12 @@ ThrowUnexpectedSubtype(typeof(Protocol.C2S_GetInterestsStageStatus), obj.GetType
 }
 {
 long value = obj.user_id;
-ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 ProtoWriter.WriteInt64(value, writer);
 }
 {
 int value = obj.map_id;
-ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 ProtoWriter.WriteInt32(value, writer);
 }
 {
@@ -418,14 +418,14 @@ int value = obj.limit;
 if(value != 0) {
 // Field number 3 is unused by this message, so limit goes out as field 4 and offset as field 5. A
 // field 3 from a peer is not read as either and lands in extension data.
-ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 ProtoWriter.WriteInt32(value, writer);
 }
 }
 {
 int value = obj.offset;
 if(value != 0) {
-ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 ProtoWriter.WriteInt32(value, writer);
 }
 }
@@ -512,7 +512,7 @@ ThrowUnexpectedSubtype(typeof(Protocol.C2S_GetOpenSequenceInfoList), obj.GetType
 }
 {
 long value = obj.user_id;
-ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 ProtoWriter.WriteInt64(value, writer);
 }
 ProtoWriter.AppendExtensionData(obj, writer);
@@ -548,25 +548,25 @@ ThrowUnexpectedSubtype(typeof(Protocol.C2S_GetPartnershipCandidateList), obj.Get
 }
 {
 long value = obj.user_id;
-ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 ProtoWriter.WriteInt64(value, writer);
 }
 {
 int value = obj.list_count;
 // list_count is written even when zero, so the receiver always gets an explicit value.
-ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 ProtoWriter.WriteInt32(value, writer);
 }
 {
 Protocol.PartnerSelectType value = obj.select_type;
-ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 // Fixed wire numbers 0 to 2, independent of the enum's own values.
 switch(value) {
-case Protocol.PartnerSelectType.Condition:
+case Protocol.PartnerSelectType.PARTNER_SELECT_TYPE_NONE:
 ProtoWriter.WriteInt32(0, writer); break;
-case Protocol.PartnerSelectType.Random:
+case Protocol.PartnerSelectType.PARTNER_SELECT_TYPE_FACEBOOK:
 ProtoWriter.WriteInt32(1, writer); break;
-case Protocol.PartnerSelectType.Recommend:
+case Protocol.PartnerSelectType.PARTNER_SELECT_TYPE_RANDOM:
 ProtoWriter.WriteInt32(2, writer); break;
 default:
 ProtoWriter.ThrowEnumException(writer, value); break;
@@ -602,9 +602,9 @@ Protocol.PartnerSelectType value = default(Protocol.PartnerSelectType);
 int num = reader.ReadInt32();
 switch(num)
 {
-          	case 0: value = Protocol.PartnerSelectType.Condition; break;
-          	case 1: value = Protocol.PartnerSelectType.Random; break;
-          	case 2: value = Protocol.PartnerSelectType.Recommend; break;
+          	case 0: value = Protocol.PartnerSelectType.PARTNER_SELECT_TYPE_NONE; break;
+          	case 1: value = Protocol.PartnerSelectType.PARTNER_SELECT_TYPE_FACEBOOK; break;
+          	case 2: value = Protocol.PartnerSelectType.PARTNER_SELECT_TYPE_RANDOM; break;
           	default: reader.ThrowEnumException(typeof(Protocol.PartnerSelectType), num); break;
           }
 obj.select_type = value;
@@ -653,7 +653,7 @@ ThrowUnexpectedSubtype(typeof(Protocol.C2S_GetSpellShopList), obj.GetType());
 }
 {
 long value = obj.user_id;
-ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 ProtoWriter.WriteInt64(value, writer);
 }
 ProtoWriter.AppendExtensionData(obj, writer);

@@ -49,7 +49,7 @@ public sealed partial class PrpgSerializer : TypeModel
 		// user_id is always written, even when zero. For example, user_id 300 encodes as header
 		// byte 0x08 (field 1 shifted left 3, wire type 0) followed by the varint bytes 0xAC 0x02.
 		long userId = obj.user_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(userId, writer);
 		ProtoWriter.AppendExtensionData(obj, writer);
 	}
@@ -86,10 +86,10 @@ public sealed partial class PrpgSerializer : TypeModel
 	private static void Write(C2S_GetUserChapterData obj, ProtoWriter writer){
 		if((object)obj.GetType() != (object)typeof(C2S_GetUserChapterData))TypeModel.ThrowUnexpectedSubtype(typeof(C2S_GetUserChapterData), obj.GetType());
 		long userId = obj.user_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(userId, writer);
 		int mapId = obj.map_id;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(mapId, writer);
 		ProtoWriter.AppendExtensionData(obj, writer);
 	}
@@ -133,21 +133,21 @@ public sealed partial class PrpgSerializer : TypeModel
 	private static void Write(C2S_GetUserCoffinData obj, ProtoWriter writer){
 		if((object)obj.GetType() != (object)typeof(C2S_GetUserCoffinData))TypeModel.ThrowUnexpectedSubtype(typeof(C2S_GetUserCoffinData), obj.GetType());
 		long userId = obj.user_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(userId, writer);
 		int mapId = obj.map_id;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(mapId, writer);
 		int stageId = obj.stage_id;
 		// Field 3 is never written for this message. On read it falls to the unknown branch and is
 		// kept as extension data.
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(stageId, writer);
 		int dungeonId = obj.dungeon_id;
-		ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(dungeonId, writer);
 		int floorId = obj.floor_id;
-		ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(floorId, writer);
 		ProtoWriter.AppendExtensionData(obj, writer);
 	}
@@ -221,7 +221,7 @@ public sealed partial class PrpgSerializer : TypeModel
 	private static void Write(C2S_GetUserEndSequenceList obj, ProtoWriter writer){
 		if((object)obj.GetType() != (object)typeof(C2S_GetUserEndSequenceList))TypeModel.ThrowUnexpectedSubtype(typeof(C2S_GetUserEndSequenceList), obj.GetType());
 		long userId = obj.user_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(userId, writer);
 		ProtoWriter.AppendExtensionData(obj, writer);
 	}
@@ -261,14 +261,14 @@ public sealed partial class PrpgSerializer : TypeModel
 			IList<long> ids = facebookIds;
 			for(int i = 0; i < ids.Count; i++){
 				long item = ids[i];
-				ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 				ProtoWriter.WriteInt64(item, writer);
 			}
 		}
 		bool all = obj.all;
 		// all is written even when false. With field 2 the bytes are header 0x10, then 0x01 for
 		// true or 0x00 for false.
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteBoolean(all, writer);
 		ProtoWriter.AppendExtensionData(obj, writer);
 	}
@@ -316,7 +316,7 @@ public sealed partial class PrpgSerializer : TypeModel
 					// its end. EndSubItem has to follow to restore the outer limit before the next
 					// field header is read.
 					SubItemToken token = ProtoReader.StartSubItem(reader);
-					while(ProtoReader.HasSubValue(WireType.Varint, reader)){
+					while(ProtoReader.HasSubValue(WireType.Variant, reader)){
 						list.Add(reader.ReadInt64());
 					}
 					ProtoReader.EndSubItem(token, reader);
@@ -333,18 +333,18 @@ public sealed partial class PrpgSerializer : TypeModel
 	private static void Write(C2S_GetUserFellowshipRecord obj, ProtoWriter writer){
 		if((object)obj.GetType() != (object)typeof(C2S_GetUserFellowshipRecord))TypeModel.ThrowUnexpectedSubtype(typeof(C2S_GetUserFellowshipRecord), obj.GetType());
 		long userId = obj.user_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(userId, writer);
 		int limit = obj.limit;
 		// Unlike the other messages here, limit and offset are left out when zero. On read they
 		// then keep the value the instance starts with, or the value it already had when merging.
 		if(limit != 0){
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(limit, writer);
 		}
 		int offset = obj.offset;
 		if(offset != 0){
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(offset, writer);
 		}
 		ProtoWriter.AppendExtensionData(obj, writer);
@@ -401,13 +401,13 @@ public sealed partial class PrpgSerializer : TypeModel
 		// Field numbers here are offset=1, limit=2, all=3. C2S_GetUserItemBox uses limit=1,
 		// offset=2, so field entries cannot be copied between messages unchanged.
 		int offset = obj.offset;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(offset, writer);
 		int limit = obj.limit;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(limit, writer);
 		bool all = obj.all;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteBoolean(all, writer);
 		ProtoWriter.AppendExtensionData(obj, writer);
 	}
@@ -461,7 +461,7 @@ public sealed partial class PrpgSerializer : TypeModel
 	private static void Write(C2S_GetUserFriendCode obj, ProtoWriter writer){
 		if((object)obj.GetType() != (object)typeof(C2S_GetUserFriendCode))TypeModel.ThrowUnexpectedSubtype(typeof(C2S_GetUserFriendCode), obj.GetType());
 		long userId = obj.user_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(userId, writer);
 		ProtoWriter.AppendExtensionData(obj, writer);
 	}
@@ -495,7 +495,7 @@ public sealed partial class PrpgSerializer : TypeModel
 	private static void Write(C2S_GetUserFriendList obj, ProtoWriter writer){
 		if((object)obj.GetType() != (object)typeof(C2S_GetUserFriendList))TypeModel.ThrowUnexpectedSubtype(typeof(C2S_GetUserFriendList), obj.GetType());
 		long userId = obj.user_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(userId, writer);
 		ProtoWriter.AppendExtensionData(obj, writer);
 	}
@@ -529,7 +529,7 @@ public sealed partial class PrpgSerializer : TypeModel
 	private static void Write(C2S_GetUserInfo obj, ProtoWriter writer){
 		if((object)obj.GetType() != (object)typeof(C2S_GetUserInfo))TypeModel.ThrowUnexpectedSubtype(typeof(C2S_GetUserInfo), obj.GetType());
 		long userId = obj.user_id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(userId, writer);
 		ProtoWriter.AppendExtensionData(obj, writer);
 	}
@@ -563,10 +563,10 @@ public sealed partial class PrpgSerializer : TypeModel
 	private static void Write(C2S_GetUserItemBox obj, ProtoWriter writer){
 		if((object)obj.GetType() != (object)typeof(C2S_GetUserItemBox))TypeModel.ThrowUnexpectedSubtype(typeof(C2S_GetUserItemBox), obj.GetType());
 		int limit = obj.limit;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(limit, writer);
 		int offset = obj.offset;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(offset, writer);
 		ProtoWriter.AppendExtensionData(obj, writer);
 	}
@@ -610,26 +610,26 @@ public sealed partial class PrpgSerializer : TypeModel
 	private static void Write(C2S_GetUserItemInfo obj, ProtoWriter writer){
 		if((object)obj.GetType() != (object)typeof(C2S_GetUserItemInfo))TypeModel.ThrowUnexpectedSubtype(typeof(C2S_GetUserItemInfo), obj.GetType());
 		bool inBag = obj.in_bag;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteBoolean(inBag, writer);
 		ItemType itemType = obj.item_type;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		// Wire numbers come from this switch, not from casting the enum: weapon=0, charserial=1,
 		// deathDevice=2, soul=3, trap=4. Any other value goes to ThrowEnumException.
 		switch(itemType){
-		case ItemType.weapon:
+		case ItemType.ITEM_TYPE_NONE:
 			ProtoWriter.WriteInt32(0, writer);
 			break;
-		case ItemType.charserial:
+		case ItemType.ITEM_TYPE_NORMAL:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case ItemType.deathDevice:
+		case ItemType.ITEM_TYPE_EQUIP:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
-		case ItemType.soul:
+		case ItemType.ITEM_TYPE_SKILL:
 			ProtoWriter.WriteInt32(3, writer);
 			break;
-		case ItemType.trap:
+		case ItemType.ITEM_TYPE_KEY:
 			ProtoWriter.WriteInt32(4, writer);
 			break;
 		default:
@@ -639,10 +639,10 @@ public sealed partial class PrpgSerializer : TypeModel
 		// offset is field 3 and limit is field 4 in this message, and both are written even when
 		// zero.
 		int offset = obj.offset;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(offset, writer);
 		int limit = obj.limit;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(limit, writer);
 		ProtoWriter.AppendExtensionData(obj, writer);
 	}

@@ -52,35 +52,35 @@ public sealed partial class PrpgSerializer : TypeModel
                         bool flag = item_type_value == 0 ? true : false;
                         if (flag)
                         {
-                            item_type = ItemType.Item;
+                            item_type = ItemType.ITEM_TYPE_NONE;
                         }
                         else
                         {
                             bool flag2 = item_type_value == 1 ? true : false;
                             if (flag2)
                             {
-                                item_type = ItemType.Egg;
+                                item_type = ItemType.ITEM_TYPE_NORMAL;
                             }
                             else
                             {
                                 bool flag3 = item_type_value == 2 ? true : false;
                                 if (flag3)
                                 {
-                                    item_type = ItemType.Partner;
+                                    item_type = ItemType.ITEM_TYPE_EQUIP;
                                 }
                                 else
                                 {
                                     bool flag4 = item_type_value == 3 ? true : false;
                                     if (flag4)
                                     {
-                                        item_type = ItemType.Spell;
+                                        item_type = ItemType.ITEM_TYPE_SKILL;
                                     }
                                     else
                                     {
                                         bool flag5 = item_type_value == 4 ? true : false;
                                         if (flag5)
                                         {
-                                            item_type = ItemType.Quest;
+                                            item_type = ItemType.ITEM_TYPE_KEY;
                                         }
                                         else
                                         {

@@ -108,16 +108,16 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
     switch (platform_type)
     {
       // These wire numbers, 0 to 3, must stay in step with the mapping in the Read overload.
-      case PlatformType.None:
+      case PlatformType.PLATFORM_TYPE_NONE:
         global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
         break;
-      case PlatformType.PC:
+      case PlatformType.PLATFORM_TYPE_ANDROID:
         global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
         break;
-      case PlatformType.Android:
+      case PlatformType.PLATFORM_TYPE_IOS:
         global::ProtoBuf.ProtoWriter.WriteInt32(2, writer);
         break;
-      case PlatformType.IOS:
+      case PlatformType.PLATFORM_TYPE_WEBPLAYER:
         global::ProtoBuf.ProtoWriter.WriteInt32(3, writer);
         break;
       default:
@@ -138,7 +138,7 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
   private static C2S_Login Read(C2S_Login instance, global::ProtoBuf.ProtoReader reader)
   {
     // If field 2 never arrives, this local is not used and platform_type keeps its existing value.
-    PlatformType platformType = PlatformType.None;
+    PlatformType platformType = PlatformType.PLATFORM_TYPE_NONE;
     int num;
     while ((num = reader.ReadFieldHeader()) > 0)
       switch (num)
@@ -161,16 +161,16 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
           switch (value)
           {
             case 0:
-              platformType = PlatformType.None;
+              platformType = PlatformType.PLATFORM_TYPE_NONE;
               break;
             case 1:
-              platformType = PlatformType.PC;
+              platformType = PlatformType.PLATFORM_TYPE_ANDROID;
               break;
             case 2:
-              platformType = PlatformType.Android;
+              platformType = PlatformType.PLATFORM_TYPE_IOS;
               break;
             case 3:
-              platformType = PlatformType.IOS;
+              platformType = PlatformType.PLATFORM_TYPE_WEBPLAYER;
               break;
             default:
               // A number outside 0 to 3 throws, so the whole message fails rather than carrying an

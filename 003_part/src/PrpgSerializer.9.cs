@@ -81,16 +81,16 @@ public sealed partial class PrpgSerializer : TypeModel
         // throws instead of being sent.
         switch (val_search_type)
         {
-            case Protocol.UserSearchType.ID:
+            case Protocol.UserSearchType.USER_SEARCH_TYPE_FOLLOWER:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)0, dest_internal);
                 break;
-            case Protocol.UserSearchType.FACEBOOK:
+            case Protocol.UserSearchType.USER_SEARCH_TYPE_FACEBOOK:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)1, dest_internal);
                 break;
-            case Protocol.UserSearchType.GAMERULE:
+            case Protocol.UserSearchType.USER_SEARCH_TYPE_FRIEND_CODE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)2, dest_internal);
                 break;
-            case Protocol.UserSearchType.FRIENDCODE:
+            case Protocol.UserSearchType.USER_SEARCH_TYPE_ACQUAINTANCE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)3, dest_internal);
                 break;
             default:
@@ -137,13 +137,13 @@ public sealed partial class PrpgSerializer : TypeModel
                     switch (val = source_internal.ReadInt32())
                     {
                         case 0:
-                            val_search_type_internal = Protocol.UserSearchType.ID; break;
+                            val_search_type_internal = Protocol.UserSearchType.USER_SEARCH_TYPE_FOLLOWER; break;
                         case 1:
-                            val_search_type_internal = Protocol.UserSearchType.FACEBOOK; break;
+                            val_search_type_internal = Protocol.UserSearchType.USER_SEARCH_TYPE_FACEBOOK; break;
                         case 2:
-                            val_search_type_internal = Protocol.UserSearchType.GAMERULE; break;
+                            val_search_type_internal = Protocol.UserSearchType.USER_SEARCH_TYPE_FRIEND_CODE; break;
                         case 3:
-                            val_search_type_internal = Protocol.UserSearchType.FRIENDCODE; break;
+                            val_search_type_internal = Protocol.UserSearchType.USER_SEARCH_TYPE_ACQUAINTANCE; break;
                         default: source_internal.ThrowEnumException(typeof(Protocol.UserSearchType), val); break;
                     }
 

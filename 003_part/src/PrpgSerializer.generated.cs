@@ -7,7 +7,7 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
     /// InvalidCastException. The cast runs while the call's arguments are evaluated, so this
     /// happens before source is read. Results come back as object, so a value-type result is boxed.
     /// </summary>
-    protected internal object Deserialize(int num, object type, ProtoBuf.ProtoReader source) {
+    protected override object Deserialize(int num, object type, ProtoBuf.ProtoReader source) {
         // Keys are positions in this model's list of types sorted by name, not protobuf field
         // numbers or message ids. BuySpellType sorts before C2S_AddFriend, and C2S_UseUserGem at
         // 106 sorts before ChangeItemReason at 107 because '2' orders before 'h'. A key therefore
