@@ -18,7 +18,7 @@ public class UITweener : MonoBehaviour
 	public bool steeperCurves;
 	public int tweenGroup;
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
-	public GameObject eventReceiver;
+	[System.NonSerialized] public GameObject eventReceiver;	// set by code only: no scene fills it
 	public string callWhenFinished;
 	private float m_factor;
 	private float m_direction = 1f;
@@ -33,13 +33,14 @@ public class UITweener : MonoBehaviour
 
 	void Update()
 	{
+		float now = ignoreTimeScale ? Time.unscaledTime : Time.time;
 		if (!m_started) {
 			m_started = true;
-			m_startTime = Time.time + delay;
+			m_startTime = now + delay;
 		}
-		if (Time.time < m_startTime) return;
+		if (now < m_startTime) return;
 
-		float step = duration > 0f ? Time.deltaTime / duration : 1000f;
+		float step = duration > 0f ? (ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime) / duration : 1000f;
 		m_factor += step * m_direction;
 		if (style == Style.Loop) {
 			if (m_factor > 1f) m_factor -= Mathf.Floor(m_factor);

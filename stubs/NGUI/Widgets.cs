@@ -139,7 +139,7 @@ public class UIAnchor : MonoBehaviour
 {
 	public enum Side { BottomLeft, Left, TopLeft, Top, TopRight, Right, BottomRight, Bottom, Center }
 
-	public Camera uiCamera;
+	[System.NonSerialized] public Camera uiCamera;	// set by code only: no scene fills it
 	public Side side = Side.Center;
 }
 
