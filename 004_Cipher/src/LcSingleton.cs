@@ -4,7 +4,7 @@ using System;
 /// MonoBehaviour でない C# オブジェクトのシングルトン基底
 /// Startup で生成 (未生成なら Instance を引いた時に生成), Shutdown で破棄する.
 /// </summary>
-public class LcSingleton<T> : LcDisposable where T : LcSingleton<T>
+public class LcSingleton<T> : LcDisposable where T : class
 {
 	private static T m_instance;
 	private static readonly object m_lock = new object();
@@ -41,9 +41,10 @@ public class LcSingleton<T> : LcDisposable where T : LcSingleton<T>
 			inst = m_instance;
 			m_instance = null;
 		}
-		if (inst != null)
+		IDisposable disposable = inst as IDisposable;
+		if (disposable != null)
 		{
-			inst.Dispose();
+			disposable.Dispose();
 		}
 	}
 }
