@@ -1,0 +1,9 @@
+/// <summary>
+/// アビリティ (付け足す職業とそのレベル)
+/// </summary>
+public class AbilityData
+{
+	public uint JobId;
+	public uint AbilityId;
+	public int Level;
+}
