@@ -1,3 +1,34 @@
+using Protocol;
+
+/// <summary>
+/// オプション設定 (セーブデータに持つ)
+/// </summary>
 public class AcOptionData
 {
+	public bool isQuickMode = false;
+	public bool isColorCorrect = false;
+	public bool isPowerSave = false;
+	public bool isRecDefault = false;
+	public float BGMVolume = 1.0f;
+	public float SEVolume = 1.0f;
+	public LanguageType LanguageId;
+
+	// Load が一度済んだら true (テキストの読み込みがこれを待つ)
+	public bool isLoaded = false;
+
+	public void Load()
+	{
+		AcSaveData.LoadOption(this);
+		isLoaded = true;
+	}
+
+	public void Save()
+	{
+		AcSaveData.SaveOption(this);
+	}
+
+	public void ApplyPowerSave()
+	{
+		AcFpsSetter.SetLowPowerMode(isPowerSave);
+	}
 }
