@@ -1,0 +1,138 @@
+// Stands in for the game's server (not rebuilt): a WebSocket endpoint on 127.0.0.1 that reads each
+// PrpgMessage with PrpgSerializer and answers a C2S_X with S2C_X from one in-memory account
+// (GameAccount), and an HTTP server of 004_Cipher/AssetBundles/ on the same port.
+using System;
+using System.IO;
+using System.Net;
+using System.Net.WebSockets;
+using System.Threading;
+using System.Threading.Tasks;
+using Protocol;
+
+namespace StandIn
+{
+	public class GameServer : IDisposable
+	{
+		private readonly HttpListener m_listener = new HttpListener();
+		private readonly string m_assetRoot;
+		private readonly GameAccount m_account;
+		private readonly PrpgSerializer m_serializer = new PrpgSerializer();
+		private readonly object m_lock = new object();
+
+		/// ws://127.0.0.1:port/ (the client's server address)
+		public string Url { get; private set; }
+
+		public GameServer(int aPort, string aAssetRoot)
+		{
+			m_assetRoot = Path.GetFullPath(aAssetRoot);
+			m_account = new GameAccount("http://127.0.0.1:" + aPort + "/");
+			Url = "ws://127.0.0.1:" + aPort + "/";
+			m_listener.Prefixes.Add("http://127.0.0.1:" + aPort + "/");
+			m_listener.Start();
+			Task.Run(_acceptLoop);
+		}
+
+		public void Dispose()
+		{
+			m_listener.Close();
+		}
+
+		public static void Main(string[] aArgs)
+		{
+			if (aArgs.Length < 1)
+			{
+				Console.Error.WriteLine("usage: GameServer PORT [ASSET_BUNDLE_DIR]");
+				Environment.Exit(2);
+			}
+			string assetRoot = aArgs.Length > 1 ? aArgs[1] : Path.Combine("004_Cipher", "AssetBundles");
+			using (GameServer server = new GameServer(int.Parse(aArgs[0]), assetRoot))
+			{
+				Console.WriteLine("game server stand-in on " + server.Url + " (assets from " + server.m_assetRoot + ")");
+				Thread.Sleep(Timeout.Infinite);
+			}
+		}
+
+		private async Task _acceptLoop()
+		{
+			while (m_listener.IsListening)
+			{
+				HttpListenerContext context;
+				try
+				{
+					context = await m_listener.GetContextAsync();
+				}
+				catch (Exception)
+				{
+					return;
+				}
+				if (context.Request.IsWebSocketRequest)
+				{
+					_ = Task.Run(() => _serveSocket(context));
+				}
+				else
+				{
+					_serveFile(context);
+				}
+			}
+		}
+
+		private void _serveFile(HttpListenerContext aContext)
+		{
+			string path = Path.GetFullPath(Path.Combine(m_assetRoot, Uri.UnescapeDataString(aContext.Request.Url.AbsolutePath).TrimStart('/')));
+			if (path.StartsWith(m_assetRoot) && File.Exists(path))
+			{
+				byte[] data = File.ReadAllBytes(path);
+				aContext.Response.ContentLength64 = data.Length;
+				aContext.Response.OutputStream.Write(data, 0, data.Length);
+			}
+			else
+			{
+				aContext.Response.StatusCode = 404;
+			}
+			aContext.Response.Close();
+		}
+
+		private async Task _serveSocket(HttpListenerContext aContext)
+		{
+			WebSocket socket = (await aContext.AcceptWebSocketAsync(null)).WebSocket;
+			byte[] buffer = new byte[16 * 1024];
+			MemoryStream message = new MemoryStream();
+			try
+			{
+				while (socket.State == WebSocketState.Open)
+				{
+					WebSocketReceiveResult result = await socket.ReceiveAsync(new ArraySegment<byte>(buffer), CancellationToken.None);
+					if (result.MessageType == WebSocketMessageType.Close)
+					{
+						await socket.CloseAsync(WebSocketCloseStatus.NormalClosure, string.Empty, CancellationToken.None);
+						break;
+					}
+					message.Write(buffer, 0, result.Count);
+					if (!result.EndOfMessage)
+					{
+						continue;
+					}
+					message.Position = 0;
+					PrpgMessage request = (PrpgMessage)m_serializer.Deserialize(message, null, typeof(PrpgMessage));
+					message.SetLength(0);
+					PrpgMessage answer;
+					lock (m_lock)
+					{
+						answer = m_account.Answer(request);
+					}
+					if (answer == null)
+					{
+						continue;
+					}
+					MemoryStream output = new MemoryStream();
+					m_serializer.Serialize(output, answer);
+					await socket.SendAsync(new ArraySegment<byte>(output.ToArray()), WebSocketMessageType.Binary, true, CancellationToken.None);
+				}
+			}
+			catch (WebSocketException)
+			{
+			}
+			socket.Dispose();
+		}
+	}
+}
