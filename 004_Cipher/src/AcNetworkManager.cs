@@ -497,7 +497,7 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 	public static void RegistNetworkCallbackBuyUserGold(DgNetworkCallbackBuyUserGold aCallback) { RegistNetworkCallback(aCallback); }
 	public static void UnregistNetworkCallbackBuyUserGold(DgNetworkCallbackBuyUserGold aCallback) { UnregistNetworkCallback(aCallback); }
 	public static uint RequestNetworkBuyUserGold(long aUserId, string aShopKeyName, int aGem, int aGold, DgCallbackRequestError aErrorCallback = null)
-	{ return RequestNetwork(new C2S_BuyUserGold { user_id = aUserId, shop_key_name = aShopKeyName, gem = aGem, gold = aGold }, aErrorCallback); }
+	{ return RequestNetwork(new C2S_BuyUserGold { user_id = aUserId, shop_key_name = aShopKeyName, current_gem = aGem, current_gold = aGold }, aErrorCallback); }
 
 	public static void RegistNetworkCallbackBuyUserItem(DgNetworkCallbackBuyUserItem aCallback) { RegistNetworkCallback(aCallback); }
 	public static void UnregistNetworkCallbackBuyUserItem(DgNetworkCallbackBuyUserItem aCallback) { UnregistNetworkCallback(aCallback); }

@@ -1,6 +1,7 @@
 // Stands in for the game's server: the one account it keeps for a run, and the S2C answers built
-// from it. A request changes the account (character, bag, warehouse, job, profile) and the next
-// answers show the change; every other answer is the blank S2C body with the account's shared parts.
+// from it. A request changes the account (character, bag, warehouse, job, profile, facilities,
+// story sequences, quests, message flags) and the next answers show the change; every other answer
+// is the blank S2C body with the account's shared parts.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -19,6 +20,11 @@ namespace StandIn
 		private UserInfo m_user;
 		private readonly List<ItemInfo> m_warehouse = new List<ItemInfo>();
 		private readonly List<JobInfo> m_jobs = new List<JobInfo>();
+		private UserFacilities m_facilities;
+		private readonly List<SequenceData> m_sequences = new List<SequenceData>();
+		private readonly List<SequenceData> m_endSequences = new List<SequenceData>();
+		private readonly List<QuestData> m_quests = new List<QuestData>();
+		private readonly List<int> m_messageFlags = new List<int>();
 		private string m_authTicket = string.Empty;
 		private long m_lastUniqueItemId;
 
@@ -66,13 +72,18 @@ namespace StandIn
 			return answer;
 		}
 
-		/// What a request changes in the account.
+		/// What a request changes in the account, and the answers that list the account's own lists.
 		private ResultCode _apply(object aRequest, object aAnswer)
 		{
 			if (aRequest is C2S_Login)
 			{
 				m_authTicket = Guid.NewGuid().ToString("N");
-				return m_user == null ? RESULT_NOT_EXIST_USER : RESULT_SUCCESS;
+				if (m_user == null)
+				{
+					return RESULT_NOT_EXIST_USER;
+				}
+				((S2C_Login)aAnswer).message_flg_id.AddRange(m_messageFlags);
+				return RESULT_SUCCESS;
 			}
 			if (aRequest is C2S_CreateChara)
 			{
@@ -81,70 +92,92 @@ namespace StandIn
 				m_user.user_id = 1;
 				m_user.name = create.user_name;
 				m_user.level = 1;
+				m_user.user_comment = new UserComment();
 				m_user.job_info = new JobInfo();
 				m_user.job_info.gender_type = create.gender_type;
 				m_user.job_info.level = 1;
 				m_jobs.Add(m_user.job_info);
+				m_facilities = new UserFacilities();
 				return RESULT_SUCCESS;
 			}
 			if (m_user == null)
 			{
 				return RESULT_SUCCESS;
 			}
-			if (aRequest is C2S_BuyUserItem)
+			switch (aRequest)
 			{
-				ItemInfo item = ((C2S_BuyUserItem)aRequest).item_info;
-				item.unique_item_id = ++m_lastUniqueItemId;
-				m_user.bag_item_list.Add(item);
-				((S2C_BuyUserItem)aAnswer).item_info = item;
-			}
-			else if (aRequest is C2S_SaleUserItem)
-			{
-				_move(((C2S_SaleUserItem)aRequest).item_info, m_user.bag_item_list, null);
-			}
-			else if (aRequest is C2S_UpdateUserItem)
-			{
-				C2S_UpdateUserItem update = (C2S_UpdateUserItem)aRequest;
-				foreach (ItemInfo item in update.add_item_info)
-				{
-					item.unique_item_id = ++m_lastUniqueItemId;
-				}
-				_move(update.add_item_info, null, m_user.bag_item_list);
-				_move(update.del_item_info, m_user.bag_item_list, null);
-			}
-			else if (aRequest is C2S_ChangeUserItemBag)
-			{
-				C2S_ChangeUserItemBag change = (C2S_ChangeUserItemBag)aRequest;
-				_move(change.add_item, m_warehouse, m_user.bag_item_list);
-				_move(change.remove_item, m_user.bag_item_list, m_warehouse);
-			}
-			else if (aRequest is C2S_ChangeUserWarehouse)
-			{
-				C2S_ChangeUserWarehouse change = (C2S_ChangeUserWarehouse)aRequest;
-				List<ItemInfo> items = new List<ItemInfo> { change.item_info };
-				_move(items, change.is_get ? m_warehouse : m_user.bag_item_list, change.is_get ? m_user.bag_item_list : m_warehouse);
-			}
-			else if (aRequest is C2S_GetUserItemInfo)
-			{
-				((S2C_GetUserItemInfo)aAnswer).item_info.AddRange(((C2S_GetUserItemInfo)aRequest).in_bag ? m_user.bag_item_list : m_warehouse);
-			}
-			else if (aRequest is C2S_ChangeJob)
-			{
-				int jobId = ((C2S_ChangeJob)aRequest).job_id;
-				JobInfo job = m_jobs.Find(j => j.job_id == jobId);
-				if (job == null)
-				{
-					job = new JobInfo();
-					job.job_id = jobId;
-					job.gender_type = m_user.job_info.gender_type;
-					job.level = 1;
-					m_jobs.Add(job);
-				}
-				m_user.job_info = job;
-			}
-			else if (aRequest is C2S_ChangeUserProfile)
-			{
-				m_user.user_comment = ((C2S_ChangeUserProfile)aRequest).user_comment;
+				case C2S_BuyUserItem buy:
+					buy.item_info.unique_item_id = ++m_lastUniqueItemId;
+					m_user.bag_item_list.Add(buy.item_info);
+					((S2C_BuyUserItem)aAnswer).item_info = buy.item_info;
+					break;
+				case C2S_SaleUserItem sale:
+					_move(sale.item_info, m_user.bag_item_list, null);
+					break;
+				case C2S_UpdateUserItem update:
+					update.add_item_info.ForEach(i => i.unique_item_id = ++m_lastUniqueItemId);
+					_move(update.add_item_info, null, m_user.bag_item_list);
+					_move(update.del_item_info, m_user.bag_item_list, null);
+					break;
+				case C2S_ChangeUserItemBag bag:
+					_move(bag.add_item, m_warehouse, m_user.bag_item_list);
+					_move(bag.remove_item, m_user.bag_item_list, m_warehouse);
+					break;
+				case C2S_ChangeUserWarehouse warehouse:
+					List<ItemInfo> items = new List<ItemInfo> { warehouse.item_info };
+					_move(items, warehouse.is_get ? m_warehouse : m_user.bag_item_list, warehouse.is_get ? m_user.bag_item_list : m_warehouse);
+					break;
+				case C2S_GetUserItemInfo itemInfo:
+					((S2C_GetUserItemInfo)aAnswer).item_info.AddRange(itemInfo.in_bag ? m_user.bag_item_list : m_warehouse);
+					break;
+				case C2S_ChangeJob job:
+					m_user.job_info = m_jobs.Find(j => j.job_id == job.job_id);
+					if (m_user.job_info == null)
+					{
+						m_user.job_info = new JobInfo();
+						m_user.job_info.job_id = job.job_id;
+						m_user.job_info.gender_type = m_jobs[0].gender_type;
+						m_user.job_info.level = 1;
+						m_jobs.Add(m_user.job_info);
+					}
+					break;
+				case C2S_ChangeUserProfile profile:
+					m_user.user_comment = profile.user_comment;
+					break;
+				case C2S_ChangeUserFacilitiesLevel facility:
+					// FACILITIES_TYPE_BLACKSMITH -> black_smith_level
+					string levelName = facility.facilities_type.ToString().Substring("FACILITIES_TYPE_".Length).Replace("_", "").ToLower() + "level";
+					PropertyInfo level = Array.Find(typeof(UserFacilities).GetProperties(), p => p.Name.Replace("_", "") == levelName);
+					if (level != null)
+					{
+						level.SetValue(m_facilities, facility.level);
+					}
+					break;
+				case C2S_ChangeUserSequenceStatus sequence:
+					m_sequences.RemoveAll(d => d.sequence_id == sequence.sequence_data.sequence_id);
+					(sequence.is_clear ? m_endSequences : m_sequences).Add(sequence.sequence_data);
+					break;
+				case C2S_ResetUserSequenceList reset:
+					m_sequences.RemoveAll(d => reset.reset_all || reset.sequence_id.Contains(d.sequence_id));
+					m_endSequences.RemoveAll(d => reset.reset_all || reset.sequence_id.Contains(d.sequence_id));
+					break;
+				case C2S_GetUserSequenceList _:
+					((S2C_GetUserSequenceList)aAnswer).sequence_data.AddRange(m_sequences);
+					break;
+				case C2S_GetUserEndSequenceList _:
+					((S2C_GetUserEndSequenceList)aAnswer).sequence_data.AddRange(m_endSequences);
+					break;
+				case C2S_ChangeUserQuestStatus quest:
+					m_quests.RemoveAll(q => q.quest_id == quest.quest_data.quest_id);
+					m_quests.Add(quest.quest_data);
+					break;
+				case C2S_GetUserQuestList _:
+					((S2C_GetUserQuestList)aAnswer).quest_data.AddRange(m_quests);
+					break;
+				case C2S_ChangeUserMessageFlg flag:
+					m_messageFlags.RemoveAll(f => flag.remove_message_flg_ids.Contains(f));
+					m_messageFlags.AddRange(flag.message_flg_ids);
+					break;
 			}
 			return RESULT_SUCCESS;
 		}
@@ -165,7 +198,7 @@ namespace StandIn
 			}
 		}
 
-		/// The parts every answer shares with the account: its user info, jobs, ids, ticket, time, asset address.
+		/// The parts every answer shares with the account: user info, facilities, jobs, ids, ticket, time, asset address.
 		private void _fillShared(object aAnswer)
 		{
 			foreach (PropertyInfo property in aAnswer.GetType().GetProperties())
@@ -181,6 +214,10 @@ namespace StandIn
 				if (property.PropertyType == typeof(UserInfo))
 				{
 					property.SetValue(aAnswer, m_user);
+				}
+				else if (property.PropertyType == typeof(UserFacilities))
+				{
+					property.SetValue(aAnswer, m_facilities);
 				}
 				else if (property.Name == "user_id" && property.PropertyType == typeof(long) && m_user != null)
 				{
