@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using ProtoBuf;
 using Protocol;
 
@@ -155,7 +156,7 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 		m_forceLoginCallback = aConnectionErrorCallbackForceLogin;
 		m_resumeBeginCallback = aConnectionErrorCallbackResumeBegin;
 		m_resumeEndCallback = aConnectionErrorCallbackResumeEnd;
-		if (!m_enableUseServer || (aUrl == m_url && (m_webSocket.IsOpen || !m_webSocket.IsLost)))
+		if (!m_enableUseServer || (aUrl == m_url && m_webSocket.IsRunning))
 		{
 			return;
 		}
@@ -452,7 +453,14 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 		object body = property.GetValue(aMessage);
 		foreach (Delegate callback in callbackList.ToArray())
 		{
-			callback.DynamicInvoke(receiveHeader, body);
+			try
+			{
+				callback.DynamicInvoke(receiveHeader, body);
+			}
+			catch (TargetInvocationException e)
+			{
+				ExceptionDispatchInfo.Capture(e.InnerException).Throw();
+			}
 		}
 	}
 

@@ -26,9 +26,15 @@ public class AcNetworkWebSocketManager
 		return s_current != null && s_current.IsOpen;
 	}
 
+	/// 接続中か, 接続している
+	public bool IsRunning
+	{
+		get { return m_connectTask != null && !m_connectTask.IsCompleted; }
+	}
+
 	public bool IsOpen
 	{
-		get { return m_socket != null && m_socket.State == WebSocketState.Open && !m_connectTask.IsCompleted; }
+		get { return IsRunning && m_socket.State == WebSocketState.Open; }
 	}
 
 	/// 接続に失敗したか, 切れた
@@ -46,7 +52,7 @@ public class AcNetworkWebSocketManager
 		CancellationTokenSource cancel = new CancellationTokenSource();
 		m_socket = socket;
 		m_cancel = cancel;
-		m_connectTask = Task.Run(() => _run(socket, new Uri(aUrl), aTimeOut, cancel.Token));
+		m_connectTask = Task.Run(() => _run(socket, aUrl, aTimeOut, cancel.Token));
 	}
 
 	public void Send(byte[] aData)
@@ -77,14 +83,14 @@ public class AcNetworkWebSocketManager
 		while (m_receiveQueue.TryDequeue(out dummy)) { }
 	}
 
-	private async Task _run(ClientWebSocket aSocket, Uri aUri, float aTimeOut, CancellationToken aToken)
+	private async Task _run(ClientWebSocket aSocket, string aUrl, float aTimeOut, CancellationToken aToken)
 	{
 		try
 		{
 			using (CancellationTokenSource timeout = CancellationTokenSource.CreateLinkedTokenSource(aToken))
 			{
 				timeout.CancelAfter(TimeSpan.FromSeconds(aTimeOut));
-				await aSocket.ConnectAsync(aUri, timeout.Token);
+				await aSocket.ConnectAsync(new Uri(aUrl), timeout.Token);
 			}
 			byte[] buffer = new byte[16 * 1024];
 			MemoryStream message = new MemoryStream();
