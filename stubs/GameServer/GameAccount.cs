@@ -4,6 +4,7 @@
 // is the blank S2C body with the account's shared parts.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using Protocol;
 
@@ -17,6 +18,7 @@ namespace StandIn
 		private static readonly Dictionary<PrpgMessageID, PropertyInfo> s_bodyProperty = new Dictionary<PrpgMessageID, PropertyInfo>();
 
 		private readonly string m_assetUrl;
+		private readonly S2C_GetAssetServerInfo m_assetInfo = new S2C_GetAssetServerInfo();
 		private UserInfo m_user;
 		private readonly List<ItemInfo> m_warehouse = new List<ItemInfo>();
 		private readonly List<JobInfo> m_jobs = new List<JobInfo>();
@@ -40,9 +42,23 @@ namespace StandIn
 			}
 		}
 
-		public GameAccount(string aAssetUrl)
+		/// aAssetInfoFile: optional lines "field=value" for S2C_GetAssetServerInfo (the master bundle's
+		/// master_req_file_path, master_file_name, master_version), written by whoever lays out the bundles.
+		public GameAccount(string aAssetUrl, string aAssetInfoFile)
 		{
 			m_assetUrl = aAssetUrl;
+			if (File.Exists(aAssetInfoFile))
+			{
+				foreach (string line in File.ReadAllLines(aAssetInfoFile))
+				{
+					int separator = line.IndexOf('=');
+					PropertyInfo property = separator < 0 ? null : typeof(S2C_GetAssetServerInfo).GetProperty(line.Substring(0, separator).Trim());
+					if (property != null)
+					{
+						property.SetValue(m_assetInfo, Convert.ChangeType(line.Substring(separator + 1).Trim(), property.PropertyType));
+					}
+				}
+			}
 		}
 
 		/// S2C_X (id + 1) for a C2S_X (odd id); null for anything else.
@@ -75,6 +91,14 @@ namespace StandIn
 		/// What a request changes in the account, and the answers that list the account's own lists.
 		private ResultCode _apply(object aRequest, object aAnswer)
 		{
+			if (aRequest is C2S_GetAssetServerInfo)
+			{
+				S2C_GetAssetServerInfo info = (S2C_GetAssetServerInfo)aAnswer;
+				info.master_req_file_path = m_assetInfo.master_req_file_path;
+				info.master_file_name = m_assetInfo.master_file_name;
+				info.master_version = m_assetInfo.master_version;
+				return RESULT_SUCCESS;
+			}
 			if (aRequest is C2S_Login)
 			{
 				m_authTicket = Guid.NewGuid().ToString("N");

@@ -1,6 +1,7 @@
 // Stands in for the game's server (not rebuilt): a WebSocket endpoint on 127.0.0.1 that reads each
 // PrpgMessage with PrpgSerializer and answers a C2S_X with S2C_X from one in-memory account
-// (GameAccount), and an HTTP server of 004_Cipher/AssetBundles/ on the same port.
+// (GameAccount), and an HTTP server of 004_Cipher/AssetBundles/ on the same port under
+// /asset_bundle/ (the client takes its base address from the part before "asset_bundle").
 using System;
 using System.IO;
 using System.Net;
@@ -13,6 +14,8 @@ namespace StandIn
 {
 	public class GameServer : IDisposable
 	{
+		private const string ASSET_PATH = "asset_bundle";
+
 		private readonly HttpListener m_listener = new HttpListener();
 		private readonly string m_assetRoot;
 		private readonly GameAccount m_account;
@@ -25,7 +28,7 @@ namespace StandIn
 		public GameServer(int aPort, string aAssetRoot)
 		{
 			m_assetRoot = Path.GetFullPath(aAssetRoot);
-			m_account = new GameAccount("http://127.0.0.1:" + aPort + "/");
+			m_account = new GameAccount("http://127.0.0.1:" + aPort + "/" + ASSET_PATH, Path.Combine(m_assetRoot, "asset_server_info.txt"));
 			Url = "ws://127.0.0.1:" + aPort + "/";
 			m_listener.Prefixes.Add("http://127.0.0.1:" + aPort + "/");
 			m_listener.Start();
@@ -78,8 +81,9 @@ namespace StandIn
 
 		private void _serveFile(HttpListenerContext aContext)
 		{
-			string path = Path.GetFullPath(Path.Combine(m_assetRoot, Uri.UnescapeDataString(aContext.Request.Url.AbsolutePath).TrimStart('/')));
-			if (path.StartsWith(m_assetRoot) && File.Exists(path))
+			string request = Uri.UnescapeDataString(aContext.Request.Url.AbsolutePath).TrimStart('/');
+			string path = Path.GetFullPath(Path.Combine(m_assetRoot, request.Substring(Math.Min(request.Length, ASSET_PATH.Length)).TrimStart('/')));
+			if (request.StartsWith(ASSET_PATH + "/") && path.StartsWith(m_assetRoot) && File.Exists(path))
 			{
 				byte[] data = File.ReadAllBytes(path);
 				aContext.Response.ContentLength64 = data.Length;

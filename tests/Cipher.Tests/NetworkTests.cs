@@ -75,7 +75,7 @@ public class NetworkTests : IDisposable
 				RunUntil(() => info != null);
 				Assert.Equal(requestId, header.RequestId);
 				Assert.Equal(0, (int)header.Header.result_code);
-				Assert.Equal("http://127.0.0.1:" + port + "/", info.url);
+				Assert.Equal("http://127.0.0.1:" + port + "/asset_bundle", info.url);
 			}
 			finally
 			{
