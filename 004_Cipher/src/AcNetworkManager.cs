@@ -361,7 +361,7 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 
 	private uint _request(IExtensible aBody, DgCallbackRequestError aErrorCallback)
 	{
-		if (!m_enableUseServer)
+		if (!m_enableUseServer && !m_isDebugMode)
 		{
 			return 0;
 		}

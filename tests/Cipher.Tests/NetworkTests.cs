@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
@@ -165,5 +166,28 @@ public class NetworkTests : IDisposable
 
 		m_resume(false);
 		Assert.True(isFailed);
+	}
+
+	[Fact]
+	public void InDebugModeARequestIsAnsweredBlankWithoutAServer()
+	{
+		m_manager.SetDebugMode(true);
+		AcReceiveHeader header = null;
+		S2C_StartStage answer = null;
+		AcNetworkManager.DgNetworkCallbackStartStage callback = (aHeader, aData) => { header = aHeader; answer = aData; return ENetworkReceiveCallbackResult.SUCCESS; };
+		AcNetworkManager.RegistNetworkCallbackStartStage(callback);
+		try
+		{
+			Assert.True(AcNetworkManager.IsReady());
+			uint requestId = AcNetworkManager.RequestNetworkStartStage(1, 1, 1, 1, 1, new List<long>(), new List<ItemInfo>(), 0, true, 0, new List<ItemInfo>());
+			m_manager.Update();
+			Assert.NotNull(answer);
+			Assert.Equal(requestId, header.RequestId);
+			Assert.Equal(0, (int)header.Header.result_code);
+		}
+		finally
+		{
+			AcNetworkManager.UnregistNetworkCallbackStartStage(callback);
+		}
 	}
 }
