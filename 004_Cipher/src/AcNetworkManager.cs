@@ -162,7 +162,7 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 		}
 		m_url = aUrl;
 		m_reconnectCount = 0;
-		m_webSocket.Connect(m_url, m_timeOut, m_isEnablePing);
+		_connect();
 	}
 
 	public bool IsEnableUseServer()
@@ -210,7 +210,7 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 		else
 		{
 			m_reconnectCount = 0;
-			m_webSocket.Connect(m_url, m_timeOut, m_isEnablePing);
+			_connect();
 		}
 	}
 
@@ -306,6 +306,12 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 		}
 		m_reconnectCount++;
 		m_reconnectTime = aNow + 1.0;
+		_connect();
+	}
+
+	/// つなぎ直したら送信中のものは全部送り直す
+	private void _connect()
+	{
 		foreach (Request request in m_requestList)
 		{
 			request.m_isSent = false;
