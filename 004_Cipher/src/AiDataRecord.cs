@@ -1,0 +1,6 @@
+/// <summary>
+/// マスターデータのレコードの基底クラス
+/// </summary>
+public class AiDataRecord
+{
+}
