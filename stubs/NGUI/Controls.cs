@@ -21,7 +21,7 @@ public class UIButtonColor : UIWidgetContainer
 	{
 		get {
 			if (!m_hasDefault) {
-				UIWidget widget = GetComponent<UIWidget>();
+				UIWidget widget = NGUITools.Held<UIWidget>(gameObject);
 				m_defaultColor = widget != null ? widget.color : Color.white;
 				m_hasDefault = true;
 			}
@@ -44,11 +44,11 @@ public class UIButton : UIButtonColor
 	{
 		get {
 			if (!enabled) return false;
-			Collider c = GetComponent<Collider>();
+			Collider c = NGUITools.Held<Collider>(gameObject);
 			return c != null ? c.enabled : m_isEnabled;
 		}
 		set {
-			Collider c = GetComponent<Collider>();
+			Collider c = NGUITools.Held<Collider>(gameObject);
 			if (c != null) c.enabled = value;
 			m_isEnabled = value;
 			UpdateColor(value, false);
@@ -58,7 +58,7 @@ public class UIButton : UIButtonColor
 	// Colours the widget as an enabled or disabled button; nothing is faded, so both ways are at once.
 	public void UpdateColor(bool aShouldBeEnabled = true, bool aImmediate = false)
 	{
-		UIWidget widget = GetComponent<UIWidget>();
+		UIWidget widget = NGUITools.Held<UIWidget>(gameObject);
 		if (widget != null) widget.color = aShouldBeEnabled ? defaultColor : disabledColor;
 	}
 
@@ -191,7 +191,7 @@ public class UIDraggablePanel : MonoBehaviour
 	public UIPanel panel
 	{
 		get {
-			UIPanel p = GetComponent<UIPanel>();
+			UIPanel p = NGUITools.Held<UIPanel>(gameObject);
 			return p != null ? p : gameObject.AddComponent<UIPanel>();
 		}
 	}

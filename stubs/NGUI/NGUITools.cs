@@ -4,6 +4,14 @@ using UnityEngine;
 
 public static class NGUITools
 {
+	// The component of that type the object holds, or null: unlike GetComponent, it never adds one
+	// to an instance of a blank prefab.
+	internal static T Held<T>(GameObject aObject) where T : class
+	{
+		T[] all = aObject.GetComponents<T>();
+		return all.Length > 0 ? all[0] : null;
+	}
+
 	// Tells the widgets under the object that their parent has changed.
 	public static void MarkParentAsChanged(GameObject aObject)
 	{

@@ -108,12 +108,12 @@ public class TweenAlpha : UITweener
 	public float alpha
 	{
 		get {
-			UIRect rect = GetComponent<UIRect>();
+			UIRect rect = NGUITools.Held<UIRect>(gameObject);
 			return rect != null ? rect.alpha : m_alpha;
 		}
 		set {
 			m_alpha = value;
-			UIRect rect = GetComponent<UIRect>();
+			UIRect rect = NGUITools.Held<UIRect>(gameObject);
 			if (rect != null) rect.alpha = value;
 		}
 	}
@@ -131,12 +131,12 @@ public class TweenColor : UITweener
 	public Color color
 	{
 		get {
-			UIWidget widget = GetComponent<UIWidget>();
+			UIWidget widget = NGUITools.Held<UIWidget>(gameObject);
 			return widget != null ? widget.color : m_color;
 		}
 		set {
 			m_color = value;
-			UIWidget widget = GetComponent<UIWidget>();
+			UIWidget widget = NGUITools.Held<UIWidget>(gameObject);
 			if (widget != null) widget.color = value;
 		}
 	}

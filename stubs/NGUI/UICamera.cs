@@ -5,6 +5,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
+[RequireComponent(typeof(Camera))]
 public class UICamera : MonoBehaviour
 {
 	public static List<UICamera> list = new List<UICamera>();
@@ -37,7 +38,7 @@ public class UICamera : MonoBehaviour
 		if (camera == null) return null;
 		GameObject target = GameObject.Find(aName);
 		if (target == null || !target.activeInHierarchy) return null;
-		Collider c = target.GetComponent<Collider>();
+		Collider c = NGUITools.Held<Collider>(target);
 		if (c != null && !c.enabled) return null;
 		currentCamera = camera.GetComponent<Camera>();
 		hoveredObject = target;
@@ -59,7 +60,7 @@ public class UICamera : MonoBehaviour
 	public static bool Type(string aName, string aText)
 	{
 		GameObject target = Target(aName);
-		UIInput input = target != null ? target.GetComponent<UIInput>() : null;
+		UIInput input = target != null ? NGUITools.Held<UIInput>(target) : null;
 		if (input == null || !input.enabled) return false;
 		input.value = aText;
 		input.Submit();

@@ -13,7 +13,7 @@ public abstract class UIRect : MonoBehaviour
 	internal static UIPanel FindPanel(Transform aFrom)
 	{
 		for (Transform t = aFrom; t != null; t = t.parent) {
-			UIPanel panel = t.GetComponent<UIPanel>();
+			UIPanel panel = NGUITools.Held<UIPanel>(t.gameObject);
 			if (panel != null) return panel;
 		}
 		return null;
