@@ -1,0 +1,265 @@
+// Stands in for the game's server: the one account it keeps for a run, and the S2C answers built
+// from it. A request changes the account (character, bag, warehouse, job, profile, facilities,
+// story sequences, quests, message flags) and the next answers show the change; every other answer
+// is the blank S2C body with the account's shared parts.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using Protocol;
+
+namespace StandIn
+{
+	public class GameAccount
+	{
+		private const ResultCode RESULT_SUCCESS = (ResultCode)0;
+		private const ResultCode RESULT_NOT_EXIST_USER = (ResultCode)10;
+
+		private static readonly Dictionary<PrpgMessageID, PropertyInfo> s_bodyProperty = new Dictionary<PrpgMessageID, PropertyInfo>();
+
+		private readonly string m_assetUrl;
+		private readonly S2C_GetAssetServerInfo m_assetInfo = new S2C_GetAssetServerInfo();
+		private UserInfo m_user;
+		private readonly List<ItemInfo> m_warehouse = new List<ItemInfo>();
+		private readonly List<JobInfo> m_jobs = new List<JobInfo>();
+		private UserFacilities m_facilities;
+		private readonly List<SequenceData> m_sequences = new List<SequenceData>();
+		private readonly List<SequenceData> m_endSequences = new List<SequenceData>();
+		private readonly List<QuestData> m_quests = new List<QuestData>();
+		private readonly List<int> m_messageFlags = new List<int>();
+		private string m_authTicket = string.Empty;
+		private long m_lastUniqueItemId;
+
+		static GameAccount()
+		{
+			foreach (PropertyInfo property in typeof(PrpgMessage).GetProperties())
+			{
+				int id;
+				if (property.Name.StartsWith("msg_") && int.TryParse(property.Name.Substring(4), out id))
+				{
+					s_bodyProperty[(PrpgMessageID)id] = property;
+				}
+			}
+		}
+
+		/// aAssetInfoFile: optional lines "field=value" for S2C_GetAssetServerInfo (the master bundle's
+		/// master_req_file_path, master_file_name, master_version), written by whoever lays out the bundles.
+		public GameAccount(string aAssetUrl, string aAssetInfoFile)
+		{
+			m_assetUrl = aAssetUrl;
+			if (File.Exists(aAssetInfoFile))
+			{
+				foreach (string line in File.ReadAllLines(aAssetInfoFile))
+				{
+					int separator = line.IndexOf('=');
+					PropertyInfo property = separator < 0 ? null : typeof(S2C_GetAssetServerInfo).GetProperty(line.Substring(0, separator).Trim());
+					if (property != null)
+					{
+						property.SetValue(m_assetInfo, Convert.ChangeType(line.Substring(separator + 1).Trim(), property.PropertyType));
+					}
+				}
+			}
+		}
+
+		/// S2C_X (id + 1) for a C2S_X (odd id); null for anything else.
+		public PrpgMessage Answer(PrpgMessage aRequest)
+		{
+			PropertyInfo requestProperty;
+			PropertyInfo answerProperty;
+			if ((int)aRequest.msg_id % 2 == 0
+				|| !s_bodyProperty.TryGetValue(aRequest.msg_id, out requestProperty)
+				|| !s_bodyProperty.TryGetValue(aRequest.msg_id + 1, out answerProperty))
+			{
+				return null;
+			}
+			object answerBody = Activator.CreateInstance(answerProperty.PropertyType);
+			ResultCode result = _apply(requestProperty.GetValue(aRequest), answerBody);
+			_fillShared(answerBody);
+
+			PrpgMessage answer = new PrpgMessage();
+			answer.msg_id = aRequest.msg_id + 1;
+			answerProperty.SetValue(answer, answerBody);
+			answer.session_info = new SessionInfo();
+			answer.session_info.user_id = m_user == null ? 0 : (ulong)m_user.user_id;
+			answer.session_info.request_id = aRequest.session_info == null ? 0 : aRequest.session_info.request_id;
+			answer.session_info.header = new S2C_Header();
+			answer.session_info.header.result_code = result;
+			answer.session_info.header.result_message = string.Empty;
+			return answer;
+		}
+
+		/// What a request changes in the account, and the answers that list the account's own lists.
+		private ResultCode _apply(object aRequest, object aAnswer)
+		{
+			if (aRequest is C2S_GetAssetServerInfo)
+			{
+				S2C_GetAssetServerInfo info = (S2C_GetAssetServerInfo)aAnswer;
+				info.master_req_file_path = m_assetInfo.master_req_file_path;
+				info.master_file_name = m_assetInfo.master_file_name;
+				info.master_version = m_assetInfo.master_version;
+				return RESULT_SUCCESS;
+			}
+			if (aRequest is C2S_Login)
+			{
+				m_authTicket = Guid.NewGuid().ToString("N");
+				if (m_user == null)
+				{
+					return RESULT_NOT_EXIST_USER;
+				}
+				((S2C_Login)aAnswer).message_flg_id.AddRange(m_messageFlags);
+				return RESULT_SUCCESS;
+			}
+			if (aRequest is C2S_CreateChara)
+			{
+				C2S_CreateChara create = (C2S_CreateChara)aRequest;
+				m_user = new UserInfo();
+				m_user.user_id = 1;
+				m_user.name = create.user_name;
+				m_user.level = 1;
+				m_user.user_comment = new UserComment();
+				m_user.job_info = new JobInfo();
+				m_user.job_info.gender_type = create.gender_type;
+				m_user.job_info.level = 1;
+				m_jobs.Add(m_user.job_info);
+				m_facilities = new UserFacilities();
+				return RESULT_SUCCESS;
+			}
+			if (m_user == null)
+			{
+				return RESULT_SUCCESS;
+			}
+			switch (aRequest)
+			{
+				case C2S_BuyUserItem buy:
+					buy.item_info.unique_item_id = ++m_lastUniqueItemId;
+					m_user.bag_item_list.Add(buy.item_info);
+					((S2C_BuyUserItem)aAnswer).item_info = buy.item_info;
+					break;
+				case C2S_SaleUserItem sale:
+					_move(sale.item_info, m_user.bag_item_list, null);
+					break;
+				case C2S_UpdateUserItem update:
+					update.add_item_info.ForEach(i => i.unique_item_id = ++m_lastUniqueItemId);
+					_move(update.add_item_info, null, m_user.bag_item_list);
+					_move(update.del_item_info, m_user.bag_item_list, null);
+					break;
+				case C2S_ChangeUserItemBag bag:
+					_move(bag.add_item, m_warehouse, m_user.bag_item_list);
+					_move(bag.remove_item, m_user.bag_item_list, m_warehouse);
+					break;
+				case C2S_ChangeUserWarehouse warehouse:
+					List<ItemInfo> items = new List<ItemInfo> { warehouse.item_info };
+					_move(items, warehouse.is_get ? m_warehouse : m_user.bag_item_list, warehouse.is_get ? m_user.bag_item_list : m_warehouse);
+					break;
+				case C2S_GetUserItemInfo itemInfo:
+					((S2C_GetUserItemInfo)aAnswer).item_info.AddRange(itemInfo.in_bag ? m_user.bag_item_list : m_warehouse);
+					break;
+				case C2S_ChangeJob job:
+					m_user.job_info = m_jobs.Find(j => j.job_id == job.job_id);
+					if (m_user.job_info == null)
+					{
+						m_user.job_info = new JobInfo();
+						m_user.job_info.job_id = job.job_id;
+						m_user.job_info.gender_type = m_jobs[0].gender_type;
+						m_user.job_info.level = 1;
+						m_jobs.Add(m_user.job_info);
+					}
+					break;
+				case C2S_ChangeUserProfile profile:
+					m_user.user_comment = profile.user_comment;
+					break;
+				case C2S_ChangeUserFacilitiesLevel facility:
+					// FACILITIES_TYPE_BLACKSMITH -> black_smith_level
+					string levelName = facility.facilities_type.ToString().Substring("FACILITIES_TYPE_".Length).Replace("_", "").ToLower() + "level";
+					PropertyInfo level = Array.Find(typeof(UserFacilities).GetProperties(), p => p.Name.Replace("_", "") == levelName);
+					if (level != null)
+					{
+						level.SetValue(m_facilities, facility.level);
+					}
+					break;
+				case C2S_ChangeUserSequenceStatus sequence:
+					m_sequences.RemoveAll(d => d.sequence_id == sequence.sequence_data.sequence_id);
+					(sequence.is_clear ? m_endSequences : m_sequences).Add(sequence.sequence_data);
+					break;
+				case C2S_ResetUserSequenceList reset:
+					m_sequences.RemoveAll(d => reset.reset_all || reset.sequence_id.Contains(d.sequence_id));
+					m_endSequences.RemoveAll(d => reset.reset_all || reset.sequence_id.Contains(d.sequence_id));
+					break;
+				case C2S_GetUserSequenceList _:
+					((S2C_GetUserSequenceList)aAnswer).sequence_data.AddRange(m_sequences);
+					break;
+				case C2S_GetUserEndSequenceList _:
+					((S2C_GetUserEndSequenceList)aAnswer).sequence_data.AddRange(m_endSequences);
+					break;
+				case C2S_ChangeUserQuestStatus quest:
+					m_quests.RemoveAll(q => q.quest_id == quest.quest_data.quest_id);
+					m_quests.Add(quest.quest_data);
+					break;
+				case C2S_GetUserQuestList _:
+					((S2C_GetUserQuestList)aAnswer).quest_data.AddRange(m_quests);
+					break;
+				case C2S_ChangeUserMessageFlg flag:
+					m_messageFlags.RemoveAll(f => flag.remove_message_flg_ids.Contains(f));
+					m_messageFlags.AddRange(flag.message_flg_ids);
+					break;
+			}
+			return RESULT_SUCCESS;
+		}
+
+		/// Moves items (by unique id) out of aFrom (if any) into aTo (if any).
+		private static void _move(List<ItemInfo> aItems, List<ItemInfo> aFrom, List<ItemInfo> aTo)
+		{
+			foreach (ItemInfo item in aItems)
+			{
+				if (aFrom != null)
+				{
+					aFrom.RemoveAll(i => i.unique_item_id == item.unique_item_id);
+				}
+				if (aTo != null)
+				{
+					aTo.Add(item);
+				}
+			}
+		}
+
+		/// The parts every answer shares with the account: user info, facilities, jobs, ids, ticket, time, asset address.
+		private void _fillShared(object aAnswer)
+		{
+			foreach (PropertyInfo property in aAnswer.GetType().GetProperties())
+			{
+				if (property.PropertyType == typeof(List<JobInfo>))
+				{
+					((List<JobInfo>)property.GetValue(aAnswer)).AddRange(m_jobs);
+				}
+				if (!property.CanWrite)
+				{
+					continue;
+				}
+				if (property.PropertyType == typeof(UserInfo))
+				{
+					property.SetValue(aAnswer, m_user);
+				}
+				else if (property.PropertyType == typeof(UserFacilities))
+				{
+					property.SetValue(aAnswer, m_facilities);
+				}
+				else if (property.Name == "user_id" && property.PropertyType == typeof(long) && m_user != null)
+				{
+					property.SetValue(aAnswer, m_user.user_id);
+				}
+				else if (property.Name == "auth_ticket")
+				{
+					property.SetValue(aAnswer, m_authTicket);
+				}
+				else if (property.Name == "server_unix_time")
+				{
+					property.SetValue(aAnswer, (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds());
+				}
+				else if (property.Name == "url")
+				{
+					property.SetValue(aAnswer, m_assetUrl);
+				}
+			}
+		}
+	}
+}
