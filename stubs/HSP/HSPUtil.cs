@@ -57,7 +57,7 @@ public class HSPUiUri {
 
 	internal HSPUiUri(string action) { m_action = action; }
 
-	public string Action { get { return m_action; } }
+	internal string Action { get { return m_action; } }
 
 	public void SetParameter(string key, string value) { m_parameters[key] = value; }
 

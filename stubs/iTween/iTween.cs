@@ -109,7 +109,9 @@ public class iTween : MonoBehaviour {
 			m_to = EndValue(m_args, m_from, "scale");
 			break;
 		case Kind.Rotate:
-			m_to = EndValue(m_args, m_from, "rotation");
+			// Each angle turns the short way round.
+			Vector3 to = EndValue(m_args, m_from, "rotation");
+			m_to = new Vector3(m_from.x + Mathf.DeltaAngle(m_from.x, to.x), m_from.y + Mathf.DeltaAngle(m_from.y, to.y), m_from.z + Mathf.DeltaAngle(m_from.z, to.z));
 			break;
 		}
 	}
