@@ -1,17 +1,16 @@
 // Small working replacement of the EasySave save-file library: each value is written to a file of
-// its own in saveFolder. With encryptionOn the file is AES-encrypted with a key made from
-// encryptionPassword (SHA-256 of its text) and a fresh IV at the start of the file. Loading a file
-// that does not exist gives the type's default value.
+// its own in the engine's Application.persistentDataPath. With encryptionOn the file is
+// AES-encrypted with a key made from encryptionPassword (SHA-256 of its text) and a fresh IV at the
+// start of the file. Loading a file that does not exist gives the type's default value.
 using System;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
+using UnityEngine;
 
 public static class EasySave {
 	public static bool encryptionOn;
 	public static string encryptionPassword = string.Empty;
-	/// <summary>Where the files go: a folder of the library's own in the user's local data.</summary>
-	public static string saveFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "EasySave");
 
 	public static void saveInt(int value, string fileName) { Write(fileName, w => w.Write(value)); }
 	public static void saveLong(long value, string fileName) { Write(fileName, w => w.Write(value)); }
@@ -60,7 +59,7 @@ public static class EasySave {
 
 	public static void deleteFile(string fileName) { File.Delete(FilePath(fileName)); }
 
-	private static string FilePath(string fileName) { return Path.Combine(saveFolder, fileName); }
+	private static string FilePath(string fileName) { return Path.Combine(Application.persistentDataPath, fileName); }
 
 	private static void Write(string fileName, Action<BinaryWriter> write) {
 		MemoryStream ms = new MemoryStream();
@@ -77,7 +76,6 @@ public static class EasySave {
 				cipher.CopyTo(data, aes.IV.Length);
 			}
 		}
-		Directory.CreateDirectory(saveFolder);
 		File.WriteAllBytes(FilePath(fileName), data);
 	}
 
