@@ -79,4 +79,11 @@ public class Localization : MonoBehaviour
 		m_language = aLanguage;
 		m_dictionary = aDictionary;
 	}
+
+	// The text of a key in the current language; the key itself where it has none.
+	public string Get(string key)
+	{
+		string value;
+		return m_dictionary.TryGetValue(key, out value) ? value : key;
+	}
 }
