@@ -1,3 +1,10 @@
-public class Util
+/// <summary>
+/// 文字列の小さな判定
+/// </summary>
+public static class Util
 {
+	public static bool IsNullOrWhiteSpace(string aText)
+	{
+		return string.IsNullOrWhiteSpace(aText);
+	}
 }
