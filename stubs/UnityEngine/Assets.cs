@@ -68,6 +68,10 @@ namespace UnityEngine {
 		public float GetFloat(string name) => m_props.TryGetValue(name, out object v) ? (float)v : 0f;
 		public void SetTexture(string name, Texture t) { if (name == "_MainTex") mainTexture = t; else m_props[name] = t; }
 		public Texture GetTexture(string name) => name == "_MainTex" ? mainTexture : m_props.TryGetValue(name, out object v) ? (Texture)v : null;
+		public void CopyPropertiesFromMaterial(Material m) {
+			shader = m.shader; color = m.color; mainTexture = m.mainTexture;
+			foreach (var kv in m.m_props) m_props[kv.Key] = kv.Value;
+		}
 		public bool HasProperty(string name) => name == "_Color" || name == "_MainTex" || m_props.ContainsKey(name);
 	}
 	public class Mesh : Object {
@@ -165,7 +169,10 @@ namespace UnityEngine {
 			m_task = Fetch(url, postData);
 		}
 		static async Task<byte[]> Fetch(string url, byte[] postData) {
-			if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase)) return await System.IO.File.ReadAllBytesAsync(new Uri(url).LocalPath);
+			if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase)) {
+				string path = new Uri(url).LocalPath;
+				return Directory.Exists(path) ? new byte[0] : await System.IO.File.ReadAllBytesAsync(path);
+			}
 			HttpResponseMessage r = postData == null ? await s_http.GetAsync(url) : await s_http.PostAsync(url, new ByteArrayContent(postData));
 			r.EnsureSuccessStatusCode();
 			return await r.Content.ReadAsByteArrayAsync();

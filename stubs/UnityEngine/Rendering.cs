@@ -21,6 +21,8 @@ namespace UnityEngine {
 		public RenderTexture targetTexture { get; set; }
 		public float aspect => (float)Screen.width / Screen.height;
 		public Rect pixelRect => new Rect(0, 0, Screen.width, Screen.height);
+		public int pixelWidth => Screen.width;
+		public int pixelHeight => Screen.height;
 		public void Render() { }
 
 		// Screen: pixels, origin bottom left. Viewport: 0..1. A perspective camera projects through fieldOfView.
@@ -85,6 +87,7 @@ namespace UnityEngine {
 		public float startSpeed { get; set; }
 		public float startSize { get; set; } = 1f;
 		public float startLifetime { get; set; } = 1f;
+		public float startRotation { get; set; }
 		public Color startColor { get; set; } = Color.white;
 		public float playbackSpeed { get; set; } = 1f;
 		public bool enableEmission { get; set; } = true;
