@@ -1,12 +1,12 @@
 using System.Threading;
 
 /// <summary>
-/// LcThreadPool に積んだ仕事一つ分. 終わったら IsComplete が true.
+/// LcThreadPool に積んだ1件の処理。IsComplete をメインスレッドからポーリングする
 /// </summary>
 public class LcThreadWork
 {
-	private readonly WaitCallback m_callback;
-	private readonly object m_state;
+	private WaitCallback m_callback;
+	private object m_state;
 	private volatile bool m_isComplete = false;
 
 	public LcThreadWork(WaitCallback aCallback, object aState)
@@ -20,7 +20,7 @@ public class LcThreadWork
 		return m_isComplete;
 	}
 
-	internal void Execute(object aUnused)
+	public void Execute(object aUnused)
 	{
 		try
 		{
@@ -28,8 +28,7 @@ public class LcThreadWork
 		}
 		catch (System.Exception e)
 		{
-			// 仕事の中の例外は記録して、待っている側は止めない
-			LcLogger.Error("LcThreadWork: " + e);
+			LcLogger.Error("[LcThreadWork] " + e, 1);
 		}
 		finally
 		{
