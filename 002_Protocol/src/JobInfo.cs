@@ -54,6 +54,13 @@ namespace Protocol {
       get { return _shield_unique_id; }
       set { _shield_unique_id = value; }
     }
+    private int _color_no;
+    [global::ProtoBuf.ProtoMember(7, IsRequired = true, Name=@"color_no", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int color_no
+    {
+      get { return _color_no; }
+      set { _color_no = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

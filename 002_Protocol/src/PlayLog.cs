@@ -135,6 +135,13 @@ namespace Protocol {
     /// Holds fields with unknown tags, so a message from a newer peer keeps them and writes them
     /// back out when it is reserialized.
     /// </summary>
+    private int _gain_gold_from_ability;
+    [global::ProtoBuf.ProtoMember(17, IsRequired = true, Name=@"gain_gold_from_ability", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int gain_gold_from_ability
+    {
+      get { return _gain_gold_from_ability; }
+      set { _gain_gold_from_ability = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -188,6 +188,68 @@ namespace Protocol
       set { _gold_art = value; }
     }
     
+    private readonly global::System.Collections.Generic.List<Protocol.S2C_PlayJobGacha.GachaData> _data_list = new global::System.Collections.Generic.List<Protocol.S2C_PlayJobGacha.GachaData>();
+    [global::ProtoBuf.ProtoMember(8, Name=@"data_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<Protocol.S2C_PlayJobGacha.GachaData> data_list
+    {
+      get { return _data_list; }
+    }
+    
+    private readonly global::System.Collections.Generic.List<Protocol.ItemInfo> _item_info_list = new global::System.Collections.Generic.List<Protocol.ItemInfo>();
+    [global::ProtoBuf.ProtoMember(9, Name=@"item_info_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<Protocol.ItemInfo> item_info_list
+    {
+      get { return _item_info_list; }
+    }
+    
+    private readonly global::System.Collections.Generic.List<Protocol.JobInfo> _job_info_list = new global::System.Collections.Generic.List<Protocol.JobInfo>();
+    [global::ProtoBuf.ProtoMember(10, Name=@"job_info_list", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<Protocol.JobInfo> job_info_list
+    {
+      get { return _job_info_list; }
+    }
+    
+    private Protocol.ItemInfo _bonus_item_info = null;
+    [global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"bonus_item_info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public Protocol.ItemInfo bonus_item_info
+    {
+      get { return _bonus_item_info; }
+      set { _bonus_item_info = value; }
+    }
+    private Protocol.JobInfo _bonus_job_info = null;
+    [global::ProtoBuf.ProtoMember(12, IsRequired = false, Name=@"bonus_job_info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public Protocol.JobInfo bonus_job_info
+    {
+      get { return _bonus_job_info; }
+      set { _bonus_job_info = value; }
+    }
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"GachaData")]
+    public class GachaData : global::ProtoBuf.IExtensible
+    {
+      public GachaData() {}
+      
+      private Protocol.ItemInfo _item_info = null;
+      [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"item_info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      [global::System.ComponentModel.DefaultValue(null)]
+      public Protocol.ItemInfo item_info
+      {
+        get { return _item_info; }
+        set { _item_info = value; }
+      }
+      private Protocol.JobInfo _job_info = null;
+      [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"job_info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+      [global::System.ComponentModel.DefaultValue(null)]
+      public Protocol.JobInfo job_info
+      {
+        get { return _job_info; }
+        set { _job_info = value; }
+      }
+      private global::ProtoBuf.IExtension extensionObject;
+      global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)
       { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
   }
@@ -231,6 +293,13 @@ namespace Protocol
     {
       get { return _job_info; }
       set { _job_info = value; }
+    }
+    
+    private readonly global::System.Collections.Generic.List<Protocol.DailyMissionInfo> _update_daily_mission = new global::System.Collections.Generic.List<Protocol.DailyMissionInfo>();
+    [global::ProtoBuf.ProtoMember(2, Name=@"update_daily_mission", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<Protocol.DailyMissionInfo> update_daily_mission
+    {
+      get { return _update_daily_mission; }
     }
     
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)
@@ -532,6 +601,13 @@ namespace Protocol
       get { return _received_users_stamina_status; }
     }
   
+    private readonly global::System.Collections.Generic.List<Protocol.DailyMissionInfo> _update_daily_mission = new global::System.Collections.Generic.List<Protocol.DailyMissionInfo>();
+    [global::ProtoBuf.ProtoMember(5, Name=@"update_daily_mission", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<Protocol.DailyMissionInfo> update_daily_mission
+    {
+      get { return _update_daily_mission; }
+    }
+    
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)
       { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -137,6 +137,14 @@ namespace Protocol
       get { return _onetime_auth_ticket; }
       set { _onetime_auth_ticket = value; }
     }
+    private Protocol.InterruptStageData _interrupt_stage_data = null;
+    [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"interrupt_stage_data", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    [global::System.ComponentModel.DefaultValue(null)]
+    public Protocol.InterruptStageData interrupt_stage_data
+    {
+      get { return _interrupt_stage_data; }
+      set { _interrupt_stage_data = value; }
+    }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)
       { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -274,6 +282,30 @@ namespace Protocol
     {
       get { return _help_id; }
       set { _help_id = value; }
+    }
+    private Protocol.InterruptStageStatusType _interrupt_stage_status = default(Protocol.InterruptStageStatusType);
+    [global::ProtoBuf.ProtoMember(14, IsRequired = false, Name=@"interrupt_stage_status", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(Protocol.InterruptStageStatusType))]
+    public Protocol.InterruptStageStatusType interrupt_stage_status
+    {
+      get { return _interrupt_stage_status; }
+      set { _interrupt_stage_status = value; }
+    }
+    private int _dungeon_start_status = default(int);
+    [global::ProtoBuf.ProtoMember(15, IsRequired = false, Name=@"dungeon_start_status", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int dungeon_start_status
+    {
+      get { return _dungeon_start_status; }
+      set { _dungeon_start_status = value; }
+    }
+    private int _dungeon_floor_id = default(int);
+    [global::ProtoBuf.ProtoMember(16, IsRequired = false, Name=@"dungeon_floor_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    [global::System.ComponentModel.DefaultValue(default(int))]
+    public int dungeon_floor_id
+    {
+      get { return _dungeon_floor_id; }
+      set { _dungeon_floor_id = value; }
     }
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)

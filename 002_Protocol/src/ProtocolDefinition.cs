@@ -187,6 +187,13 @@ namespace Protocol
         {
             get { return _start_use_item_info; }
         }
+  private int _floor_start_date;
+  [global::ProtoBuf.ProtoMember(5, IsRequired = true, Name=@"floor_start_date", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+  public int floor_start_date
+  {
+    get { return _floor_start_date; }
+    set { _floor_start_date = value; }
+  }
   private IExtension extensionObject;
   IExtension IExtensible.GetExtensionObject(bool createIfMissing)
     { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -388,6 +395,21 @@ namespace Protocol
             get { return _last_shield_item_id; }
             set { _last_shield_item_id = value; }
         }
+  private int _monster_kill_count;
+  [global::ProtoBuf.ProtoMember(25, IsRequired = true, Name=@"monster_kill_count", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+  public int monster_kill_count
+  {
+    get { return _monster_kill_count; }
+    set { _monster_kill_count = value; }
+  }
+  private Protocol.DungeonDailyMissionRecord _dungeon_daily_mission_record = null;
+  [global::ProtoBuf.ProtoMember(26, IsRequired = false, Name=@"dungeon_daily_mission_record", DataFormat = global::ProtoBuf.DataFormat.Default)]
+  [global::System.ComponentModel.DefaultValue(null)]
+  public Protocol.DungeonDailyMissionRecord dungeon_daily_mission_record
+  {
+    get { return _dungeon_daily_mission_record; }
+    set { _dungeon_daily_mission_record = value; }
+  }
   private IExtension extensionObject;
   IExtension IExtensible.GetExtensionObject(bool createIfMissing)
     { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -494,6 +516,13 @@ namespace Protocol
             get { return _gold_art; }
             set { _gold_art = value; }
         }
+  private readonly global::System.Collections.Generic.List<Protocol.DailyMissionInfo> _update_daily_mission = new global::System.Collections.Generic.List<Protocol.DailyMissionInfo>();
+  [global::ProtoBuf.ProtoMember(12, Name=@"update_daily_mission", DataFormat = global::ProtoBuf.DataFormat.Default)]
+  public global::System.Collections.Generic.List<Protocol.DailyMissionInfo> update_daily_mission
+  {
+    get { return _update_daily_mission; }
+  }
+  
   private IExtension extensionObject;
   IExtension IExtensible.GetExtensionObject(bool createIfMissing)
     { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

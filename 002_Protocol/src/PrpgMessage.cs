@@ -242,6 +242,20 @@ namespace Protocol
         private S2C_ChangeUserOption _msg_316;
         private C2S_CheckUserLoginReward _msg_317;
         private S2C_CheckUserLoginReward _msg_318;
+        private C2S_ChangeJobColor _msg_319;
+        private S2C_ChangeJobColor _msg_320;
+        private C2S_CheckFollower _msg_321;
+        private S2C_CheckFollower _msg_322;
+        private C2S_ExtendWarehouse _msg_323;
+        private S2C_ExtendWarehouse _msg_324;
+        private C2S_GetCoopMissionList _msg_325;
+        private S2C_GetCoopMissionList _msg_326;
+        private C2S_GetDailyMissionList _msg_327;
+        private S2C_GetDailyMissionList _msg_328;
+        private C2S_GetDestroyPotCount _msg_329;
+        private S2C_GetDestroyPotCount _msg_330;
+        private C2S_UseSatori _msg_331;
+        private S2C_UseSatori _msg_332;
         /// <summary>
         /// Holds fields with tags this class does not declare. protobuf-net writes them back out
         /// when the message is serialized again, so a relay built on an older copy of this class
@@ -1990,8 +2004,8 @@ namespace Protocol
         }
 
         /// <summary>
-        /// This is the highest assigned tag (317/318). A new message pair should take fresh numbers
-        /// above 318 rather than an unassigned number inside the range.
+        /// A new message pair takes fresh numbers above the highest assigned tag rather than an
+        /// unassigned number inside the range.
         /// </summary>
         [ProtoMember(317, IsRequired = false, Name = @"msg_317", DataFormat = global::ProtoBuf.DataFormat.Default)]
         [global::System.ComponentModel.DefaultValue(null)]
@@ -2007,6 +2021,119 @@ namespace Protocol
         {
             get { return _msg_318; }
             set { _msg_318 = value; }
+        }
+    
+
+        [ProtoMember(319, IsRequired = false, Name = @"msg_319", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue(null)]
+        public C2S_ChangeJobColor msg_319
+        {
+            get { return _msg_319; }
+            set { _msg_319 = value; }
+        }
+
+        [ProtoMember(320, IsRequired = false, Name = @"msg_320", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue(null)]
+        public S2C_ChangeJobColor msg_320
+        {
+            get { return _msg_320; }
+            set { _msg_320 = value; }
+        }
+
+        [ProtoMember(321, IsRequired = false, Name = @"msg_321", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue(null)]
+        public C2S_CheckFollower msg_321
+        {
+            get { return _msg_321; }
+            set { _msg_321 = value; }
+        }
+
+        [ProtoMember(322, IsRequired = false, Name = @"msg_322", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue(null)]
+        public S2C_CheckFollower msg_322
+        {
+            get { return _msg_322; }
+            set { _msg_322 = value; }
+        }
+
+        [ProtoMember(323, IsRequired = false, Name = @"msg_323", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue(null)]
+        public C2S_ExtendWarehouse msg_323
+        {
+            get { return _msg_323; }
+            set { _msg_323 = value; }
+        }
+
+        [ProtoMember(324, IsRequired = false, Name = @"msg_324", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue(null)]
+        public S2C_ExtendWarehouse msg_324
+        {
+            get { return _msg_324; }
+            set { _msg_324 = value; }
+        }
+
+        [ProtoMember(325, IsRequired = false, Name = @"msg_325", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue(null)]
+        public C2S_GetCoopMissionList msg_325
+        {
+            get { return _msg_325; }
+            set { _msg_325 = value; }
+        }
+
+        [ProtoMember(326, IsRequired = false, Name = @"msg_326", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue(null)]
+        public S2C_GetCoopMissionList msg_326
+        {
+            get { return _msg_326; }
+            set { _msg_326 = value; }
+        }
+
+        [ProtoMember(327, IsRequired = false, Name = @"msg_327", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue(null)]
+        public C2S_GetDailyMissionList msg_327
+        {
+            get { return _msg_327; }
+            set { _msg_327 = value; }
+        }
+
+        [ProtoMember(328, IsRequired = false, Name = @"msg_328", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue(null)]
+        public S2C_GetDailyMissionList msg_328
+        {
+            get { return _msg_328; }
+            set { _msg_328 = value; }
+        }
+
+        [ProtoMember(329, IsRequired = false, Name = @"msg_329", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue(null)]
+        public C2S_GetDestroyPotCount msg_329
+        {
+            get { return _msg_329; }
+            set { _msg_329 = value; }
+        }
+
+        [ProtoMember(330, IsRequired = false, Name = @"msg_330", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue(null)]
+        public S2C_GetDestroyPotCount msg_330
+        {
+            get { return _msg_330; }
+            set { _msg_330 = value; }
+        }
+
+        [ProtoMember(331, IsRequired = false, Name = @"msg_331", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue(null)]
+        public C2S_UseSatori msg_331
+        {
+            get { return _msg_331; }
+            set { _msg_331 = value; }
+        }
+
+        [ProtoMember(332, IsRequired = false, Name = @"msg_332", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue(null)]
+        public S2C_UseSatori msg_332
+        {
+            get { return _msg_332; }
+            set { _msg_332 = value; }
         }
     }
 }

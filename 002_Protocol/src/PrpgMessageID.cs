@@ -902,5 +902,48 @@ namespace Protocol {
         // <!--  起動時のログインボーナス有無確認リスポンス(webSocket) -->
         [ProtoEnum( Name = "S2C_CHECK_USER_LOGIN_REWARD", Value = 318 )]
         S2C_CHECK_USER_LOGIN_REWARD = 318,
+    
+
+        [ProtoEnum( Name = "C2S_CHANGE_JOB_COLOR", Value = 319 )]
+        C2S_CHANGE_JOB_COLOR = 319,
+
+        [ProtoEnum( Name = "S2C_CHANGE_JOB_COLOR", Value = 320 )]
+        S2C_CHANGE_JOB_COLOR = 320,
+
+        [ProtoEnum( Name = "C2S_CHECK_FOLLOWER", Value = 321 )]
+        C2S_CHECK_FOLLOWER = 321,
+
+        [ProtoEnum( Name = "S2C_CHECK_FOLLOWER", Value = 322 )]
+        S2C_CHECK_FOLLOWER = 322,
+
+        [ProtoEnum( Name = "C2S_EXTEND_WAREHOUSE", Value = 323 )]
+        C2S_EXTEND_WAREHOUSE = 323,
+
+        [ProtoEnum( Name = "S2C_EXTEND_WAREHOUSE", Value = 324 )]
+        S2C_EXTEND_WAREHOUSE = 324,
+
+        [ProtoEnum( Name = "C2S_GET_COOP_MISSION_LIST", Value = 325 )]
+        C2S_GET_COOP_MISSION_LIST = 325,
+
+        [ProtoEnum( Name = "S2C_GET_COOP_MISSION_LIST", Value = 326 )]
+        S2C_GET_COOP_MISSION_LIST = 326,
+
+        [ProtoEnum( Name = "C2S_GET_DAILY_MISSION_LIST", Value = 327 )]
+        C2S_GET_DAILY_MISSION_LIST = 327,
+
+        [ProtoEnum( Name = "S2C_GET_DAILY_MISSION_LIST", Value = 328 )]
+        S2C_GET_DAILY_MISSION_LIST = 328,
+
+        [ProtoEnum( Name = "C2S_GET_DESTROY_POT_COUNT", Value = 329 )]
+        C2S_GET_DESTROY_POT_COUNT = 329,
+
+        [ProtoEnum( Name = "S2C_GET_DESTROY_POT_COUNT", Value = 330 )]
+        S2C_GET_DESTROY_POT_COUNT = 330,
+
+        [ProtoEnum( Name = "C2S_USE_SATORI", Value = 331 )]
+        C2S_USE_SATORI = 331,
+
+        [ProtoEnum( Name = "S2C_USE_SATORI", Value = 332 )]
+        S2C_USE_SATORI = 332,
     }
 }

@@ -88,6 +88,13 @@ namespace Protocol
     /// This holds fields the reader does not recognise, so data from a newer peer survives being
     /// read and written again. It is created only when createIfMissing asks for it.
     /// </summary>
+    private int _stamina;
+    [global::ProtoBuf.ProtoMember(11, IsRequired = true, Name=@"stamina", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int stamina
+    {
+      get { return _stamina; }
+      set { _stamina = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
@@ -715,6 +722,13 @@ namespace Protocol
     {
       get { return _max_hp; }
       set { _max_hp = value; }
+    }
+    private float _max_agility;
+    [global::ProtoBuf.ProtoMember(18, IsRequired = true, Name=@"max_agility", DataFormat = global::ProtoBuf.DataFormat.FixedSize)]
+    public float max_agility
+    {
+      get { return _max_agility; }
+      set { _max_agility = value; }
     }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)

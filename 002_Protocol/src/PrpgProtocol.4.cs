@@ -1952,6 +1952,27 @@ namespace Protocol {
       get { return _great_success; }
       set { _great_success = value; }
     }
+    private int _gem;
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"gem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int gem
+    {
+      get { return _gem; }
+      set { _gem = value; }
+    }
+    private int _gem_art;
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"gem_art", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int gem_art
+    {
+      get { return _gem_art; }
+      set { _gem_art = value; }
+    }
+    private readonly global::System.Collections.Generic.List<Protocol.DailyMissionInfo> _update_daily_mission = new global::System.Collections.Generic.List<Protocol.DailyMissionInfo>();
+    [global::ProtoBuf.ProtoMember(5, Name=@"update_daily_mission", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<Protocol.DailyMissionInfo> update_daily_mission
+    {
+      get { return _update_daily_mission; }
+    }
+    
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -757,6 +757,13 @@ namespace Protocol {
       get { return _gem_art; }
       set { _gem_art = value; }
     }
+    private readonly global::System.Collections.Generic.List<Protocol.DailyMissionInfo> _update_daily_mission = new global::System.Collections.Generic.List<Protocol.DailyMissionInfo>();
+    [global::ProtoBuf.ProtoMember(6, Name=@"update_daily_mission", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<Protocol.DailyMissionInfo> update_daily_mission
+    {
+      get { return _update_daily_mission; }
+    }
+    
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
