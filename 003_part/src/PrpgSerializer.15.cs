@@ -282,6 +282,8 @@ public sealed partial class PrpgSerializer : TypeModel
     global::ProtoBuf.ProtoWriter.WriteInt64(x0.weapon_unique_id, x1);
     global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, WireType.Variant, x1);
     global::ProtoBuf.ProtoWriter.WriteInt64(x0.shield_unique_id, x1);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, x1);
+    global::ProtoBuf.ProtoWriter.WriteInt32(x0.color_no, x1);
     global::ProtoBuf.ProtoWriter.AppendExtensionData(x0, x1);
   }
 
@@ -293,6 +295,13 @@ public sealed partial class PrpgSerializer : TypeModel
     int x2;
     while ((x2 = x1.ReadFieldHeader()) > 0)
     {
+      switch (x2) {
+	      case 7: {
+	      	if (x0 == null) { x0 = new global::Protocol.JobInfo(); global::ProtoBuf.ProtoReader.NoteObject(x0, x1); }
+	      	x0.color_no = x1.ReadInt32();
+	      	continue;
+	      }
+      }
       switch (x2)
       {
         case 1: {

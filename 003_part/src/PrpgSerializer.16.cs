@@ -84,6 +84,8 @@ public sealed partial class PrpgSerializer : TypeModel
 				}
 				// Unknown fields captured by Read are written back last, so a message
 				// round-tripped through this build keeps fields it does not know.
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.Variant, writer);
+				global::ProtoBuf.ProtoWriter.WriteInt32(obj.gain_gold_from_ability, writer);
 				ProtoWriter.AppendExtensionData(obj, writer);
 			}
 
@@ -98,6 +100,13 @@ public sealed partial class PrpgSerializer : TypeModel
 				// ReadFieldHeader returns 0 at the end of the message, which ends the loop.
 				while ((num = reader.ReadFieldHeader()) > 0)
 				{
+					switch (num) {
+						case 17: {
+							if (obj == null) { obj = new global::Protocol.PlayLog(); global::ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+							obj.gain_gold_from_ability = reader.ReadInt32();
+							continue;
+						}
+					}
 					// Field 1 is handled in the final else branch. Every other known number is
 					// matched below.
 					if (num != 1)

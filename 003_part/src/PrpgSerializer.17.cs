@@ -709,6 +709,48 @@ public sealed partial class PrpgSerializer : TypeModel {
 			case global::Protocol.PrpgMessageID.S2C_CHECK_USER_LOGIN_REWARD:
 				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CHECK_USER_LOGIN_REWARD, dest);
 				break;
+			case global::Protocol.PrpgMessageID.C2S_CHANGE_JOB_COLOR:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CHANGE_JOB_COLOR, dest);
+				break;
+			case global::Protocol.PrpgMessageID.S2C_CHANGE_JOB_COLOR:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CHANGE_JOB_COLOR, dest);
+				break;
+			case global::Protocol.PrpgMessageID.C2S_CHECK_FOLLOWER:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_CHECK_FOLLOWER, dest);
+				break;
+			case global::Protocol.PrpgMessageID.S2C_CHECK_FOLLOWER:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_CHECK_FOLLOWER, dest);
+				break;
+			case global::Protocol.PrpgMessageID.C2S_EXTEND_WAREHOUSE:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_EXTEND_WAREHOUSE, dest);
+				break;
+			case global::Protocol.PrpgMessageID.S2C_EXTEND_WAREHOUSE:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_EXTEND_WAREHOUSE, dest);
+				break;
+			case global::Protocol.PrpgMessageID.C2S_GET_COOP_MISSION_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_COOP_MISSION_LIST, dest);
+				break;
+			case global::Protocol.PrpgMessageID.S2C_GET_COOP_MISSION_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_COOP_MISSION_LIST, dest);
+				break;
+			case global::Protocol.PrpgMessageID.C2S_GET_DAILY_MISSION_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_DAILY_MISSION_LIST, dest);
+				break;
+			case global::Protocol.PrpgMessageID.S2C_GET_DAILY_MISSION_LIST:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_DAILY_MISSION_LIST, dest);
+				break;
+			case global::Protocol.PrpgMessageID.C2S_GET_DESTROY_POT_COUNT:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_GET_DESTROY_POT_COUNT, dest);
+				break;
+			case global::Protocol.PrpgMessageID.S2C_GET_DESTROY_POT_COUNT:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_GET_DESTROY_POT_COUNT, dest);
+				break;
+			case global::Protocol.PrpgMessageID.C2S_USE_SATORI:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_USE_SATORI, dest);
+				break;
+			case global::Protocol.PrpgMessageID.S2C_USE_SATORI:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_USE_SATORI, dest);
+				break;
 			// Values reaching this branch have already had their tag byte 0x10 written at the
 			// header line above. See the note there about discarding dest after a failure.
 			default:
@@ -2461,13 +2503,124 @@ public sealed partial class PrpgSerializer : TypeModel {
 		// msg_318 = 318
 		value = obj.msg_318;
 		if(value != null) {
-			// The highest field number written: (318 << 3) | 2 = 2546 = 19 * 128 + 114, so the tag
-			// is 0xF2 0x13. This is still two bytes. A tag would need a third byte only for field
-			// numbers from 2048 upward.
+			// (318 << 3) | 2 = 2546 = 19 * 128 + 114, so the tag is 0xF2 0x13. This is still two
+			// bytes. A tag would need a third byte only for field numbers from 2048 upward.
 			ProtoWriter.WriteFieldHeader(318, WireType.String, dest);
 			SubItemToken tok_msg_318 = ProtoWriter.StartSubItem(value, dest);
 			Write((global::Protocol.S2C_CheckUserLoginReward)value, dest);
 			ProtoWriter.EndSubItem(tok_msg_318, dest);
+		}
+		// msg_319 = 319
+		value = obj.msg_319;
+		if(value != null) {
+			ProtoWriter.WriteFieldHeader(319, WireType.String, dest);
+			SubItemToken tok_msg_319 = ProtoWriter.StartSubItem(value, dest);
+			Write((global::Protocol.C2S_ChangeJobColor)value, dest);
+			ProtoWriter.EndSubItem(tok_msg_319, dest);
+		}
+		// msg_320 = 320
+		value = obj.msg_320;
+		if(value != null) {
+			ProtoWriter.WriteFieldHeader(320, WireType.String, dest);
+			SubItemToken tok_msg_320 = ProtoWriter.StartSubItem(value, dest);
+			Write((global::Protocol.S2C_ChangeJobColor)value, dest);
+			ProtoWriter.EndSubItem(tok_msg_320, dest);
+		}
+		// msg_321 = 321
+		value = obj.msg_321;
+		if(value != null) {
+			ProtoWriter.WriteFieldHeader(321, WireType.String, dest);
+			SubItemToken tok_msg_321 = ProtoWriter.StartSubItem(value, dest);
+			Write((global::Protocol.C2S_CheckFollower)value, dest);
+			ProtoWriter.EndSubItem(tok_msg_321, dest);
+		}
+		// msg_322 = 322
+		value = obj.msg_322;
+		if(value != null) {
+			ProtoWriter.WriteFieldHeader(322, WireType.String, dest);
+			SubItemToken tok_msg_322 = ProtoWriter.StartSubItem(value, dest);
+			Write((global::Protocol.S2C_CheckFollower)value, dest);
+			ProtoWriter.EndSubItem(tok_msg_322, dest);
+		}
+		// msg_323 = 323
+		value = obj.msg_323;
+		if(value != null) {
+			ProtoWriter.WriteFieldHeader(323, WireType.String, dest);
+			SubItemToken tok_msg_323 = ProtoWriter.StartSubItem(value, dest);
+			Write((global::Protocol.C2S_ExtendWarehouse)value, dest);
+			ProtoWriter.EndSubItem(tok_msg_323, dest);
+		}
+		// msg_324 = 324
+		value = obj.msg_324;
+		if(value != null) {
+			ProtoWriter.WriteFieldHeader(324, WireType.String, dest);
+			SubItemToken tok_msg_324 = ProtoWriter.StartSubItem(value, dest);
+			Write((global::Protocol.S2C_ExtendWarehouse)value, dest);
+			ProtoWriter.EndSubItem(tok_msg_324, dest);
+		}
+		// msg_325 = 325
+		value = obj.msg_325;
+		if(value != null) {
+			ProtoWriter.WriteFieldHeader(325, WireType.String, dest);
+			SubItemToken tok_msg_325 = ProtoWriter.StartSubItem(value, dest);
+			Write((global::Protocol.C2S_GetCoopMissionList)value, dest);
+			ProtoWriter.EndSubItem(tok_msg_325, dest);
+		}
+		// msg_326 = 326
+		value = obj.msg_326;
+		if(value != null) {
+			ProtoWriter.WriteFieldHeader(326, WireType.String, dest);
+			SubItemToken tok_msg_326 = ProtoWriter.StartSubItem(value, dest);
+			Write((global::Protocol.S2C_GetCoopMissionList)value, dest);
+			ProtoWriter.EndSubItem(tok_msg_326, dest);
+		}
+		// msg_327 = 327
+		value = obj.msg_327;
+		if(value != null) {
+			ProtoWriter.WriteFieldHeader(327, WireType.String, dest);
+			SubItemToken tok_msg_327 = ProtoWriter.StartSubItem(value, dest);
+			Write((global::Protocol.C2S_GetDailyMissionList)value, dest);
+			ProtoWriter.EndSubItem(tok_msg_327, dest);
+		}
+		// msg_328 = 328
+		value = obj.msg_328;
+		if(value != null) {
+			ProtoWriter.WriteFieldHeader(328, WireType.String, dest);
+			SubItemToken tok_msg_328 = ProtoWriter.StartSubItem(value, dest);
+			Write((global::Protocol.S2C_GetDailyMissionList)value, dest);
+			ProtoWriter.EndSubItem(tok_msg_328, dest);
+		}
+		// msg_329 = 329
+		value = obj.msg_329;
+		if(value != null) {
+			ProtoWriter.WriteFieldHeader(329, WireType.String, dest);
+			SubItemToken tok_msg_329 = ProtoWriter.StartSubItem(value, dest);
+			Write((global::Protocol.C2S_GetDestroyPotCount)value, dest);
+			ProtoWriter.EndSubItem(tok_msg_329, dest);
+		}
+		// msg_330 = 330
+		value = obj.msg_330;
+		if(value != null) {
+			ProtoWriter.WriteFieldHeader(330, WireType.String, dest);
+			SubItemToken tok_msg_330 = ProtoWriter.StartSubItem(value, dest);
+			Write((global::Protocol.S2C_GetDestroyPotCount)value, dest);
+			ProtoWriter.EndSubItem(tok_msg_330, dest);
+		}
+		// msg_331 = 331
+		value = obj.msg_331;
+		if(value != null) {
+			ProtoWriter.WriteFieldHeader(331, WireType.String, dest);
+			SubItemToken tok_msg_331 = ProtoWriter.StartSubItem(value, dest);
+			Write((global::Protocol.C2S_UseSatori)value, dest);
+			ProtoWriter.EndSubItem(tok_msg_331, dest);
+		}
+		// msg_332 = 332
+		value = obj.msg_332;
+		if(value != null) {
+			ProtoWriter.WriteFieldHeader(332, WireType.String, dest);
+			SubItemToken tok_msg_332 = ProtoWriter.StartSubItem(value, dest);
+			Write((global::Protocol.S2C_UseSatori)value, dest);
+			ProtoWriter.EndSubItem(tok_msg_332, dest);
 		}
 		// Writes any fields held in the message's extension storage after all the known fields, so
 		// fields this writer has no member for survive a read-then-write round trip. It runs last

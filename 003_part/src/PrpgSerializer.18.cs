@@ -86,9 +86,9 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
                     // cast. A direct cast to the enum would accept any integer, since C# does not
                     // range-check enum casts.
                     int msgIdValue = source.ReadInt32();
-                    // Accepted values are 0 and the ranges 101 to 204, 207 to 254 and 259 to 318.
+                    // Accepted values are 0 and the ranges 101 to 204, 207 to 254 and 259 to 332.
                     // Not accepted: 205, 206, 255 to 258, anything from 1 to 100, anything above
-                    // 318, and any negative value. For example, 150 is stored as it is, while 205
+                    // 332, and any negative value. For example, 150 is stored as it is, while 205
                     // or 256 goes to the default branch and ends the read with an exception. A
                     // value added to the enum also needs a case here, or messages carrying it will
                     // fail to read.
@@ -313,6 +313,20 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
                         case 316:
                         case 317:
                         case 318:
+                        case 319:
+                        case 320:
+                        case 321:
+                        case 322:
+                        case 323:
+                        case 324:
+                        case 325:
+                        case 326:
+                        case 327:
+                        case 328:
+                        case 329:
+                        case 330:
+                        case 331:
+                        case 332:
                             // Only numbers from the list above reach this cast.
                             msg_id = (Protocol.PrpgMessageID)msgIdValue;
                             break;
@@ -331,7 +345,7 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
                     // are kept as read.
                     instance.msg_id = msg_id;
                     break;
-                // Fields 101 to 318 each hold one request or reply body, and the field number
+                // Fields 101 to 332 each hold one request or reply body, and the field number
                 // matches the property suffix: field 101 goes to msg_101, field 150 to msg_150.
                 // Each case repeats the steps of field 1: make the message if needed, bound the
                 // reader to the embedded item, hand the current body to the nested reader for its
@@ -2639,8 +2653,8 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
                     }
                     break;
                 // From here the suffix is the field number minus 106: field 259 uses
-                // subItemToken153, and field 318 ends the list at subItemToken212. That is also
-                // the number of body fields: 104 plus 48 plus 60.
+                // subItemToken153, and field 332 ends the list at subItemToken226. That is also
+                // the number of body fields: 104 plus 48 plus 74.
                 case 259:
                     if(instance is null)
                     {
@@ -3526,8 +3540,9 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
                         instance.msg_317 = value211;
                     }
                     break;
-                // Field 318 is the highest field with a case. It matches the highest type accepted
-                // in field 2, and any field above it goes to the default branch, as the gaps do.
+                // Field 318 ends the original range; 319 to 332 follow it. Each
+                // matches a type accepted in field 2, and any field above 332 goes to the default
+                // branch, as the gaps do.
                 case 318:
                     if(instance is null)
                     {
@@ -3543,8 +3558,218 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
                         instance.msg_318 = value212;
                     }
                     break;
+                case 319:
+                    if(instance is null)
+                    {
+                        instance = new Protocol.PrpgMessage();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
+                    }
+                    var subItemToken213 = ProtoBuf.ProtoReader.StartSubItem(source);
+                    var newItem213 = Read(instance.msg_319, source);
+                    ProtoBuf.ProtoReader.EndSubItem(subItemToken213, source);
+                    var value213 = newItem213;
+                    if (value213 is not null)
+                    {
+                        instance.msg_319 = value213;
+                    }
+                    break;
+                case 320:
+                    if(instance is null)
+                    {
+                        instance = new Protocol.PrpgMessage();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
+                    }
+                    var subItemToken214 = ProtoBuf.ProtoReader.StartSubItem(source);
+                    var newItem214 = Read(instance.msg_320, source);
+                    ProtoBuf.ProtoReader.EndSubItem(subItemToken214, source);
+                    var value214 = newItem214;
+                    if (value214 is not null)
+                    {
+                        instance.msg_320 = value214;
+                    }
+                    break;
+                case 321:
+                    if(instance is null)
+                    {
+                        instance = new Protocol.PrpgMessage();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
+                    }
+                    var subItemToken215 = ProtoBuf.ProtoReader.StartSubItem(source);
+                    var newItem215 = Read(instance.msg_321, source);
+                    ProtoBuf.ProtoReader.EndSubItem(subItemToken215, source);
+                    var value215 = newItem215;
+                    if (value215 is not null)
+                    {
+                        instance.msg_321 = value215;
+                    }
+                    break;
+                case 322:
+                    if(instance is null)
+                    {
+                        instance = new Protocol.PrpgMessage();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
+                    }
+                    var subItemToken216 = ProtoBuf.ProtoReader.StartSubItem(source);
+                    var newItem216 = Read(instance.msg_322, source);
+                    ProtoBuf.ProtoReader.EndSubItem(subItemToken216, source);
+                    var value216 = newItem216;
+                    if (value216 is not null)
+                    {
+                        instance.msg_322 = value216;
+                    }
+                    break;
+                case 323:
+                    if(instance is null)
+                    {
+                        instance = new Protocol.PrpgMessage();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
+                    }
+                    var subItemToken217 = ProtoBuf.ProtoReader.StartSubItem(source);
+                    var newItem217 = Read(instance.msg_323, source);
+                    ProtoBuf.ProtoReader.EndSubItem(subItemToken217, source);
+                    var value217 = newItem217;
+                    if (value217 is not null)
+                    {
+                        instance.msg_323 = value217;
+                    }
+                    break;
+                case 324:
+                    if(instance is null)
+                    {
+                        instance = new Protocol.PrpgMessage();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
+                    }
+                    var subItemToken218 = ProtoBuf.ProtoReader.StartSubItem(source);
+                    var newItem218 = Read(instance.msg_324, source);
+                    ProtoBuf.ProtoReader.EndSubItem(subItemToken218, source);
+                    var value218 = newItem218;
+                    if (value218 is not null)
+                    {
+                        instance.msg_324 = value218;
+                    }
+                    break;
+                case 325:
+                    if(instance is null)
+                    {
+                        instance = new Protocol.PrpgMessage();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
+                    }
+                    var subItemToken219 = ProtoBuf.ProtoReader.StartSubItem(source);
+                    var newItem219 = Read(instance.msg_325, source);
+                    ProtoBuf.ProtoReader.EndSubItem(subItemToken219, source);
+                    var value219 = newItem219;
+                    if (value219 is not null)
+                    {
+                        instance.msg_325 = value219;
+                    }
+                    break;
+                case 326:
+                    if(instance is null)
+                    {
+                        instance = new Protocol.PrpgMessage();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
+                    }
+                    var subItemToken220 = ProtoBuf.ProtoReader.StartSubItem(source);
+                    var newItem220 = Read(instance.msg_326, source);
+                    ProtoBuf.ProtoReader.EndSubItem(subItemToken220, source);
+                    var value220 = newItem220;
+                    if (value220 is not null)
+                    {
+                        instance.msg_326 = value220;
+                    }
+                    break;
+                case 327:
+                    if(instance is null)
+                    {
+                        instance = new Protocol.PrpgMessage();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
+                    }
+                    var subItemToken221 = ProtoBuf.ProtoReader.StartSubItem(source);
+                    var newItem221 = Read(instance.msg_327, source);
+                    ProtoBuf.ProtoReader.EndSubItem(subItemToken221, source);
+                    var value221 = newItem221;
+                    if (value221 is not null)
+                    {
+                        instance.msg_327 = value221;
+                    }
+                    break;
+                case 328:
+                    if(instance is null)
+                    {
+                        instance = new Protocol.PrpgMessage();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
+                    }
+                    var subItemToken222 = ProtoBuf.ProtoReader.StartSubItem(source);
+                    var newItem222 = Read(instance.msg_328, source);
+                    ProtoBuf.ProtoReader.EndSubItem(subItemToken222, source);
+                    var value222 = newItem222;
+                    if (value222 is not null)
+                    {
+                        instance.msg_328 = value222;
+                    }
+                    break;
+                case 329:
+                    if(instance is null)
+                    {
+                        instance = new Protocol.PrpgMessage();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
+                    }
+                    var subItemToken223 = ProtoBuf.ProtoReader.StartSubItem(source);
+                    var newItem223 = Read(instance.msg_329, source);
+                    ProtoBuf.ProtoReader.EndSubItem(subItemToken223, source);
+                    var value223 = newItem223;
+                    if (value223 is not null)
+                    {
+                        instance.msg_329 = value223;
+                    }
+                    break;
+                case 330:
+                    if(instance is null)
+                    {
+                        instance = new Protocol.PrpgMessage();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
+                    }
+                    var subItemToken224 = ProtoBuf.ProtoReader.StartSubItem(source);
+                    var newItem224 = Read(instance.msg_330, source);
+                    ProtoBuf.ProtoReader.EndSubItem(subItemToken224, source);
+                    var value224 = newItem224;
+                    if (value224 is not null)
+                    {
+                        instance.msg_330 = value224;
+                    }
+                    break;
+                case 331:
+                    if(instance is null)
+                    {
+                        instance = new Protocol.PrpgMessage();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
+                    }
+                    var subItemToken225 = ProtoBuf.ProtoReader.StartSubItem(source);
+                    var newItem225 = Read(instance.msg_331, source);
+                    ProtoBuf.ProtoReader.EndSubItem(subItemToken225, source);
+                    var value225 = newItem225;
+                    if (value225 is not null)
+                    {
+                        instance.msg_331 = value225;
+                    }
+                    break;
+                case 332:
+                    if(instance is null)
+                    {
+                        instance = new Protocol.PrpgMessage();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
+                    }
+                    var subItemToken226 = ProtoBuf.ProtoReader.StartSubItem(source);
+                    var newItem226 = Read(instance.msg_332, source);
+                    ProtoBuf.ProtoReader.EndSubItem(subItemToken226, source);
+                    var value226 = newItem226;
+                    if (value226 is not null)
+                    {
+                        instance.msg_332 = value226;
+                    }
+                    break;
                 // Any field number without a case lands here: 3 to 100, 205, 206, 255 to 258, and
-                // anything above 318. The message is still created first, so a payload holding
+                // anything above 332. The message is still created first, so a payload holding
                 // only unknown fields still yields a message that carries them.
                 default:
                     if(instance is null)

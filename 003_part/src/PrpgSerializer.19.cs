@@ -1086,6 +1086,76 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
                     result = Protocol.PrpgMessageID.S2C_CHECK_USER_LOGIN_REWARD;
                     break;
                 }
+            case 319:
+                {
+                    result = Protocol.PrpgMessageID.C2S_CHANGE_JOB_COLOR;
+                    break;
+                }
+            case 320:
+                {
+                    result = Protocol.PrpgMessageID.S2C_CHANGE_JOB_COLOR;
+                    break;
+                }
+            case 321:
+                {
+                    result = Protocol.PrpgMessageID.C2S_CHECK_FOLLOWER;
+                    break;
+                }
+            case 322:
+                {
+                    result = Protocol.PrpgMessageID.S2C_CHECK_FOLLOWER;
+                    break;
+                }
+            case 323:
+                {
+                    result = Protocol.PrpgMessageID.C2S_EXTEND_WAREHOUSE;
+                    break;
+                }
+            case 324:
+                {
+                    result = Protocol.PrpgMessageID.S2C_EXTEND_WAREHOUSE;
+                    break;
+                }
+            case 325:
+                {
+                    result = Protocol.PrpgMessageID.C2S_GET_COOP_MISSION_LIST;
+                    break;
+                }
+            case 326:
+                {
+                    result = Protocol.PrpgMessageID.S2C_GET_COOP_MISSION_LIST;
+                    break;
+                }
+            case 327:
+                {
+                    result = Protocol.PrpgMessageID.C2S_GET_DAILY_MISSION_LIST;
+                    break;
+                }
+            case 328:
+                {
+                    result = Protocol.PrpgMessageID.S2C_GET_DAILY_MISSION_LIST;
+                    break;
+                }
+            case 329:
+                {
+                    result = Protocol.PrpgMessageID.C2S_GET_DESTROY_POT_COUNT;
+                    break;
+                }
+            case 330:
+                {
+                    result = Protocol.PrpgMessageID.S2C_GET_DESTROY_POT_COUNT;
+                    break;
+                }
+            case 331:
+                {
+                    result = Protocol.PrpgMessageID.C2S_USE_SATORI;
+                    break;
+                }
+            case 332:
+                {
+                    result = Protocol.PrpgMessageID.S2C_USE_SATORI;
+                    break;
+                }
             // ThrowEnumException reports the raw number. The break after it is reached only if
             // that call returns, and then result keeps its default.
             default:

@@ -259,11 +259,26 @@ public sealed partial class PrpgSerializer : TypeModel {
                 ProtoWriter.WriteInt32(value, writer);
             }
         }
+        foreach (var element in message.update_daily_mission) {
+        	global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
+        	global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(element, writer);
+        	Write(element, writer);
+        	global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+        }
         ProtoWriter.AppendExtensionData(message, writer);
     }
     private static S2C_BuyUserItem Read(S2C_BuyUserItem message, ProtoReader reader) {
         int field;
         while ((field = reader.ReadFieldHeader()) > 0) {
+            switch (field) {
+	            case 6: {
+	            	if (message == null) { message = new global::Protocol.S2C_BuyUserItem(); global::ProtoBuf.ProtoReader.NoteObject(message, reader); }
+	            	global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+	            	message.update_daily_mission.Add(Read((global::Protocol.DailyMissionInfo)null, reader));
+	            	global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+	            	continue;
+	            }
+            }
             int value;
             switch (field) {
                 case 1: {
@@ -490,11 +505,26 @@ public sealed partial class PrpgSerializer : TypeModel {
                 ProtoWriter.EndSubItem(token, writer);
             }
         }
+        foreach (var element in message.update_daily_mission) {
+        	global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+        	global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(element, writer);
+        	Write(element, writer);
+        	global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+        }
         ProtoWriter.AppendExtensionData(message, writer);
     }
     private static S2C_ChangeJob Read(S2C_ChangeJob message, ProtoReader reader) {
         int field;
         while ((field = reader.ReadFieldHeader()) > 0) {
+            switch (field) {
+	            case 2: {
+	            	if (message == null) { message = new global::Protocol.S2C_ChangeJob(); global::ProtoBuf.ProtoReader.NoteObject(message, reader); }
+	            	global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+	            	message.update_daily_mission.Add(Read((global::Protocol.DailyMissionInfo)null, reader));
+	            	global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+	            	continue;
+	            }
+            }
             switch (field) {
                 case 1: {
                     if (message == null) { message = new S2C_ChangeJob(); ProtoReader.NoteObject(message, reader); }

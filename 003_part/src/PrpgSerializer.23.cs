@@ -272,6 +272,15 @@ public sealed partial class PrpgSerializer : TypeModel
 		int num;
 		while ((num = source.ReadFieldHeader()) > 0)
 		{
+			switch (num) {
+				case 11: {
+					if (grp == null) { grp = new global::Protocol.S2C_DestroyPot(); global::ProtoBuf.ProtoReader.NoteObject(grp, source); }
+					global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+					grp.update_daily_mission.Add(Read((global::Protocol.DailyMissionInfo)null, source));
+					global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+					continue;
+				}
+			}
 			int num2;
 			if (num != 1)
 			{
@@ -469,6 +478,12 @@ public sealed partial class PrpgSerializer : TypeModel
 		int num10 = grp.today_destroy_count;
 		ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
 		ProtoWriter.WriteInt32(num10, dest);
+		foreach (var element in grp.update_daily_mission) {
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.String, dest);
+			global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(element, dest);
+			Write(element, dest);
+			global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+		}
 		ProtoWriter.AppendExtensionData(grp, dest);
 	}
 

@@ -367,6 +367,12 @@ public sealed partial class PrpgSerializer : TypeModel {
                 Write(status, dest);
                 ProtoWriter.EndSubItem(token, dest);
             }
+        foreach (var element in instance.update_daily_mission) {
+        	global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, dest);
+        	global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(element, dest);
+        	Write(element, dest);
+        	global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+        }
         ProtoWriter.AppendExtensionData((IExtensible) instance, dest);
     }
 
@@ -374,7 +380,16 @@ public sealed partial class PrpgSerializer : TypeModel {
         global::Protocol.S2C_SendUserStamina instance,
         ProtoReader source) {
         int field;
-        while ((field = source.ReadFieldHeader()) > 0)
+        while ((field = source.ReadFieldHeader()) > 0) {
+            switch (field) {
+	            case 5: {
+	            	if (instance == null) { instance = new global::Protocol.S2C_SendUserStamina(); global::ProtoBuf.ProtoReader.NoteObject(instance, source); }
+	            	global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+	            	instance.update_daily_mission.Add(Read((global::Protocol.DailyMissionInfo)null, source));
+	            	global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+	            	continue;
+	            }
+            }
             switch (field - 1) {
                 case 0:
                     if (instance == null)
@@ -417,6 +432,7 @@ public sealed partial class PrpgSerializer : TypeModel {
                     source.AppendExtensionData((IExtensible) instance);
                     break;
             }
+        }
         if (instance == null)
             ProtoReader.NoteObject(
                 (object) (instance = new global::Protocol.S2C_SendUserStamina()), source);
@@ -487,13 +503,28 @@ public sealed partial class PrpgSerializer : TypeModel {
             ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num9, dest);
         }
+        foreach (var element in instance.update_daily_mission) {
+        	global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.String, dest);
+        	global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(element, dest);
+        	Write(element, dest);
+        	global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+        }
         ProtoWriter.AppendExtensionData((IExtensible) instance, dest);
     }
 
     private static S2C_SetStageResult Read(S2C_SetStageResult instance,
         ProtoReader source) {
         int field;
-        while ((field = source.ReadFieldHeader()) > 0)
+        while ((field = source.ReadFieldHeader()) > 0) {
+            switch (field) {
+	            case 12: {
+	            	if (instance == null) { instance = new global::Protocol.S2C_SetStageResult(); global::ProtoBuf.ProtoReader.NoteObject(instance, source); }
+	            	global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+	            	instance.update_daily_mission.Add(Read((global::Protocol.DailyMissionInfo)null, source));
+	            	global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+	            	continue;
+	            }
+            }
             switch (field - 1) {
                 case 0:
                     if (instance == null)
@@ -574,6 +605,7 @@ public sealed partial class PrpgSerializer : TypeModel {
                     source.AppendExtensionData((IExtensible) instance);
                     break;
             }
+        }
         if (instance == null)
             ProtoReader.NoteObject((object) (instance = new S2C_SetStageResult()), source);
         return instance;

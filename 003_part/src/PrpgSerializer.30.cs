@@ -214,6 +214,8 @@ Protocol.StageData tmp55 = val55;
                 ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
         }
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(obj.floor_start_date, writer);
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
     /// <summary>
@@ -223,7 +225,14 @@ Protocol.StageData tmp55 = val55;
     private static Protocol.S2C_StartStage Read(Protocol.S2C_StartStage obj, ProtoBuf.ProtoReader reader)
     {
         int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
+        while ((num = reader.ReadFieldHeader()) > 0) {
+            switch (num) {
+	            case 5: {
+	            	if (obj == null) { obj = new global::Protocol.S2C_StartStage(); global::ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+	            	obj.floor_start_date = reader.ReadInt32();
+	            	continue;
+	            }
+            }
             switch (num)
             {
                 case 1:
@@ -278,6 +287,7 @@ vals.Add(val57);
                     reader.AppendExtensionData(obj);
                     break;
             }
+        }
         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new Protocol.S2C_StartStage(), reader);
         return obj;
     }
@@ -305,12 +315,41 @@ vals.Add(val57);
         val = obj.great_success;
         ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteBoolean(val, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(obj.gem, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(obj.gem_art, writer);
+        foreach (var element in obj.update_daily_mission) {
+        	global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
+        	global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(element, writer);
+        	Write(element, writer);
+        	global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+        }
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
     private static Protocol.S2C_SynthesisUserEquip Read(Protocol.S2C_SynthesisUserEquip obj, ProtoBuf.ProtoReader reader)
     {
         int num;
-        while ((num = reader.ReadFieldHeader()) > 0)
+        while ((num = reader.ReadFieldHeader()) > 0) {
+            switch (num) {
+	            case 3: {
+	            	if (obj == null) { obj = new global::Protocol.S2C_SynthesisUserEquip(); global::ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+	            	obj.gem = reader.ReadInt32();
+	            	continue;
+	            }
+	            case 4: {
+	            	if (obj == null) { obj = new global::Protocol.S2C_SynthesisUserEquip(); global::ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+	            	obj.gem_art = reader.ReadInt32();
+	            	continue;
+	            }
+	            case 5: {
+	            	if (obj == null) { obj = new global::Protocol.S2C_SynthesisUserEquip(); global::ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+	            	global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+	            	obj.update_daily_mission.Add(Read((global::Protocol.DailyMissionInfo)null, reader));
+	            	global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+	            	continue;
+	            }
+            }
             switch (num)
             {
                 case 1:
@@ -336,6 +375,7 @@ Protocol.ItemInfo tmp58 = val58;
                     reader.AppendExtensionData(obj);
                     break;
             }
+        }
         if (obj == null) ProtoBuf.ProtoReader.NoteObject(obj = new Protocol.S2C_SynthesisUserEquip(), reader);
         return obj;
     }
@@ -681,6 +721,8 @@ vals.Add(val60);
             ProtoBuf.ProtoWriter.WriteInt32(val11, writer);
         }
         // Extension data comes after field 17, so any unknown fields follow all known ones.
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(18, global::ProtoBuf.WireType.Fixed32, writer);
+        global::ProtoBuf.ProtoWriter.WriteSingle(obj.max_agility, writer);
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
     #endregion

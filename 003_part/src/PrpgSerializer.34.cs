@@ -924,6 +924,8 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
             ProtoBuf.ProtoWriter.EndSubItem(token3, dest);
         }
 
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, dest);
+        global::ProtoBuf.ProtoWriter.WriteInt32(obj.stamina, dest);
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, dest);
     }
 
@@ -936,6 +938,13 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
         int num;
         while ((num = source.ReadFieldHeader()) > 0)
         {
+switch (num) {
+	case 11: {
+		if (obj == null) { obj = new global::Protocol.UserSimpleInfo(); global::ProtoBuf.ProtoReader.NoteObject(obj, source); }
+		obj.stamina = source.ReadInt32();
+		continue;
+	}
+}
 
             if (num != 1)
             {

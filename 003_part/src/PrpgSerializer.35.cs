@@ -12,13 +12,13 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
   /// key, so an object of any other type throws InvalidCastException at the cast, and that case's
   /// Write is never reached. A null obj gets through the cast when the bound type is a class and
   /// throws when it is a value type. This method adds nothing to writer around the call, so any
-  /// framing comes from the typed Write or the caller. Keys outside 0..282, negative ones included,
+  /// framing comes from the typed Write or the caller. Keys outside 0..303, negative ones included,
   /// match no case, and the method returns having written nothing and thrown nothing. A wrong key
   /// therefore shows up only as a missing value in the output, never as an error raised here.
   /// </summary>
   protected override void Serialize(int type, object obj, ProtoWriter writer)
   {
-    // The keys are dense: 283 cases, one per value from 0 to 282, with no gaps. Every case
+    // The keys are dense: 304 cases, one per value from 0 to 303, with no gaps. Every case
     // returns, so code placed after this switch would run only for keys that matched no case.
     // Binding a key to a different type changes what is written for every caller still passing
     // that key. A key has to mean the same type wherever it is produced and wherever it is
@@ -891,11 +891,75 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
       case 281:
         Write((Protocol.UserSearchType)obj, writer);
         return;
-      // 282 is the highest key in use. C# rejects a duplicate case label, so a newly added type
+      // 282 is the last key of the sorted list. C# rejects a duplicate case label, so a newly added type
       // needs a key not already taken. Any code that checks or enumerates keys by range has to
       // grow with it.
       case 282:
         Write((Protocol.UserSimpleInfo)obj, writer);
+        return;
+      // Keys from 283 up are the types added after the sorted list, in the order they were added.
+      case 283:
+        Write((Protocol.DailyMissionInfo)obj, writer);
+        return;
+      case 284:
+        Write((Protocol.MissionReward)obj, writer);
+        return;
+      case 285:
+        Write((Protocol.CoopUserInfo)obj, writer);
+        return;
+      case 286:
+        Write((Protocol.InterruptStageData)obj, writer);
+        return;
+      case 287:
+        Write((Protocol.DungeonDailyMissionRecord)obj, writer);
+        return;
+      case 288:
+        Write((Protocol.C2S_ChangeJobColor)obj, writer);
+        return;
+      case 289:
+        Write((Protocol.S2C_ChangeJobColor)obj, writer);
+        return;
+      case 290:
+        Write((Protocol.C2S_CheckFollower)obj, writer);
+        return;
+      case 291:
+        Write((Protocol.S2C_CheckFollower)obj, writer);
+        return;
+      case 292:
+        Write((Protocol.C2S_ExtendWarehouse)obj, writer);
+        return;
+      case 293:
+        Write((Protocol.S2C_ExtendWarehouse)obj, writer);
+        return;
+      case 294:
+        Write((Protocol.C2S_GetCoopMissionList)obj, writer);
+        return;
+      case 295:
+        Write((Protocol.S2C_GetCoopMissionList)obj, writer);
+        return;
+      case 296:
+        Write((Protocol.C2S_GetDailyMissionList)obj, writer);
+        return;
+      case 297:
+        Write((Protocol.S2C_GetDailyMissionList)obj, writer);
+        return;
+      case 298:
+        Write((Protocol.C2S_GetDestroyPotCount)obj, writer);
+        return;
+      case 299:
+        Write((Protocol.S2C_GetDestroyPotCount)obj, writer);
+        return;
+      case 300:
+        Write((Protocol.C2S_UseSatori)obj, writer);
+        return;
+      case 301:
+        Write((Protocol.S2C_UseSatori)obj, writer);
+        return;
+      case 302:
+        Write((Protocol.S2C_PlayJobGacha.GachaData)obj, writer);
+        return;
+      case 303:
+        Write((Protocol.InterruptStageStatusType)obj, writer);
         return;
     }
   }

@@ -7,11 +7,11 @@ using System.Collections.Generic;
 public sealed partial class PrpgSerializer : TypeModel
 {
 	/// <summary>
-	/// Maps each protocol type to its slot number. The capacity of 283 equals the number of entries
-	/// added below (slots 0 through 282), so filling the table never forces a resize. Adding more
+	/// Maps each protocol type to its slot number. The capacity of 304 equals the number of entries
+	/// added below (slots 0 through 303), so filling the table never forces a resize. Adding more
 	/// types still works, but the dictionary regrows once it passes this capacity.
 	/// </summary>
-	private static readonly global::System.Collections.Generic.Dictionary<global::System.Type, int> knownTypes = new global::System.Collections.Generic.Dictionary<global::System.Type, int>(283);
+	private static readonly global::System.Collections.Generic.Dictionary<global::System.Type, int> knownTypes = new global::System.Collections.Generic.Dictionary<global::System.Type, int>(304);
 	/// <summary>
 	/// Runs once, before the class is first used, and the runtime runs it only once even when
 	/// several threads touch the class. Dictionary.Add throws on a duplicate key. Listing a type
@@ -307,6 +307,27 @@ public sealed partial class PrpgSerializer : TypeModel
 		knownTypes.Add(typeof(Protocol.UserSearchType), 281);
 		// Highest slot. A new type would take 283, and the capacity above should grow with it.
 		knownTypes.Add(typeof(Protocol.UserSimpleInfo), 282);
+		knownTypes.Add(typeof(Protocol.DailyMissionInfo), 283);
+		knownTypes.Add(typeof(Protocol.MissionReward), 284);
+		knownTypes.Add(typeof(Protocol.CoopUserInfo), 285);
+		knownTypes.Add(typeof(Protocol.InterruptStageData), 286);
+		knownTypes.Add(typeof(Protocol.DungeonDailyMissionRecord), 287);
+		knownTypes.Add(typeof(Protocol.C2S_ChangeJobColor), 288);
+		knownTypes.Add(typeof(Protocol.S2C_ChangeJobColor), 289);
+		knownTypes.Add(typeof(Protocol.C2S_CheckFollower), 290);
+		knownTypes.Add(typeof(Protocol.S2C_CheckFollower), 291);
+		knownTypes.Add(typeof(Protocol.C2S_ExtendWarehouse), 292);
+		knownTypes.Add(typeof(Protocol.S2C_ExtendWarehouse), 293);
+		knownTypes.Add(typeof(Protocol.C2S_GetCoopMissionList), 294);
+		knownTypes.Add(typeof(Protocol.S2C_GetCoopMissionList), 295);
+		knownTypes.Add(typeof(Protocol.C2S_GetDailyMissionList), 296);
+		knownTypes.Add(typeof(Protocol.S2C_GetDailyMissionList), 297);
+		knownTypes.Add(typeof(Protocol.C2S_GetDestroyPotCount), 298);
+		knownTypes.Add(typeof(Protocol.S2C_GetDestroyPotCount), 299);
+		knownTypes.Add(typeof(Protocol.C2S_UseSatori), 300);
+		knownTypes.Add(typeof(Protocol.S2C_UseSatori), 301);
+		knownTypes.Add(typeof(Protocol.S2C_PlayJobGacha.GachaData), 302);
+		knownTypes.Add(typeof(Protocol.InterruptStageStatusType), 303);
 	}
 	/// <summary>
 	/// Reads one CriticalCode, the type at slot 113, from the reader. value holds the current value
@@ -643,5 +664,13 @@ public sealed partial class PrpgSerializer : TypeModel
 			return PrpgSerializer.Read((Protocol.UserSearchType)(value), reader);
 		}
 		return PrpgSerializer.Read(default(Protocol.UserSearchType), reader);
+	}
+	internal static object _303(object value, ProtoBuf.ProtoReader reader)
+	{
+		if (value != null)
+		{
+			return PrpgSerializer.Read((Protocol.InterruptStageStatusType)(value), reader);
+		}
+		return PrpgSerializer.Read(default(Protocol.InterruptStageStatusType), reader);
 	}
 }

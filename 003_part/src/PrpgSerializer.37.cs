@@ -31,12 +31,12 @@ public sealed partial class PrpgSerializer : TypeModel {
 
 	/// <summary>
 	/// Writes the id as field 1. Only the numbers that Read(PrpgMessageID) accepts are written:
-	/// 0 and 101 to 318 less 205, 206 and 255 to 258.
+	/// 0 and 101 to 332 less 205, 206 and 255 to 258.
 	/// </summary>
 	private static void Write(PrpgMessageID value, ProtoWriter writer) {
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		int number = (int)value;
-		if (number == 0 || (number >= 101 && number <= 318 && number != 205 && number != 206 && (number < 255 || number > 258))) {
+		if (number == 0 || (number >= 101 && number <= 332 && number != 205 && number != 206 && (number < 255 || number > 258))) {
 			ProtoWriter.WriteInt32(number, writer);
 		} else {
 			ProtoWriter.ThrowEnumException(writer, value);
@@ -676,12 +676,79 @@ public sealed partial class PrpgSerializer : TypeModel {
 		ProtoWriter.WriteInt32(instance.gold, writer);
 		ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(instance.gold_art, writer);
+		foreach (var element in instance.data_list) {
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, writer);
+			global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(element, writer);
+			Write(element, writer);
+			global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+		}
+		foreach (var element in instance.item_info_list) {
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.String, writer);
+			global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(element, writer);
+			Write(element, writer);
+			global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+		}
+		foreach (var element in instance.job_info_list) {
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.String, writer);
+			global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(element, writer);
+			Write(element, writer);
+			global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+		}
+		if (instance.bonus_item_info != null) {
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.String, writer);
+			global::ProtoBuf.SubItemToken token11 = global::ProtoBuf.ProtoWriter.StartSubItem(instance.bonus_item_info, writer);
+			Write(instance.bonus_item_info, writer);
+			global::ProtoBuf.ProtoWriter.EndSubItem(token11, writer);
+		}
+		if (instance.bonus_job_info != null) {
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.String, writer);
+			global::ProtoBuf.SubItemToken token12 = global::ProtoBuf.ProtoWriter.StartSubItem(instance.bonus_job_info, writer);
+			Write(instance.bonus_job_info, writer);
+			global::ProtoBuf.ProtoWriter.EndSubItem(token12, writer);
+		}
 		ProtoWriter.AppendExtensionData(instance, writer);
 	}
 
 	private static S2C_PlayJobGacha Read(S2C_PlayJobGacha instance, ProtoReader reader) {
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0) {
+			switch (field) {
+				case 8: {
+					if (instance == null) { instance = new global::Protocol.S2C_PlayJobGacha(); global::ProtoBuf.ProtoReader.NoteObject(instance, reader); }
+					global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+					instance.data_list.Add(Read((global::Protocol.S2C_PlayJobGacha.GachaData)null, reader));
+					global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+					continue;
+				}
+				case 9: {
+					if (instance == null) { instance = new global::Protocol.S2C_PlayJobGacha(); global::ProtoBuf.ProtoReader.NoteObject(instance, reader); }
+					global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+					instance.item_info_list.Add(Read((global::Protocol.ItemInfo)null, reader));
+					global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+					continue;
+				}
+				case 10: {
+					if (instance == null) { instance = new global::Protocol.S2C_PlayJobGacha(); global::ProtoBuf.ProtoReader.NoteObject(instance, reader); }
+					global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+					instance.job_info_list.Add(Read((global::Protocol.JobInfo)null, reader));
+					global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+					continue;
+				}
+				case 11: {
+					if (instance == null) { instance = new global::Protocol.S2C_PlayJobGacha(); global::ProtoBuf.ProtoReader.NoteObject(instance, reader); }
+					global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+					instance.bonus_item_info = Read(instance.bonus_item_info, reader);
+					global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+					continue;
+				}
+				case 12: {
+					if (instance == null) { instance = new global::Protocol.S2C_PlayJobGacha(); global::ProtoBuf.ProtoReader.NoteObject(instance, reader); }
+					global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+					instance.bonus_job_info = Read(instance.bonus_job_info, reader);
+					global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+					continue;
+				}
+			}
 			if (instance == null) {
 				instance = new S2C_PlayJobGacha();
 				ProtoReader.NoteObject(instance, reader);
@@ -823,6 +890,34 @@ public sealed partial class PrpgSerializer : TypeModel {
 	private static S2C_Login Read(S2C_Login instance, ProtoReader reader) {
 		int field;
 		while ((field = reader.ReadFieldHeader()) > 0) {
+			switch (field) {
+				case 14: {
+					if (instance == null) { instance = new global::Protocol.S2C_Login(); global::ProtoBuf.ProtoReader.NoteObject(instance, reader); }
+					int value = reader.ReadInt32();
+					switch (value) {
+						case 0:
+							instance.interrupt_stage_status = global::Protocol.InterruptStageStatusType.INTERRUPT_STAGE_NONE;
+							break;
+						case 1:
+							instance.interrupt_stage_status = global::Protocol.InterruptStageStatusType.INTERRUPT_STAGE_EXIST;
+							break;
+						default:
+							reader.ThrowEnumException(typeof(global::Protocol.InterruptStageStatusType), value);
+							break;
+					}
+					continue;
+				}
+				case 15: {
+					if (instance == null) { instance = new global::Protocol.S2C_Login(); global::ProtoBuf.ProtoReader.NoteObject(instance, reader); }
+					instance.dungeon_start_status = reader.ReadInt32();
+					continue;
+				}
+				case 16: {
+					if (instance == null) { instance = new global::Protocol.S2C_Login(); global::ProtoBuf.ProtoReader.NoteObject(instance, reader); }
+					instance.dungeon_floor_id = reader.ReadInt32();
+					continue;
+				}
+			}
 			if (instance == null) {
 				instance = new S2C_Login();
 				ProtoReader.NoteObject(instance, reader);

@@ -132,6 +132,12 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
       global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
       global::ProtoBuf.ProtoWriter.WriteString(onetime_auth_ticket, writer);
     }
+    if (instance.interrupt_stage_data != null) {
+    	global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
+    	global::ProtoBuf.SubItemToken token4 = global::ProtoBuf.ProtoWriter.StartSubItem(instance.interrupt_stage_data, writer);
+    	Write(instance.interrupt_stage_data, writer);
+    	global::ProtoBuf.ProtoWriter.EndSubItem(token4, writer);
+    }
     global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) instance, writer);
   }
 
@@ -140,7 +146,16 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
     // If field 2 never arrives, this local is not used and platform_type keeps its existing value.
     PlatformType platformType = PlatformType.PLATFORM_TYPE_NONE;
     int num;
-    while ((num = reader.ReadFieldHeader()) > 0)
+    while ((num = reader.ReadFieldHeader()) > 0) {
+      switch (num) {
+	      case 4: {
+	      	if (instance == null) { instance = new global::Protocol.C2S_Login(); global::ProtoBuf.ProtoReader.NoteObject(instance, reader); }
+	      	global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+	      	instance.interrupt_stage_data = Read(instance.interrupt_stage_data, reader);
+	      	global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+	      	continue;
+	      }
+      }
       switch (num)
       {
         case 1:
@@ -196,6 +211,7 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
           reader.AppendExtensionData((global::ProtoBuf.IExtensible) instance);
           break;
       }
+    }
     if (instance == null)
       global::ProtoBuf.ProtoReader.NoteObject(instance = new C2S_Login(), reader);
     return instance;

@@ -304,8 +304,29 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
             case 280: return Read((Protocol.UserReceiveStaminaStatus)type, source);
             case 281: return _281(type, source);
             case 282: return Read((Protocol.UserSimpleInfo)type, source);
+            case 283: return Read((Protocol.DailyMissionInfo)type, source);
+            case 284: return Read((Protocol.MissionReward)type, source);
+            case 285: return Read((Protocol.CoopUserInfo)type, source);
+            case 286: return Read((Protocol.InterruptStageData)type, source);
+            case 287: return Read((Protocol.DungeonDailyMissionRecord)type, source);
+            case 288: return Read((Protocol.C2S_ChangeJobColor)type, source);
+            case 289: return Read((Protocol.S2C_ChangeJobColor)type, source);
+            case 290: return Read((Protocol.C2S_CheckFollower)type, source);
+            case 291: return Read((Protocol.S2C_CheckFollower)type, source);
+            case 292: return Read((Protocol.C2S_ExtendWarehouse)type, source);
+            case 293: return Read((Protocol.S2C_ExtendWarehouse)type, source);
+            case 294: return Read((Protocol.C2S_GetCoopMissionList)type, source);
+            case 295: return Read((Protocol.S2C_GetCoopMissionList)type, source);
+            case 296: return Read((Protocol.C2S_GetDailyMissionList)type, source);
+            case 297: return Read((Protocol.S2C_GetDailyMissionList)type, source);
+            case 298: return Read((Protocol.C2S_GetDestroyPotCount)type, source);
+            case 299: return Read((Protocol.S2C_GetDestroyPotCount)type, source);
+            case 300: return Read((Protocol.C2S_UseSatori)type, source);
+            case 301: return Read((Protocol.S2C_UseSatori)type, source);
+            case 302: return Read((Protocol.S2C_PlayJobGacha.GachaData)type, source);
+            case 303: return _303(type, source);
             // A null result means num has no reader here. This covers any negative key and any key
-            // above 282. Source is not read in this case, so the stream position is unchanged and
+            // above 303. Source is not read in this case, so the stream position is unchanged and
             // the unread data is left for the caller to deal with.
             default: return null;
         }

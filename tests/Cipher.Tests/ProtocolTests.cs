@@ -88,4 +88,37 @@ public class ProtocolTests
 			Assert.Throws<ProtoException>(() => serializer.Serialize(stream, message));
 		}
 	}
+
+	[Fact]
+	public void DailyMissionListReplyRoundTrips()
+	{
+		DailyMissionInfo mission = new DailyMissionInfo();
+		mission.mission_type = 40;
+		mission.text_key = "TX_MISSION";
+		mission.param0 = 3;
+		mission.mission_date = 1700000000;
+		mission.clear_value = 5;
+		mission.after_value = 2;
+		mission.mission_reward = new MissionReward();
+		mission.mission_reward.inventory_type = InventoryType.INVENTORY_TYPE_GEM;
+		mission.mission_reward.gem = 30;
+		S2C_GetDailyMissionList list = new S2C_GetDailyMissionList();
+		list.daily_mission_info.Add(mission);
+		PrpgMessage message = new PrpgMessage();
+		message.msg_id = PrpgMessageID.S2C_GET_DAILY_MISSION_LIST;
+		message.msg_328 = list;
+
+		PrpgMessage read = RoundTrip(message);
+
+		Assert.Equal(PrpgMessageID.S2C_GET_DAILY_MISSION_LIST, read.msg_id);
+		DailyMissionInfo got = Assert.Single(read.msg_328.daily_mission_info);
+		Assert.Equal(40, got.mission_type);
+		Assert.Equal("TX_MISSION", got.text_key);
+		Assert.Equal(3, got.param0);
+		Assert.Equal(1700000000, got.mission_date);
+		Assert.Equal(5, got.clear_value);
+		Assert.Equal(2, got.after_value);
+		Assert.Equal(InventoryType.INVENTORY_TYPE_GEM, got.mission_reward.inventory_type);
+		Assert.Equal(30, got.mission_reward.gem);
+	}
 }
