@@ -31,11 +31,6 @@ public class AcLwfPlayer : MonoBehaviour
 		get { return m_isPlaying; }
 	}
 
-	public float Alpha
-	{
-		get { return m_alpha; }
-	}
-
 	public void Play(bool aIsLoop, Action aOnFinish = null)
 	{
 		m_isLoop = aIsLoop;
