@@ -32,7 +32,7 @@ public class LcAssetBundleConnector : MonoBehaviour
 				AssetBundle assetBundle = www.assetBundle;
 				if (!m_downLoadOnly)
 				{
-					m_reqInfo.LoadObj = ConvertTextAsset(assetBundle.LoadAsset(m_reqInfo.AssetName));
+					m_reqInfo.LoadObj = ConvertTextAsset(assetBundle.Load(m_reqInfo.AssetName));
 				}
 				assetBundle.Unload(false);
 				www.Dispose();
