@@ -3,41 +3,47 @@ using System.Linq;
 using UnityEngine;
 
 /// <summary>
-/// ジョブのサブアビリティ。初めて使われた時に Resources から読む
+/// ジョブのサブアビリティ
 /// </summary>
-public class AcMasterDataHeroJobExtend
+public class AcMasterDataHeroJobExtend : AcMasterDataBase<AcMasterDataHeroJobExtend>, LiMasterDataCommon, LiIsReady
 {
 	private const string FILE_PATH = "MasterData/8bit_Param_HeroJobExtend";
 
-	private static List<AcMasterDataHeroJobExtendRecord> m_recordList = null;
+	private List<AcMasterDataHeroJobExtendRecord> m_recordList = new List<AcMasterDataHeroJobExtendRecord>();
+
+	public bool IsReady()
+	{
+		return m_masterDataLoadState == EMasterDataLoadState.COMPLETE;
+	}
+
+	protected override string _getMasterDataName()
+	{
+		return FILE_PATH;
+	}
+
+	protected override void _onStart()
+	{
+		StartLoadAsync();
+	}
 
 	/// <summary>
 	/// 列 : JobId, AbilityType_00, AbilityType_01
 	/// </summary>
-	private static List<AcMasterDataHeroJobExtendRecord> _getRecordList()
+	protected override bool _parse(List<string[]> aLineTokenList)
 	{
-		if (m_recordList != null)
+		if (LcUtility.IsNullOrEmptyList(aLineTokenList))
 		{
-			return m_recordList;
+			Debug.Log("invalid args.");
+			return false;
 		}
-		m_recordList = new List<AcMasterDataHeroJobExtendRecord>();
-		TextAsset textAsset = Resources.Load(FILE_PATH) as TextAsset;
-		if (textAsset == null)
-		{
-			LcLogger.Error("error master data load : " + FILE_PATH);
-			return m_recordList;
-		}
-		List<string[]> lineTokenList = LcUtility.SplitFileToTokenList(textAsset.text, new char[] { '\t' });
-		if (lineTokenList == null)
-		{
-			return m_recordList;
-		}
-		foreach (string[] t in lineTokenList)
+
+		List<AcMasterDataHeroJobExtendRecord> recordList = new List<AcMasterDataHeroJobExtendRecord>();
+		foreach (string[] t in aLineTokenList)
 		{
 			if (t.Length < 3)
 			{
 				Debug.LogError("short row : " + string.Join("\t", t));
-				continue;
+				return false;
 			}
 			AcMasterDataHeroJobExtendRecord record = new AcMasterDataHeroJobExtendRecord();
 			record.JobId = uint.Parse(t[0]);
@@ -45,18 +51,28 @@ public class AcMasterDataHeroJobExtend
 			record.AbilityType_01 = uint.Parse(t[2]);
 			if (record.IsValidate())
 			{
-				m_recordList.Add(record);
+				recordList.Add(record);
 			}
 			else
 			{
 				Debug.Log(record.Plot());
 			}
 		}
-		return m_recordList;
+		m_recordList = recordList;
+		return true;
+	}
+
+	void LiMasterDataCommon.RestartReloadAsync()
+	{
+		RestartReloadAsync();
 	}
 
 	public static AcMasterDataHeroJobExtendRecord GetRecord(uint aJobId)
 	{
-		return _getRecordList().FirstOrDefault(x => x.JobId == aJobId);
+		if (!Singleton<AcMasterDataHeroJobExtend>.Instance.IsReady())
+		{
+			return null;
+		}
+		return Singleton<AcMasterDataHeroJobExtend>.Instance.m_recordList.FirstOrDefault(x => x.JobId == aJobId);
 	}
 }

@@ -2,46 +2,73 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// 禁止語。初めて使われた時に Resources から読む
+/// 禁止語
 /// </summary>
-public class AcMasterDataProhibitWord
+public class AcMasterDataProhibitWord : AcMasterDataBase<AcMasterDataProhibitWord>, LiMasterDataCommon, LiIsReady
 {
 	private const string FILE_PATH = "MasterData/8bit_Param_ProhibitWord";
 
-	private static List<AcMasterDataProhibitWordRecord> m_recordList = null;
+	private List<AcMasterDataProhibitWordRecord> m_recordList = new List<AcMasterDataProhibitWordRecord>();
 
+	public bool IsReady()
+	{
+		return m_masterDataLoadState == EMasterDataLoadState.COMPLETE;
+	}
+
+	/// <summary>
+	/// 準備ができていなければ空
+	/// </summary>
 	private static List<AcMasterDataProhibitWordRecord> _getRecordList()
 	{
-		if (m_recordList != null)
+		if (!Singleton<AcMasterDataProhibitWord>.IsValid || !Singleton<AcMasterDataProhibitWord>.Instance.IsReady())
 		{
-			return m_recordList;
+			return new List<AcMasterDataProhibitWordRecord>();
 		}
-		m_recordList = new List<AcMasterDataProhibitWordRecord>();
-		TextAsset textAsset = Resources.Load(FILE_PATH) as TextAsset;
-		if (textAsset == null)
+		return Singleton<AcMasterDataProhibitWord>.Instance.m_recordList;
+	}
+
+	protected override string _getMasterDataName()
+	{
+		return FILE_PATH;
+	}
+
+	protected override void _onStart()
+	{
+		StartLoadAsync();
+	}
+
+	/// <summary>
+	/// 列 : Word
+	/// </summary>
+	protected override bool _parse(List<string[]> aLineTokenList)
+	{
+		if (LcUtility.IsNullOrEmptyList(aLineTokenList))
 		{
-			LcLogger.Error("error master data load : " + FILE_PATH);
-			return m_recordList;
+			Debug.Log("invalid args.");
+			return false;
 		}
-		List<string[]> lineTokenList = LcUtility.SplitFileToTokenList(textAsset.text, new char[] { '\t' });
-		if (lineTokenList == null)
-		{
-			return m_recordList;
-		}
-		foreach (string[] t in lineTokenList)
+
+		List<AcMasterDataProhibitWordRecord> recordList = new List<AcMasterDataProhibitWordRecord>();
+		foreach (string[] t in aLineTokenList)
 		{
 			AcMasterDataProhibitWordRecord record = new AcMasterDataProhibitWordRecord();
 			record.Word = (t.Length > 0) ? t[0] : string.Empty;
 			if (record.IsValidate())
 			{
-				m_recordList.Add(record);
+				recordList.Add(record);
 			}
 			else
 			{
 				Debug.Log(record.Plot());
 			}
 		}
-		return m_recordList;
+		m_recordList = recordList;
+		return true;
+	}
+
+	void LiMasterDataCommon.RestartReloadAsync()
+	{
+		RestartReloadAsync();
 	}
 
 	/// <summary>
