@@ -1,25 +1,32 @@
 using System.Threading;
 
 /// <summary>
-/// ワーカースレッドで処理を行うスレッドプール
+/// ワーカースレッドで仕事を走らせる (マスターデータの解析など)
 /// </summary>
-public class LcThreadPool
+public static class LcThreadPool
 {
-	private static LcThreadPool m_instance = null;
+	private static bool m_isInitialized = false;
 
+	/// <summary>
+	/// 起動時に一度呼ぶ (AcThreadPoolBehaviour.Awake)
+	/// </summary>
 	public static void InitInstance()
 	{
-		if (m_instance == null)
+		if (m_isInitialized)
 		{
-			m_instance = new LcThreadPool();
+			return;
 		}
+		int workerMin;
+		int ioMin;
+		ThreadPool.GetMinThreads(out workerMin, out ioMin);
+		ThreadPool.SetMinThreads(System.Math.Max(workerMin, 2), ioMin);
+		m_isInitialized = true;
 	}
 
 	public static LcThreadWork QueueUserWorkItem(WaitCallback aCallback, object aState)
 	{
-		InitInstance();
 		LcThreadWork work = new LcThreadWork(aCallback, aState);
-		ThreadPool.QueueUserWorkItem(new WaitCallback(work.Execute));
+		ThreadPool.QueueUserWorkItem(work.Execute);
 		return work;
 	}
 }

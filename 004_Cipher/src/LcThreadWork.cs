@@ -1,12 +1,12 @@
 using System.Threading;
 
 /// <summary>
-/// LcThreadPool に積んだ1件の処理。IsComplete をメインスレッドからポーリングする
+/// LcThreadPool に積んだ仕事一つ分. 終わったら IsComplete が true.
 /// </summary>
 public class LcThreadWork
 {
-	private WaitCallback m_callback;
-	private object m_state;
+	private readonly WaitCallback m_callback;
+	private readonly object m_state;
 	private volatile bool m_isComplete = false;
 
 	public LcThreadWork(WaitCallback aCallback, object aState)
@@ -20,7 +20,7 @@ public class LcThreadWork
 		return m_isComplete;
 	}
 
-	public void Execute(object aUnused)
+	internal void Execute(object aUnused)
 	{
 		try
 		{
@@ -28,7 +28,8 @@ public class LcThreadWork
 		}
 		catch (System.Exception e)
 		{
-			LcLogger.Error("[LcThreadWork] " + e, 1);
+			// 仕事の中の例外は記録して、待っている側は止めない
+			LcLogger.Error("LcThreadWork: " + e);
 		}
 		finally
 		{
