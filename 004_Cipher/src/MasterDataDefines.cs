@@ -25,11 +25,11 @@ namespace MasterDataItem
 namespace MasterDataMap
 {
 	/// <summary>
-	/// マップマスターの Id
+	/// マップマスターの Id (1 はホーム)
 	/// </summary>
 	public enum EMapLocation
 	{
-		World = 1,
+		World = 2,
 	}
 }
 
