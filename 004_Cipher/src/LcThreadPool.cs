@@ -1,32 +1,25 @@
 using System.Threading;
 
 /// <summary>
-/// ワーカースレッドで仕事を走らせる (マスターデータの解析など)
+/// ワーカースレッドで処理を行うスレッドプール
 /// </summary>
-public static class LcThreadPool
+public class LcThreadPool
 {
-	private static bool m_isInitialized = false;
+	private static LcThreadPool m_instance = null;
 
-	/// <summary>
-	/// 起動時に一度呼ぶ (AcThreadPoolBehaviour.Awake)
-	/// </summary>
 	public static void InitInstance()
 	{
-		if (m_isInitialized)
+		if (m_instance == null)
 		{
-			return;
+			m_instance = new LcThreadPool();
 		}
-		int workerMin;
-		int ioMin;
-		ThreadPool.GetMinThreads(out workerMin, out ioMin);
-		ThreadPool.SetMinThreads(System.Math.Max(workerMin, 2), ioMin);
-		m_isInitialized = true;
 	}
 
 	public static LcThreadWork QueueUserWorkItem(WaitCallback aCallback, object aState)
 	{
+		InitInstance();
 		LcThreadWork work = new LcThreadWork(aCallback, aState);
-		ThreadPool.QueueUserWorkItem(work.Execute);
+		ThreadPool.QueueUserWorkItem(new WaitCallback(work.Execute));
 		return work;
 	}
 }
