@@ -82,7 +82,7 @@ namespace Protocol
 		/// reads back as this no-error value, so success must stay at zero.
 		/// </summary>
 		[ProtoEnum(Name = @"RESULT_CODE_ERROR_NONE", Value = 0)]
-		RESULT_CODE_ERROR_NONE = 0,
+		SUCCESS = 0,
 		[ProtoEnum(Name = @"RESULT_CODE_ERROR_MENTENANCE", Value = 2)]
 		RESULT_CODE_ERROR_MENTENANCE = 2,
 		[ProtoEnum(Name = @"RESULT_CODE_ERROR_EXCEPTION_HANDLER", Value = 3)]
@@ -133,6 +133,10 @@ namespace Protocol
 		RESULT_CODE_ERROR_JOB_LEVEL_LIMIT = 59,
 		[ProtoEnum(Name = @"RESULT_CODE_ERROR_UNDER_INVESTIGATION", Value = 60)]
 		RESULT_CODE_ERROR_UNDER_INVESTIGATION = 60,
+		[ProtoEnum(Name = @"DB_ERROR", Value = 61)]
+		DB_ERROR = 61,
+		[ProtoEnum(Name = @"NOT_UPDATE_DATA", Value = 62)]
+		NOT_UPDATE_DATA = 62
 	}
     
 	/// <summary>
@@ -143,35 +147,81 @@ namespace Protocol
 	public enum ResultDungeon
 	{
 		[ProtoEnum(Name = @"TX_DG_RESULT_R000", Value = 0)]
-		TX_DG_RESULT_R000 = 0,
+		FLOOR_BOSS = 0,
 		[ProtoEnum(Name = @"TX_DG_RESULT_R010", Value = 10)]
-		TX_DG_RESULT_R010 = 10,
+		ITEM_RETURN_PORTAL = 10,
 		[ProtoEnum(Name = @"TX_DG_RESULT_R020", Value = 20)]
-		TX_DG_RESULT_R020 = 20,
+		ITEM_TIME_BOMB = 20,
 		[ProtoEnum(Name = @"TX_DG_RESULT_R030", Value = 30)]
-		TX_DG_RESULT_R030 = 30,
+		ITEM_ENERGY_SOURCE = 30,
 		[ProtoEnum(Name = @"TX_DG_RESULT_R040", Value = 40)]
-		TX_DG_RESULT_R040 = 40,
+		DEAD = 40,
 		[ProtoEnum(Name = @"TX_DG_RESULT_R050", Value = 50)]
-		TX_DG_RESULT_R050 = 50,
+		DEAD_MONSTER_TRAP = 50,
 		[ProtoEnum(Name = @"TX_DG_RESULT_R060", Value = 60)]
-		TX_DG_RESULT_R060 = 60,
+		DEAD_BOMB_EXPLOSION = 60,
 		[ProtoEnum(Name = @"TX_DG_RESULT_R070", Value = 70)]
-		TX_DG_RESULT_R070 = 70,
+		DEAD_ENERGY_DRAIN = 70,
 		[ProtoEnum(Name = @"TX_DG_RESULT_R080", Value = 80)]
-		TX_DG_RESULT_R080 = 80,
+		WIPEOUT_WITHDRAW_WARP = 80,
 		[ProtoEnum(Name = @"TX_DG_RESULT_R090", Value = 90)]
-		TX_DG_RESULT_R090 = 90,
+		WIPEOUT_WITHDRAW = 90,
 		[ProtoEnum(Name = @"TX_DG_RESULT_R100", Value = 100)]
-		TX_DG_RESULT_R100 = 100,
+		WIPEOUT_FLOOR_MOVE = 100,
 		[ProtoEnum(Name = @"TX_DG_RESULT_R110", Value = 110)]
-		TX_DG_RESULT_R110 = 110,
+		WIPEOUT_GIVE_UP = 110,
 		[ProtoEnum(Name = @"TX_DG_RESULT_R120", Value = 120)]
-		TX_DG_RESULT_R120 = 120,
+		WIPEOUT_BACK_TOWN = 120,
 		[ProtoEnum(Name = @"TX_DG_RESULT_R130", Value = 130)]
-		TX_DG_RESULT_R130 = 130,
+		WIPEOUT_BACK_HOME = 130,
 		[ProtoEnum(Name = @"TX_DG_RESULT_R140", Value = 140)]
-		TX_DG_RESULT_R140 = 140,
+		RANKING_CLOSE = 140,
+		[ProtoEnum(Name = @"BOSS_WAIT", Value = 150)]
+		BOSS_WAIT = 150,
+		[ProtoEnum(Name = @"BOSS_RESIGN", Value = 151)]
+		BOSS_RESIGN = 151,
+		[ProtoEnum(Name = @"AUTO_SANCTUARY_CONDITION", Value = 152)]
+		AUTO_SANCTUARY_CONDITION = 152,
+		[ProtoEnum(Name = @"DEAD_MONSTER_HIGH", Value = 153)]
+		DEAD_MONSTER_HIGH = 153,
+		[ProtoEnum(Name = @"DEAD_BATTLE_HIGH", Value = 154)]
+		DEAD_BATTLE_HIGH = 154,
+		[ProtoEnum(Name = @"DEAD_MONSTER_LOW", Value = 155)]
+		DEAD_MONSTER_LOW = 155,
+		[ProtoEnum(Name = @"DEAD_BREAD", Value = 156)]
+		DEAD_BREAD = 156,
+		[ProtoEnum(Name = @"DEAD_GIMMICK_BOMB", Value = 157)]
+		DEAD_GIMMICK_BOMB = 157,
+		[ProtoEnum(Name = @"DEAD_GIMMICK_FIRE", Value = 158)]
+		DEAD_GIMMICK_FIRE = 158,
+		[ProtoEnum(Name = @"DEAD_GIMMICK_LIFT_UP", Value = 159)]
+		DEAD_GIMMICK_LIFT_UP = 159,
+		[ProtoEnum(Name = @"DEAD_GIMMICK_LIFT", Value = 160)]
+		DEAD_GIMMICK_LIFT = 160,
+		[ProtoEnum(Name = @"DEAD_GIMMICK_PUSH", Value = 161)]
+		DEAD_GIMMICK_PUSH = 161,
+		[ProtoEnum(Name = @"DEAD_SATAN", Value = 162)]
+		DEAD_SATAN = 162,
+		[ProtoEnum(Name = @"DEAD_FALL_CEILING", Value = 163)]
+		DEAD_FALL_CEILING = 163,
+		[ProtoEnum(Name = @"DEAD_GIMMICK_SPURT_LAVA", Value = 164)]
+		DEAD_GIMMICK_SPURT_LAVA = 164,
+		[ProtoEnum(Name = @"DEAD_GIMMICK_SPURT_POIZON", Value = 165)]
+		DEAD_GIMMICK_SPURT_POIZON = 165,
+		[ProtoEnum(Name = @"DEAD_GIMMICK_SPURT_POIZON_DRIP", Value = 166)]
+		DEAD_GIMMICK_SPURT_POIZON_DRIP = 166,
+		[ProtoEnum(Name = @"ERR_NOT_NORMAL_TERM", Value = 167)]
+		ERR_NOT_NORMAL_TERM = 167,
+		[ProtoEnum(Name = @"ESCAPE", Value = 168)]
+		ESCAPE = 168,
+		[ProtoEnum(Name = @"EXIT", Value = 169)]
+		EXIT = 169,
+		[ProtoEnum(Name = @"INVALID_PERIOD", Value = 170)]
+		INVALID_PERIOD = 170,
+		[ProtoEnum(Name = @"LOSE_HOME", Value = 171)]
+		LOSE_HOME = 171,
+		[ProtoEnum(Name = @"RESUME_DEAD", Value = 172)]
+		RESUME_DEAD = 172
 	}
     
 	/// <summary>
@@ -182,37 +232,39 @@ namespace Protocol
 	public enum ResultDungeonSituation
 	{
 		[ProtoEnum(Name = @"TX_DG_RESULT_S000", Value = 0)]
-		TX_DG_RESULT_S000 = 0,
+		NORMAL = 0,
 		[ProtoEnum(Name = @"TX_DG_RESULT_S010", Value = 10)]
-		TX_DG_RESULT_S010 = 10,
+		NEW_RECORD = 10,
 		[ProtoEnum(Name = @"TX_DG_RESULT_S020", Value = 20)]
-		TX_DG_RESULT_S020 = 20,
+		TEST_PLAY = 20,
 		[ProtoEnum(Name = @"TX_DG_RESULT_S030", Value = 30)]
-		TX_DG_RESULT_S030 = 30,
+		RESCUE_VICTIM = 30,
 		[ProtoEnum(Name = @"TX_DG_RESULT_S040", Value = 40)]
-		TX_DG_RESULT_S040 = 40,
+		TREASURE = 40,
 		[ProtoEnum(Name = @"TX_DG_RESULT_S050", Value = 50)]
-		TX_DG_RESULT_S050 = 50,
+		GET_ITEM = 50,
 		[ProtoEnum(Name = @"TX_DG_RESULT_S060", Value = 60)]
-		TX_DG_RESULT_S060 = 60,
+		MAP_CLEAR = 60,
 		[ProtoEnum(Name = @"TX_DG_RESULT_S070", Value = 70)]
-		TX_DG_RESULT_S070 = 70,
+		MAKE_SOUL = 70,
 		[ProtoEnum(Name = @"TX_DG_RESULT_S080", Value = 80)]
-		TX_DG_RESULT_S080 = 80,
+		SANCTUARY_T2 = 80,
 		[ProtoEnum(Name = @"TX_DG_RESULT_S090", Value = 90)]
-		TX_DG_RESULT_S090 = 90,
+		SANCTUARY_TE = 90,
 		[ProtoEnum(Name = @"TX_DG_RESULT_S100", Value = 100)]
-		TX_DG_RESULT_S100 = 100,
+		CRYSTAL_HUGE = 100,
 		[ProtoEnum(Name = @"TX_DG_RESULT_S110", Value = 110)]
-		TX_DG_RESULT_S110 = 110,
+		STAIR = 110,
 		[ProtoEnum(Name = @"TX_DG_RESULT_S120", Value = 120)]
-		TX_DG_RESULT_S120 = 120,
+		MAGIC_SEAL = 120,
 		[ProtoEnum(Name = @"TX_DG_RESULT_S130", Value = 130)]
-		TX_DG_RESULT_S130 = 130,
+		BARGAIN_SYOP = 130,
 		[ProtoEnum(Name = @"TX_DG_RESULT_S140", Value = 140)]
-		TX_DG_RESULT_S140 = 140,
+		TREASURE_CHEST = 140,
 		[ProtoEnum(Name = @"TX_DG_RESULT_S150", Value = 150)]
-		TX_DG_RESULT_S150 = 150,
+		GIVE = 150,
+		[ProtoEnum(Name = @"MONSTER", Value = 160)]
+		MONSTER = 160
 	}
     
 	/// <summary>
@@ -232,6 +284,8 @@ namespace Protocol
 		START_FLOOR_TYPE_3RD = 3,
 		[ProtoEnum(Name = @"START_FLOOR_TYPE_4TH", Value = 4)]
 		START_FLOOR_TYPE_4TH = 4,
+		[ProtoEnum(Name = @"START_FLOOR_TYPE_5TH", Value = 5)]
+		START_FLOOR_TYPE_5TH = 5
 	}
     
 	/// <summary>

@@ -63,9 +63,9 @@ namespace Protocol {
     /// Field starts at R000, which matches its DefaultValue, so protobuf-net writes it only when it
     /// differs from R000, and a reader that gets no field keeps R000.
     /// </summary>
-    private ResultDungeon _result_dungeon = ResultDungeon.TX_DG_RESULT_R000;
+    private ResultDungeon _result_dungeon = ResultDungeon.FLOOR_BOSS;
     [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"result_dungeon", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(ResultDungeon.TX_DG_RESULT_R000)]
+    [global::System.ComponentModel.DefaultValue(ResultDungeon.FLOOR_BOSS)]
     public ResultDungeon result_dungeon {
       get { return _result_dungeon; }
       set { _result_dungeon = value; }
@@ -80,9 +80,9 @@ namespace Protocol {
     /// <summary>
     /// Same rule as result_dungeon: S000 is both the start value and the value that is not written.
     /// </summary>
-    private ResultDungeonSituation _result_dungeon_situation = ResultDungeonSituation.TX_DG_RESULT_S000;
+    private ResultDungeonSituation _result_dungeon_situation = ResultDungeonSituation.NORMAL;
     [global::ProtoBuf.ProtoMember(10, IsRequired = false, Name=@"result_dungeon_situation", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-    [global::System.ComponentModel.DefaultValue(ResultDungeonSituation.TX_DG_RESULT_S000)]
+    [global::System.ComponentModel.DefaultValue(ResultDungeonSituation.NORMAL)]
     public ResultDungeonSituation result_dungeon_situation {
       get { return _result_dungeon_situation; }
       set { _result_dungeon_situation = value; }

@@ -21,50 +21,119 @@ public sealed partial class PrpgSerializer : TypeModel {
         // Reordering the enum is harmless, but changing a number here breaks agreement with the
         // peer and with the matching Read.
         switch (value.result_dungeon) {
-            case Protocol.ResultDungeon.TX_DG_RESULT_R000:
+            case Protocol.ResultDungeon.FLOOR_BOSS:
                 ProtoWriter.WriteInt32(0, writer);
                 break;
-            case Protocol.ResultDungeon.TX_DG_RESULT_R010:
+            case Protocol.ResultDungeon.ITEM_RETURN_PORTAL:
                 ProtoWriter.WriteInt32(10, writer);
                 break;
-            case Protocol.ResultDungeon.TX_DG_RESULT_R020:
+            case Protocol.ResultDungeon.ITEM_TIME_BOMB:
                 ProtoWriter.WriteInt32(20, writer);
                 break;
-            case Protocol.ResultDungeon.TX_DG_RESULT_R030:
+            case Protocol.ResultDungeon.ITEM_ENERGY_SOURCE:
                 ProtoWriter.WriteInt32(30, writer);
                 break;
-            case Protocol.ResultDungeon.TX_DG_RESULT_R040:
+            case Protocol.ResultDungeon.DEAD:
                 ProtoWriter.WriteInt32(40, writer);
                 break;
-            case Protocol.ResultDungeon.TX_DG_RESULT_R050:
+            case Protocol.ResultDungeon.DEAD_MONSTER_TRAP:
                 ProtoWriter.WriteInt32(50, writer);
                 break;
-            case Protocol.ResultDungeon.TX_DG_RESULT_R060:
+            case Protocol.ResultDungeon.DEAD_BOMB_EXPLOSION:
                 ProtoWriter.WriteInt32(60, writer);
                 break;
-            case Protocol.ResultDungeon.TX_DG_RESULT_R070:
+            case Protocol.ResultDungeon.DEAD_ENERGY_DRAIN:
                 ProtoWriter.WriteInt32(70, writer);
                 break;
-            case Protocol.ResultDungeon.TX_DG_RESULT_R080:
+            case Protocol.ResultDungeon.WIPEOUT_WITHDRAW_WARP:
                 ProtoWriter.WriteInt32(80, writer);
                 break;
-            case Protocol.ResultDungeon.TX_DG_RESULT_R090:
+            case Protocol.ResultDungeon.WIPEOUT_WITHDRAW:
                 ProtoWriter.WriteInt32(90, writer);
                 break;
-            case Protocol.ResultDungeon.TX_DG_RESULT_R100:
+            case Protocol.ResultDungeon.WIPEOUT_FLOOR_MOVE:
                 ProtoWriter.WriteInt32(100, writer);
                 break;
-            case Protocol.ResultDungeon.TX_DG_RESULT_R110:
+            case Protocol.ResultDungeon.WIPEOUT_GIVE_UP:
                 ProtoWriter.WriteInt32(110, writer);
                 break;
-            case Protocol.ResultDungeon.TX_DG_RESULT_R120:
+            case Protocol.ResultDungeon.WIPEOUT_BACK_TOWN:
                 ProtoWriter.WriteInt32(120, writer);
                 break;
-            case Protocol.ResultDungeon.TX_DG_RESULT_R130:
+            case Protocol.ResultDungeon.WIPEOUT_BACK_HOME:
                 ProtoWriter.WriteInt32(130, writer);
                 break;
-            case Protocol.ResultDungeon.TX_DG_RESULT_R140:
+            case Protocol.ResultDungeon.RANKING_CLOSE:
                 ProtoWriter.WriteInt32(140, writer);
+                break;
+            case Protocol.ResultDungeon.BOSS_WAIT:
+                ProtoWriter.WriteInt32(150, writer);
+                break;
+            case Protocol.ResultDungeon.BOSS_RESIGN:
+                ProtoWriter.WriteInt32(151, writer);
+                break;
+            case Protocol.ResultDungeon.AUTO_SANCTUARY_CONDITION:
+                ProtoWriter.WriteInt32(152, writer);
+                break;
+            case Protocol.ResultDungeon.DEAD_MONSTER_HIGH:
+                ProtoWriter.WriteInt32(153, writer);
+                break;
+            case Protocol.ResultDungeon.DEAD_BATTLE_HIGH:
+                ProtoWriter.WriteInt32(154, writer);
+                break;
+            case Protocol.ResultDungeon.DEAD_MONSTER_LOW:
+                ProtoWriter.WriteInt32(155, writer);
+                break;
+            case Protocol.ResultDungeon.DEAD_BREAD:
+                ProtoWriter.WriteInt32(156, writer);
+                break;
+            case Protocol.ResultDungeon.DEAD_GIMMICK_BOMB:
+                ProtoWriter.WriteInt32(157, writer);
+                break;
+            case Protocol.ResultDungeon.DEAD_GIMMICK_FIRE:
+                ProtoWriter.WriteInt32(158, writer);
+                break;
+            case Protocol.ResultDungeon.DEAD_GIMMICK_LIFT_UP:
+                ProtoWriter.WriteInt32(159, writer);
+                break;
+            case Protocol.ResultDungeon.DEAD_GIMMICK_LIFT:
+                ProtoWriter.WriteInt32(160, writer);
+                break;
+            case Protocol.ResultDungeon.DEAD_GIMMICK_PUSH:
+                ProtoWriter.WriteInt32(161, writer);
+                break;
+            case Protocol.ResultDungeon.DEAD_SATAN:
+                ProtoWriter.WriteInt32(162, writer);
+                break;
+            case Protocol.ResultDungeon.DEAD_FALL_CEILING:
+                ProtoWriter.WriteInt32(163, writer);
+                break;
+            case Protocol.ResultDungeon.DEAD_GIMMICK_SPURT_LAVA:
+                ProtoWriter.WriteInt32(164, writer);
+                break;
+            case Protocol.ResultDungeon.DEAD_GIMMICK_SPURT_POIZON:
+                ProtoWriter.WriteInt32(165, writer);
+                break;
+            case Protocol.ResultDungeon.DEAD_GIMMICK_SPURT_POIZON_DRIP:
+                ProtoWriter.WriteInt32(166, writer);
+                break;
+            case Protocol.ResultDungeon.ERR_NOT_NORMAL_TERM:
+                ProtoWriter.WriteInt32(167, writer);
+                break;
+            case Protocol.ResultDungeon.ESCAPE:
+                ProtoWriter.WriteInt32(168, writer);
+                break;
+            case Protocol.ResultDungeon.EXIT:
+                ProtoWriter.WriteInt32(169, writer);
+                break;
+            case Protocol.ResultDungeon.INVALID_PERIOD:
+                ProtoWriter.WriteInt32(170, writer);
+                break;
+            case Protocol.ResultDungeon.LOSE_HOME:
+                ProtoWriter.WriteInt32(171, writer);
+                break;
+            case Protocol.ResultDungeon.RESUME_DEAD:
+                ProtoWriter.WriteInt32(172, writer);
                 break;
             default:
                 // A result_dungeon value outside the fifteen cases, such as an integer cast into
@@ -76,53 +145,56 @@ public sealed partial class PrpgSerializer : TypeModel {
         // The situation codes follow the same ten-step scheme, running from 0 to 150. Any number
         // added here needs the same number in the Read switch for field 2.
         switch (value.result_dungeon_situation) {
-            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S000:
+            case Protocol.ResultDungeonSituation.NORMAL:
                 ProtoWriter.WriteInt32(0, writer);
                 break;
-            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S010:
+            case Protocol.ResultDungeonSituation.NEW_RECORD:
                 ProtoWriter.WriteInt32(10, writer);
                 break;
-            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S020:
+            case Protocol.ResultDungeonSituation.TEST_PLAY:
                 ProtoWriter.WriteInt32(20, writer);
                 break;
-            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S030:
+            case Protocol.ResultDungeonSituation.RESCUE_VICTIM:
                 ProtoWriter.WriteInt32(30, writer);
                 break;
-            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S040:
+            case Protocol.ResultDungeonSituation.TREASURE:
                 ProtoWriter.WriteInt32(40, writer);
                 break;
-            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S050:
+            case Protocol.ResultDungeonSituation.GET_ITEM:
                 ProtoWriter.WriteInt32(50, writer);
                 break;
-            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S060:
+            case Protocol.ResultDungeonSituation.MAP_CLEAR:
                 ProtoWriter.WriteInt32(60, writer);
                 break;
-            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S070:
+            case Protocol.ResultDungeonSituation.MAKE_SOUL:
                 ProtoWriter.WriteInt32(70, writer);
                 break;
-            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S080:
+            case Protocol.ResultDungeonSituation.SANCTUARY_T2:
                 ProtoWriter.WriteInt32(80, writer);
                 break;
-            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S090:
+            case Protocol.ResultDungeonSituation.SANCTUARY_TE:
                 ProtoWriter.WriteInt32(90, writer);
                 break;
-            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S100:
+            case Protocol.ResultDungeonSituation.CRYSTAL_HUGE:
                 ProtoWriter.WriteInt32(100, writer);
                 break;
-            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S110:
+            case Protocol.ResultDungeonSituation.STAIR:
                 ProtoWriter.WriteInt32(110, writer);
                 break;
-            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S120:
+            case Protocol.ResultDungeonSituation.MAGIC_SEAL:
                 ProtoWriter.WriteInt32(120, writer);
                 break;
-            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S130:
+            case Protocol.ResultDungeonSituation.BARGAIN_SYOP:
                 ProtoWriter.WriteInt32(130, writer);
                 break;
-            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S140:
+            case Protocol.ResultDungeonSituation.TREASURE_CHEST:
                 ProtoWriter.WriteInt32(140, writer);
                 break;
-            case Protocol.ResultDungeonSituation.TX_DG_RESULT_S150:
+            case Protocol.ResultDungeonSituation.GIVE:
                 ProtoWriter.WriteInt32(150, writer);
+                break;
+            case Protocol.ResultDungeonSituation.MONSTER:
+                ProtoWriter.WriteInt32(160, writer);
                 break;
             default:
                 // An unlisted situation value throws in the same way as field 1.
@@ -169,21 +241,44 @@ public sealed partial class PrpgSerializer : TypeModel {
                     // guard is repeated in every branch.
                     if (value == null) { Protocol.FailedData obj = new Protocol.FailedData(); ProtoReader.NoteObject(obj, reader); value = obj; }
                     switch (raw = reader.ReadInt32()) {
-                        case 0: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R000; break;
-                        case 10: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R010; break;
-                        case 20: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R020; break;
-                        case 30: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R030; break;
-                        case 40: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R040; break;
-                        case 50: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R050; break;
-                        case 60: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R060; break;
-                        case 70: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R070; break;
-                        case 80: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R080; break;
-                        case 90: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R090; break;
-                        case 100: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R100; break;
-                        case 110: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R110; break;
-                        case 120: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R120; break;
-                        case 130: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R130; break;
-                        case 140: value.result_dungeon = Protocol.ResultDungeon.TX_DG_RESULT_R140; break;
+                        case 0: value.result_dungeon = Protocol.ResultDungeon.FLOOR_BOSS; break;
+                        case 10: value.result_dungeon = Protocol.ResultDungeon.ITEM_RETURN_PORTAL; break;
+                        case 20: value.result_dungeon = Protocol.ResultDungeon.ITEM_TIME_BOMB; break;
+                        case 30: value.result_dungeon = Protocol.ResultDungeon.ITEM_ENERGY_SOURCE; break;
+                        case 40: value.result_dungeon = Protocol.ResultDungeon.DEAD; break;
+                        case 50: value.result_dungeon = Protocol.ResultDungeon.DEAD_MONSTER_TRAP; break;
+                        case 60: value.result_dungeon = Protocol.ResultDungeon.DEAD_BOMB_EXPLOSION; break;
+                        case 70: value.result_dungeon = Protocol.ResultDungeon.DEAD_ENERGY_DRAIN; break;
+                        case 80: value.result_dungeon = Protocol.ResultDungeon.WIPEOUT_WITHDRAW_WARP; break;
+                        case 90: value.result_dungeon = Protocol.ResultDungeon.WIPEOUT_WITHDRAW; break;
+                        case 100: value.result_dungeon = Protocol.ResultDungeon.WIPEOUT_FLOOR_MOVE; break;
+                        case 110: value.result_dungeon = Protocol.ResultDungeon.WIPEOUT_GIVE_UP; break;
+                        case 120: value.result_dungeon = Protocol.ResultDungeon.WIPEOUT_BACK_TOWN; break;
+                        case 130: value.result_dungeon = Protocol.ResultDungeon.WIPEOUT_BACK_HOME; break;
+                        case 140: value.result_dungeon = Protocol.ResultDungeon.RANKING_CLOSE; break;
+                        case 150: value.result_dungeon = Protocol.ResultDungeon.BOSS_WAIT; break;
+                        case 151: value.result_dungeon = Protocol.ResultDungeon.BOSS_RESIGN; break;
+                        case 152: value.result_dungeon = Protocol.ResultDungeon.AUTO_SANCTUARY_CONDITION; break;
+                        case 153: value.result_dungeon = Protocol.ResultDungeon.DEAD_MONSTER_HIGH; break;
+                        case 154: value.result_dungeon = Protocol.ResultDungeon.DEAD_BATTLE_HIGH; break;
+                        case 155: value.result_dungeon = Protocol.ResultDungeon.DEAD_MONSTER_LOW; break;
+                        case 156: value.result_dungeon = Protocol.ResultDungeon.DEAD_BREAD; break;
+                        case 157: value.result_dungeon = Protocol.ResultDungeon.DEAD_GIMMICK_BOMB; break;
+                        case 158: value.result_dungeon = Protocol.ResultDungeon.DEAD_GIMMICK_FIRE; break;
+                        case 159: value.result_dungeon = Protocol.ResultDungeon.DEAD_GIMMICK_LIFT_UP; break;
+                        case 160: value.result_dungeon = Protocol.ResultDungeon.DEAD_GIMMICK_LIFT; break;
+                        case 161: value.result_dungeon = Protocol.ResultDungeon.DEAD_GIMMICK_PUSH; break;
+                        case 162: value.result_dungeon = Protocol.ResultDungeon.DEAD_SATAN; break;
+                        case 163: value.result_dungeon = Protocol.ResultDungeon.DEAD_FALL_CEILING; break;
+                        case 164: value.result_dungeon = Protocol.ResultDungeon.DEAD_GIMMICK_SPURT_LAVA; break;
+                        case 165: value.result_dungeon = Protocol.ResultDungeon.DEAD_GIMMICK_SPURT_POIZON; break;
+                        case 166: value.result_dungeon = Protocol.ResultDungeon.DEAD_GIMMICK_SPURT_POIZON_DRIP; break;
+                        case 167: value.result_dungeon = Protocol.ResultDungeon.ERR_NOT_NORMAL_TERM; break;
+                        case 168: value.result_dungeon = Protocol.ResultDungeon.ESCAPE; break;
+                        case 169: value.result_dungeon = Protocol.ResultDungeon.EXIT; break;
+                        case 170: value.result_dungeon = Protocol.ResultDungeon.INVALID_PERIOD; break;
+                        case 171: value.result_dungeon = Protocol.ResultDungeon.LOSE_HOME; break;
+                        case 172: value.result_dungeon = Protocol.ResultDungeon.RESUME_DEAD; break;
                         // An unknown wire code throws instead of being kept as a raw value. A peer
                         // sending a newer code, such as 150 for field 1, makes the whole message
                         // fail to read.
@@ -193,22 +288,23 @@ public sealed partial class PrpgSerializer : TypeModel {
                 case 2:
                     if (value == null) { Protocol.FailedData obj = new Protocol.FailedData(); ProtoReader.NoteObject(obj, reader); value = obj; }
                     switch (raw = reader.ReadInt32()) {
-                        case 0: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S000; break;
-                        case 10: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S010; break;
-                        case 20: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S020; break;
-                        case 30: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S030; break;
-                        case 40: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S040; break;
-                        case 50: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S050; break;
-                        case 60: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S060; break;
-                        case 70: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S070; break;
-                        case 80: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S080; break;
-                        case 90: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S090; break;
-                        case 100: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S100; break;
-                        case 110: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S110; break;
-                        case 120: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S120; break;
-                        case 130: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S130; break;
-                        case 140: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S140; break;
-                        case 150: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TX_DG_RESULT_S150; break;
+                        case 0: value.result_dungeon_situation = Protocol.ResultDungeonSituation.NORMAL; break;
+                        case 10: value.result_dungeon_situation = Protocol.ResultDungeonSituation.NEW_RECORD; break;
+                        case 20: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TEST_PLAY; break;
+                        case 30: value.result_dungeon_situation = Protocol.ResultDungeonSituation.RESCUE_VICTIM; break;
+                        case 40: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TREASURE; break;
+                        case 50: value.result_dungeon_situation = Protocol.ResultDungeonSituation.GET_ITEM; break;
+                        case 60: value.result_dungeon_situation = Protocol.ResultDungeonSituation.MAP_CLEAR; break;
+                        case 70: value.result_dungeon_situation = Protocol.ResultDungeonSituation.MAKE_SOUL; break;
+                        case 80: value.result_dungeon_situation = Protocol.ResultDungeonSituation.SANCTUARY_T2; break;
+                        case 90: value.result_dungeon_situation = Protocol.ResultDungeonSituation.SANCTUARY_TE; break;
+                        case 100: value.result_dungeon_situation = Protocol.ResultDungeonSituation.CRYSTAL_HUGE; break;
+                        case 110: value.result_dungeon_situation = Protocol.ResultDungeonSituation.STAIR; break;
+                        case 120: value.result_dungeon_situation = Protocol.ResultDungeonSituation.MAGIC_SEAL; break;
+                        case 130: value.result_dungeon_situation = Protocol.ResultDungeonSituation.BARGAIN_SYOP; break;
+                        case 140: value.result_dungeon_situation = Protocol.ResultDungeonSituation.TREASURE_CHEST; break;
+                        case 150: value.result_dungeon_situation = Protocol.ResultDungeonSituation.GIVE; break;
+                        case 160: value.result_dungeon_situation = Protocol.ResultDungeonSituation.MONSTER; break;
                         // The same rule as field 1 applies: a situation code that is not a
                         // multiple of ten in 0–150 throws.
                         default: reader.ThrowEnumException(typeof(Protocol.ResultDungeonSituation), raw); break;

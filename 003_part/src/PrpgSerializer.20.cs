@@ -335,7 +335,7 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
             case global::Protocol.ResultCode.RESULT_CODE_ERROR_CURRENCY_MISMATCH:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)-60, writer);
                 break;
-            case global::Protocol.ResultCode.RESULT_CODE_ERROR_NONE:
+            case global::Protocol.ResultCode.SUCCESS:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
                 break;
             case global::Protocol.ResultCode.RESULT_CODE_ERROR_MENTENANCE:
@@ -413,6 +413,12 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
             case global::Protocol.ResultCode.RESULT_CODE_ERROR_UNDER_INVESTIGATION:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)60, writer);
                 break;
+            case global::Protocol.ResultCode.DB_ERROR:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)61, writer);
+                break;
+            case global::Protocol.ResultCode.NOT_UPDATE_DATA:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)62, writer);
+                break;
             default:
                 // A value with no case here throws instead of writing a number. A new ResultCode
                 // member needs a case both here and in the matching Read switch, with the same
@@ -453,7 +459,7 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
             case -54: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_STAMINA; break;
             case -55: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_OVER_ITEM; break;
             case -60: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_CURRENCY_MISMATCH; break;
-            case 0: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_NONE; break;
+            case 0: value = global::Protocol.ResultCode.SUCCESS; break;
             case 2: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_MENTENANCE; break;
             case 3: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_EXCEPTION_HANDLER; break;
             case 10: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_NOT_EXIST_USER; break;
@@ -481,6 +487,8 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
             case 58: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_SERIAL_USED; break;
             case 59: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_JOB_LEVEL_LIMIT; break;
             case 60: value = global::Protocol.ResultCode.RESULT_CODE_ERROR_UNDER_INVESTIGATION; break;
+            case 61: value = global::Protocol.ResultCode.DB_ERROR; break;
+            case 62: value = global::Protocol.ResultCode.NOT_UPDATE_DATA; break;
             // Wire numbers with no case, such as -2 or 1, throw here instead of being cast into
             // the enum. The read of the enclosing message stops with that exception.
             default: reader.ThrowEnumException(typeof(global::Protocol.ResultCode), raw); break;
@@ -496,50 +504,119 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         switch (val)
         {
-            case global::Protocol.ResultDungeon.TX_DG_RESULT_R000:
+            case global::Protocol.ResultDungeon.FLOOR_BOSS:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
                 break;
-            case global::Protocol.ResultDungeon.TX_DG_RESULT_R010:
+            case global::Protocol.ResultDungeon.ITEM_RETURN_PORTAL:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)10, writer);
                 break;
-            case global::Protocol.ResultDungeon.TX_DG_RESULT_R020:
+            case global::Protocol.ResultDungeon.ITEM_TIME_BOMB:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)20, writer);
                 break;
-            case global::Protocol.ResultDungeon.TX_DG_RESULT_R030:
+            case global::Protocol.ResultDungeon.ITEM_ENERGY_SOURCE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)30, writer);
                 break;
-            case global::Protocol.ResultDungeon.TX_DG_RESULT_R040:
+            case global::Protocol.ResultDungeon.DEAD:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)40, writer);
                 break;
-            case global::Protocol.ResultDungeon.TX_DG_RESULT_R050:
+            case global::Protocol.ResultDungeon.DEAD_MONSTER_TRAP:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)50, writer);
                 break;
-            case global::Protocol.ResultDungeon.TX_DG_RESULT_R060:
+            case global::Protocol.ResultDungeon.DEAD_BOMB_EXPLOSION:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)60, writer);
                 break;
-            case global::Protocol.ResultDungeon.TX_DG_RESULT_R070:
+            case global::Protocol.ResultDungeon.DEAD_ENERGY_DRAIN:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)70, writer);
                 break;
-            case global::Protocol.ResultDungeon.TX_DG_RESULT_R080:
+            case global::Protocol.ResultDungeon.WIPEOUT_WITHDRAW_WARP:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)80, writer);
                 break;
-            case global::Protocol.ResultDungeon.TX_DG_RESULT_R090:
+            case global::Protocol.ResultDungeon.WIPEOUT_WITHDRAW:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)90, writer);
                 break;
-            case global::Protocol.ResultDungeon.TX_DG_RESULT_R100:
+            case global::Protocol.ResultDungeon.WIPEOUT_FLOOR_MOVE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)100, writer);
                 break;
-            case global::Protocol.ResultDungeon.TX_DG_RESULT_R110:
+            case global::Protocol.ResultDungeon.WIPEOUT_GIVE_UP:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)110, writer);
                 break;
-            case global::Protocol.ResultDungeon.TX_DG_RESULT_R120:
+            case global::Protocol.ResultDungeon.WIPEOUT_BACK_TOWN:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)120, writer);
                 break;
-            case global::Protocol.ResultDungeon.TX_DG_RESULT_R130:
+            case global::Protocol.ResultDungeon.WIPEOUT_BACK_HOME:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)130, writer);
                 break;
-            case global::Protocol.ResultDungeon.TX_DG_RESULT_R140:
+            case global::Protocol.ResultDungeon.RANKING_CLOSE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)140, writer);
+                break;
+            case global::Protocol.ResultDungeon.BOSS_WAIT:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)150, writer);
+                break;
+            case global::Protocol.ResultDungeon.BOSS_RESIGN:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)151, writer);
+                break;
+            case global::Protocol.ResultDungeon.AUTO_SANCTUARY_CONDITION:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)152, writer);
+                break;
+            case global::Protocol.ResultDungeon.DEAD_MONSTER_HIGH:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)153, writer);
+                break;
+            case global::Protocol.ResultDungeon.DEAD_BATTLE_HIGH:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)154, writer);
+                break;
+            case global::Protocol.ResultDungeon.DEAD_MONSTER_LOW:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)155, writer);
+                break;
+            case global::Protocol.ResultDungeon.DEAD_BREAD:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)156, writer);
+                break;
+            case global::Protocol.ResultDungeon.DEAD_GIMMICK_BOMB:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)157, writer);
+                break;
+            case global::Protocol.ResultDungeon.DEAD_GIMMICK_FIRE:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)158, writer);
+                break;
+            case global::Protocol.ResultDungeon.DEAD_GIMMICK_LIFT_UP:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)159, writer);
+                break;
+            case global::Protocol.ResultDungeon.DEAD_GIMMICK_LIFT:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)160, writer);
+                break;
+            case global::Protocol.ResultDungeon.DEAD_GIMMICK_PUSH:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)161, writer);
+                break;
+            case global::Protocol.ResultDungeon.DEAD_SATAN:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)162, writer);
+                break;
+            case global::Protocol.ResultDungeon.DEAD_FALL_CEILING:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)163, writer);
+                break;
+            case global::Protocol.ResultDungeon.DEAD_GIMMICK_SPURT_LAVA:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)164, writer);
+                break;
+            case global::Protocol.ResultDungeon.DEAD_GIMMICK_SPURT_POIZON:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)165, writer);
+                break;
+            case global::Protocol.ResultDungeon.DEAD_GIMMICK_SPURT_POIZON_DRIP:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)166, writer);
+                break;
+            case global::Protocol.ResultDungeon.ERR_NOT_NORMAL_TERM:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)167, writer);
+                break;
+            case global::Protocol.ResultDungeon.ESCAPE:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)168, writer);
+                break;
+            case global::Protocol.ResultDungeon.EXIT:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)169, writer);
+                break;
+            case global::Protocol.ResultDungeon.INVALID_PERIOD:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)170, writer);
+                break;
+            case global::Protocol.ResultDungeon.LOSE_HOME:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)171, writer);
+                break;
+            case global::Protocol.ResultDungeon.RESUME_DEAD:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)172, writer);
                 break;
             default:
                 // Values outside the fifteen listed members throw rather than write.
@@ -555,24 +632,47 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
         int raw = reader.ReadInt32();
         switch (raw)
         {
-            case 0: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R000; break;
-            case 10: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R010; break;
-            case 20: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R020; break;
-            case 30: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R030; break;
-            case 40: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R040; break;
-            case 50: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R050; break;
-            case 60: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R060; break;
-            case 70: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R070; break;
-            case 80: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R080; break;
-            case 90: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R090; break;
+            case 0: value = global::Protocol.ResultDungeon.FLOOR_BOSS; break;
+            case 10: value = global::Protocol.ResultDungeon.ITEM_RETURN_PORTAL; break;
+            case 20: value = global::Protocol.ResultDungeon.ITEM_TIME_BOMB; break;
+            case 30: value = global::Protocol.ResultDungeon.ITEM_ENERGY_SOURCE; break;
+            case 40: value = global::Protocol.ResultDungeon.DEAD; break;
+            case 50: value = global::Protocol.ResultDungeon.DEAD_MONSTER_TRAP; break;
+            case 60: value = global::Protocol.ResultDungeon.DEAD_BOMB_EXPLOSION; break;
+            case 70: value = global::Protocol.ResultDungeon.DEAD_ENERGY_DRAIN; break;
+            case 80: value = global::Protocol.ResultDungeon.WIPEOUT_WITHDRAW_WARP; break;
+            case 90: value = global::Protocol.ResultDungeon.WIPEOUT_WITHDRAW; break;
             // START_BLOCK_DIE is 100 in ResultDungeon but 70 in ResultDungeonSituation. The two
             // enums share member names, not wire numbers, so values must not be moved from one to
             // the other by number.
-            case 100: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R100; break;
-            case 110: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R110; break;
-            case 120: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R120; break;
-            case 130: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R130; break;
-            case 140: value = global::Protocol.ResultDungeon.TX_DG_RESULT_R140; break;
+            case 100: value = global::Protocol.ResultDungeon.WIPEOUT_FLOOR_MOVE; break;
+            case 110: value = global::Protocol.ResultDungeon.WIPEOUT_GIVE_UP; break;
+            case 120: value = global::Protocol.ResultDungeon.WIPEOUT_BACK_TOWN; break;
+            case 130: value = global::Protocol.ResultDungeon.WIPEOUT_BACK_HOME; break;
+            case 140: value = global::Protocol.ResultDungeon.RANKING_CLOSE; break;
+            case 150: value = global::Protocol.ResultDungeon.BOSS_WAIT; break;
+            case 151: value = global::Protocol.ResultDungeon.BOSS_RESIGN; break;
+            case 152: value = global::Protocol.ResultDungeon.AUTO_SANCTUARY_CONDITION; break;
+            case 153: value = global::Protocol.ResultDungeon.DEAD_MONSTER_HIGH; break;
+            case 154: value = global::Protocol.ResultDungeon.DEAD_BATTLE_HIGH; break;
+            case 155: value = global::Protocol.ResultDungeon.DEAD_MONSTER_LOW; break;
+            case 156: value = global::Protocol.ResultDungeon.DEAD_BREAD; break;
+            case 157: value = global::Protocol.ResultDungeon.DEAD_GIMMICK_BOMB; break;
+            case 158: value = global::Protocol.ResultDungeon.DEAD_GIMMICK_FIRE; break;
+            case 159: value = global::Protocol.ResultDungeon.DEAD_GIMMICK_LIFT_UP; break;
+            case 160: value = global::Protocol.ResultDungeon.DEAD_GIMMICK_LIFT; break;
+            case 161: value = global::Protocol.ResultDungeon.DEAD_GIMMICK_PUSH; break;
+            case 162: value = global::Protocol.ResultDungeon.DEAD_SATAN; break;
+            case 163: value = global::Protocol.ResultDungeon.DEAD_FALL_CEILING; break;
+            case 164: value = global::Protocol.ResultDungeon.DEAD_GIMMICK_SPURT_LAVA; break;
+            case 165: value = global::Protocol.ResultDungeon.DEAD_GIMMICK_SPURT_POIZON; break;
+            case 166: value = global::Protocol.ResultDungeon.DEAD_GIMMICK_SPURT_POIZON_DRIP; break;
+            case 167: value = global::Protocol.ResultDungeon.ERR_NOT_NORMAL_TERM; break;
+            case 168: value = global::Protocol.ResultDungeon.ESCAPE; break;
+            case 169: value = global::Protocol.ResultDungeon.EXIT; break;
+            case 170: value = global::Protocol.ResultDungeon.INVALID_PERIOD; break;
+            case 171: value = global::Protocol.ResultDungeon.LOSE_HOME; break;
+            case 172: value = global::Protocol.ResultDungeon.RESUME_DEAD; break;
             default: reader.ThrowEnumException(typeof(global::Protocol.ResultDungeon), raw); break;
         }
         return value;
@@ -587,53 +687,56 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         switch (val)
         {
-            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S000:
+            case global::Protocol.ResultDungeonSituation.NORMAL:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S010:
+            case global::Protocol.ResultDungeonSituation.NEW_RECORD:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)10, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S020:
+            case global::Protocol.ResultDungeonSituation.TEST_PLAY:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)20, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S030:
+            case global::Protocol.ResultDungeonSituation.RESCUE_VICTIM:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)30, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S040:
+            case global::Protocol.ResultDungeonSituation.TREASURE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)40, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S050:
+            case global::Protocol.ResultDungeonSituation.GET_ITEM:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)50, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S060:
+            case global::Protocol.ResultDungeonSituation.MAP_CLEAR:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)60, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S070:
+            case global::Protocol.ResultDungeonSituation.MAKE_SOUL:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)70, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S080:
+            case global::Protocol.ResultDungeonSituation.SANCTUARY_T2:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)80, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S090:
+            case global::Protocol.ResultDungeonSituation.SANCTUARY_TE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)90, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S100:
+            case global::Protocol.ResultDungeonSituation.CRYSTAL_HUGE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)100, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S110:
+            case global::Protocol.ResultDungeonSituation.STAIR:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)110, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S120:
+            case global::Protocol.ResultDungeonSituation.MAGIC_SEAL:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)120, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S130:
+            case global::Protocol.ResultDungeonSituation.BARGAIN_SYOP:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)130, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S140:
+            case global::Protocol.ResultDungeonSituation.TREASURE_CHEST:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)140, writer);
                 break;
-            case global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S150:
+            case global::Protocol.ResultDungeonSituation.GIVE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)150, writer);
+                break;
+            case global::Protocol.ResultDungeonSituation.MONSTER:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)160, writer);
                 break;
             default:
                 global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, val);
@@ -649,22 +752,23 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
         int raw = reader.ReadInt32();
         switch (raw)
         {
-            case 0: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S000; break;
-            case 10: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S010; break;
-            case 20: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S020; break;
-            case 30: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S030; break;
-            case 40: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S040; break;
-            case 50: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S050; break;
-            case 60: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S060; break;
-            case 70: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S070; break;
-            case 80: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S080; break;
-            case 90: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S090; break;
-            case 100: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S100; break;
-            case 110: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S110; break;
-            case 120: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S120; break;
-            case 130: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S130; break;
-            case 140: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S140; break;
-            case 150: value = global::Protocol.ResultDungeonSituation.TX_DG_RESULT_S150; break;
+            case 0: value = global::Protocol.ResultDungeonSituation.NORMAL; break;
+            case 10: value = global::Protocol.ResultDungeonSituation.NEW_RECORD; break;
+            case 20: value = global::Protocol.ResultDungeonSituation.TEST_PLAY; break;
+            case 30: value = global::Protocol.ResultDungeonSituation.RESCUE_VICTIM; break;
+            case 40: value = global::Protocol.ResultDungeonSituation.TREASURE; break;
+            case 50: value = global::Protocol.ResultDungeonSituation.GET_ITEM; break;
+            case 60: value = global::Protocol.ResultDungeonSituation.MAP_CLEAR; break;
+            case 70: value = global::Protocol.ResultDungeonSituation.MAKE_SOUL; break;
+            case 80: value = global::Protocol.ResultDungeonSituation.SANCTUARY_T2; break;
+            case 90: value = global::Protocol.ResultDungeonSituation.SANCTUARY_TE; break;
+            case 100: value = global::Protocol.ResultDungeonSituation.CRYSTAL_HUGE; break;
+            case 110: value = global::Protocol.ResultDungeonSituation.STAIR; break;
+            case 120: value = global::Protocol.ResultDungeonSituation.MAGIC_SEAL; break;
+            case 130: value = global::Protocol.ResultDungeonSituation.BARGAIN_SYOP; break;
+            case 140: value = global::Protocol.ResultDungeonSituation.TREASURE_CHEST; break;
+            case 150: value = global::Protocol.ResultDungeonSituation.GIVE; break;
+            case 160: value = global::Protocol.ResultDungeonSituation.MONSTER; break;
             default: reader.ThrowEnumException(typeof(global::Protocol.ResultDungeonSituation), raw); break;
         }
         return value;

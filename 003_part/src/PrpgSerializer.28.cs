@@ -241,8 +241,8 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
             case global::Protocol.ResultCode.RESULT_CODE_ERROR_CURRENCY_MISMATCH:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_CURRENCY_MISMATCH, writer);
                 break;
-            case global::Protocol.ResultCode.RESULT_CODE_ERROR_NONE:
-                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_NONE, writer);
+            case global::Protocol.ResultCode.SUCCESS:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.SUCCESS, writer);
                 break;
             case global::Protocol.ResultCode.RESULT_CODE_ERROR_MENTENANCE:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_MENTENANCE, writer);
@@ -318,6 +318,12 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
                 break;
             case global::Protocol.ResultCode.RESULT_CODE_ERROR_UNDER_INVESTIGATION:
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.RESULT_CODE_ERROR_UNDER_INVESTIGATION, writer);
+                break;
+            case global::Protocol.ResultCode.DB_ERROR:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.DB_ERROR, writer);
+                break;
+            case global::Protocol.ResultCode.NOT_UPDATE_DATA:
+                global::ProtoBuf.ProtoWriter.WriteInt32((int)global::Protocol.ResultCode.NOT_UPDATE_DATA, writer);
                 break;
             default:
                 global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, resultCode);
@@ -492,8 +498,8 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
                 case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_CURRENCY_MISMATCH:
                     resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_CURRENCY_MISMATCH;
                     break;
-                case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_NONE:
-                    resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_NONE;
+                case (int)global::Protocol.ResultCode.SUCCESS:
+                    resultCode = global::Protocol.ResultCode.SUCCESS;
                     break;
                 case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_MENTENANCE:
                     resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_MENTENANCE;
@@ -569,6 +575,12 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
                     break;
                 case (int)global::Protocol.ResultCode.RESULT_CODE_ERROR_UNDER_INVESTIGATION:
                     resultCode = global::Protocol.ResultCode.RESULT_CODE_ERROR_UNDER_INVESTIGATION;
+                    break;
+                case (int)global::Protocol.ResultCode.DB_ERROR:
+                    resultCode = global::Protocol.ResultCode.DB_ERROR;
+                    break;
+                case (int)global::Protocol.ResultCode.NOT_UPDATE_DATA:
+                    resultCode = global::Protocol.ResultCode.NOT_UPDATE_DATA;
                     break;
                 default:
                     reader.ThrowEnumException(typeof(global::Protocol.ResultCode), value);

@@ -100,6 +100,9 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
 		case global::Protocol.StartFloorType.START_FLOOR_TYPE_4TH:
 			global::ProtoBuf.ProtoWriter.WriteInt32(4, dest);
 			break;
+		case global::Protocol.StartFloorType.START_FLOOR_TYPE_5TH:
+			global::ProtoBuf.ProtoWriter.WriteInt32(5, dest);
+			break;
 		default:
 			global::ProtoBuf.ProtoWriter.ThrowEnumException(dest, startFloorType);
 			break;
@@ -248,7 +251,7 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
 					global::ProtoBuf.ProtoReader.NoteObject(instance, source);
 				}
 				int rawValue = source.ReadInt32();
-				// The default assignment only satisfies definite assignment. Values outside 0 to 4
+				// The default assignment only satisfies definite assignment. Values outside 0 to 5
 				// reach the throwing branch instead.
 				global::Protocol.StartFloorType startFloorType = default(global::Protocol.StartFloorType);
 				switch (rawValue)
@@ -267,6 +270,9 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
 					break;
 				case 4:
 					startFloorType = global::Protocol.StartFloorType.START_FLOOR_TYPE_4TH;
+					break;
+				case 5:
+					startFloorType = global::Protocol.StartFloorType.START_FLOOR_TYPE_5TH;
 					break;
 				default:
 					source.ThrowEnumException(typeof(global::Protocol.StartFloorType), rawValue);

@@ -79,50 +79,119 @@ public sealed partial class PrpgSerializer : TypeModel
 				// values. A new member needs a case here and in Read, or writing it throws.
 				switch (val)
 				{
-				case Protocol.ResultDungeon.TX_DG_RESULT_R000:
+				case Protocol.ResultDungeon.FLOOR_BOSS:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)0, b);
 				break;
-case Protocol.ResultDungeon.TX_DG_RESULT_R010:
+case Protocol.ResultDungeon.ITEM_RETURN_PORTAL:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)10, b);
 				break;
-case Protocol.ResultDungeon.TX_DG_RESULT_R020:
+case Protocol.ResultDungeon.ITEM_TIME_BOMB:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)20, b);
 				break;
-case Protocol.ResultDungeon.TX_DG_RESULT_R030:
+case Protocol.ResultDungeon.ITEM_ENERGY_SOURCE:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)30, b);
 				break;
-case Protocol.ResultDungeon.TX_DG_RESULT_R040:
+case Protocol.ResultDungeon.DEAD:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)40, b);
 				break;
-case Protocol.ResultDungeon.TX_DG_RESULT_R050:
+case Protocol.ResultDungeon.DEAD_MONSTER_TRAP:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)50, b);
 				break;
-case Protocol.ResultDungeon.TX_DG_RESULT_R060:
+case Protocol.ResultDungeon.DEAD_BOMB_EXPLOSION:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)60, b);
 				break;
-case Protocol.ResultDungeon.TX_DG_RESULT_R070:
+case Protocol.ResultDungeon.DEAD_ENERGY_DRAIN:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)70, b);
 				break;
-case Protocol.ResultDungeon.TX_DG_RESULT_R080:
+case Protocol.ResultDungeon.WIPEOUT_WITHDRAW_WARP:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)80, b);
 				break;
-case Protocol.ResultDungeon.TX_DG_RESULT_R090:
+case Protocol.ResultDungeon.WIPEOUT_WITHDRAW:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)90, b);
 				break;
-case Protocol.ResultDungeon.TX_DG_RESULT_R100:
+case Protocol.ResultDungeon.WIPEOUT_FLOOR_MOVE:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)100, b);
 				break;
-case Protocol.ResultDungeon.TX_DG_RESULT_R110:
+case Protocol.ResultDungeon.WIPEOUT_GIVE_UP:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)110, b);
 				break;
-case Protocol.ResultDungeon.TX_DG_RESULT_R120:
+case Protocol.ResultDungeon.WIPEOUT_BACK_TOWN:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)120, b);
 				break;
-case Protocol.ResultDungeon.TX_DG_RESULT_R130:
+case Protocol.ResultDungeon.WIPEOUT_BACK_HOME:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)130, b);
 				break;
-case Protocol.ResultDungeon.TX_DG_RESULT_R140:
+case Protocol.ResultDungeon.RANKING_CLOSE:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)140, b);
+				break;
+case Protocol.ResultDungeon.BOSS_WAIT:
+				ProtoBuf.ProtoWriter.WriteInt32((Int32)150, b);
+				break;
+case Protocol.ResultDungeon.BOSS_RESIGN:
+				ProtoBuf.ProtoWriter.WriteInt32((Int32)151, b);
+				break;
+case Protocol.ResultDungeon.AUTO_SANCTUARY_CONDITION:
+				ProtoBuf.ProtoWriter.WriteInt32((Int32)152, b);
+				break;
+case Protocol.ResultDungeon.DEAD_MONSTER_HIGH:
+				ProtoBuf.ProtoWriter.WriteInt32((Int32)153, b);
+				break;
+case Protocol.ResultDungeon.DEAD_BATTLE_HIGH:
+				ProtoBuf.ProtoWriter.WriteInt32((Int32)154, b);
+				break;
+case Protocol.ResultDungeon.DEAD_MONSTER_LOW:
+				ProtoBuf.ProtoWriter.WriteInt32((Int32)155, b);
+				break;
+case Protocol.ResultDungeon.DEAD_BREAD:
+				ProtoBuf.ProtoWriter.WriteInt32((Int32)156, b);
+				break;
+case Protocol.ResultDungeon.DEAD_GIMMICK_BOMB:
+				ProtoBuf.ProtoWriter.WriteInt32((Int32)157, b);
+				break;
+case Protocol.ResultDungeon.DEAD_GIMMICK_FIRE:
+				ProtoBuf.ProtoWriter.WriteInt32((Int32)158, b);
+				break;
+case Protocol.ResultDungeon.DEAD_GIMMICK_LIFT_UP:
+				ProtoBuf.ProtoWriter.WriteInt32((Int32)159, b);
+				break;
+case Protocol.ResultDungeon.DEAD_GIMMICK_LIFT:
+				ProtoBuf.ProtoWriter.WriteInt32((Int32)160, b);
+				break;
+case Protocol.ResultDungeon.DEAD_GIMMICK_PUSH:
+				ProtoBuf.ProtoWriter.WriteInt32((Int32)161, b);
+				break;
+case Protocol.ResultDungeon.DEAD_SATAN:
+				ProtoBuf.ProtoWriter.WriteInt32((Int32)162, b);
+				break;
+case Protocol.ResultDungeon.DEAD_FALL_CEILING:
+				ProtoBuf.ProtoWriter.WriteInt32((Int32)163, b);
+				break;
+case Protocol.ResultDungeon.DEAD_GIMMICK_SPURT_LAVA:
+				ProtoBuf.ProtoWriter.WriteInt32((Int32)164, b);
+				break;
+case Protocol.ResultDungeon.DEAD_GIMMICK_SPURT_POIZON:
+				ProtoBuf.ProtoWriter.WriteInt32((Int32)165, b);
+				break;
+case Protocol.ResultDungeon.DEAD_GIMMICK_SPURT_POIZON_DRIP:
+				ProtoBuf.ProtoWriter.WriteInt32((Int32)166, b);
+				break;
+case Protocol.ResultDungeon.ERR_NOT_NORMAL_TERM:
+				ProtoBuf.ProtoWriter.WriteInt32((Int32)167, b);
+				break;
+case Protocol.ResultDungeon.ESCAPE:
+				ProtoBuf.ProtoWriter.WriteInt32((Int32)168, b);
+				break;
+case Protocol.ResultDungeon.EXIT:
+				ProtoBuf.ProtoWriter.WriteInt32((Int32)169, b);
+				break;
+case Protocol.ResultDungeon.INVALID_PERIOD:
+				ProtoBuf.ProtoWriter.WriteInt32((Int32)170, b);
+				break;
+case Protocol.ResultDungeon.LOSE_HOME:
+				ProtoBuf.ProtoWriter.WriteInt32((Int32)171, b);
+				break;
+case Protocol.ResultDungeon.RESUME_DEAD:
+				ProtoBuf.ProtoWriter.WriteInt32((Int32)172, b);
 				break;
 				default:
 				// A value with no case, such as an arbitrary integer cast to the enum, throws here
@@ -147,53 +216,56 @@ case Protocol.ResultDungeon.TX_DG_RESULT_R140:
 				ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, b);
 				switch (val)
 				{
-				case Protocol.ResultDungeonSituation.TX_DG_RESULT_S000:
+				case Protocol.ResultDungeonSituation.NORMAL:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)0, b);
 				break;
-case Protocol.ResultDungeonSituation.TX_DG_RESULT_S010:
+case Protocol.ResultDungeonSituation.NEW_RECORD:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)10, b);
 				break;
-case Protocol.ResultDungeonSituation.TX_DG_RESULT_S020:
+case Protocol.ResultDungeonSituation.TEST_PLAY:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)20, b);
 				break;
-case Protocol.ResultDungeonSituation.TX_DG_RESULT_S030:
+case Protocol.ResultDungeonSituation.RESCUE_VICTIM:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)30, b);
 				break;
-case Protocol.ResultDungeonSituation.TX_DG_RESULT_S040:
+case Protocol.ResultDungeonSituation.TREASURE:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)40, b);
 				break;
-case Protocol.ResultDungeonSituation.TX_DG_RESULT_S050:
+case Protocol.ResultDungeonSituation.GET_ITEM:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)50, b);
 				break;
-case Protocol.ResultDungeonSituation.TX_DG_RESULT_S060:
+case Protocol.ResultDungeonSituation.MAP_CLEAR:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)60, b);
 				break;
-case Protocol.ResultDungeonSituation.TX_DG_RESULT_S070:
+case Protocol.ResultDungeonSituation.MAKE_SOUL:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)70, b);
 				break;
-case Protocol.ResultDungeonSituation.TX_DG_RESULT_S080:
+case Protocol.ResultDungeonSituation.SANCTUARY_T2:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)80, b);
 				break;
-case Protocol.ResultDungeonSituation.TX_DG_RESULT_S090:
+case Protocol.ResultDungeonSituation.SANCTUARY_TE:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)90, b);
 				break;
-case Protocol.ResultDungeonSituation.TX_DG_RESULT_S100:
+case Protocol.ResultDungeonSituation.CRYSTAL_HUGE:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)100, b);
 				break;
-case Protocol.ResultDungeonSituation.TX_DG_RESULT_S110:
+case Protocol.ResultDungeonSituation.STAIR:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)110, b);
 				break;
-case Protocol.ResultDungeonSituation.TX_DG_RESULT_S120:
+case Protocol.ResultDungeonSituation.MAGIC_SEAL:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)120, b);
 				break;
-case Protocol.ResultDungeonSituation.TX_DG_RESULT_S130:
+case Protocol.ResultDungeonSituation.BARGAIN_SYOP:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)130, b);
 				break;
-case Protocol.ResultDungeonSituation.TX_DG_RESULT_S140:
+case Protocol.ResultDungeonSituation.TREASURE_CHEST:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)140, b);
 				break;
-case Protocol.ResultDungeonSituation.TX_DG_RESULT_S150:
+case Protocol.ResultDungeonSituation.GIVE:
 				ProtoBuf.ProtoWriter.WriteInt32((Int32)150, b);
+				break;
+case Protocol.ResultDungeonSituation.MONSTER:
+				ProtoBuf.ProtoWriter.WriteInt32((Int32)160, b);
 				break;
 				default:
 				// As for result_dungeon, a value with no case throws and nothing further is
@@ -335,21 +407,44 @@ case Protocol.ResultDungeonSituation.TX_DG_RESULT_S150:
 				Protocol.ResultDungeon y = default(Protocol.ResultDungeon);
 				switch (x)
 				{
-				case 0: y = Protocol.ResultDungeon.TX_DG_RESULT_R000; break;
-				case 10: y = Protocol.ResultDungeon.TX_DG_RESULT_R010; break;
-				case 20: y = Protocol.ResultDungeon.TX_DG_RESULT_R020; break;
-				case 30: y = Protocol.ResultDungeon.TX_DG_RESULT_R030; break;
-				case 40: y = Protocol.ResultDungeon.TX_DG_RESULT_R040; break;
-				case 50: y = Protocol.ResultDungeon.TX_DG_RESULT_R050; break;
-				case 60: y = Protocol.ResultDungeon.TX_DG_RESULT_R060; break;
-				case 70: y = Protocol.ResultDungeon.TX_DG_RESULT_R070; break;
-				case 80: y = Protocol.ResultDungeon.TX_DG_RESULT_R080; break;
-				case 90: y = Protocol.ResultDungeon.TX_DG_RESULT_R090; break;
-				case 100: y = Protocol.ResultDungeon.TX_DG_RESULT_R100; break;
-				case 110: y = Protocol.ResultDungeon.TX_DG_RESULT_R110; break;
-				case 120: y = Protocol.ResultDungeon.TX_DG_RESULT_R120; break;
-				case 130: y = Protocol.ResultDungeon.TX_DG_RESULT_R130; break;
-				case 140: y = Protocol.ResultDungeon.TX_DG_RESULT_R140; break;
+				case 0: y = Protocol.ResultDungeon.FLOOR_BOSS; break;
+				case 10: y = Protocol.ResultDungeon.ITEM_RETURN_PORTAL; break;
+				case 20: y = Protocol.ResultDungeon.ITEM_TIME_BOMB; break;
+				case 30: y = Protocol.ResultDungeon.ITEM_ENERGY_SOURCE; break;
+				case 40: y = Protocol.ResultDungeon.DEAD; break;
+				case 50: y = Protocol.ResultDungeon.DEAD_MONSTER_TRAP; break;
+				case 60: y = Protocol.ResultDungeon.DEAD_BOMB_EXPLOSION; break;
+				case 70: y = Protocol.ResultDungeon.DEAD_ENERGY_DRAIN; break;
+				case 80: y = Protocol.ResultDungeon.WIPEOUT_WITHDRAW_WARP; break;
+				case 90: y = Protocol.ResultDungeon.WIPEOUT_WITHDRAW; break;
+				case 100: y = Protocol.ResultDungeon.WIPEOUT_FLOOR_MOVE; break;
+				case 110: y = Protocol.ResultDungeon.WIPEOUT_GIVE_UP; break;
+				case 120: y = Protocol.ResultDungeon.WIPEOUT_BACK_TOWN; break;
+				case 130: y = Protocol.ResultDungeon.WIPEOUT_BACK_HOME; break;
+				case 140: y = Protocol.ResultDungeon.RANKING_CLOSE; break;
+				case 150: y = Protocol.ResultDungeon.BOSS_WAIT; break;
+				case 151: y = Protocol.ResultDungeon.BOSS_RESIGN; break;
+				case 152: y = Protocol.ResultDungeon.AUTO_SANCTUARY_CONDITION; break;
+				case 153: y = Protocol.ResultDungeon.DEAD_MONSTER_HIGH; break;
+				case 154: y = Protocol.ResultDungeon.DEAD_BATTLE_HIGH; break;
+				case 155: y = Protocol.ResultDungeon.DEAD_MONSTER_LOW; break;
+				case 156: y = Protocol.ResultDungeon.DEAD_BREAD; break;
+				case 157: y = Protocol.ResultDungeon.DEAD_GIMMICK_BOMB; break;
+				case 158: y = Protocol.ResultDungeon.DEAD_GIMMICK_FIRE; break;
+				case 159: y = Protocol.ResultDungeon.DEAD_GIMMICK_LIFT_UP; break;
+				case 160: y = Protocol.ResultDungeon.DEAD_GIMMICK_LIFT; break;
+				case 161: y = Protocol.ResultDungeon.DEAD_GIMMICK_PUSH; break;
+				case 162: y = Protocol.ResultDungeon.DEAD_SATAN; break;
+				case 163: y = Protocol.ResultDungeon.DEAD_FALL_CEILING; break;
+				case 164: y = Protocol.ResultDungeon.DEAD_GIMMICK_SPURT_LAVA; break;
+				case 165: y = Protocol.ResultDungeon.DEAD_GIMMICK_SPURT_POIZON; break;
+				case 166: y = Protocol.ResultDungeon.DEAD_GIMMICK_SPURT_POIZON_DRIP; break;
+				case 167: y = Protocol.ResultDungeon.ERR_NOT_NORMAL_TERM; break;
+				case 168: y = Protocol.ResultDungeon.ESCAPE; break;
+				case 169: y = Protocol.ResultDungeon.EXIT; break;
+				case 170: y = Protocol.ResultDungeon.INVALID_PERIOD; break;
+				case 171: y = Protocol.ResultDungeon.LOSE_HOME; break;
+				case 172: y = Protocol.ResultDungeon.RESUME_DEAD; break;
 				// An unmapped wire number throws, so the field is never silently set to the
 				// default member.
 				default: b.ThrowEnumException(typeof(Protocol.ResultDungeon), x); break;
@@ -379,22 +474,23 @@ case Protocol.ResultDungeonSituation.TX_DG_RESULT_S150:
 				Protocol.ResultDungeonSituation y = default(Protocol.ResultDungeonSituation);
 				switch (x)
 				{
-				case 0: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S000; break;
-				case 10: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S010; break;
-				case 20: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S020; break;
-				case 30: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S030; break;
-				case 40: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S040; break;
-				case 50: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S050; break;
-				case 60: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S060; break;
-				case 70: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S070; break;
-				case 80: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S080; break;
-				case 90: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S090; break;
-				case 100: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S100; break;
-				case 110: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S110; break;
-				case 120: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S120; break;
-				case 130: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S130; break;
-				case 140: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S140; break;
-				case 150: y = Protocol.ResultDungeonSituation.TX_DG_RESULT_S150; break;
+				case 0: y = Protocol.ResultDungeonSituation.NORMAL; break;
+				case 10: y = Protocol.ResultDungeonSituation.NEW_RECORD; break;
+				case 20: y = Protocol.ResultDungeonSituation.TEST_PLAY; break;
+				case 30: y = Protocol.ResultDungeonSituation.RESCUE_VICTIM; break;
+				case 40: y = Protocol.ResultDungeonSituation.TREASURE; break;
+				case 50: y = Protocol.ResultDungeonSituation.GET_ITEM; break;
+				case 60: y = Protocol.ResultDungeonSituation.MAP_CLEAR; break;
+				case 70: y = Protocol.ResultDungeonSituation.MAKE_SOUL; break;
+				case 80: y = Protocol.ResultDungeonSituation.SANCTUARY_T2; break;
+				case 90: y = Protocol.ResultDungeonSituation.SANCTUARY_TE; break;
+				case 100: y = Protocol.ResultDungeonSituation.CRYSTAL_HUGE; break;
+				case 110: y = Protocol.ResultDungeonSituation.STAIR; break;
+				case 120: y = Protocol.ResultDungeonSituation.MAGIC_SEAL; break;
+				case 130: y = Protocol.ResultDungeonSituation.BARGAIN_SYOP; break;
+				case 140: y = Protocol.ResultDungeonSituation.TREASURE_CHEST; break;
+				case 150: y = Protocol.ResultDungeonSituation.GIVE; break;
+				case 160: y = Protocol.ResultDungeonSituation.MONSTER; break;
 				// Same rule as result_dungeon: wire numbers without a case throw instead of
 				// decoding.
 				default: b.ThrowEnumException(typeof(Protocol.ResultDungeonSituation), x); break;

@@ -78,6 +78,9 @@ public sealed partial class PrpgSerializer : TypeModel
             case global::Protocol.StartFloorType.START_FLOOR_TYPE_4TH:
                 ProtoBuf.ProtoWriter.WriteInt32(4, dest);
                 break;
+            case global::Protocol.StartFloorType.START_FLOOR_TYPE_5TH:
+                ProtoBuf.ProtoWriter.WriteInt32(5, dest);
+                break;
             // Any value outside the five listed members throws, including a number cast into the
             // enum, rather than being written as a raw integer.
             default:
@@ -87,7 +90,7 @@ public sealed partial class PrpgSerializer : TypeModel
     }
     /// <summary>
     /// The incoming value parameter is ignored; the result depends only on the integer read. Any
-    /// wire value other than 0 to 4 throws.
+    /// wire value other than 0 to 5 throws.
     /// </summary>
     private static global::Protocol.StartFloorType Read(global::Protocol.StartFloorType value, ProtoBuf.ProtoReader source)
     {
@@ -104,6 +107,8 @@ public sealed partial class PrpgSerializer : TypeModel
                 return global::Protocol.StartFloorType.START_FLOOR_TYPE_3RD;
             case 4:
                 return global::Protocol.StartFloorType.START_FLOOR_TYPE_4TH;
+            case 5:
+                return global::Protocol.StartFloorType.START_FLOOR_TYPE_5TH;
             default:
                 source.ThrowEnumException(typeof(global::Protocol.StartFloorType), readValue);
                 // Not reached, because ThrowEnumException throws. It is present only so that every

@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class AcAssetBundleInfoLoader : Singleton<AcAssetBundleInfoLoader>
 {
-	private const PlatformType PLATFORM_TYPE = PlatformType.Android;
+	private const PlatformType PLATFORM_TYPE = PlatformType.PLATFORM_TYPE_ANDROID;
 	
 	private bool m_ready = false;
 	private S2C_GetAssetServerInfo m_assetBundleInfo;

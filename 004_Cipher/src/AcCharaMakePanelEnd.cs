@@ -34,7 +34,7 @@ public class AcCharaMakePanelEnd : AcCharaMakePanelBase {
 	[SerializeField]
 	private string m_NpcModelName = "tw_people016";
 
-	private Protocol.GenderType m_selectedGender = Protocol.GenderType.male;
+	private Protocol.GenderType m_selectedGender = Protocol.GenderType.GENDER_TYPE_MALE;
 	private STATE m_state = STATE.INIT;
 	/// <summary>
 	/// Only ever increases; it is not reset when the sequence runs again.
@@ -82,9 +82,9 @@ public class AcCharaMakePanelEnd : AcCharaMakePanelBase {
 		AcUISoundController.PlayOK();
 
 		if (aIsMale) {
-			m_selectedGender = Protocol.GenderType.male;
+			m_selectedGender = Protocol.GenderType.GENDER_TYPE_MALE;
 		} else {
-			m_selectedGender = Protocol.GenderType.female;
+			m_selectedGender = Protocol.GenderType.GENDER_TYPE_FEMALE;
 		}
 
 		string text = AcGameUtility.ConvertText(
@@ -140,7 +140,7 @@ public class AcCharaMakePanelEnd : AcCharaMakePanelBase {
 		int jobId = AcMasterDataAll.Instance.GetValue(m_defaultJobId);
 		// The job comes from master data by key with gender none; the selected gender is sent with
 		// the create request instead.
-		AcCharaMakeDataProxy.SetJob((uint)jobId, Protocol.GenderType.none, 0);
+		AcCharaMakeDataProxy.SetJob((uint)jobId, Protocol.GenderType.GENDER_TYPE_NONE, 0);
 		
 		string name = Singleton<AcCharaMakeController>.Instance.GetHeroName();
 		string acc_name = SingletonDontDestroyGameObject<DataHolderNew>.Instance.UserData.AccId;
@@ -191,7 +191,7 @@ public class AcCharaMakePanelEnd : AcCharaMakePanelBase {
 					
 					Protocol.ResultCode ret = (Protocol.ResultCode)m_resHead.Header.result_code;
 
-					if (ret == Protocol.ResultCode.TIMED_OUT) {
+					if (ret == Protocol.ResultCode.RESULT_CODE_ERROR_TIME_OVER) {
 						//	キャラ作成はやり直す
 						if (m_retryCount < 5) {
 							m_retryCount++;
@@ -201,7 +201,7 @@ public class AcCharaMakePanelEnd : AcCharaMakePanelBase {
 							m_retryCount = 0;
 							StartCoroutine("StateWaitServer");
 						}
-					} else if (ret == Protocol.ResultCode.ACCOUNT_ALREADY_EXISTS) {
+					} else if (ret == Protocol.ResultCode.RESULT_CODE_ERROR_EXIST_USER) {
 						LcLogger.Error("CharaMakeEndPanel : Account is already exists");
 						SceneManager.Instance.ChangeSeceneWithCloseTransition("Login");
 					} else if ((int)ret == -1) {

@@ -603,7 +603,7 @@ public class AcDgGameController : Singleton<AcDgGameController>
 		// [DEBUG] 性別のデバック用処理
 		if( AcDgLightManager._dbgIsGirl() )
 		{
-			DataHolderNew.Instance.UserData.Sex = GenderType.Female;
+			DataHolderNew.Instance.UserData.Sex = GenderType.GENDER_TYPE_FEMALE;
 		}
 
 		AcDgJob.SetJob(DataHolderNew.Instance.JobData.FindJobInfo(DataHolderNew.Instance.UserData.JobId), null);
@@ -1420,7 +1420,7 @@ public class AcDgGameController : Singleton<AcDgGameController>
 		ScoreDetail scoreDetail = new ScoreDetail();
 		// After a failed progress load, the server gets a result with only the error status and
 		// empty logs and lists. The player is then sent back to login.
-		scoreDetail.game_status = GameProgressStatusType.PROGRESSDATAERROR;
+		scoreDetail.game_status = GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_CANCEL_RESTART_TOO_OLD;
 
 		AcNetworkManager.RequestNetworkSetStageResult(
 			DataHolderNew.Instance.UserData.UserId,
@@ -1618,7 +1618,7 @@ public class AcDgGameController : Singleton<AcDgGameController>
 
 		DataHolderNew.Instance.DungeonOption.Helpmate = null;
 
-		DataHolderNew.Instance.MapData.IsDungeonExitDeath = aGameProgressStatusType == GameProgressStatusType.DIED;
+		DataHolderNew.Instance.MapData.IsDungeonExitDeath = aGameProgressStatusType == GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_DEATH_END;
 		Singleton<SceneManager>.Instance.SetDuration(1);
 
 		// m_jobIdBackup holds the job id from before any debug or defined-dungeon override. It is
@@ -1644,8 +1644,8 @@ public class AcDgGameController : Singleton<AcDgGameController>
 
 		// リザルト即反映
 		// 地上帰還、ダンジョン踏破
-		if( aGameProgressStatusType == GameProgressStatusType.CLEAR_GROUND
-		 || aGameProgressStatusType == GameProgressStatusType.CLEAR_ALIVE )
+		if( aGameProgressStatusType == GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_RETIRE_END
+		 || aGameProgressStatusType == GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_END )
 		{
 			AcDgUtility.AddGold( AcDgGuiFloorResult.GetGoldImmediate() );
 		}
@@ -2007,13 +2007,13 @@ public class AcDgGameController : Singleton<AcDgGameController>
 			else
 			{
 				AcDgGuiWindowMessage.Open(false);
-				GoHome(AcDgRecorder.GetExitReason(), GameProgressStatusType.DIED, 2.0f);
+				GoHome(AcDgRecorder.GetExitReason(), GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_DEATH_END, 2.0f);
 			}
 		}
 		else
 		{
 			AcDgGuiWindowMessage.Open(false);
-			GoHome(AcDgRecorder.GetExitReason(), GameProgressStatusType.DIED, 2.0f);
+			GoHome(AcDgRecorder.GetExitReason(), GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_DEATH_END, 2.0f);
 		}
 	}
 
@@ -2029,7 +2029,7 @@ public class AcDgGameController : Singleton<AcDgGameController>
 			StartCoroutine(_restartAfterTransition());
 		} else {
 			AcDgGuiWindowMessage.Open(false);
-			GoHome(AcDgRecorder.GetExitReason(), GameProgressStatusType.DIED, 2.0f);
+			GoHome(AcDgRecorder.GetExitReason(), GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_DEATH_END, 2.0f);
 		}
 	}
 
@@ -2553,7 +2553,7 @@ public class AcDgGameController : Singleton<AcDgGameController>
 		AcDgRecorder.SetExitReason( Protocol.ResultDungeon.INVALID_PERIOD );
 		Singleton<AcDgGameController>.Instance.GoHome(
 			Protocol.ResultDungeon.INVALID_PERIOD,
-			GameProgressStatusType.OVER_TIMELIMIT
+			GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_FORCE_END
 		);
 	}
 

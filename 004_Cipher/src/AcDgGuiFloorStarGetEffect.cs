@@ -227,7 +227,7 @@ public class AcDgGuiFloorStarGetEffect : MonoBehaviour
 	/// </summary>
 	public void OnButtonForward()
 	{
-		AcDgGameController.Instance.SetFloorComplete( Protocol.GameProgressStatusType.PLAY, 1 );
+		AcDgGameController.Instance.SetFloorComplete( Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_NORMAL_MOVE, 1 );
 	}
 
 	/// <summary>

@@ -195,7 +195,7 @@ public class AcDgGuiOptionNew : AcWindowBaseMultiTween<AcDgGuiOptionNew>
 		if(aIsYes)	{ 
 			AcDgSoundManager.PlayJingle(EJingle.jingle_hero_gameover00);
 			AcDgRecorder.SetExitReason(Protocol.ResultDungeon.LOSE_HOME, 0, string.Empty);
-			Singleton<AcDgGameController>.Instance.GoHome(Protocol.ResultDungeon.LOSE_HOME, Protocol.GameProgressStatusType.TOWN, 0f);
+			Singleton<AcDgGameController>.Instance.GoHome(Protocol.ResultDungeon.LOSE_HOME, Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_FORCE_END, 0f);
 				}
 	}
 	

@@ -44,7 +44,7 @@ public class AcDgGuiRankingPopupRecordRoot : LcMonoBehaviour {
 		m_rankingRecordLink.SetValue(
 			aStageRanking.name, aIndex + 1, aStageRanking.value,
 			(aStageRanking.job_info == null)	? 100u	: aStageRanking.job_info.job_id,
-			(aStageRanking.job_info == null)	? GenderType.male			: aStageRanking.job_info.gender_type,
+			(aStageRanking.job_info == null)	? GenderType.GENDER_TYPE_MALE			: aStageRanking.job_info.gender_type,
 			(aStageRanking.job_info == null)	? 0						: aStageRanking.job_info.color_no,
 			aIsOwn);
 
@@ -109,7 +109,7 @@ public class AcDgGuiRankingPopupRecordRoot : LcMonoBehaviour {
 		m_rankingRecordLink.SetValue(
 			m_stageRankingLink.name, Index + 1, m_currentFloorNo,
 			(m_stageRankingLink.job_info == null)	? 100u	: m_stageRankingLink.job_info.job_id,
-			(m_stageRankingLink.job_info == null)	? GenderType.male			: m_stageRankingLink.job_info.gender_type,
+			(m_stageRankingLink.job_info == null)	? GenderType.GENDER_TYPE_MALE			: m_stageRankingLink.job_info.gender_type,
 			(m_stageRankingLink.job_info == null)	? 0						: m_stageRankingLink.job_info.color_no,
 			m_isOwn);	
 	}
@@ -160,7 +160,7 @@ public class AcDgGuiRankingPopupRecordRoot : LcMonoBehaviour {
 		m_rankingRecordLink.SetValue(
 			m_stageRankingLink.name, Index + 1, m_currentFloorNo,
 			(m_stageRankingLink.job_info == null)	? 100u			: m_stageRankingLink.job_info.job_id,
-			(m_stageRankingLink.job_info == null)	? GenderType.male					: m_stageRankingLink.job_info.gender_type,
+			(m_stageRankingLink.job_info == null)	? GenderType.GENDER_TYPE_MALE					: m_stageRankingLink.job_info.gender_type,
 			(m_stageRankingLink.job_info == null)	? 0								: m_stageRankingLink.job_info.color_no,
 			m_isOwn);
 		

@@ -908,7 +908,7 @@ public class AcDgRecorder : Singleton<AcDgRecorder>
         if( !IsValid )
         {
             AcResultCodeGame.ReturnError( EResultCodeGame.ERR_NOT_INSTANCED);
-			return Protocol.GameProgressStatusType.NORMAL;
+			return Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_NONE;
         }
 
         return Instance.m_gameProgressStatusType;
@@ -1565,7 +1565,7 @@ public class AcDgRecorder : Singleton<AcDgRecorder>
         m_floorStartTime = 0.0f;
 
         // ゲーム進行途中で発生したゲーム状況
-        m_gameProgressStatusType = Protocol.GameProgressStatusType.NORMAL;
+        m_gameProgressStatusType = Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_NONE;
 
         // ワープさせるフロアのID
         m_warpFloorId = 0U;
@@ -2290,7 +2290,7 @@ public class AcDgRecorder : Singleton<AcDgRecorder>
     private void _setWarpInfo(uint aWarpFloorId)
     {
         // ゲーム進行途中で発生したゲーム状況を記録。
-        m_gameProgressStatusType = Protocol.GameProgressStatusType.WARP;
+        m_gameProgressStatusType = Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_WARP_MOVE;
         // ワープさせるフロアのIDを記録
         m_warpFloorId = aWarpFloorId;
     }
@@ -2314,9 +2314,9 @@ public class AcDgRecorder : Singleton<AcDgRecorder>
 
         switch( aUsedSpellType )
         {
-          case Protocol.BuySpellType.UseGem1:    m_gemSkill1UseCount++; break;
-          case Protocol.BuySpellType.UseGem2:    m_gemSkill2UseCount++; break;
-          case Protocol.BuySpellType.UseGem3:    m_gemSkill3UseCount++; break;
+          case Protocol.BuySpellType.BUY_SPELL_TYPE_RECOVER:    m_gemSkill1UseCount++; break;
+          case Protocol.BuySpellType.BUY_SPELL_TYPE_ESCAPE:    m_gemSkill2UseCount++; break;
+          case Protocol.BuySpellType.BUY_SPELL_TYPE_DESTORY:    m_gemSkill3UseCount++; break;
         }
     }
 

@@ -209,7 +209,7 @@ public class AcDgSaveData {
         _append(aDh.AuthTicket, aSb, true);
         _append(aDh.Name, aSb, true);
         _append(aDh.JobId, aSb, true);
-        _append(aDh.Sex == Protocol.GenderType.Male ? 1 : 2, aSb, true);
+        _append(aDh.Sex == Protocol.GenderType.GENDER_TYPE_MALE ? 1 : 2, aSb, true);
         _append(aDh.Gold, aSb, true);
         _append(aDh.Gem, aSb, true);
         _append(aDh.GoldArt, aSb, true);
@@ -1357,7 +1357,7 @@ public class AcDgSaveData {
         // auth ticket and name are not restored
         index += 2;
         aUserData.JobId = uint.Parse(aTokenList[index++]);
-        aUserData.Sex = int.Parse(aTokenList[index++]) == 1 ? Protocol.GenderType.Male : Protocol.GenderType.Female;
+        aUserData.Sex = int.Parse(aTokenList[index++]) == 1 ? Protocol.GenderType.GENDER_TYPE_MALE : Protocol.GenderType.GENDER_TYPE_FEMALE;
         aUserData.Gold = int.Parse(aTokenList[index++]);
         aUserData.Gem = int.Parse(aTokenList[index++]);
         aUserData.GoldArt = int.Parse(aTokenList[index++]);

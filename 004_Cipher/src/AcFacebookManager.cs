@@ -210,7 +210,7 @@ public class AcFacebookManager : SingletonDontDestroyGameObject<AcFacebookManage
 		if( m_entryFacebookHeader.Header.result_code != ResultCode.SUCCESS ) {
 			// ALREADY_USING_FACEBOOK_ID fails the link the same way but is not logged as a
 			// warning.
-			if( m_entryFacebookHeader.Header.result_code != ResultCode.ALREADY_USING_FACEBOOK_ID ) {
+			if( m_entryFacebookHeader.Header.result_code != ResultCode.RESULT_CODE_ERROR_FACEBOOK_CONNECTED ) {
 				LcLogger.Warning( "Facebook : Failed to Link Account[ " + m_entryFacebookHeader.Header.result_code + " ] " + m_entryFacebookHeader.Header.result_message );
 			}
 			m_entryFacebookHeader = null;

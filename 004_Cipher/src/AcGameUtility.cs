@@ -46,7 +46,7 @@ public static class AcGameUtility
 
 	static string[] _language_string = new string[]
 	{
-		"en",	// Protocol.LanguageType.EN,	// 0:English強制(en固定)
+		"en",	// Protocol.LanguageType.LANGUAGE_TYPE_ENGLISH,	// 0:English強制(en固定)
 		"jp",	// Protocol.LanguageType.JP,	// 1:Japanees強制(jp固定)
 		"en",	// Protocol.LanguageType.FR,	// 2:France
 		"en",	// Protocol.LanguageType.IT,	// 3:Italy
@@ -109,12 +109,12 @@ public static class AcGameUtility
 		case 300:
 		case 400:
 		case 500:
-			return Protocol.ItemType.Consumption;
+			return Protocol.ItemType.ITEM_TYPE_NORMAL;
 		case 600:
-			return Protocol.ItemType.KeyItem;
+			return Protocol.ItemType.ITEM_TYPE_KEY;
 		case 1000:
 		case 2000:
-			return Protocol.ItemType.Equipment;
+			return Protocol.ItemType.ITEM_TYPE_EQUIP;
 		case 3000:
 		case 3010:
 		case 3020:
@@ -125,10 +125,10 @@ public static class AcGameUtility
 		case 3070:
 		case 3080:
 		case 3999:
-			return Protocol.ItemType.Accessary;
+			return Protocol.ItemType.ITEM_TYPE_EQUIP;
 		}
 		
-		return Protocol.ItemType.None;
+		return Protocol.ItemType.ITEM_TYPE_NONE;
 	}
 
 	public static AcItemOwn ConvertItemInfoToItemOwn( Protocol.ItemInfo aItemInfo )
@@ -1042,7 +1042,7 @@ public static class AcGameUtility
 	/// </summary>
 	public static Protocol.PlatformType GetPlatformType()
 	{
-		return Protocol.PlatformType.Android;
+		return Protocol.PlatformType.PLATFORM_TYPE_ANDROID;
 	}
 
 	/// <summary>
@@ -1067,7 +1067,7 @@ public static class AcGameUtility
 			return true;
 		}
 		// サーバから通信失敗相当のエラーが返ってきた場合
-		if ( aHeader.Header.result_code != Protocol.ResultCode.Success )
+		if ( aHeader.Header.result_code != Protocol.ResultCode.SUCCESS )
 		{
 			return true;
 		}
@@ -1100,8 +1100,8 @@ public static class AcGameUtility
 			// The indicator is ended before the dialog so that it does not cover the dialog.
 			AcIndicatorBase<AcActivityIndicator>.End();
 
-			string tTitleKey = ( aCriticalCode == Protocol.CriticalCode.Auth_ticket_is_Invalid ) ? "TX_ERROR_AUTH_TICKET_TITLE" : "TX_ERROR_RELOGIN_TITLE";
-			string tTextKey  = ( aCriticalCode == Protocol.CriticalCode.Auth_ticket_is_Invalid ) ? "TX_ERROR_AUTH_TICKET_TEXT"  : "TX_ERROR_RELOGIN_TEXT";
+			string tTitleKey = ( aCriticalCode == Protocol.CriticalCode.RESULT_CODE_ERROR_AUTH_TICKET_CRITICAL ) ? "TX_ERROR_AUTH_TICKET_TITLE" : "TX_ERROR_RELOGIN_TITLE";
+			string tTextKey  = ( aCriticalCode == Protocol.CriticalCode.RESULT_CODE_ERROR_AUTH_TICKET_CRITICAL ) ? "TX_ERROR_AUTH_TICKET_TEXT"  : "TX_ERROR_RELOGIN_TEXT";
 
 			Singleton<AcYesNoWindow>.Instance.OpenYesOnly(
 				AcMasterDataText.GetText( tTitleKey ),

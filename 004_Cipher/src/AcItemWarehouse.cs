@@ -96,7 +96,7 @@ public class AcItemWarehouse : MonoBehaviour {
             if (GetItemInventory().FindItemOwn(aItem.UniqueId) == null)
             {
                 LcLogger.Error("Warehouse : aItem is not in Item Bag.");
-                if (aCallback != null) aCallback(ResultCode.ERR_UNKNOWN, null);
+                if (aCallback != null) aCallback(ResultCode.RESULT_CODE_ERROR_UNKNOWN, null);
                 return;
             }
         }
@@ -115,7 +115,7 @@ public class AcItemWarehouse : MonoBehaviour {
         if (GetItemInventory().FindItemOwn(aItem.UniqueId) == null)
         {
             LcLogger.Error("Warehouse : aItem is not in Item Bag.");
-            if( aCallback != null )aCallback( ResultCode.ERR_UNKNOWN, null );
+            if( aCallback != null )aCallback( ResultCode.RESULT_CODE_ERROR_UNKNOWN, null );
             return;
         }
         m_onChangeItemResult = aCallback;
@@ -135,7 +135,7 @@ public class AcItemWarehouse : MonoBehaviour {
             if (!ItemWarehouseList.Contains(aItem))
             {
                 LcLogger.Error("Warehouse : aItem is not in Warehouse.");
-                if (aCallback != null) aCallback(ResultCode.ERR_UNKNOWN, null);
+                if (aCallback != null) aCallback(ResultCode.RESULT_CODE_ERROR_UNKNOWN, null);
                 return;
             }
         }
@@ -156,7 +156,7 @@ public class AcItemWarehouse : MonoBehaviour {
             LcLogger.Error("Warehouse : aItem is not in Warehouse.");
             // Unlike the list overload, this failure passes the one-item list back instead of
             // null.
-            if (aCallback != null) aCallback(ResultCode.ERR_UNKNOWN, itemList);
+            if (aCallback != null) aCallback(ResultCode.RESULT_CODE_ERROR_UNKNOWN, itemList);
             return;
         }
         m_onChangeItemResult = aCallback;
@@ -168,7 +168,7 @@ public class AcItemWarehouse : MonoBehaviour {
     {
         // Always fails and never sends a request.
         LcLogger.Error("This Function is deprecated.");
-        if (aCallback != null) aCallback(ResultCode.ERR_UNKNOWN, new List<AcItemOwn>());
+        if (aCallback != null) aCallback(ResultCode.RESULT_CODE_ERROR_UNKNOWN, new List<AcItemOwn>());
     }
 
     //! 削除
@@ -183,13 +183,13 @@ public class AcItemWarehouse : MonoBehaviour {
         if (GetItemInventory().FindItemOwn(aItem.UniqueId) == null)
         {
             LcLogger.Error("ItemBag : aItem is not in Item Bag.");
-            if (aCallback != null) aCallback(ResultCode.ERR_UNKNOWN, itemList);
+            if (aCallback != null) aCallback(ResultCode.RESULT_CODE_ERROR_UNKNOWN, itemList);
             return;
         }
         m_onChangeItemResult = aCallback;
         // Sends the item to the server as sold. On success it is also removed from the bag and
         // disposed.
-        StartCoroutine(StateUpdateUserItemBag(false, itemList, null, ChangeItemReason.SELLED));
+        StartCoroutine(StateUpdateUserItemBag(false, itemList, null, ChangeItemReason.CHANGE_ITEM_REASON_TRASH));
     }
 
     public void DeliverItems(List<AcItemOwn> aBagItemList, List<AcItemOwn> aWarehouseItemList, DgChangeItemListResult aCallback)
@@ -200,7 +200,7 @@ public class AcItemWarehouse : MonoBehaviour {
             return;
         }
         m_onChangeItemListResult = aCallback;
-        StartCoroutine(StateUpdateUserItemBag(false, aBagItemList, aWarehouseItemList, ChangeItemReason.DELIVERED));
+        StartCoroutine(StateUpdateUserItemBag(false, aBagItemList, aWarehouseItemList, ChangeItemReason.CHANGEE_ITEM_REASON_DELIVERY));
     }
 
     public void RemoveItems(List<AcItemOwn> aBagItemList, List<AcItemOwn> aWarehouseItemList, DgChangeItemListResult aCallback)
@@ -210,7 +210,7 @@ public class AcItemWarehouse : MonoBehaviour {
             return;
         }
         m_onChangeItemListResult = aCallback;
-        StartCoroutine(StateUpdateUserItemBag(false, aBagItemList, aWarehouseItemList, ChangeItemReason.SELLED));
+        StartCoroutine(StateUpdateUserItemBag(false, aBagItemList, aWarehouseItemList, ChangeItemReason.CHANGE_ITEM_REASON_TRASH));
     }
 	
 	//! 現在の倉庫アイテム数取得.
@@ -275,7 +275,7 @@ public class AcItemWarehouse : MonoBehaviour {
         if (aItem == null)
         {
             LcLogger.Error("Warehouse : aItem is null.");
-            if (aCallback != null) aCallback(ResultCode.ERR_UNKNOWN, null);
+            if (aCallback != null) aCallback(ResultCode.RESULT_CODE_ERROR_UNKNOWN, null);
             return false;
         }
         // Only one change may be pending at a time. The pending callback is cleared when the
@@ -283,7 +283,7 @@ public class AcItemWarehouse : MonoBehaviour {
         if (m_onChangeItemResult != null || m_onChangeItemListResult != null)
         {
             LcLogger.Error("Warehouse : ChangeItem task is running. Please wait.");
-            if (aCallback != null) aCallback(ResultCode.ERR_UNKNOWN, null);
+            if (aCallback != null) aCallback(ResultCode.RESULT_CODE_ERROR_UNKNOWN, null);
             return false;
         }
         return true;
@@ -305,13 +305,13 @@ public class AcItemWarehouse : MonoBehaviour {
         if (aBagItemList == null && aWarehouseItemList == null)
         {
             LcLogger.Error("Warehouse : itemlist is null.");
-            if (aCallback != null) aCallback(ResultCode.ERR_UNKNOWN, null, null);
+            if (aCallback != null) aCallback(ResultCode.RESULT_CODE_ERROR_UNKNOWN, null, null);
             return false;
         }
         if (m_onChangeItemResult != null || m_onChangeItemListResult != null)
         {
             LcLogger.Error("Warehouse : ChangeItem task is running. Please wait.");
-            if (aCallback != null) aCallback(ResultCode.ERR_UNKNOWN, aBagItemList, aWarehouseItemList);
+            if (aCallback != null) aCallback(ResultCode.RESULT_CODE_ERROR_UNKNOWN, aBagItemList, aWarehouseItemList);
             return false;
         }
         if (aBagItemList != null)
@@ -321,7 +321,7 @@ public class AcItemWarehouse : MonoBehaviour {
                 if (GetItemInventory().FindItemOwn(aItem.UniqueId) == null)
                 {
                     LcLogger.Error("ItemBag : item is not in Item Bag.");
-                    if (aCallback != null) aCallback(ResultCode.ERR_UNKNOWN, aBagItemList, aWarehouseItemList);
+                    if (aCallback != null) aCallback(ResultCode.RESULT_CODE_ERROR_UNKNOWN, aBagItemList, aWarehouseItemList);
                     return false;
                 }
             }
@@ -333,7 +333,7 @@ public class AcItemWarehouse : MonoBehaviour {
                 if (!ItemWarehouseList.Contains(aItem))
                 {
                     LcLogger.Error("Warehouse : item is not in Warehouse.");
-                    if (aCallback != null) aCallback(ResultCode.ERR_UNKNOWN, aBagItemList, aWarehouseItemList);
+                    if (aCallback != null) aCallback(ResultCode.RESULT_CODE_ERROR_UNKNOWN, aBagItemList, aWarehouseItemList);
                     return false;
                 }
             }
@@ -373,7 +373,7 @@ public class AcItemWarehouse : MonoBehaviour {
 		m_GetUserItemInfoHeader = null;
         // Asks for one page of DROP items with offset 0 and limit 500. Anything past the first 500
         // is not loaded.
-        AcNetworkManager.RequestNetworkGetUserItemInfo( false, ItemType.DROP, 0, 500, OnRequestErrorCallback );
+        AcNetworkManager.RequestNetworkGetUserItemInfo( false, ItemType.ITEM_TYPE_NONE, 0, 500, OnRequestErrorCallback );
 		// The wait has no timeout. If the reply never comes, this coroutine waits forever and the
 		// list stays not ready.
 		while( m_GetUserItemInfoHeader == null )
@@ -559,7 +559,7 @@ public class AcItemWarehouse : MonoBehaviour {
             LcLogger.Error("ItemBag : Add operation is not supported.");
             if (m_onChangeItemListResult != null)
             {
-                m_onChangeItemListResult(ResultCode.ERR_UNKNOWN, aBagItemList, aWarehouseItemList);
+                m_onChangeItemListResult(ResultCode.RESULT_CODE_ERROR_UNKNOWN, aBagItemList, aWarehouseItemList);
             }
             m_onChangeItemResult = null;
             yield break;

@@ -216,7 +216,7 @@ public class AcItemWindowDefault : AcItemWindow<AcItemWindowDefault>
             m_UpdateUserItemHeader = null;
             // Sends no items to add and the discarded items to remove, with the reason value this
             // request uses.
-            AcNetworkManager.RequestNetworkUpdateUserItem(user_id, new List<Protocol.ItemInfo>(), m_trashItems, Protocol.ChangeItemReason.BATTLE_REWARD_GET, null);
+            AcNetworkManager.RequestNetworkUpdateUserItem(user_id, new List<Protocol.ItemInfo>(), m_trashItems, Protocol.ChangeItemReason.CHANGE_ITEM_REASON_TRASH, null);
             while (m_UpdateUserItemHeader == null) yield return null;
             if (m_UpdateUserItemHeader.Header.result_code != Protocol.ResultCode.SUCCESS)
             {

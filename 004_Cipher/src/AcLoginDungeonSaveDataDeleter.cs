@@ -210,7 +210,7 @@ public class AcLoginDungeonSaveDataDeleter : Singleton<AcLoginDungeonSaveDataDel
 
             Protocol.ScoreDetail failScore = new Protocol.ScoreDetail();
 
-            failScore.game_status = Protocol.GameProgressStatusType.abandon;
+            failScore.game_status = Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_CANCEL_RESTART;
 
             AcNetworkManager.RequestNetworkSetStageResult(
                 aDataHolder.UserData.UserId,
@@ -248,7 +248,7 @@ public class AcLoginDungeonSaveDataDeleter : Singleton<AcLoginDungeonSaveDataDel
 
             // The recorder is finalized from the restored run data so its score and logs can be
             // sent.
-            AcDgRecorder.SetGameProgressStatusType(Protocol.GameProgressStatusType.nothing);
+            AcDgRecorder.SetGameProgressStatusType(Protocol.GameProgressStatusType.GAME_PROGRESS_STATUS_TYPE_NONE);
 
             Protocol.ScoreDetail score = null;
             Protocol.HandlingLog handlingLog = null;

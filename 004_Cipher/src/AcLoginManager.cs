@@ -421,7 +421,7 @@ public class AcLoginManager : MonoBehaviour
 		if (this.m_state == AcLoginManager.STATE.LOGIN_FAILED)
 		{
 			ResultCode ret = this.m_loginResHeader.Header.result_code;
-			if (ret == ResultCode.REQUEST_TIME_OVER)
+			if (ret == ResultCode.RESULT_CODE_ERROR_TIME_OVER)
 			{
 				// Login timeouts are retried up to 5 times. After that the retry count is reset
 				// and the scene moves to CharaMake instead of retrying again.
@@ -438,7 +438,7 @@ public class AcLoginManager : MonoBehaviour
 				SingletonDontDestroyGameObject<AcNetworkManagerBehaviour>.Instance.SetErrorCallbackFunc(new Action<Action<bool>>(AcGameUtility.ConnectionErrorResume));
 				Singleton<SceneManager>.Instance.ChangeSeceneWithCloseTransition("CharaMake");
 			}
-			else if (ret == ResultCode.BAN_USER)
+			else if (ret == ResultCode.RESULT_CODE_ERROR_PROHIBIT_USER)
 			{
 				AcIndicatorBase<AcActivityIndicator>.End();
 				this.m_information.WindowClose();
@@ -452,7 +452,7 @@ public class AcLoginManager : MonoBehaviour
 					yield return null;
 				}
 			}
-			else if (ret == ResultCode.SUSPEND_INVALID)
+			else if (ret == ResultCode.RESULT_CODE_ERROR_UNDER_INVESTIGATION)
 			{
 				AcIndicatorBase<AcActivityIndicator>.End();
 				this.m_information.WindowClose();
@@ -465,7 +465,7 @@ public class AcLoginManager : MonoBehaviour
 					yield return null;
 				}
 			}
-			else if (ret == ResultCode.USER_NOT_EXIST || ret == ResultCode.CHARACTER_NOT_EXIST)
+			else if (ret == ResultCode.RESULT_CODE_ERROR_NOT_EXIST_USER || ret == ResultCode.RESULT_CODE_ERROR_NOT_EXIST_USER)
 			{
 				LcLogger.Debug("Login : Character is not exists.");
 				this.m_progressStep = AcLoginManager.PROGRESS_STEP.FINISH;
@@ -585,7 +585,7 @@ public class AcLoginManager : MonoBehaviour
 		if (this.m_state == AcLoginManager.STATE.USERINFO_FAILED)
 		{
 			ResultCode ret = this.m_userInfoResHeader.Header.result_code;
-			if (ret == ResultCode.REQUEST_TIME_OVER)
+			if (ret == ResultCode.RESULT_CODE_ERROR_TIME_OVER)
 			{
 				// Past 5 timeouts the count is reset and the request is retried anyway, so
 				// timeouts on this request never stop the retrying. The same pattern is used by
@@ -604,7 +604,7 @@ public class AcLoginManager : MonoBehaviour
 			else
 			{
 				// An AUTH_NG result starts again from StateLogin, with no delay.
-				if (ret == ResultCode.AUTH_NG)
+				if (ret == ResultCode.RESULT_CODE_ERROR_AUTH_TICKET)
 				{
 					LcLogger.Warning("GetUserInfo : AUTH ERROR. relogin.");
 					this.StartCoroutine("StateLogin");
@@ -656,7 +656,7 @@ public class AcLoginManager : MonoBehaviour
 		if (this.m_state == AcLoginManager.STATE.SIMPLEINFO_FAILED)
 		{
 			ResultCode ret = this.m_userSimpleDataHeader.Header.result_code;
-			if (ret == ResultCode.REQUEST_TIME_OVER)
+			if (ret == ResultCode.RESULT_CODE_ERROR_TIME_OVER)
 			{
 				if (this.m_retryCount < 5)
 				{
@@ -671,7 +671,7 @@ public class AcLoginManager : MonoBehaviour
 			}
 			else
 			{
-				if (ret == ResultCode.AUTH_NG)
+				if (ret == ResultCode.RESULT_CODE_ERROR_AUTH_TICKET)
 				{
 					LcLogger.Warning("GetUserInfo : AUTH ERROR. relogin.");
 					this.StartCoroutine("StateLogin");
@@ -705,7 +705,7 @@ public class AcLoginManager : MonoBehaviour
 		if (this.m_state == AcLoginManager.STATE.JOBLIST_FAILED)
 		{
 			ResultCode ret = this.m_userJobListHeader.Header.result_code;
-			if (ret == ResultCode.REQUEST_TIME_OVER)
+			if (ret == ResultCode.RESULT_CODE_ERROR_TIME_OVER)
 			{
 				if (this.m_retryCount < 5)
 				{
@@ -720,7 +720,7 @@ public class AcLoginManager : MonoBehaviour
 			}
 			else
 			{
-				if (ret == ResultCode.AUTH_NG)
+				if (ret == ResultCode.RESULT_CODE_ERROR_AUTH_TICKET)
 				{
 					LcLogger.Warning("GetUserJobList : AUTH ERROR. relogin.");
 					this.StartCoroutine("StateLogin");
@@ -755,7 +755,7 @@ public class AcLoginManager : MonoBehaviour
 		if (this.m_state == AcLoginManager.STATE.ABILITY_FAILED)
 		{
 			ResultCode ret = this.m_userAbilityHeader.Header.result_code;
-			if (ret == ResultCode.REQUEST_TIME_OVER)
+			if (ret == ResultCode.RESULT_CODE_ERROR_TIME_OVER)
 			{
 				if (this.m_retryCount < 5)
 				{
@@ -770,7 +770,7 @@ public class AcLoginManager : MonoBehaviour
 			}
 			else
 			{
-				if (ret == ResultCode.AUTH_NG)
+				if (ret == ResultCode.RESULT_CODE_ERROR_AUTH_TICKET)
 				{
 					LcLogger.Warning("GetUserAbility : AUTH ERROR. relogin.");
 					this.StartCoroutine("StateLogin");
@@ -811,7 +811,7 @@ public class AcLoginManager : MonoBehaviour
 		}
 		if (ret != ResultCode.SUCCESS)
 		{
-			if (ret == ResultCode.REQUEST_TIME_OVER)
+			if (ret == ResultCode.RESULT_CODE_ERROR_TIME_OVER)
 			{
 				if (this.m_retryCount < 5)
 				{
@@ -826,7 +826,7 @@ public class AcLoginManager : MonoBehaviour
 			}
 			else
 			{
-				if (ret == ResultCode.AUTH_NG)
+				if (ret == ResultCode.RESULT_CODE_ERROR_AUTH_TICKET)
 				{
 					LcLogger.Warning("StateGetDailyMission : AUTH ERROR. relogin.");
 					this.StartCoroutine("StateLogin");

@@ -546,7 +546,7 @@ public class AcMapDataProxy : Singleton< AcMapDataProxy >
 		{
 			return	false;
 		}
-		return Singleton< AcQuestManager >.Instance.GetQuestStatus( aQuestId ) == QuestStatusType.Clear;
+		return Singleton< AcQuestManager >.Instance.GetQuestStatus( aQuestId ) == QuestStatusType.QUEST_STATUS_TYPE_END;
 	}
 
 	//-----------------------------------

@@ -62,7 +62,7 @@ public class AcMapFriendListItem : AcListItemBase
 		else
 		{
 			// Without job info, the icon falls back to job 0, male, colour 0.
-			m_uiUserIcon.SetInfo( 0u, Protocol.GenderType.MALE, 0, aInfo.facebook_id );
+			m_uiUserIcon.SetInfo( 0u, Protocol.GenderType.GENDER_TYPE_MALE, 0, aInfo.facebook_id );
 		}
 
 		AcMasterDataItemRecord rec = null;

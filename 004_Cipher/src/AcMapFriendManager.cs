@@ -281,7 +281,7 @@ public class AcMapFriendManager : Singleton<AcMapFriendManager>
 	{
 		if (!this.m_isRequestedUserPartnership)
 		{
-			base.StartCoroutine(this._StateRequestAddFriend(Protocol.UserSearchType.BY_USER_ID, string.Empty, aUserId, 0L, aCallback));
+			base.StartCoroutine(this._StateRequestAddFriend(Protocol.UserSearchType.USER_SEARCH_TYPE_FOLLOWER, string.Empty, aUserId, 0L, aCallback));
 		}
 	}
 
@@ -302,7 +302,7 @@ public class AcMapFriendManager : Singleton<AcMapFriendManager>
 				{
 					if (acquaintanceList[i].user_id == aUserId)
 					{
-						base.StartCoroutine(this._StateRequestAddFriend(Protocol.UserSearchType.BY_USER_ACQUAINTANCE, string.Empty, aUserId, 0L, aCallback));
+						base.StartCoroutine(this._StateRequestAddFriend(Protocol.UserSearchType.USER_SEARCH_TYPE_ACQUAINTANCE, string.Empty, aUserId, 0L, aCallback));
 						return;
 					}
 					i++;
@@ -316,13 +316,13 @@ public class AcMapFriendManager : Singleton<AcMapFriendManager>
 				{
 					if (acquaintanceList[j].user_id == aUserId)
 					{
-						base.StartCoroutine(this._StateRequestAddFriend(Protocol.UserSearchType.BY_METHOD_FACEBOOK_ID, string.Empty, aUserId, acquaintanceList[j].facebook_id, aCallback));
+						base.StartCoroutine(this._StateRequestAddFriend(Protocol.UserSearchType.USER_SEARCH_TYPE_FACEBOOK, string.Empty, aUserId, acquaintanceList[j].facebook_id, aCallback));
 						return;
 					}
 					j++;
 				}
 			}
-			base.StartCoroutine(this._StateRequestAddFriend(Protocol.UserSearchType.BY_USER_ID, string.Empty, aUserId, 0L, aCallback));
+			base.StartCoroutine(this._StateRequestAddFriend(Protocol.UserSearchType.USER_SEARCH_TYPE_FOLLOWER, string.Empty, aUserId, 0L, aCallback));
 		}
 	}
 
@@ -330,7 +330,7 @@ public class AcMapFriendManager : Singleton<AcMapFriendManager>
 	{
 		if (!this.m_isRequestedUserPartnership)
 		{
-			base.StartCoroutine(this._StateRequestAddFriend(Protocol.UserSearchType.BY_METHOD_FACEBOOK_ID, string.Empty, aUserId, aFacebookId, aCallback));
+			base.StartCoroutine(this._StateRequestAddFriend(Protocol.UserSearchType.USER_SEARCH_TYPE_FACEBOOK, string.Empty, aUserId, aFacebookId, aCallback));
 		}
 	}
 
@@ -338,7 +338,7 @@ public class AcMapFriendManager : Singleton<AcMapFriendManager>
 	{
 		if (!this.m_isRequestedUserPartnership)
 		{
-			base.StartCoroutine(this._StateRequestAddFriend(Protocol.UserSearchType.BY_METHOD_CODE, aFriendCode, 0L, 0L, aCallback));
+			base.StartCoroutine(this._StateRequestAddFriend(Protocol.UserSearchType.USER_SEARCH_TYPE_FRIEND_CODE, aFriendCode, 0L, 0L, aCallback));
 		}
 	}
 
@@ -523,7 +523,7 @@ public class AcMapFriendManager : Singleton<AcMapFriendManager>
 		{
 			if (aCallback != null)
 			{
-				aCallback(Protocol.ResultCode.ALREADY_BEING_FRIND);
+				aCallback(Protocol.ResultCode.RESULT_CODE_ERROR_ALREADY_FRIEND);
 			}
 			yield break;
 		}
@@ -535,7 +535,7 @@ public class AcMapFriendManager : Singleton<AcMapFriendManager>
 		}
 		// The id comes from the server's add reply rather than aUserId, because friend-code adds
 		// carry no user id. ALREADY_BEING_FRIND updates the local lists the same way SUCCESS does.
-		if (this.m_ReceiveHeader.Header.result_code == Protocol.ResultCode.SUCCESS || this.m_ReceiveHeader.Header.result_code == Protocol.ResultCode.ALREADY_BEING_FRIND)
+		if (this.m_ReceiveHeader.Header.result_code == Protocol.ResultCode.SUCCESS || this.m_ReceiveHeader.Header.result_code == Protocol.ResultCode.RESULT_CODE_ERROR_ALREADY_FRIEND)
 		{
 			if (this.m_GetUserFacebookNotFriendData != null)
 			{

@@ -96,7 +96,7 @@ public class AcMapFriendMaxWindow : AcWindowBase<AcMapFriendMaxWindow>
             yield return null;
         }
 
-        if (m_getUserFriendCodeHeader.Header.result_code == Protocol.ResultCode.RESULT_SUCCESS)
+        if (m_getUserFriendCodeHeader.Header.result_code == Protocol.ResultCode.SUCCESS)
         {
             m_friendCode = m_getUserFriendCodeData.friend_code;
         }

@@ -392,7 +392,7 @@ public class AcMapInfoMessageManager : Singleton<AcMapInfoMessageManager> {
             ItemBoxInfo iteminfo = aData.info_list[i];
             // Sender names are only checked for non-NORMAL boxes. The response is edited in place
             // before the coroutine can see it.
-            if (iteminfo.type != ItemBoxType.NORMAL) {
+            if (iteminfo.type != ItemBoxType.ITEM_BOX_TYPE_GAME) {
                if (AcGameUtility.ReplaceProhibitName(iteminfo.sender_name, out name)) {
                   iteminfo.sender_name = name;
                }

@@ -66,7 +66,7 @@ public class AcMapRankingViewItem : MonoBehaviour
 		else
 		{
 			// "装備なし"の時は男の"装備なし"
-			m_uiUserIcon.SetInfo((uint)aRank.avatar_id, Protocol.GenderType.MALE, 0, aRank.facebook_id);
+			m_uiUserIcon.SetInfo((uint)aRank.avatar_id, Protocol.GenderType.GENDER_TYPE_MALE, 0, aRank.facebook_id);
 		}
 
 		m_labelText.text	= AcGameUtility.ConvertText(

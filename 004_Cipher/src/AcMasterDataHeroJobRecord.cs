@@ -120,10 +120,10 @@ public class AcMasterDataHeroJobRecord : AiDataRecord
 		string result = MalePrefabName;
 		switch( aSex )
 		{
-		case Protocol.GenderType.MALE :
+		case Protocol.GenderType.GENDER_TYPE_MALE :
 			result = MalePrefabName;
 			break;
-		case Protocol.GenderType.FEMALE :
+		case Protocol.GenderType.GENDER_TYPE_FEMALE :
 			result = FemalePrefabName;
 			break;
 		default :
@@ -144,10 +144,10 @@ public class AcMasterDataHeroJobRecord : AiDataRecord
 		string result = MaleIconName;
 		switch( aSex )
 		{
-		case Protocol.GenderType.MALE :
+		case Protocol.GenderType.GENDER_TYPE_MALE :
 			result = MaleIconName;
 			break;
-		case Protocol.GenderType.FEMALE :
+		case Protocol.GenderType.GENDER_TYPE_FEMALE :
 			result = FemaleIconName;
 			break;
 		}

@@ -23,12 +23,12 @@ public class AcMasterDataText : Singleton<AcMasterDataText>
 	public bool IsReady()
 	{
 		// 日本語
-		if(LanguageType.JA == Singleton<LocalizationManager>.Instance.currentLanguage){
+		if(LanguageType.LANGUAGE_TYPE_JAPANESE == Singleton<LocalizationManager>.Instance.currentLanguage){
 			return Singleton<AcMasterDataTextJapanese>.Instance.IsReady();
 		}
 		else
 		// 英語
-		if(LanguageType.EN == Singleton<LocalizationManager>.Instance.currentLanguage){
+		if(LanguageType.LANGUAGE_TYPE_ENGLISH == Singleton<LocalizationManager>.Instance.currentLanguage){
 			return Singleton<AcMasterDataTextEnglish>.Instance.IsReady();
 		}
 		// Any language other than Japanese or English is never reported ready.

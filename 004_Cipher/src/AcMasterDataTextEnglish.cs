@@ -138,7 +138,7 @@ public class AcMasterDataTextEnglish : AcMasterDataBase<AcMasterDataTextEnglish>
 
 		// When English is not the current language, it is marked ready with no dictionary, so
 		// SetCurrentLanguageEngrish registers nothing.
-		if( LanguageType.EN != Singleton<LocalizationManager>.Instance.currentLanguage ){
+		if( LanguageType.LANGUAGE_TYPE_ENGLISH != Singleton<LocalizationManager>.Instance.currentLanguage ){
 			m_masterDataLoadState = EMasterDataLoadState.COMPLETE;
 			return;
 		}
@@ -161,7 +161,7 @@ public class AcMasterDataTextEnglish : AcMasterDataBase<AcMasterDataTextEnglish>
 		}
 		// Registered only when English is still current at the end of the parse, since the
 		// language may change during the load.
-		if(Protocol.LanguageType.EN == Singleton<LocalizationManager>.Instance.currentLanguage){
+		if(Protocol.LanguageType.LANGUAGE_TYPE_ENGLISH == Singleton<LocalizationManager>.Instance.currentLanguage){
 			Localization.instance.Set("English", m_dict);
 		}
 	}
@@ -198,7 +198,7 @@ public class AcMasterDataTextEnglish : AcMasterDataBase<AcMasterDataTextEnglish>
 			yield return null;
 		}
 
-		if( LanguageType.EN != Singleton<LocalizationManager>.Instance.currentLanguage ){
+		if( LanguageType.LANGUAGE_TYPE_ENGLISH != Singleton<LocalizationManager>.Instance.currentLanguage ){
 			m_masterDataLoadState = EMasterDataLoadState.COMPLETE;
 			yield break;
 		}

@@ -162,7 +162,7 @@ public class AcMasterDataTextJapanese : AcMasterDataBase<AcMasterDataTextJapanes
 
 		// A non-Japanese session skips loading but is still marked COMPLETE, which leaves m_dict
 		// null or empty.
-		if( LanguageType.JA != Singleton<LocalizationManager>.Instance.currentLanguage ){
+		if( LanguageType.LANGUAGE_TYPE_JAPANESE != Singleton<LocalizationManager>.Instance.currentLanguage ){
 			m_masterDataLoadState = EMasterDataLoadState.COMPLETE;
 			return;
 		}
@@ -187,7 +187,7 @@ public class AcMasterDataTextJapanese : AcMasterDataBase<AcMasterDataTextJapanes
 		//マスターロード後、LocalizationManagerに登録する	
 		//日本語用オムツでの使用を想定し、LanguageTypeが日本語に設定されているときのみ上書きを行う
 		//起動が日本語でない場合は上書きを行わず、一番最初に選択したテキストを保持しておく
-		if(Protocol.LanguageType.JA == Singleton<LocalizationManager>.Instance.currentLanguage){
+		if(Protocol.LanguageType.LANGUAGE_TYPE_JAPANESE == Singleton<LocalizationManager>.Instance.currentLanguage){
 			Localization.instance.Set("Japanese", m_dict);
 		}
 	}
@@ -224,7 +224,7 @@ public class AcMasterDataTextJapanese : AcMasterDataBase<AcMasterDataTextJapanes
 			yield return null;
 		}
 
-		if( LanguageType.JA != Singleton<LocalizationManager>.Instance.currentLanguage ){
+		if( LanguageType.LANGUAGE_TYPE_JAPANESE != Singleton<LocalizationManager>.Instance.currentLanguage ){
 			m_masterDataLoadState = EMasterDataLoadState.COMPLETE;
 			yield break;
 		}

@@ -106,7 +106,7 @@ public class AcMatchingHero : MonoBehaviour
 		m_isClickWindow = false;
 		string text = m_info.comment;
 		// Voice 10 for female heroes, 20 for every other gender.
-		uint voice_type = (m_info.job_info.gender_type == Protocol.GenderType.FEMALE) ? 10u : 20;
+		uint voice_type = (m_info.job_info.gender_type == Protocol.GenderType.GENDER_TYPE_FEMALE) ? 10u : 20;
 		// An empty or whitespace-only comment falls back to the default greeting text.
 		if (Util.IsNullOrWhiteSpace(text))
 		{
@@ -177,7 +177,7 @@ public class AcMatchingHero : MonoBehaviour
 		switch(result) {
 		case Protocol.ResultCode.SUCCESS:
 		// An existing friendship counts as success: the hero is removed just as for a new friend.
-		case Protocol.ResultCode.ALREADY_ADD_FRIEND:
+		case Protocol.ResultCode.RESULT_CODE_ERROR_ALREADY_FRIEND:
 		{
 			string message = AcGameUtility.ConvertText("TX_TW_FRIEND_00", "name", m_labelName.text);
 			AcMatchingHeroSoundController.PlayJoinSE();
@@ -191,7 +191,7 @@ public class AcMatchingHero : MonoBehaviour
 		}
 			break;
 
-		case Protocol.ResultCode.FRIEND_ADD_OVER_MAX:
+		case Protocol.ResultCode.RESULT_CODE_ERROR_TOO_MANY_FRIEND:
 		{
 			int num_limit = AcTownDataProxy.FriendMaxCount;
 			int follower_max = AcGameUtility.GetFriendLimitFollowerCount(num_limit, false);

@@ -743,15 +743,15 @@ public partial class AcSequenceManager : SingletonDontDestroyGameObject<AcSequen
 		// This maps the client facility enum to the protocol facility type. For example, Gacha
 		// becomes FACILITIES_TYPE_4. A type not in the map queues nothing.
 		Dictionary<EFacilityType, FacilitiesType> dictFacilities = new Dictionary<EFacilityType, FacilitiesType>();
-		dictFacilities.Add(EFacilityType.Gacha, FacilitiesType.FACILITIES_TYPE_4);
-		dictFacilities.Add(EFacilityType.GeneralShop, FacilitiesType.FACILITIES_TYPE_1);
-		dictFacilities.Add(EFacilityType.Blacksmith, FacilitiesType.FACILITIES_TYPE_3);
-		dictFacilities.Add(EFacilityType.Pub, FacilitiesType.FACILITIES_TYPE_5);
-		dictFacilities.Add(EFacilityType.Park, FacilitiesType.FACILITIES_TYPE_6);
-		dictFacilities.Add(EFacilityType.Church, FacilitiesType.FACILITIES_TYPE_2);
-		dictFacilities.Add(EFacilityType.Map, FacilitiesType.FACILITIES_TYPE_7);
-		dictFacilities.Add(EFacilityType.EventD, FacilitiesType.FACILITIES_TYPE_8);
-		dictFacilities.Add(EFacilityType.Pot, FacilitiesType.FACILITIES_TYPE_9);
+		dictFacilities.Add(EFacilityType.Gacha, FacilitiesType.FACILITIES_TYPE_GACHA);
+		dictFacilities.Add(EFacilityType.GeneralShop, FacilitiesType.FACILITIES_TYPE_SHOP);
+		dictFacilities.Add(EFacilityType.Blacksmith, FacilitiesType.FACILITIES_TYPE_BLACKSMITH);
+		dictFacilities.Add(EFacilityType.Pub, FacilitiesType.FACILITIES_TYPE_PUB);
+		dictFacilities.Add(EFacilityType.Park, FacilitiesType.FACILITIES_TYPE_PARK);
+		dictFacilities.Add(EFacilityType.Church, FacilitiesType.FACILITIES_TYPE_CHURCH);
+		dictFacilities.Add(EFacilityType.Map, FacilitiesType.FACILITIES_TYPE_MAP);
+		dictFacilities.Add(EFacilityType.EventD, FacilitiesType.FACILITIES_TYPE_EVENT_D);
+		dictFacilities.Add(EFacilityType.Pot, FacilitiesType.FACILITIES_TYPE_POT);
 
 		if (dictFacilities.ContainsKey(aType))
 		{
@@ -792,7 +792,7 @@ public partial class AcSequenceManager : SingletonDontDestroyGameObject<AcSequen
 	{
 		// Only a quest already in status TYPE_2 advances phases. QuestClearProc sets that status
 		// before it calls this.
-		if (Singleton<AcQuestManager>.Instance.GetQuestStatus(aQuestId) != Protocol.QuestStatusType.QUEST_STATUS_TYPE_2)
+		if (Singleton<AcQuestManager>.Instance.GetQuestStatus(aQuestId) != Protocol.QuestStatusType.QUEST_STATUS_TYPE_END)
 		{
 			return;
 		}
@@ -1812,7 +1812,7 @@ public partial class AcSequenceManager : SingletonDontDestroyGameObject<AcSequen
 			Protocol.QuestData questData = new Protocol.QuestData()
 			{
 				quest_id = (int)record.Record.QuestNnmber,
-				quest_status_type = QuestStatusType.QUEST_STATUS_TYPE_0
+				quest_status_type = QuestStatusType.QUEST_STATUS_TYPE_NONE
 			};
 			resultCode = ResultCode.SUCCESS;
 
@@ -2339,7 +2339,7 @@ public partial class AcSequenceManager : SingletonDontDestroyGameObject<AcSequen
 		}
 
 		//	チュートリアルクエストの進捗状態を「受領のみ」に
-		questData.quest_status_type = Protocol.QuestStatusType.QUEST_STATUS_TYPE_1;
+		questData.quest_status_type = Protocol.QuestStatusType.QUEST_STATUS_TYPE_START;
 
 		Protocol.ResultCode errorCode = ResultCode.SUCCESS;
 		//	サーバーからリクエスト通知を実行.ここで失敗したら終わっとく
@@ -2357,7 +2357,7 @@ public partial class AcSequenceManager : SingletonDontDestroyGameObject<AcSequen
 		}
 
 		//	保持しているクエスト情報に影響がでるので書き換える
-		Singleton<AcQuestManager>.Instance.SetQuestStatus((int)aQuestId, Protocol.QuestStatusType.QUEST_STATUS_TYPE_1);
+		Singleton<AcQuestManager>.Instance.SetQuestStatus((int)aQuestId, Protocol.QuestStatusType.QUEST_STATUS_TYPE_START);
 
 		//	クエスト情報に影響があるので、表示中の場合にはクエスト情報リフレッシュを実行
 		if (Singleton<AcQuestPanel>.IsValid)
@@ -2387,7 +2387,7 @@ public partial class AcSequenceManager : SingletonDontDestroyGameObject<AcSequen
 		}
 
 		//	チュートリアルクエストの進捗状態を「クリア」に
-		questData.quest_status_type = Protocol.QuestStatusType.QUEST_STATUS_TYPE_2;
+		questData.quest_status_type = Protocol.QuestStatusType.QUEST_STATUS_TYPE_END;
 
 		Protocol.ResultCode errorCode = ResultCode.SUCCESS;
 		//	サーバーからリクエスト通知を実行.ここで失敗しても進行させるよ
@@ -2407,7 +2407,7 @@ public partial class AcSequenceManager : SingletonDontDestroyGameObject<AcSequen
 		SetNextPhase(task);
 
 		//	保持しているクエスト情報に影響がでるので書き換える
-		Singleton<AcQuestManager>.Instance.SetQuestStatus((int)aQuestId, Protocol.QuestStatusType.QUEST_STATUS_TYPE_2);
+		Singleton<AcQuestManager>.Instance.SetQuestStatus((int)aQuestId, Protocol.QuestStatusType.QUEST_STATUS_TYPE_END);
 		//	クエスト情報に影響があるので、表示中の場合にはクエスト情報リフレッシュを実行
 		if (Singleton<AcQuestPanel>.IsValid)
 		{

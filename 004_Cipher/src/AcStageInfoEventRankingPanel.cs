@@ -453,7 +453,7 @@ public class AcStageInfoEventRankingPanel : MonoBehaviour
 				yield return null;
 			}
 
-			if (m_getEventRankingListHeader.Header.result_code == Protocol.ResultCode.NYARLATHOTEP_RESULT_CODE_SUCCESS)
+			if (m_getEventRankingListHeader.Header.result_code == Protocol.ResultCode.SUCCESS)
 			{
 				rank_list.AddRange(m_getEventRankingListData.ranking_info_list);
 			}
@@ -483,7 +483,7 @@ public class AcStageInfoEventRankingPanel : MonoBehaviour
 				yield return null;
 			}
 
-			if (m_getEventRankingListHeader.Header.result_code == Protocol.ResultCode.NYARLATHOTEP_RESULT_CODE_SUCCESS)
+			if (m_getEventRankingListHeader.Header.result_code == Protocol.ResultCode.SUCCESS)
 			{
 				rank_list.AddRange(m_getEventRankingListData.ranking_info_list);
 			}
@@ -539,7 +539,7 @@ public class AcStageInfoEventRankingPanel : MonoBehaviour
 		}
 		m_labelEmptyWorld.gameObject.SetActive(true);
 
-		if (m_getEventRankingListHeader.Header.result_code == Protocol.ResultCode.NYARLATHOTEP_RESULT_CODE_SUCCESS)
+		if (m_getEventRankingListHeader.Header.result_code == Protocol.ResultCode.SUCCESS)
 		{
 			// The empty label is switched on first, so it also stays visible when the request
 			// fails.
@@ -576,7 +576,7 @@ public class AcStageInfoEventRankingPanel : MonoBehaviour
 			m_labelEmptyFriend.text = AcGameUtility.ConvertText("TX_MAP_EVENT_RANKING_NOENTRY");
 		}
 
-		if (m_getEventRankingListHeader.Header.result_code == Protocol.ResultCode.NYARLATHOTEP_RESULT_CODE_SUCCESS)
+		if (m_getEventRankingListHeader.Header.result_code == Protocol.ResultCode.SUCCESS)
 		{
 			if (m_getEventRankingListData.ranking_info_list.Count > 0)
 			{
@@ -737,7 +737,7 @@ public class AcStageInfoEventRankingPanel : MonoBehaviour
 	private ENetworkReceiveCallbackResult OnGetEventRankingList(AcReceiveHeader aHeader, Protocol.S2C_GetEventRankingList aData)
 	{
 		// 危険な文字列を除外しておく
-		if (aHeader.Header.result_code == Protocol.ResultCode.NYARLATHOTEP_RESULT_CODE_SUCCESS)
+		if (aHeader.Header.result_code == Protocol.ResultCode.SUCCESS)
 		{
 			string prohibit_name = string.Empty;
 			int count = aData.ranking_info_list.Count;

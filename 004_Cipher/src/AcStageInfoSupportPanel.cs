@@ -33,17 +33,17 @@ public class AcStageInfoSupportPanel : MonoBehaviour
 	uint[]		m_skipFloorList = new uint[]{ 1, 5, 10, 15, 20 };
 	// スキップレベルプロトコルリスト
 	Protocol.StartLevelType[] m_skipLevelProtocolList = new Protocol.StartLevelType[]{
-		Protocol.StartLevelType.LEVELSKIP_1,
-		Protocol.StartLevelType.LEVELSKIP_5,
-		Protocol.StartLevelType.LEVELSKIP_10,
+		Protocol.StartLevelType.START_LEVEL_TYPE_1ST,
+		Protocol.StartLevelType.START_LEVEL_TYPE_2ND,
+		Protocol.StartLevelType.START_LEVEL_TYPE_3RD,
 	};
 	// スキップフロアプロトコルリスト
 	Protocol.StartFloorType[] m_skipFloorProtocolList = new Protocol.StartFloorType[]{
-		Protocol.StartFloorType.FLOORSKIP_1,
-		Protocol.StartFloorType.FLOORSKIP_5,
-		Protocol.StartFloorType.FLOORSKIP_10,
-		Protocol.StartFloorType.FLOORSKIP_15,
-		Protocol.StartFloorType.FLOORSKIP_20,
+		Protocol.StartFloorType.START_FLOOR_TYPE_1ST,
+		Protocol.StartFloorType.START_FLOOR_TYPE_2ND,
+		Protocol.StartFloorType.START_FLOOR_TYPE_3RD,
+		Protocol.StartFloorType.START_FLOOR_TYPE_4TH,
+		Protocol.StartFloorType.START_FLOOR_TYPE_5TH,
 	};
 	// スキップフロア解放スプライト名前リスト
 	string[]	m_skipFloorSpriteName = new string[] {

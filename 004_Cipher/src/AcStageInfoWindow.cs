@@ -761,10 +761,10 @@ public class AcStageInfoWindow : AcWindowBase<AcStageInfoWindow>
 		long user_id = AcMapDataProxy.UserId;
 		
 		List<StartOptionType> optionType	= new List<StartOptionType>();
-		if(m_uiSupport.IsSelectedStomack)	optionType.Add(StartOptionType.STOMACH);
-		if(m_uiSupport.IsSelectedAutoPlay)	optionType.Add(StartOptionType.AUTO);
+		if(m_uiSupport.IsSelectedStomack)	optionType.Add(StartOptionType.START_OPTION_TYPE_SATIETY);
+		if(m_uiSupport.IsSelectedAutoPlay)	optionType.Add(StartOptionType.START_OPTION_TYPE_AUTO);
 		// The request always carries at least one option, using NONE when nothing is selected.
-		if(optionType.Count == 0)			optionType.Add(StartOptionType.NONE);
+		if(optionType.Count == 0)			optionType.Add(StartOptionType.START_OPTION_TYPE_NONE);
 		
 		List<long> collaboUsers	= new List<long>();
 		if(m_selectedFriendItem != null)	collaboUsers.Add(m_selectedFriendItem.UserInfo.user_id);
@@ -797,7 +797,7 @@ public class AcStageInfoWindow : AcWindowBase<AcStageInfoWindow>
 
 			switch(m_staminaCheckHeader.Header.result_code)
 			{
-			case ResultCode.SHORTAGE_GOLD:
+			case ResultCode.RESULT_CODE_ERROR_SHORT_OF_GOLD:
 				{
 					bool isEnd = false;
 					Singleton<AcYesNoWindow>.Instance.OpenYesOnly("所持ゴールド不足", "丒が足りません",
@@ -814,7 +814,7 @@ public class AcStageInfoWindow : AcWindowBase<AcStageInfoWindow>
 					m_state = STATE.CONFIRM;
 				}
 				break;
-			case ResultCode.SHORTAGE_STAMINA:
+			case ResultCode.RESULT_CODE_ERROR_SHORT_OF_STAMINA:
 				yield return StartCoroutine(StateShortOfStamina(m_cost));
 
 				if(AcMapDataProxy.Stamina >= m_cost)

@@ -274,24 +274,24 @@ public class AcTownDailyMissionActionSelectItem : AcListItemBase
 	private void SetRewardInfo( MissionReward aInfo )
 	{
 		switch( aInfo.inventory_type ) {
-			case InventoryType.GEM: // ジェム獲得
+			case InventoryType.INVENTORY_TYPE_GEM: // ジェム獲得
 				m_spriteIcon.spriteName = "ui_gift_gem00";
 				m_labelReward.text = AcGameUtility.ConvertText( "TX_MP_MN_81100", "count", aInfo.gem.ToString() );
 				break;
-			case InventoryType.GOLD: // ゴールド獲得
+			case InventoryType.INVENTORY_TYPE_GOLD: // ゴールド獲得
 				m_spriteIcon.spriteName = "ui_gift_gold00";
 				m_labelReward.text = AcGameUtility.ConvertText( "TX_MP_MN_81200", "count", aInfo.gold.ToString() );
 				break;
-			case InventoryType.STAMINA: // スタミナ獲得
+			case InventoryType.INVENTORY_TYPE_STAMINA: // スタミナ獲得
 				m_spriteIcon.spriteName = "ui_gift_energy00";
 				m_labelReward.text = AcGameUtility.ConvertText( "TX_MP_MN_81300", "count", aInfo.stamina.ToString() );
 				break;
-			case InventoryType.ITEM: // アイテム獲得
+			case InventoryType.INVENTORY_TYPE_ITEM: // アイテム獲得
 				m_spriteIcon.spriteName = "ui_gift_item00";
 				AcMasterDataItemRecord itemRec = AcMasterDataItem.GetRecord((uint)aInfo.item_info.item_id);
 				m_labelReward.text = AcGameUtility.ConvertText( "TX_MP_MN_81400", "item", itemRec.ItemName );
 				break;
-			case InventoryType.JOB_BOOK: // 職業書獲得
+			case InventoryType.INVENTORY_TYPE_JOB: // 職業書獲得
 				m_spriteIcon.spriteName = "ui_gift_book00";
 				AcMasterDataHeroJobRecord jobRec = AcMasterDataHeroJob.GetRecord((uint)aInfo.job_id);
 				m_labelReward.text = AcGameUtility.ConvertText( "TX_MP_MN_81500", "job", jobRec.JobName );

@@ -422,17 +422,17 @@ public class AcTownFacilityMenuGacha : AcTownFacilityMenuBase
 			string	title	= string.Empty;
 			string	text	= string.Empty;
 			
-			if( m_PlayJobGachaHeader.Header.result_code == Protocol.ResultCode.GACHA_TIME_OUT )
+			if( m_PlayJobGachaHeader.Header.result_code == Protocol.ResultCode.RESULT_CODE_SHOP_TIME_OVER )
 			{
 				title	= AcGameUtility.ConvertText( "TX_MP_SY_000007_TITLE" );
 				text	= AcGameUtility.ConvertText( "TX_MP_SY_000007_TEXT" );
 			}
-			else if( m_PlayJobGachaHeader.Header.result_code == Protocol.ResultCode.NOT_ENOUGH_ERROR )
+			else if( m_PlayJobGachaHeader.Header.result_code == Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_GOLD )
 			{
 				title	= AcGameUtility.ConvertText( "TX_MP_SY_000005_TITLE" );
 				text	= AcGameUtility.ConvertText( "TX_MP_SY_000005_TEXT" );
 			}
-			else if( m_PlayJobGachaHeader.Header.result_code == Protocol.ResultCode.NOT_ENOUGH_PREMIUM_ERROR )
+			else if( m_PlayJobGachaHeader.Header.result_code == Protocol.ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM )
 			{
 				title	= AcGameUtility.ConvertText( "TX_MP_SY_000006_TITLE" );
 				text	= AcGameUtility.ConvertText( "TX_MP_SY_000006_TEXT" );
@@ -443,7 +443,7 @@ public class AcTownFacilityMenuGacha : AcTownFacilityMenuBase
 				{
 					// In the tutorial, any error other than the three listed ones sends the player
 					// back to login, and this screen is not reopened.
-					AcGameUtility.ConnectionErrorForceLogin( Protocol.CriticalCode.RESULT_ERROR );
+					AcGameUtility.ConnectionErrorForceLogin( Protocol.CriticalCode.RESULT_CODE_ERROR_EXCEPTION );
 					yield break;	// Moving login.
 				}
 				

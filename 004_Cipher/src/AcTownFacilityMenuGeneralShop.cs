@@ -800,7 +800,7 @@ public class AcTownFacilityMenuGeneralShop : AcTownFacilityMenuBase
             // pooled rows.
             StartCoroutine(UpdateSellList());
         } else {
-            AcGameUtility.ConnectionErrorForceLogin(Protocol.CriticalCode.NO_USER_DATA);
+            AcGameUtility.ConnectionErrorForceLogin(Protocol.CriticalCode.RESULT_CODE_ERROR_NOT_INITIALIZED);
             yield break;
         }
 
@@ -1055,7 +1055,7 @@ public class AcTownFacilityMenuGeneralShop : AcTownFacilityMenuBase
         // Any failure during a move sends the player back through a forced re-login. The coroutine
         // then parks forever, so no local list or pool state is touched afterwards.
         if (m_changeUserItemBagResult != ResultCode.SUCCESS) {
-            AcGameUtility.ConnectionErrorForceLogin(CriticalCode.NO_USER_DATA);
+            AcGameUtility.ConnectionErrorForceLogin(CriticalCode.RESULT_CODE_ERROR_NOT_INITIALIZED);
             while (true) { yield return null; }
         }
 

@@ -116,7 +116,7 @@ public class AcTownFacilityMenuMenu : AcTownFacilityMenuBase
 	/// </summary>
 	private System.Collections.IEnumerator StateOpenActionSelect()
 	{
-		Protocol.InvitationStatusType type = Protocol.InvitationStatusType.NOT_INVITED;
+		Protocol.InvitationStatusType type = Protocol.InvitationStatusType.INVITATION_STATUS_TYPE_NONE;
 		int version = AcGameUtility.ConvertVersionStringToInteger(NE.Hsp.HSPUnityPlugin.GameVersion);
 		int limit_ver = Singleton<AcMasterDataAll>.Instance.GetValue("NET_ENABLE_INVITE_VER");
 		if( m_getInvitationStatusData != null )
@@ -161,7 +161,7 @@ public class AcTownFacilityMenuMenu : AcTownFacilityMenuBase
 		m_actionSelectMenu.AddItem((int)TownDefine.EMenuAction.Community, AcGameUtility.ConvertText("TX_MP_MN_669100"));
 
 		// シリアルコード入力
-		if( type != Protocol.InvitationStatusType.CLAIMED )
+		if( type != Protocol.InvitationStatusType.INVITATION_STATUS_TYPE_STOP )
 		{
 			m_actionSelectMenu.AddItem( (int)TownDefine.EMenuAction.Serial, AcGameUtility.ConvertText( "TX_MP_MN_670000" ) );
 		}

@@ -801,7 +801,7 @@ public class AcTownFacilityMenuPub : AcTownFacilityMenuBase
                 if (!IsExistsFriend(userInfo.user_id))
                 {
                     AcTownFriendListMenuItem item = CreateListItem<AcTownFriendListMenuItem>();
-                    item.SetInfoAddFriend(userInfo, OnClickFriendAddItem, UserSearchType.FACEBOOK_ID);
+                    item.SetInfoAddFriend(userInfo, OnClickFriendAddItem, UserSearchType.USER_SEARCH_TYPE_FACEBOOK);
 
                     m_FriendSearchMenu.AddItemObject(item.gameObject, 0);
                     NGUITools.MarkParentAsChanged(item.gameObject);
@@ -838,7 +838,7 @@ public class AcTownFacilityMenuPub : AcTownFacilityMenuBase
                 if (!IsExistsFriend(userInfo.user_id))
                 {
                     AcTownFriendListMenuItem item = CreateListItem<AcTownFriendListMenuItem>();
-                    item.SetInfoAddFriend(userInfo, OnClickFriendAddItem, UserSearchType.USER_ID);
+                    item.SetInfoAddFriend(userInfo, OnClickFriendAddItem, UserSearchType.USER_SEARCH_TYPE_FOLLOWER);
                     m_FriendSearchMenu.AddItemObject(item.gameObject, 1);
                     NGUITools.MarkParentAsChanged(item.gameObject);
                     ++l_count;
@@ -985,7 +985,7 @@ public class AcTownFacilityMenuPub : AcTownFacilityMenuBase
             // m_ReceiveHeader; the header is cleared only so that no stale value is left.
             m_ReceiveHeader = null;
 
-            if (aItem.SearchType == UserSearchType.FACEBOOK_ID)
+            if (aItem.SearchType == UserSearchType.USER_SEARCH_TYPE_FACEBOOK)
             {
                 Singleton<AcMapFriendManager>.Instance.StartRequestAddFriendByFacebookId(aItem.Info.user_id, aItem.Info.facebook_id, result => { ret = result; isEnd = true; });
             }
@@ -1020,7 +1020,7 @@ public class AcTownFacilityMenuPub : AcTownFacilityMenuBase
         {
             // Facebook candidates go in tab 0 and follower candidates in tab 1, matching the
             // AddItemObject calls in StateOpenFriendSearchMenu.
-            int tabIndex = aItem.SearchType == UserSearchType.FACEBOOK_ID ? 0 : 1;
+            int tabIndex = aItem.SearchType == UserSearchType.USER_SEARCH_TYPE_FACEBOOK ? 0 : 1;
             m_FriendSearchMenu.RemoveItemObject(aItem.gameObject, tabIndex);
             m_poolListItem.PushObject(aItem.gameObject);
 
@@ -1146,7 +1146,7 @@ public class AcTownFacilityMenuPub : AcTownFacilityMenuBase
             // before the request. m_isRunning keeps the two from overlapping.
             m_ReceiveHeader = null;
 
-            AcNetworkManager.RequestNetworkSearchUserData(SingletonDontDestroyGameObject<DataHolderNew>.Instance.UserData.UserId, UserSearchType.FRIEND_CODE, 0, aCode);
+            AcNetworkManager.RequestNetworkSearchUserData(SingletonDontDestroyGameObject<DataHolderNew>.Instance.UserData.UserId, UserSearchType.USER_SEARCH_TYPE_FRIEND_CODE, 0, aCode);
 
             while (m_ReceiveHeader == null)
             {
@@ -1157,7 +1157,7 @@ public class AcTownFacilityMenuPub : AcTownFacilityMenuBase
 
             // ALREADY_FRIEND is checked before the general failure check, so it gets its own
             // message and not the generic search error.
-            if (m_ReceiveHeader.Header.result_code == ResultCode.ALREADY_FRIEND)
+            if (m_ReceiveHeader.Header.result_code == ResultCode.RESULT_CODE_ERROR_ALREADY_FRIEND)
             {
                 bool isEnd = false;
 

@@ -104,7 +104,7 @@ public class AcTownFacilityMenuRebirth : AcTownFacilityMenuBase
 
         // The entry label follows the current gender, so the menu offers switching to the other
         // one.
-        if (AcMapDataProxy.Sex == (Protocol.GenderType)Protocol.GenderType.MALE)
+        if (AcMapDataProxy.Sex == (Protocol.GenderType)Protocol.GenderType.GENDER_TYPE_MALE)
         {
             item = m_actionSelectMenu.AddItem(
             (int)TownDefine.ERebirthAction.ChangeSex,
@@ -394,8 +394,8 @@ public class AcTownFacilityMenuRebirth : AcTownFacilityMenuBase
         bool isSelected = false;
         bool isChange = false;
 		// Title and text describe switching away from the current gender.
-		string titleKey = AcMapDataProxy.Sex == GenderType.MALE ? "TX_MP_MN_131000" : "TX_MP_MN_141000";
-		string textKey = AcMapDataProxy.Sex == GenderType.MALE ? "TX_MP_MN_132000" : "TX_MP_MN_142000";
+		string titleKey = AcMapDataProxy.Sex == GenderType.GENDER_TYPE_MALE ? "TX_MP_MN_131000" : "TX_MP_MN_141000";
+		string textKey = AcMapDataProxy.Sex == GenderType.GENDER_TYPE_MALE ? "TX_MP_MN_132000" : "TX_MP_MN_142000";
 		string text = AcGameUtility.ConvertText(textKey);
 		string title = AcGameUtility.ConvertText(titleKey);
         Singleton<AcYesNoWindow>.Instance.OpenYesNo(title, text, (bool obj) =>
@@ -430,7 +430,7 @@ public class AcTownFacilityMenuRebirth : AcTownFacilityMenuBase
         // 性別変更リクエスト
         m_ChangeGenderHeader = null;
         // The requested gender is the opposite of the stored one; the job ID is sent unchanged.
-        GenderType genderType = SingletonDontDestroyGameObject<DataHolderNew>.Instance.UserData.Sex == GenderType.FEMALE ? GenderType.MALE : GenderType.FEMALE;
+        GenderType genderType = SingletonDontDestroyGameObject<DataHolderNew>.Instance.UserData.Sex == GenderType.GENDER_TYPE_FEMALE ? GenderType.GENDER_TYPE_MALE : GenderType.GENDER_TYPE_FEMALE;
         AcNetworkManager.RequestNetworkChangeGender((int)SingletonDontDestroyGameObject<DataHolderNew>.Instance.UserData.JobId, genderType);
         while (m_ChangeGenderHeader == null)
         {
@@ -509,7 +509,7 @@ public class AcTownFacilityMenuRebirth : AcTownFacilityMenuBase
 
         // Sex already holds the new gender here, so FEMALE selects the text for a change from male
         // to female.
-        string soundTextKey = AcMapDataProxy.Sex == GenderType.FEMALE ? "TX_MP_TX_131000" : "TX_MP_TX_141000";
+        string soundTextKey = AcMapDataProxy.Sex == GenderType.GENDER_TYPE_FEMALE ? "TX_MP_TX_131000" : "TX_MP_TX_141000";
         string soundText = AcGameUtility.ConvertText(soundTextKey);
         Singleton<AcTownMessageWindow>.Instance.SetMessage(soundText, false, m_shopMasterName, m_shopMasterVoiceType);
         Singleton<AcTownMessageWindow>.Instance.SetNormalSize();

@@ -36,7 +36,7 @@ public class AcTownFriendInviteMenu : AcWindowBase<AcTownFriendInviteMenu>
 	bool m_isWorking;
 
 	protected AcFacebookManager.InviteFriendInfo			m_recommendFacebookFriend = null;
-	protected InvitationStatusType							m_invitationStatus = InvitationStatusType.None;
+	protected InvitationStatusType							m_invitationStatus = InvitationStatusType.INVITATION_STATUS_TYPE_NONE;
 	#endregion
 
 	AcReceiveHeader					m_getUserFriendCodeHeader	= null;

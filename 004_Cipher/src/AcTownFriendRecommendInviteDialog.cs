@@ -74,14 +74,14 @@ public class AcTownFriendRecommendInviteDialog : AcWindowBase<AcTownFriendRecomm
 
 			switch (aInviationStatus)
 			{
-				case InvitationStatusType.None:
+				case InvitationStatusType.INVITATION_STATUS_TYPE_NONE:
 					m_labelBonusParam.gameObject.SetActive(false);
 					m_buttonInvite.enabled			= false;
 					m_labelTimer.gameObject.SetActive(false);
 					m_labelInfo.gameObject.SetActive(false);
 					break;
 
-				case InvitationStatusType.RewardGemOnly:
+				case InvitationStatusType.INVITATION_STATUS_TYPE_GEM:
 					m_labelBonusParam.gameObject.SetActive(true);
 					m_labelBonusParam.color			= Color.white;
 					// The reward amount comes from master data and is appended after a fixed
@@ -93,7 +93,7 @@ public class AcTownFriendRecommendInviteDialog : AcWindowBase<AcTownFriendRecomm
 					m_labelInfo.text				= AcGameUtility.ConvertText("TX_MP_MN_433200");
 					break;
 
-				case InvitationStatusType.RewardStaminaOnly:
+				case InvitationStatusType.INVITATION_STATUS_TYPE_STAMINA:
 					m_labelBonusParam.gameObject.SetActive(true);
 					m_labelBonusParam.color			= Color.white;
 					m_labelBonusParam.text			= "乀+" + Singleton<AcMasterDataAll>.Instance.GetValue("NET_INVITE_REWARD_STAMINA");
@@ -105,14 +105,14 @@ public class AcTownFriendRecommendInviteDialog : AcWindowBase<AcTownFriendRecomm
 
 				// While counting down the button is disabled and Update keeps the timer text
 				// fresh.
-				case InvitationStatusType.Countdown:
+				case InvitationStatusType.INVITATION_STATUS_TYPE_WAIT:
 					m_labelBonusParam.gameObject.SetActive(false);
 					m_buttonInvite.enabled			= false;
 					m_labelTimer.gameObject.SetActive(true);
 					m_labelInfo.gameObject.SetActive(false);
 					break;
 
-				case InvitationStatusType.End:
+				case InvitationStatusType.INVITATION_STATUS_TYPE_STOP:
 					m_labelBonusParam.gameObject.SetActive(false);
 					m_buttonInvite.enabled			= true;
 					m_labelTimer.gameObject.SetActive(false);

@@ -61,7 +61,7 @@ public class AcTownSerialCodeMenu : AcWindowBase<AcTownSerialCodeMenu>
 		// 失敗
 		else {
 			// 失敗（状態異常）
-			if( m_entrySerialCodeHeader.Header.result_code == Protocol.ResultCode.BADSTATUS_SERIALCODE ) {
+			if( m_entrySerialCodeHeader.Header.result_code == Protocol.ResultCode.RESULT_CODE_ERROR_SERIAL_USED ) {
 				var is_end = false;
 				var title = AcGameUtility.ConvertText( "TX_MP_MN_670300" );
 				var text = AcGameUtility.ConvertText( "TX_MP_MN_670400" );
@@ -75,7 +75,7 @@ public class AcTownSerialCodeMenu : AcWindowBase<AcTownSerialCodeMenu>
 				}
 			}
 			// 失敗（シリアルコード不備）
-			else if( m_entrySerialCodeHeader.Header.result_code == Protocol.ResultCode.UNMATCH_SERIALCODE ) {
+			else if( m_entrySerialCodeHeader.Header.result_code == Protocol.ResultCode.RESULT_CODE_ERROR_SERIAL_INVALID ) {
 				var is_end = false;
 				var title = AcGameUtility.ConvertText( "TX_MP_MN_670500" );
 

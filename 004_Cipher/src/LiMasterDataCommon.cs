@@ -1,6 +1,6 @@
 using UnityEngine;
 
-using PrpgProtocol;
+using Protocol;
 
 /// <summary>
 /// Readiness comes from LiIsReady; the reload on restart runs asynchronously, so poll IsReady
