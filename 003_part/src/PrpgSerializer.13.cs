@@ -136,7 +136,7 @@ public sealed partial class PrpgSerializer : TypeModel {
                 ProtoWriter.WriteInt32(172, writer);
                 break;
             default:
-                // A result_dungeon value outside the fifteen cases, such as an integer cast into
+                // A result_dungeon value outside the listed cases, such as an integer cast into
                 // the enum, throws instead of being written as an arbitrary number.
                 ProtoWriter.ThrowEnumException(writer, value.result_dungeon);
                 break;
@@ -280,7 +280,7 @@ public sealed partial class PrpgSerializer : TypeModel {
                         case 171: value.result_dungeon = Protocol.ResultDungeon.LOSE_HOME; break;
                         case 172: value.result_dungeon = Protocol.ResultDungeon.RESUME_DEAD; break;
                         // An unknown wire code throws instead of being kept as a raw value. A peer
-                        // sending a newer code, such as 150 for field 1, makes the whole message
+                        // sending a newer code, such as 180 for field 1, makes the whole message
                         // fail to read.
                         default: reader.ThrowEnumException(typeof(Protocol.ResultDungeon), raw); break;
                     }

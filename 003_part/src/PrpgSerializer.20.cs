@@ -619,7 +619,7 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
                 global::ProtoBuf.ProtoWriter.WriteInt32((int)172, writer);
                 break;
             default:
-                // Values outside the fifteen listed members throw rather than write.
+                // Values outside the listed members throw rather than write.
                 global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, val);
                 break;
         }

@@ -81,7 +81,7 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
 		global::Protocol.StartFloorType startFloorType = instance.start_floor_type;
 		global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
 		// Enum members map to wire numbers explicitly rather than by cast, so renumbering the C#
-		// enum does not change the wire value. Any value outside the five members throws, for
+		// enum does not change the wire value. Any value outside the six members throws, for
 		// example (StartFloorType)7.
 		switch (startFloorType)
 		{
