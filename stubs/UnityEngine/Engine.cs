@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: the host's loop. The start (Player) fills Scenes, loads a level and calls RunFrame;
-// here live the object registry, the lifecycle messages (by reflection, private methods too), coroutines, Invoke,
+// here live the object registry, the lifecycle messages (by reflection, private methods too), coroutines,
 // SendMessage, Destroy, Instantiate as a deep copy, scene wiring of null serialized references and the OnGUI input.
 using System;
 using System.Collections;
@@ -20,7 +20,6 @@ namespace UnityEngine {
 		static readonly List<GameObject> s_roots = new List<GameObject>();
 		static readonly List<MonoBehaviour> s_behaviours = new List<MonoBehaviour>();
 		static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
-		static readonly List<(MonoBehaviour owner, string name, float at, float repeat)> s_invokes = new List<(MonoBehaviour, string, float, float)>();
 		static readonly List<(Object obj, float at)> s_destroys = new List<(Object, float)>();
 		static readonly Dictionary<(Type, string), MethodInfo> s_methods = new Dictionary<(Type, string), MethodInfo>();
 		static bool s_inFrame, s_cloning;
@@ -81,7 +80,8 @@ namespace UnityEngine {
 			}
 		}
 
-		// ---- scene wiring: a null serialized reference to a Component or GameObject gets a new child holding it ----
+		// ---- scene wiring: a null serialized reference to a Component or GameObject gets a new child holding it;
+		// a null serialized array or list becomes empty, as a scene file leaves them ----
 		static readonly List<Type> s_wiring = new List<Type>();
 		const int MaxWireDepth = 4;
 		static void Wire(Component c) {
@@ -90,6 +90,10 @@ namespace UnityEngine {
 			try {
 				foreach (FieldInfo f in SerializedFields(c.GetType())) {
 					Type ft = f.FieldType;
+					if ((ft.IsArray || IsList(ft)) && f.GetValue(c) == null) {
+						f.SetValue(c, ft.IsArray ? Array.CreateInstance(ft.GetElementType(), 0) : Activator.CreateInstance(ft));
+						continue;
+					}
 					bool isGo = ft == typeof(GameObject);
 					if (!isGo && (!typeof(Component).IsAssignableFrom(ft) || ft.IsAbstract || ft == typeof(Component) || ft == typeof(Behaviour) || ft == typeof(MonoBehaviour))) continue;
 					if (s_wiring.Contains(ft) || Object.Alive(f.GetValue(c) as Object)) continue;
@@ -167,7 +171,7 @@ namespace UnityEngine {
 				if (Object.Alive(b) && b.gameObject.activeInHierarchy) Call(b, name, value);
 		}
 
-		// ---- coroutines and Invoke ----
+		// ---- coroutines ----
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name) {
 			if (routine == null) return null;
 			if (!owner.gameObject.activeInHierarchy) {
@@ -228,20 +232,6 @@ namespace UnityEngine {
 			}
 		}
 
-		internal static void AddInvoke(MonoBehaviour owner, string name, float delay, float repeat) => s_invokes.Add((owner, name, s_time + delay, repeat));
-		internal static void CancelInvoke(MonoBehaviour owner, string name) => s_invokes.RemoveAll(i => i.owner == (object)owner && (name == null || i.name == name));
-		internal static bool IsInvoking(MonoBehaviour owner, string name) => s_invokes.Any(i => i.owner == (object)owner && i.name == name);
-
-		static void RunInvokes() {
-			foreach (var i in s_invokes.ToArray()) {
-				if (!s_invokes.Contains(i) || i.at > s_time) continue;
-				s_invokes.Remove(i);
-				if (!Object.Alive(i.owner)) continue;
-				if (i.repeat >= 0) s_invokes.Add((i.owner, i.name, i.at + Math.Max(i.repeat, DeltaTime), i.repeat));
-				if (i.owner.gameObject.activeInHierarchy) Call(i.owner, i.name);
-			}
-		}
-
 		// ---- destruction ----
 		internal static void DestroyLater(Object obj, float t) => s_destroys.Add((obj, s_time + t));
 
@@ -274,7 +264,7 @@ namespace UnityEngine {
 		static void DropComponent(Component c) {
 			if (c.m_destroyed) return;
 			if (c is Behaviour b && b.m_awoken) Call(b, "OnDestroy");
-			if (c is MonoBehaviour mb) { StopCoroutines(mb, x => true); CancelInvoke(mb, null); s_behaviours.Remove(mb); }
+			if (c is MonoBehaviour mb) { StopCoroutines(mb, x => true); s_behaviours.Remove(mb); }
 			c.m_destroyed = true;
 		}
 
@@ -388,7 +378,6 @@ namespace UnityEngine {
 				foreach (MonoBehaviour b in s_behaviours.ToArray())
 					if (Object.Alive(b) && !b.m_started && b.isActiveAndEnabled) { b.m_started = true; Call(b, "Start"); }
 				Pass("Update");
-				RunInvokes();
 				RunCoroutines(false);
 				Pass("LateUpdate");
 				Gui.BeginFrame();
@@ -444,6 +433,5 @@ namespace UnityEngine {
 		public bool isDone { get; internal set; }
 		public float progress => isDone ? 1f : 0f;
 		public int priority { get; set; }
-		public bool allowSceneActivation { get; set; } = true;
 	}
 }

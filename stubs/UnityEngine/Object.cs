@@ -14,8 +14,6 @@ namespace UnityEngine {
 		internal bool m_destroyed;
 
 		public virtual string name { get => m_name ?? ""; set => m_name = value; }
-		public HideFlags hideFlags { get; set; }
-		public int GetInstanceID() => m_id;
 		internal Object ShallowCopy() { var o = (Object)MemberwiseClone(); o.m_id = ++s_nextId; return o; }
 
 		internal static bool Alive(Object o) => !(o is null) && !o.m_destroyed;
@@ -56,7 +54,6 @@ namespace UnityEngine {
 		public Transform transform => m_gameObject?.transform;
 		public override string name { get => m_gameObject?.name ?? ""; set { if (m_gameObject != null) m_gameObject.name = value; } }
 		public string tag { get => m_gameObject.tag; set => m_gameObject.tag = value; }
-		public bool CompareTag(string t) => m_gameObject.tag == t;
 
 		public T GetComponent<T>() => m_gameObject.GetComponent<T>();
 		public Component GetComponent(Type type) => m_gameObject.GetComponent(type);
@@ -80,7 +77,6 @@ namespace UnityEngine {
 		public void BroadcastMessage(string methodName, object parameter) => m_gameObject.BroadcastMessage(methodName, parameter);
 		public void BroadcastMessage(string methodName, SendMessageOptions options) => m_gameObject.BroadcastMessage(methodName, options);
 		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) => m_gameObject.BroadcastMessage(methodName, parameter, options);
-		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => m_gameObject.SendMessageUpwards(methodName, value, options);
 
 		// Unity 4 shortcuts to sibling components.
 		public Camera camera => GetComponent<Camera>();
@@ -107,7 +103,6 @@ namespace UnityEngine {
 
 	public class MonoBehaviour : Behaviour {
 		internal bool m_started;
-		public bool useGUILayout { get; set; } = true;
 
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine, null);
 		public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
@@ -117,17 +112,11 @@ namespace UnityEngine {
 			object r = m.GetParameters().Length == 0 ? m.Invoke(this, null) : m.Invoke(this, new[] { value });
 			return r is IEnumerator e ? Engine.StartCoroutine(this, e, methodName) : null;
 		}
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
 		public void StopCoroutine(string methodName) => Engine.StopCoroutines(this, c => c.m_name == methodName);
 		public void StopCoroutine(IEnumerator routine) => Engine.StopCoroutines(this, c => c.m_root == routine);
 		public void StopCoroutine(Coroutine routine) => Engine.StopCoroutines(this, c => c == routine);
 		public void StopAllCoroutines() => Engine.StopCoroutines(this, c => true);
 
-		public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time, -1);
-		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddInvoke(this, methodName, time, repeatRate);
-		public void CancelInvoke() => Engine.CancelInvoke(this, null);
-		public void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
-		public bool IsInvoking(string methodName) => Engine.IsInvoking(this, methodName);
 		public static void print(object message) => Debug.Log(message);
 	}
 
@@ -169,8 +158,6 @@ namespace UnityEngine {
 		public GameObject gameObject => this;
 		public int layer { get; set; }
 		public string tag { get; set; } = "Untagged";
-		public bool isStatic { get; set; }
-		public bool CompareTag(string t) => tag == t;
 		public bool activeSelf => m_activeSelf;
 		public bool activeInHierarchy => !m_destroyed && ComputeActive();
 		internal bool ComputeActive() {
@@ -182,10 +169,6 @@ namespace UnityEngine {
 		public void SetActive(bool value) {
 			if (m_activeSelf == value || m_destroyed) return;
 			m_activeSelf = value;
-			Engine.RefreshActive(this);
-		}
-		public void SetActiveRecursively(bool value) {
-			foreach (Transform t in m_transform.Walk()) t.gameObject.m_activeSelf = value;
 			Engine.RefreshActive(this);
 		}
 
@@ -243,11 +226,6 @@ namespace UnityEngine {
 		public void BroadcastMessage(string methodName, SendMessageOptions options) => BroadcastMessage(methodName, null, options);
 		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) =>
 			Engine.Send(m_transform.Walk().Select(t => t.gameObject).ToList(), methodName, parameter, options);
-		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
-			var list = new List<GameObject>();
-			for (Transform t = m_transform; t != null; t = t.parent) list.Add(t.gameObject);
-			Engine.Send(list, methodName, value, options);
-		}
 
 		public static GameObject Find(string name) {
 			if (name.Contains("/")) {
@@ -261,9 +239,6 @@ namespace UnityEngine {
 			}
 			return Engine.AllObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 		}
-		public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
-		public static GameObject FindGameObjectWithTag(string tag) => Engine.AllObjects().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
-		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.AllObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
 		public static GameObject CreatePrimitive(PrimitiveType type) {
 			var go = new GameObject(type.ToString());
 			go.AddComponent<MeshFilter>();
