@@ -7,10 +7,8 @@ using System.Linq;
 namespace UnityEngine {
 	public sealed class Application {
 		internal static string s_levelName = "";
-		internal static int s_level = -1;
 		public static string loadedLevelName => s_levelName;
 		public static void LoadLevel(string name) => Engine.LoadLevel(name);
-		public static void LoadLevel(int index) => Engine.LoadLevel(Engine.Scenes.Keys.ElementAtOrDefault(index) ?? index.ToString());
 		public static bool isPlaying => true;
 		public static RuntimePlatform platform => RuntimePlatform.Android;
 		public static string version => "1.0";

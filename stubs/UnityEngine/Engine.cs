@@ -24,7 +24,6 @@ namespace UnityEngine {
 		static readonly Dictionary<(Type, string), MethodInfo> s_methods = new Dictionary<(Type, string), MethodInfo>();
 		static bool s_inFrame, s_cloning;
 		static string s_pendingLevel;
-		static AsyncOperation s_pendingOp;
 		internal static int s_frame;
 		internal static float s_time, s_unscaledTime;
 
@@ -95,7 +94,8 @@ namespace UnityEngine {
 						continue;
 					}
 					bool isGo = ft == typeof(GameObject);
-					if (!isGo && (!typeof(Component).IsAssignableFrom(ft) || ft.IsAbstract || ft == typeof(Component) || ft == typeof(Behaviour) || ft == typeof(MonoBehaviour))) continue;
+					if (!isGo && (!typeof(Component).IsAssignableFrom(ft) || ft.IsAbstract || ft.ContainsGenericParameters || ft == typeof(Component) || ft == typeof(Behaviour) || ft == typeof(MonoBehaviour)
+						|| ft.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, System.Type.EmptyTypes, null) == null)) continue;
 					if (s_wiring.Contains(ft) || Object.Alive(f.GetValue(c) as Object)) continue;
 					var child = new GameObject(f.Name);
 					child.transform.SetParent(c.transform, false);
@@ -212,10 +212,8 @@ namespace UnityEngine {
 			foreach (Coroutine c in s_coroutines.ToArray()) if (c.m_owner == (object)owner && which(c)) Finish(c);
 		}
 
-		static bool Ready(Coroutine c, bool endOfFrame) {
+		static bool Ready(Coroutine c) {
 			object y = c.m_wait;
-			if (y is WaitForEndOfFrame) return endOfFrame;
-			if (endOfFrame) return false;
 			if (y is Coroutine co) return co.m_done;
 			if (y is WWW www) return www.isDone;
 			if (y is AsyncOperation op) return op.isDone;
@@ -224,11 +222,11 @@ namespace UnityEngine {
 			return true;
 		}
 
-		static void RunCoroutines(bool endOfFrame) {
+		static void RunCoroutines() {
 			foreach (Coroutine c in s_coroutines.ToArray()) {
 				if (c.m_done) continue;
 				if (!Object.Alive(c.m_owner) || !c.m_owner.gameObject.activeInHierarchy) { Finish(c); continue; }
-				if (Ready(c, endOfFrame)) Step(c);
+				if (Ready(c)) Step(c);
 			}
 		}
 
@@ -353,19 +351,16 @@ namespace UnityEngine {
 		}
 
 		// ---- levels ----
-		internal static AsyncOperation LoadLevel(string name) {
-			var op = new AsyncOperation();
-			if (s_inFrame) { s_pendingLevel = name; s_pendingOp = op; } else { LoadNow(name); op.isDone = true; }
-			return op;
+		// Inside a frame the level is loaded at the frame's end.
+		internal static void LoadLevel(string name) {
+			if (s_inFrame) s_pendingLevel = name; else LoadNow(name);
 		}
 
 		static void LoadNow(string name) {
 			if (!Scenes.TryGetValue(name, out Action build)) { Debug.LogError("Level '" + name + "' couldn't be loaded because it has not been added to the build settings."); return; }
 			foreach (GameObject go in Roots()) if (!go.m_keep) DestroyNow(go);
 			Application.s_levelName = name;
-			Application.s_level = Scenes.Keys.ToList().IndexOf(name);
 			build();
-			SendAll("OnLevelWasLoaded", Application.s_level);
 		}
 
 		// ---- the frame ----
@@ -377,21 +372,20 @@ namespace UnityEngine {
 			try {
 				foreach (MonoBehaviour b in s_behaviours.ToArray())
 					if (Object.Alive(b) && !b.m_started && b.isActiveAndEnabled) { b.m_started = true; Call(b, "Start"); }
+				Pass("FixedUpdate");
 				Pass("Update");
-				RunCoroutines(false);
+				RunCoroutines();
 				Pass("LateUpdate");
 				Gui.BeginFrame();
 				Pass("OnGUI");
 				Gui.EndFrame();
-				RunCoroutines(true);
 				foreach (var d in s_destroys.ToArray())
 					if (d.at <= s_time) { s_destroys.Remove(d); DestroyNow(d.obj); }
 			} finally { s_inFrame = false; }
 			if (s_pendingLevel != null) {
-				string level = s_pendingLevel; AsyncOperation op = s_pendingOp;
-				s_pendingLevel = null; s_pendingOp = null;
+				string level = s_pendingLevel;
+				s_pendingLevel = null;
 				LoadNow(level);
-				op.isDone = true;
 			}
 		}
 
@@ -403,7 +397,7 @@ namespace UnityEngine {
 		}
 
 		// The application going to the background and back, and quitting.
-		public static void Pause(bool paused) => SendAll("OnApplicationPause", paused);
+		public static void Pause(bool paused) { SendAll("OnApplicationPause", paused); SendAll("OnApplicationFocus", !paused); }
 		public static void Quit() { QuitRequested = true; SendAll("OnApplicationQuit", null); }
 
 		// ---- OnGUI input: a click names a button's text, a typed text goes to the field with that name or after that label ----
@@ -427,11 +421,7 @@ namespace UnityEngine {
 		internal readonly float m_seconds;
 		public WaitForSeconds(float seconds) { m_seconds = seconds; }
 	}
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 	public class AsyncOperation : YieldInstruction {
 		public bool isDone { get; internal set; }
-		public float progress => isDone ? 1f : 0f;
-		public int priority { get; set; }
 	}
 }

@@ -34,7 +34,9 @@ namespace UnityEngine {
 		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) => Engine.DestroyNow(obj);
 		public static void DontDestroyOnLoad(Object target) {
 			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
-			if (go != null) go.transform.root.gameObject.m_keep = true;
+			if (go == null) return;
+			if (go.transform.parent == null) go.m_keep = true;
+			else Debug.LogWarning("DontDestroyOnLoad only works for root GameObjects or components on root GameObjects.");
 		}
 
 		public static Object Instantiate(Object original) => Engine.Clone(original, null, null);
@@ -66,8 +68,6 @@ namespace UnityEngine {
 		public T[] GetComponentsInChildren<T>() => m_gameObject.GetComponentsInChildren<T>();
 		public T[] GetComponentsInChildren<T>(bool includeInactive) => m_gameObject.GetComponentsInChildren<T>(includeInactive);
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) => m_gameObject.GetComponentsInChildren(type, includeInactive);
-		public T GetComponentInParent<T>() => m_gameObject.GetComponentInParent<T>();
-		public T[] GetComponentsInParent<T>(bool includeInactive = false) => m_gameObject.GetComponentsInParent<T>(includeInactive);
 
 		public void SendMessage(string methodName) => m_gameObject.SendMessage(methodName);
 		public void SendMessage(string methodName, object value) => m_gameObject.SendMessage(methodName, value);
@@ -165,7 +165,6 @@ namespace UnityEngine {
 			Transform p = m_transform.parent;
 			return p == null || p.gameObject.ComputeActive();
 		}
-		public bool active { get => activeInHierarchy; set => SetActive(value); }
 		public void SetActive(bool value) {
 			if (m_activeSelf == value || m_destroyed) return;
 			m_activeSelf = value;
@@ -205,17 +204,6 @@ namespace UnityEngine {
 		public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
 		public T[] GetComponentsInChildren<T>(bool includeInactive) => InChildren(typeof(T), includeInactive).Cast<T>().ToArray();
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) => InChildren(type, includeInactive).ToArray();
-		public T GetComponentInParent<T>() {
-			for (Transform t = m_transform; t != null; t = t.parent)
-				if (t.gameObject.activeInHierarchy) { Component c = t.gameObject.Find(typeof(T), false); if (c != null) return (T)(object)c; }
-			return default(T);
-		}
-		public T[] GetComponentsInParent<T>(bool includeInactive = false) {
-			var list = new List<T>();
-			for (Transform t = m_transform; t != null; t = t.parent)
-				if (includeInactive || t.gameObject.activeInHierarchy) list.AddRange(t.gameObject.GetComponents<T>());
-			return list.ToArray();
-		}
 
 		public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
 		public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
