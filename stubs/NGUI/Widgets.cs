@@ -13,7 +13,7 @@ public abstract class UIRect : MonoBehaviour
 	internal static UIPanel FindPanel(Transform aFrom)
 	{
 		for (Transform t = aFrom; t != null; t = t.parent) {
-			UIPanel panel = t.GetComponent<UIPanel>();
+			UIPanel panel = NGUITools.Held<UIPanel>(t.gameObject);
 			if (panel != null) return panel;
 		}
 		return null;
@@ -139,7 +139,7 @@ public class UIAnchor : MonoBehaviour
 {
 	public enum Side { BottomLeft, Left, TopLeft, Top, TopRight, Right, BottomRight, Bottom, Center }
 
-	public Camera uiCamera;
+	[System.NonSerialized] public Camera uiCamera;	// set by code only: no scene fills it
 	public Side side = Side.Center;
 }
 
