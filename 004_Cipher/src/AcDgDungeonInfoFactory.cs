@@ -1,8 +1,7 @@
 using System.Linq;
 using System.Collections.Generic;
 using UnityEngine;
-using AegisPatchConstProtocol;
-using AegisCsProtocol;
+using Protocol;
 
 public class AcDgDungeonInfoFactory : UnityEngine.MonoBehaviour
 {
