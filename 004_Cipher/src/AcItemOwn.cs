@@ -6,10 +6,6 @@ using System.Collections.Generic;
 /// </summary>
 public class AcItemOwn : LcDisposable
 {
-	// マスターの種別 (Type)
-	public const uint ITEM_TYPE_WEAPON = 1000;
-	public const uint ITEM_TYPE_SHIELD = 2000;
-
 	private uint m_itemId;
 	private AcMasterDataItemRecord m_itemRecordLink;
 
@@ -57,12 +53,12 @@ public class AcItemOwn : LcDisposable
 
 	public bool IsWeapon()
 	{
-		return ItemRecordLink != null && ItemRecordLink.Type == ITEM_TYPE_WEAPON;
+		return ItemRecordLink != null && ItemRecordLink.Type == (uint)EMasterDataItemRecordType.WEAPON;
 	}
 
 	public bool IsShield()
 	{
-		return ItemRecordLink != null && ItemRecordLink.Type == ITEM_TYPE_SHIELD;
+		return ItemRecordLink != null && ItemRecordLink.Type == (uint)EMasterDataItemRecordType.SHIELD;
 	}
 
 	public bool IsEquipItem()
