@@ -11,6 +11,7 @@ namespace UnityEngine {
 		public static void LoadLevel(string name) => Engine.LoadLevel(name);
 		public static bool isPlaying => true;
 		public static RuntimePlatform platform => RuntimePlatform.Android;
+		public static string persistentDataPath { get { Directory.CreateDirectory(Engine.DataPath); return Engine.DataPath; } }
 		public static string version => "1.0";
 		public static void Quit() => Engine.Quit();
 		// No browser here: the address is printed.
@@ -21,6 +22,7 @@ namespace UnityEngine {
 		public static float deltaTime => Engine.DeltaTime * timeScale;
 		public static float unscaledDeltaTime => Engine.DeltaTime;
 		public static float time => Engine.s_time;
+		public static float unscaledTime => Engine.s_unscaledTime;
 		public static float realtimeSinceStartup => Engine.s_unscaledTime;
 		public static float timeScale { get; set; } = 1f;
 	}
