@@ -4,6 +4,5 @@
 public class AbilityData
 {
 	public uint JobId;
-	public uint AbilityId;
 	public int Level;
 }

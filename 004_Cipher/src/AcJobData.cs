@@ -47,8 +47,8 @@ public class AcJobData
 			AbilityRemainCount = 0;
 			return;
 		}
-		Ability = _createAbility(aInfo.job_id, aInfo.ability_id, aInfo.ability_level);
-		TempAbility = _createAbility(aInfo.tmp_job_id, aInfo.tmp_ability_id, aInfo.tmp_ability_level);
+		Ability = _createAbility(aInfo.job_id, aInfo.ability_level);
+		TempAbility = _createAbility(aInfo.tmp_job_id, aInfo.tmp_ability_level);
 		AbilityRemainCount = aInfo.remaining;
 	}
 
@@ -60,7 +60,7 @@ public class AcJobData
 		Ability = null;
 	}
 
-	private static AbilityData _createAbility(int aJobId, int aAbilityId, int aLevel)
+	private static AbilityData _createAbility(int aJobId, int aLevel)
 	{
 		// 職業IDが 0 なら付いていない
 		if (aJobId == 0)
@@ -69,7 +69,6 @@ public class AcJobData
 		}
 		AbilityData data = new AbilityData();
 		data.JobId = (uint)aJobId;
-		data.AbilityId = (uint)aAbilityId;
 		data.Level = aLevel;
 		return data;
 	}

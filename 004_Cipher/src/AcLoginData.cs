@@ -14,9 +14,4 @@ public class AcLoginData
 	{
 		AcSaveData.LoadLogin(this);
 	}
-
-	public void Save()
-	{
-		AcSaveData.SaveLogin(this);
-	}
 }

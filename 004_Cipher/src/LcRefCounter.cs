@@ -5,11 +5,6 @@ public class LcRefCounter
 {
 	private int m_refCount = 0;
 
-	public int RefCount
-	{
-		get { return m_refCount; }
-	}
-
 	public void Inc()
 	{
 		m_refCount++;
