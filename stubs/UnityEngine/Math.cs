@@ -257,6 +257,7 @@ namespace UnityEngine {
 		public static int CeilToInt(float f) => (int)Math.Ceiling(f);
 		public static int RoundToInt(float f) => (int)Math.Round(f);
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
+		public static float DeltaAngle(float c, float target) { float d = (target - c) % 360f; if (d < 0) d += 360f; return d > 180f ? d - 360f : d; }
 		public static float LerpUnclamped(float a, float b, float t) => a + (b - a) * t;
 	}
 

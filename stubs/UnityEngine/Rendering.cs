@@ -12,17 +12,19 @@ namespace UnityEngine {
 		public int pixelHeight => Screen.height;
 		float Aspect => (float)Screen.width / Screen.height;
 
-		// Screen: pixels, origin bottom left; z is the distance in front of the camera, projected through fieldOfView.
-		public Vector3 WorldToScreenPoint(Vector3 p) {
+		// Viewport: 0..1 from bottom left; screen: pixels; z is the distance in front of the camera, projected through fieldOfView.
+		public Vector3 WorldToViewportPoint(Vector3 p) {
 			Vector3 l = Quaternion.Inverse(transform.rotation) * (p - transform.position);
 			float h = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * (l.z == 0 ? 1e-6f : l.z);
-			return new Vector3((l.x / (2 * h * Aspect) + 0.5f) * Screen.width, (l.y / (2 * h) + 0.5f) * Screen.height, l.z);
+			return new Vector3(l.x / (2 * h * Aspect) + 0.5f, l.y / (2 * h) + 0.5f, l.z);
 		}
-		public Vector3 ScreenToWorldPoint(Vector3 p) {
-			float h = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * p.z;
-			Vector3 l = new Vector3((p.x / Screen.width - 0.5f) * 2 * h * Aspect, (p.y / Screen.height - 0.5f) * 2 * h, p.z);
+		public Vector3 ViewportToWorldPoint(Vector3 v) {
+			float h = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * v.z;
+			Vector3 l = new Vector3((v.x - 0.5f) * 2 * h * Aspect, (v.y - 0.5f) * 2 * h, v.z);
 			return transform.position + transform.rotation * l;
 		}
+		public Vector3 WorldToScreenPoint(Vector3 p) { Vector3 v = WorldToViewportPoint(p); return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z); }
+		public Vector3 ScreenToWorldPoint(Vector3 p) => ViewportToWorldPoint(new Vector3(p.x / Screen.width, p.y / Screen.height, p.z));
 		public Ray ScreenPointToRay(Vector3 p) {
 			Vector3 a = ScreenToWorldPoint(new Vector3(p.x, p.y, nearClipPlane)), b = ScreenToWorldPoint(new Vector3(p.x, p.y, farClipPlane));
 			return new Ray(a, b - a);
