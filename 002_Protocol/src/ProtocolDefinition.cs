@@ -395,20 +395,20 @@ namespace Protocol
             get { return _last_shield_item_id; }
             set { _last_shield_item_id = value; }
         }
-  private int _monster_kill_count;
-  [global::ProtoBuf.ProtoMember(25, IsRequired = true, Name=@"monster_kill_count", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-  public int monster_kill_count
+  private int _kill_monster_count;
+  [global::ProtoBuf.ProtoMember(25, IsRequired = true, Name=@"kill_monster_count", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+  public int kill_monster_count
   {
-    get { return _monster_kill_count; }
-    set { _monster_kill_count = value; }
+    get { return _kill_monster_count; }
+    set { _kill_monster_count = value; }
   }
-  private Protocol.DungeonDailyMissionRecord _dungeon_daily_mission_record = null;
-  [global::ProtoBuf.ProtoMember(26, IsRequired = false, Name=@"dungeon_daily_mission_record", DataFormat = global::ProtoBuf.DataFormat.Default)]
+  private Protocol.DungeonDailyMissionRecord _daily_mission_record = null;
+  [global::ProtoBuf.ProtoMember(26, IsRequired = false, Name=@"daily_mission_record", DataFormat = global::ProtoBuf.DataFormat.Default)]
   [global::System.ComponentModel.DefaultValue(null)]
-  public Protocol.DungeonDailyMissionRecord dungeon_daily_mission_record
+  public Protocol.DungeonDailyMissionRecord daily_mission_record
   {
-    get { return _dungeon_daily_mission_record; }
-    set { _dungeon_daily_mission_record = value; }
+    get { return _daily_mission_record; }
+    set { _daily_mission_record = value; }
   }
   private IExtension extensionObject;
   IExtension IExtensible.GetExtensionObject(bool createIfMissing)

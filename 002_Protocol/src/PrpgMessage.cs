@@ -256,6 +256,8 @@ namespace Protocol
         private S2C_GetDestroyPotCount _msg_330;
         private C2S_UseSatori _msg_331;
         private S2C_UseSatori _msg_332;
+        private C2S_DeliverItems _msg_333;
+        private S2C_DeliverItems _msg_334;
         /// <summary>
         /// Holds fields with tags this class does not declare. protobuf-net writes them back out
         /// when the message is serialized again, so a relay built on an older copy of this class
@@ -2134,6 +2136,23 @@ namespace Protocol
         {
             get { return _msg_332; }
             set { _msg_332 = value; }
+        }
+    
+
+        [ProtoMember(333, IsRequired = false, Name = @"msg_333", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue(null)]
+        public C2S_DeliverItems msg_333
+        {
+            get { return _msg_333; }
+            set { _msg_333 = value; }
+        }
+
+        [ProtoMember(334, IsRequired = false, Name = @"msg_334", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        [global::System.ComponentModel.DefaultValue(null)]
+        public S2C_DeliverItems msg_334
+        {
+            get { return _msg_334; }
+            set { _msg_334 = value; }
         }
     }
 }

@@ -945,5 +945,12 @@ namespace Protocol {
 
         [ProtoEnum( Name = "S2C_USE_SATORI", Value = 332 )]
         S2C_USE_SATORI = 332,
+    
+
+        [ProtoEnum( Name = "C2S_DELIVER_ITEMS", Value = 333 )]
+        C2S_DELIVER_ITEMS = 333,
+
+        [ProtoEnum( Name = "S2C_DELIVER_ITEMS", Value = 334 )]
+        S2C_DELIVER_ITEMS = 334,
     }
 }

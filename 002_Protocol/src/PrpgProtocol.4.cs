@@ -1039,6 +1039,13 @@ namespace Protocol {
       get { return _material_item_info; }
     }
   
+    private int _current_gem;
+    [global::ProtoBuf.ProtoMember(4, IsRequired = true, Name=@"current_gem", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public int current_gem
+    {
+      get { return _current_gem; }
+      set { _current_gem = value; }
+    }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -494,12 +494,12 @@ namespace Protocol {
       get { return _unique_item_id; }
       set { _unique_item_id = value; }
     }
-    private bool _in_bag_flg;
-    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"in_bag_flg", DataFormat = global::ProtoBuf.DataFormat.Default)]
-    public bool in_bag_flg
+    private bool _in_bag;
+    [global::ProtoBuf.ProtoMember(3, IsRequired = true, Name=@"in_bag", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public bool in_bag
     {
-      get { return _in_bag_flg; }
-      set { _in_bag_flg = value; }
+      get { return _in_bag; }
+      set { _in_bag = value; }
     }
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
@@ -532,6 +532,47 @@ namespace Protocol {
       get { return _exp; }
       set { _exp = value; }
     }
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"C2S_DeliverItems")]
+  public class C2S_DeliverItems : global::ProtoBuf.IExtensible
+  {
+    public C2S_DeliverItems() {}
+    
+    private long _user_id;
+    [global::ProtoBuf.ProtoMember(1, IsRequired = true, Name=@"user_id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+    public long user_id
+    {
+      get { return _user_id; }
+      set { _user_id = value; }
+    }
+    private readonly global::System.Collections.Generic.List<Protocol.ItemInfo> _bag_item_info = new global::System.Collections.Generic.List<Protocol.ItemInfo>();
+    [global::ProtoBuf.ProtoMember(2, Name=@"bag_item_info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<Protocol.ItemInfo> bag_item_info
+    {
+      get { return _bag_item_info; }
+    }
+    
+    private readonly global::System.Collections.Generic.List<Protocol.ItemInfo> _warehouse_item_info = new global::System.Collections.Generic.List<Protocol.ItemInfo>();
+    [global::ProtoBuf.ProtoMember(3, Name=@"warehouse_item_info", DataFormat = global::ProtoBuf.DataFormat.Default)]
+    public global::System.Collections.Generic.List<Protocol.ItemInfo> warehouse_item_info
+    {
+      get { return _warehouse_item_info; }
+    }
+    
+    private global::ProtoBuf.IExtension extensionObject;
+    global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+      { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+  
+  [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"S2C_DeliverItems")]
+  public class S2C_DeliverItems : global::ProtoBuf.IExtensible
+  {
+    public S2C_DeliverItems() {}
+    
     private global::ProtoBuf.IExtension extensionObject;
     global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
       { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -21,13 +21,13 @@ public sealed partial class PrpgSerializer : TypeModel
 			switch (fieldNumber) {
 				case 25: {
 					if (obj == null) { obj = new global::Protocol.C2S_SetStageResult(); global::ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-					obj.monster_kill_count = reader.ReadInt32();
+					obj.kill_monster_count = reader.ReadInt32();
 					continue;
 				}
 				case 26: {
 					if (obj == null) { obj = new global::Protocol.C2S_SetStageResult(); global::ProtoBuf.ProtoReader.NoteObject(obj, reader); }
 					global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-					obj.dungeon_daily_mission_record = Read(obj.dungeon_daily_mission_record, reader);
+					obj.daily_mission_record = Read(obj.daily_mission_record, reader);
 					global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
 					continue;
 				}

@@ -41,6 +41,8 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
         }
         // Unknown fields kept from an earlier read are emitted after the known ones. A round trip
         // therefore keeps fields this model does not know.
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteInt32(message.current_gem, writer);
         ProtoBuf.ProtoWriter.AppendExtensionData(message, writer);
     }
     /// <summary>
@@ -53,6 +55,13 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
         // loop. Fields may arrive in any order and may repeat; a later scalar overwrites an
         // earlier one.
         while ((field = reader.ReadFieldHeader()) > 0) {
+            switch (field) {
+	            case 4: {
+	            	if (message == null) { message = new global::Protocol.C2S_SynthesisUserEquip(); global::ProtoBuf.ProtoReader.NoteObject(message, reader); }
+	            	message.current_gem = reader.ReadInt32();
+	            	continue;
+	            }
+            }
             switch (field) {
                 case 1: if (message == null) {
                     Protocol.C2S_SynthesisUserEquip created = new Protocol.C2S_SynthesisUserEquip();

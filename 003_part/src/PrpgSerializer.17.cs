@@ -751,6 +751,12 @@ public sealed partial class PrpgSerializer : TypeModel {
 			case global::Protocol.PrpgMessageID.S2C_USE_SATORI:
 				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_USE_SATORI, dest);
 				break;
+			case global::Protocol.PrpgMessageID.C2S_DELIVER_ITEMS:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.C2S_DELIVER_ITEMS, dest);
+				break;
+			case global::Protocol.PrpgMessageID.S2C_DELIVER_ITEMS:
+				ProtoWriter.WriteInt32((int)global::Protocol.PrpgMessageID.S2C_DELIVER_ITEMS, dest);
+				break;
 			// Values reaching this branch have already had their tag byte 0x10 written at the
 			// header line above. See the note there about discarding dest after a failure.
 			default:
@@ -2621,6 +2627,22 @@ public sealed partial class PrpgSerializer : TypeModel {
 			SubItemToken tok_msg_332 = ProtoWriter.StartSubItem(value, dest);
 			Write((global::Protocol.S2C_UseSatori)value, dest);
 			ProtoWriter.EndSubItem(tok_msg_332, dest);
+		}
+		// msg_333 = 333
+		value = obj.msg_333;
+		if(value != null) {
+			ProtoWriter.WriteFieldHeader(333, WireType.String, dest);
+			SubItemToken tok_msg_333 = ProtoWriter.StartSubItem(value, dest);
+			Write((global::Protocol.C2S_DeliverItems)value, dest);
+			ProtoWriter.EndSubItem(tok_msg_333, dest);
+		}
+		// msg_334 = 334
+		value = obj.msg_334;
+		if(value != null) {
+			ProtoWriter.WriteFieldHeader(334, WireType.String, dest);
+			SubItemToken tok_msg_334 = ProtoWriter.StartSubItem(value, dest);
+			Write((global::Protocol.S2C_DeliverItems)value, dest);
+			ProtoWriter.EndSubItem(tok_msg_334, dest);
 		}
 		// Writes any fields held in the message's extension storage after all the known fields, so
 		// fields this writer has no member for survive a read-then-write round trip. It runs last

@@ -86,9 +86,9 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
                     // cast. A direct cast to the enum would accept any integer, since C# does not
                     // range-check enum casts.
                     int msgIdValue = source.ReadInt32();
-                    // Accepted values are 0 and the ranges 101 to 204, 207 to 254 and 259 to 332.
+                    // Accepted values are 0 and the ranges 101 to 204, 207 to 254 and 259 to 334.
                     // Not accepted: 205, 206, 255 to 258, anything from 1 to 100, anything above
-                    // 332, and any negative value. For example, 150 is stored as it is, while 205
+                    // 334, and any negative value. For example, 150 is stored as it is, while 205
                     // or 256 goes to the default branch and ends the read with an exception. A
                     // value added to the enum also needs a case here, or messages carrying it will
                     // fail to read.
@@ -327,6 +327,8 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
                         case 330:
                         case 331:
                         case 332:
+                        case 333:
+                        case 334:
                             // Only numbers from the list above reach this cast.
                             msg_id = (Protocol.PrpgMessageID)msgIdValue;
                             break;
@@ -345,7 +347,7 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
                     // are kept as read.
                     instance.msg_id = msg_id;
                     break;
-                // Fields 101 to 332 each hold one request or reply body, and the field number
+                // Fields 101 to 334 each hold one request or reply body, and the field number
                 // matches the property suffix: field 101 goes to msg_101, field 150 to msg_150.
                 // Each case repeats the steps of field 1: make the message if needed, bound the
                 // reader to the embedded item, hand the current body to the nested reader for its
@@ -2653,8 +2655,8 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
                     }
                     break;
                 // From here the suffix is the field number minus 106: field 259 uses
-                // subItemToken153, and field 332 ends the list at subItemToken226. That is also
-                // the number of body fields: 104 plus 48 plus 74.
+                // subItemToken153, and field 334 ends the list at subItemToken228. That is also
+                // the number of body fields: 104 plus 48 plus 76.
                 case 259:
                     if(instance is null)
                     {
@@ -3540,8 +3542,8 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
                         instance.msg_317 = value211;
                     }
                     break;
-                // Field 318 ends the original range; 319 to 332 follow it. Each
-                // matches a type accepted in field 2, and any field above 332 goes to the default
+                // Field 318 ends the original range; 319 to 334 follow it. Each
+                // matches a type accepted in field 2, and any field above 334 goes to the default
                 // branch, as the gaps do.
                 case 318:
                     if(instance is null)
@@ -3768,8 +3770,38 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
                         instance.msg_332 = value226;
                     }
                     break;
+                case 333:
+                    if(instance is null)
+                    {
+                        instance = new Protocol.PrpgMessage();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
+                    }
+                    var subItemToken227 = ProtoBuf.ProtoReader.StartSubItem(source);
+                    var newItem227 = Read(instance.msg_333, source);
+                    ProtoBuf.ProtoReader.EndSubItem(subItemToken227, source);
+                    var value227 = newItem227;
+                    if (value227 is not null)
+                    {
+                        instance.msg_333 = value227;
+                    }
+                    break;
+                case 334:
+                    if(instance is null)
+                    {
+                        instance = new Protocol.PrpgMessage();
+                        ProtoBuf.ProtoReader.NoteObject(instance, source);
+                    }
+                    var subItemToken228 = ProtoBuf.ProtoReader.StartSubItem(source);
+                    var newItem228 = Read(instance.msg_334, source);
+                    ProtoBuf.ProtoReader.EndSubItem(subItemToken228, source);
+                    var value228 = newItem228;
+                    if (value228 is not null)
+                    {
+                        instance.msg_334 = value228;
+                    }
+                    break;
                 // Any field number without a case lands here: 3 to 100, 205, 206, 255 to 258, and
-                // anything above 332. The message is still created first, so a payload holding
+                // anything above 334. The message is still created first, so a payload holding
                 // only unknown fields still yields a message that carries them.
                 default:
                     if(instance is null)

@@ -1156,6 +1156,16 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
                     result = Protocol.PrpgMessageID.S2C_USE_SATORI;
                     break;
                 }
+            case 333:
+                {
+                    result = Protocol.PrpgMessageID.C2S_DELIVER_ITEMS;
+                    break;
+                }
+            case 334:
+                {
+                    result = Protocol.PrpgMessageID.S2C_DELIVER_ITEMS;
+                    break;
+                }
             // ThrowEnumException reports the raw number. The break after it is reached only if
             // that call returns, and then result keeps its default.
             default:

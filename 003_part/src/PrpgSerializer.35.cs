@@ -12,13 +12,13 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
   /// key, so an object of any other type throws InvalidCastException at the cast, and that case's
   /// Write is never reached. A null obj gets through the cast when the bound type is a class and
   /// throws when it is a value type. This method adds nothing to writer around the call, so any
-  /// framing comes from the typed Write or the caller. Keys outside 0..303, negative ones included,
+  /// framing comes from the typed Write or the caller. Keys outside 0..305, negative ones included,
   /// match no case, and the method returns having written nothing and thrown nothing. A wrong key
   /// therefore shows up only as a missing value in the output, never as an error raised here.
   /// </summary>
   protected override void Serialize(int type, object obj, ProtoWriter writer)
   {
-    // The keys are dense: 304 cases, one per value from 0 to 303, with no gaps. Every case
+    // The keys are dense: 306 cases, one per value from 0 to 305, with no gaps. Every case
     // returns, so code placed after this switch would run only for keys that matched no case.
     // Binding a key to a different type changes what is written for every caller still passing
     // that key. A key has to mean the same type wherever it is produced and wherever it is
@@ -960,6 +960,12 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel
         return;
       case 303:
         Write((Protocol.InterruptStageStatusType)obj, writer);
+        return;
+      case 304:
+        Write((Protocol.C2S_DeliverItems)obj, writer);
+        return;
+      case 305:
+        Write((Protocol.S2C_DeliverItems)obj, writer);
         return;
     }
   }

@@ -7,11 +7,11 @@ using System.Collections.Generic;
 public sealed partial class PrpgSerializer : TypeModel
 {
 	/// <summary>
-	/// Maps each protocol type to its slot number. The capacity of 304 equals the number of entries
-	/// added below (slots 0 through 303), so filling the table never forces a resize. Adding more
+	/// Maps each protocol type to its slot number. The capacity of 306 equals the number of entries
+	/// added below (slots 0 through 305), so filling the table never forces a resize. Adding more
 	/// types still works, but the dictionary regrows once it passes this capacity.
 	/// </summary>
-	private static readonly global::System.Collections.Generic.Dictionary<global::System.Type, int> knownTypes = new global::System.Collections.Generic.Dictionary<global::System.Type, int>(304);
+	private static readonly global::System.Collections.Generic.Dictionary<global::System.Type, int> knownTypes = new global::System.Collections.Generic.Dictionary<global::System.Type, int>(306);
 	/// <summary>
 	/// Runs once, before the class is first used, and the runtime runs it only once even when
 	/// several threads touch the class. Dictionary.Add throws on a duplicate key. Listing a type
@@ -328,6 +328,8 @@ public sealed partial class PrpgSerializer : TypeModel
 		knownTypes.Add(typeof(Protocol.S2C_UseSatori), 301);
 		knownTypes.Add(typeof(Protocol.S2C_PlayJobGacha.GachaData), 302);
 		knownTypes.Add(typeof(Protocol.InterruptStageStatusType), 303);
+		knownTypes.Add(typeof(Protocol.C2S_DeliverItems), 304);
+		knownTypes.Add(typeof(Protocol.S2C_DeliverItems), 305);
 	}
 	/// <summary>
 	/// Reads one CriticalCode, the type at slot 113, from the reader. value holds the current value

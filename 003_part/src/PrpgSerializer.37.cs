@@ -31,12 +31,12 @@ public sealed partial class PrpgSerializer : TypeModel {
 
 	/// <summary>
 	/// Writes the id as field 1. Only the numbers that Read(PrpgMessageID) accepts are written:
-	/// 0 and 101 to 332 less 205, 206 and 255 to 258.
+	/// 0 and 101 to 334 less 205, 206 and 255 to 258.
 	/// </summary>
 	private static void Write(PrpgMessageID value, ProtoWriter writer) {
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		int number = (int)value;
-		if (number == 0 || (number >= 101 && number <= 332 && number != 205 && number != 206 && (number < 255 || number > 258))) {
+		if (number == 0 || (number >= 101 && number <= 334 && number != 205 && number != 206 && (number < 255 || number > 258))) {
 			ProtoWriter.WriteInt32(number, writer);
 		} else {
 			ProtoWriter.ThrowEnumException(writer, value);

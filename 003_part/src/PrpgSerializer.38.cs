@@ -884,7 +884,7 @@ public sealed partial class PrpgSerializer : TypeModel {
 		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt64(instance.unique_item_id, writer);
 		ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
-		ProtoWriter.WriteBoolean(instance.in_bag_flg, writer);
+		ProtoWriter.WriteBoolean(instance.in_bag, writer);
 		ProtoWriter.AppendExtensionData(instance, writer);
 	}
 
@@ -905,7 +905,7 @@ public sealed partial class PrpgSerializer : TypeModel {
 					break;
 				}
 				case 3: {
-					instance.in_bag_flg = reader.ReadBoolean();
+					instance.in_bag = reader.ReadBoolean();
 					break;
 				}
 				default:
@@ -1016,4 +1016,87 @@ public sealed partial class PrpgSerializer : TypeModel {
 		return instance;
 	}
 
+	private static void Write(C2S_DeliverItems instance, ProtoWriter writer) {
+		if (instance.GetType() != typeof(C2S_DeliverItems)) {
+			ThrowUnexpectedSubtype(typeof(C2S_DeliverItems), instance.GetType());
+		}
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+		ProtoWriter.WriteInt64(instance.user_id, writer);
+		foreach (var element in instance.bag_item_info) {
+			ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(element, writer);
+			Write(element, writer);
+			ProtoWriter.EndSubItem(token, writer);
+		}
+		foreach (var element in instance.warehouse_item_info) {
+			ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+			SubItemToken token = ProtoWriter.StartSubItem(element, writer);
+			Write(element, writer);
+			ProtoWriter.EndSubItem(token, writer);
+		}
+		ProtoWriter.AppendExtensionData(instance, writer);
+	}
+
+	private static C2S_DeliverItems Read(C2S_DeliverItems instance, ProtoReader reader) {
+		int field;
+		while ((field = reader.ReadFieldHeader()) > 0) {
+			if (instance == null) {
+				instance = new C2S_DeliverItems();
+				ProtoReader.NoteObject(instance, reader);
+			}
+			switch (field) {
+				case 1: {
+					instance.user_id = reader.ReadInt64();
+					break;
+				}
+				case 2: {
+					SubItemToken token = ProtoReader.StartSubItem(reader);
+					instance.bag_item_info.Add(Read((ItemInfo)null, reader));
+					ProtoReader.EndSubItem(token, reader);
+					break;
+				}
+				case 3: {
+					SubItemToken token = ProtoReader.StartSubItem(reader);
+					instance.warehouse_item_info.Add(Read((ItemInfo)null, reader));
+					ProtoReader.EndSubItem(token, reader);
+					break;
+				}
+				default:
+					reader.AppendExtensionData(instance);
+					break;
+			}
+		}
+		if (instance == null) {
+			instance = new C2S_DeliverItems();
+			ProtoReader.NoteObject(instance, reader);
+		}
+		return instance;
+	}
+
+	private static void Write(S2C_DeliverItems instance, ProtoWriter writer) {
+		if (instance.GetType() != typeof(S2C_DeliverItems)) {
+			ThrowUnexpectedSubtype(typeof(S2C_DeliverItems), instance.GetType());
+		}
+		ProtoWriter.AppendExtensionData(instance, writer);
+	}
+
+	private static S2C_DeliverItems Read(S2C_DeliverItems instance, ProtoReader reader) {
+		int field;
+		while ((field = reader.ReadFieldHeader()) > 0) {
+			if (instance == null) {
+				instance = new S2C_DeliverItems();
+				ProtoReader.NoteObject(instance, reader);
+			}
+			switch (field) {
+				default:
+					reader.AppendExtensionData(instance);
+					break;
+			}
+		}
+		if (instance == null) {
+			instance = new S2C_DeliverItems();
+			ProtoReader.NoteObject(instance, reader);
+		}
+		return instance;
+	}
 }

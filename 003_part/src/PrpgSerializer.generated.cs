@@ -325,8 +325,10 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
             case 301: return Read((Protocol.S2C_UseSatori)type, source);
             case 302: return Read((Protocol.S2C_PlayJobGacha.GachaData)type, source);
             case 303: return _303(type, source);
+            case 304: return Read((Protocol.C2S_DeliverItems)type, source);
+            case 305: return Read((Protocol.S2C_DeliverItems)type, source);
             // A null result means num has no reader here. This covers any negative key and any key
-            // above 303. Source is not read in this case, so the stream position is unchanged and
+            // above 305. Source is not read in this case, so the stream position is unchanged and
             // the unread data is left for the caller to deal with.
             default: return null;
         }
