@@ -23,6 +23,12 @@ public class AcMasterDataQuest : AcMasterDataBase<AcMasterDataQuest>, LiMasterDa
 		return m_recordList.FirstOrDefault(x => x.QuestNnmber == aQuestNumber);
 	}
 
+	// 全レコード (読み込み前は空)
+	public List<AcMasterDataQuestRecord> RecordList
+	{
+		get { return m_recordList; }
+	}
+
 	protected override string _getMasterDataName()
 	{
 		return AcMasterDataText.GetText(EResourcePathKey.PATH_F_MD_QUEST.ToString());
