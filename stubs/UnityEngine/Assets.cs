@@ -45,7 +45,7 @@ namespace UnityEngine {
 	}
 	public class Material : Object {
 		public Material(Shader shader) { this.shader = shader; }
-		public Material(Material source) { shader = source.shader; color = source.color; mainTexture = source.mainTexture; }
+		public Material(Material source) { CopyPropertiesFromMaterial(source); }
 		public Shader shader { get; set; }
 		public Color color { get; set; } = Color.white;
 		public Texture mainTexture { get; set; }

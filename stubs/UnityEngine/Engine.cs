@@ -79,8 +79,8 @@ namespace UnityEngine {
 			}
 		}
 
-		// ---- scene wiring: a null serialized reference to a Component or GameObject gets a new child holding it;
-		// a null serialized array or list becomes empty, as a scene file leaves them ----
+		// ---- scene wiring: a null serialized reference to a Component or GameObject gets a new child holding it
+		// (not one hidden from the inspector: no scene fills that); a null serialized array or list becomes empty ----
 		static readonly List<Type> s_wiring = new List<Type>();
 		const int MaxWireDepth = 4;
 		static void Wire(Component c) {
@@ -96,7 +96,7 @@ namespace UnityEngine {
 					bool isGo = ft == typeof(GameObject);
 					if (!isGo && (!typeof(Component).IsAssignableFrom(ft) || ft.IsAbstract || ft.ContainsGenericParameters || ft == typeof(Component) || ft == typeof(Behaviour) || ft == typeof(MonoBehaviour)
 						|| ft.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, System.Type.EmptyTypes, null) == null)) continue;
-					if (s_wiring.Contains(ft) || Object.Alive(f.GetValue(c) as Object)) continue;
+					if (s_wiring.Contains(ft) || f.IsDefined(typeof(HideInInspector), true) || Object.Alive(f.GetValue(c) as Object)) continue;
 					var child = new GameObject(f.Name);
 					child.transform.SetParent(c.transform, false);
 					f.SetValue(c, isGo ? child : (object)AddComponent(child, ft, true));
@@ -236,7 +236,6 @@ namespace UnityEngine {
 		internal static void DestroyNow(Object obj) {
 			if (!Object.Alive(obj)) return;
 			if (obj is GameObject go) {
-				bool wasActive = go.m_active;
 				Transform[] all = go.transform.Walk().ToArray();
 				foreach (Transform t in all)
 					foreach (Component c in t.gameObject.m_components.ToArray()) {
@@ -271,7 +270,7 @@ namespace UnityEngine {
 			if (!Object.Alive(original)) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject src = original as GameObject ?? (original as Component)?.gameObject;
 			if (src == null) {
-				Object copy = original.ShallowCopy();
+				Object copy = original is Material m ? new Material(m) : original.ShallowCopy();
 				copy.name = original.name + "(Clone)";
 				return copy;
 			}
@@ -311,13 +310,16 @@ namespace UnityEngine {
 			return go;
 		}
 
-		// The game's own classes keep their serialized fields, as a scene file would; the stand-ins of other libraries keep all their state.
+		// The game's own fields are copied when serialized, as a scene file would hold them; the stand-ins (this engine's
+		// components and the other libraries) keep all their state but what is [NonSerialized] and the object's bookkeeping.
+		static readonly Type[] s_bookkeeping = { typeof(Object), typeof(Component), typeof(Behaviour), typeof(MonoBehaviour), typeof(Transform) };
 		static void CopyFields(object src, object dst, Dictionary<object, object> map) {
-			bool all = !IsGameAssembly(src.GetType().Assembly);
-			foreach (FieldInfo f in all ? AllFields(src.GetType()).Where(x => x.DeclaringType.Assembly != typeof(Engine).Assembly && !x.IsInitOnly) : SerializedFields(src.GetType())) {
+			foreach (FieldInfo f in AllFields(src.GetType())) {
+				if (f.IsNotSerialized || s_bookkeeping.Contains(f.DeclaringType)) continue;
 				Type ft = f.FieldType;
 				bool copyable = ft.IsValueType || ft == typeof(string) || typeof(Object).IsAssignableFrom(ft) || ft.IsArray || IsList(ft) || IsSerializableClass(ft);
-				if (copyable || all) f.SetValue(dst, CopyValue(f.GetValue(src), map));
+				if (!IsGameAssembly(f.DeclaringType.Assembly) || (!f.IsInitOnly && copyable && (f.IsPublic || f.IsDefined(typeof(SerializeField), true))))
+					f.SetValue(dst, CopyValue(f.GetValue(src), map));
 			}
 		}
 		static bool IsGameAssembly(Assembly a) => a.GetName().Name == "Cipher" || a.GetName().Name == "NEHsp";

@@ -152,7 +152,7 @@ namespace UnityEngine {
 			}
 			set { this = Euler(value); }
 		}
-		static float Angle360(float a) { a %= 360f; return a < 0 ? a + 360f : a; }
+		static float Angle360(float a) { a %= 360f; return (a < 0 ? a + 360f : a) + 0f; }
 
 		public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, Vector3.up);
 		public static Quaternion LookRotation(Vector3 forward, Vector3 up) {

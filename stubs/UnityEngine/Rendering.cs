@@ -32,13 +32,18 @@ namespace UnityEngine {
 		public Ray ViewportPointToRay(Vector3 v) => ScreenPointToRay(new Vector3(v.x * Screen.width, v.y * Screen.height, v.z));
 	}
 
+	// A renderer's material is its own copy of the shared one, made when first asked for.
 	public class Renderer : Component {
-		Material m_material;
+		Material m_shared;
+		[System.NonSerialized] bool m_own;
 		public bool enabled { get; set; } = true;
-		public Material material { get => m_material ?? (m_material = new Material((Shader)null)); set => m_material = value; }
-		public Material sharedMaterial { get => material; set => material = value; }
+		public Material sharedMaterial { get => m_shared; set { m_shared = value; m_own = false; } }
+		public Material material {
+			get { if (!m_own) { m_shared = m_shared == null ? new Material((Shader)null) : new Material(m_shared); m_own = true; } return m_shared; }
+			set { m_shared = value; m_own = true; }
+		}
 		public Material[] materials { get => new[] { material }; set => material = value != null && value.Length > 0 ? value[0] : null; }
-		public Material[] sharedMaterials { get => materials; set => materials = value; }
+		public Material[] sharedMaterials { get => new[] { m_shared }; set => sharedMaterial = value != null && value.Length > 0 ? value[0] : null; }
 	}
 	public class MeshRenderer : Renderer { }
 	public class MeshFilter : Component {
@@ -61,6 +66,7 @@ namespace UnityEngine {
 		public void Simulate(float t) { }
 	}
 
+	[System.Serializable]
 	public class AnimationState {
 		public string name { get; set; }
 		public AnimationClip clip { get; set; }
