@@ -12,17 +12,19 @@ namespace UnityEngine {
 		public int pixelHeight => Screen.height;
 		float Aspect => (float)Screen.width / Screen.height;
 
-		// Screen: pixels, origin bottom left; z is the distance in front of the camera, projected through fieldOfView.
-		public Vector3 WorldToScreenPoint(Vector3 p) {
+		// Viewport: 0..1 from bottom left; screen: pixels; z is the distance in front of the camera, projected through fieldOfView.
+		public Vector3 WorldToViewportPoint(Vector3 p) {
 			Vector3 l = Quaternion.Inverse(transform.rotation) * (p - transform.position);
 			float h = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * (l.z == 0 ? 1e-6f : l.z);
-			return new Vector3((l.x / (2 * h * Aspect) + 0.5f) * Screen.width, (l.y / (2 * h) + 0.5f) * Screen.height, l.z);
+			return new Vector3(l.x / (2 * h * Aspect) + 0.5f, l.y / (2 * h) + 0.5f, l.z);
 		}
-		public Vector3 ScreenToWorldPoint(Vector3 p) {
-			float h = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * p.z;
-			Vector3 l = new Vector3((p.x / Screen.width - 0.5f) * 2 * h * Aspect, (p.y / Screen.height - 0.5f) * 2 * h, p.z);
+		public Vector3 ViewportToWorldPoint(Vector3 v) {
+			float h = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * v.z;
+			Vector3 l = new Vector3((v.x - 0.5f) * 2 * h * Aspect, (v.y - 0.5f) * 2 * h, v.z);
 			return transform.position + transform.rotation * l;
 		}
+		public Vector3 WorldToScreenPoint(Vector3 p) { Vector3 v = WorldToViewportPoint(p); return new Vector3(v.x * Screen.width, v.y * Screen.height, v.z); }
+		public Vector3 ScreenToWorldPoint(Vector3 p) => ViewportToWorldPoint(new Vector3(p.x / Screen.width, p.y / Screen.height, p.z));
 		public Ray ScreenPointToRay(Vector3 p) {
 			Vector3 a = ScreenToWorldPoint(new Vector3(p.x, p.y, nearClipPlane)), b = ScreenToWorldPoint(new Vector3(p.x, p.y, farClipPlane));
 			return new Ray(a, b - a);
@@ -30,13 +32,18 @@ namespace UnityEngine {
 		public Ray ViewportPointToRay(Vector3 v) => ScreenPointToRay(new Vector3(v.x * Screen.width, v.y * Screen.height, v.z));
 	}
 
+	// A renderer's material is its own copy of the shared one, made when first asked for.
 	public class Renderer : Component {
-		Material m_material;
+		Material m_shared;
+		[System.NonSerialized] bool m_own;
 		public bool enabled { get; set; } = true;
-		public Material material { get => m_material ?? (m_material = new Material((Shader)null)); set => m_material = value; }
-		public Material sharedMaterial { get => material; set => material = value; }
+		public Material sharedMaterial { get => m_shared; set { m_shared = value; m_own = false; } }
+		public Material material {
+			get { if (!m_own) { m_shared = m_shared == null ? new Material((Shader)null) : new Material(m_shared); m_own = true; } return m_shared; }
+			set { m_shared = value; m_own = true; }
+		}
 		public Material[] materials { get => new[] { material }; set => material = value != null && value.Length > 0 ? value[0] : null; }
-		public Material[] sharedMaterials { get => materials; set => materials = value; }
+		public Material[] sharedMaterials { get => new[] { m_shared }; set => sharedMaterial = value != null && value.Length > 0 ? value[0] : null; }
 	}
 	public class MeshRenderer : Renderer { }
 	public class MeshFilter : Component {
@@ -59,6 +66,7 @@ namespace UnityEngine {
 		public void Simulate(float t) { }
 	}
 
+	[System.Serializable]
 	public class AnimationState {
 		public string name { get; set; }
 		public AnimationClip clip { get; set; }
