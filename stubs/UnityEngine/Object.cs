@@ -44,8 +44,13 @@ namespace UnityEngine {
 		public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null, null);
 
 		public static Object FindObjectOfType(Type type) => FindObjectsOfType(type).FirstOrDefault();
-		public static Object[] FindObjectsOfType(Type type) =>
-			Engine.AllObjects().Where(go => go.activeInHierarchy).SelectMany(go => go.m_components).Where(c => type.IsInstanceOfType(c)).ToArray();
+		// The array's element type is the type asked for (so that "as T[]" holds).
+		public static Object[] FindObjectsOfType(Type type) {
+			Component[] found = Engine.AllObjects().Where(go => go.activeInHierarchy).SelectMany(go => go.m_components).Where(c => type.IsInstanceOfType(c) && Alive(c)).ToArray();
+			var result = (Object[])Array.CreateInstance(type, found.Length);
+			Array.Copy(found, result, found.Length);
+			return result;
+		}
 		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
 		public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
 	}
