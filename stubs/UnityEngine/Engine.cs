@@ -402,7 +402,7 @@ namespace UnityEngine {
 		public static void Pause(bool paused) { SendAll("OnApplicationPause", paused); SendAll("OnApplicationFocus", !paused); }
 		public static void Quit() { QuitRequested = true; SendAll("OnApplicationQuit", null); }
 
-		// ---- OnGUI input: a click names a button's text, a typed text goes to the field with that name or after that label ----
+		// ---- OnGUI input: a click names a button's text; a typed text goes to the field drawn after the label of that name ----
 		public static void Click(string text) => Gui.s_nextClick = text;
 		public static void Type(string name, string text) => Gui.s_nextTyped = (name, text);
 		public static IReadOnlyList<string> GuiShown => Gui.s_shown;

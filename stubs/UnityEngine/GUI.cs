@@ -2,7 +2,6 @@
 // its labels, buttons and fields (Engine.GuiShown); a button returns true on the frame after Engine.Click names its text,
 // a text field returns the text given by Engine.Type for the label drawn just before it.
 using System.Collections.Generic;
-using System.Linq;
 
 namespace UnityEngine {
 	static class Gui {
