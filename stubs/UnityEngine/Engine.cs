@@ -38,6 +38,7 @@ namespace UnityEngine {
 		internal static void AddRoot(GameObject go) { if (!s_roots.Contains(go)) s_roots.Add(go); }
 		internal static void RemoveRoot(GameObject go) => s_roots.Remove(go);
 		public static IEnumerable<GameObject> Roots() => s_roots.Where(Object.Alive).ToArray();
+		internal static IEnumerable<MonoBehaviour> Behaviours => s_behaviours;
 		public static IEnumerable<GameObject> AllObjects() => Roots().SelectMany(r => r.transform.Walk()).Select(t => t.gameObject).ToArray();
 
 		internal static Component AddComponent(GameObject go, Type type, bool wire) {

@@ -46,7 +46,8 @@ namespace UnityEngine {
 		public static Object FindObjectOfType(Type type) => FindObjectsOfType(type).FirstOrDefault();
 		// The array's element type is the type asked for (so that "as T[]" holds).
 		public static Object[] FindObjectsOfType(Type type) {
-			Component[] found = Engine.AllObjects().Where(go => go.activeInHierarchy).SelectMany(go => go.m_components).Where(c => type.IsInstanceOfType(c) && Alive(c)).ToArray();
+			IEnumerable<Component> all = typeof(MonoBehaviour).IsAssignableFrom(type) ? Engine.Behaviours : Engine.AllObjects().SelectMany(go => go.m_components);
+			Component[] found = all.Where(c => type.IsInstanceOfType(c) && Alive(c) && c.m_gameObject.m_active).ToArray();
 			var result = (Object[])Array.CreateInstance(type, found.Length);
 			Array.Copy(found, result, found.Length);
 			return result;
