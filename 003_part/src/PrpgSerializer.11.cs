@@ -56,11 +56,11 @@ public sealed partial class PrpgSerializer : ProtoBuf.Meta.TypeModel {
         // earlier one.
         while ((field = reader.ReadFieldHeader()) > 0) {
             switch (field) {
-	            case 4: {
-	            	if (message == null) { message = new global::Protocol.C2S_SynthesisUserEquip(); global::ProtoBuf.ProtoReader.NoteObject(message, reader); }
-	            	message.current_gem = reader.ReadInt32();
-	            	continue;
-	            }
+                case 4: {
+                    if (message == null) { message = new global::Protocol.C2S_SynthesisUserEquip(); global::ProtoBuf.ProtoReader.NoteObject(message, reader); }
+                    message.current_gem = reader.ReadInt32();
+                    continue;
+                }
             }
             switch (field) {
                 case 1: if (message == null) {

@@ -296,11 +296,11 @@ public sealed partial class PrpgSerializer : TypeModel
     while ((x2 = x1.ReadFieldHeader()) > 0)
     {
       switch (x2) {
-	      case 7: {
-	      	if (x0 == null) { x0 = new global::Protocol.JobInfo(); global::ProtoBuf.ProtoReader.NoteObject(x0, x1); }
-	      	x0.color_no = x1.ReadInt32();
-	      	continue;
-	      }
+          case 7: {
+              if (x0 == null) { x0 = new global::Protocol.JobInfo(); global::ProtoBuf.ProtoReader.NoteObject(x0, x1); }
+              x0.color_no = x1.ReadInt32();
+              continue;
+          }
       }
       switch (x2)
       {

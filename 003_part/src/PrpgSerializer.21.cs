@@ -260,10 +260,10 @@ public sealed partial class PrpgSerializer : TypeModel {
             }
         }
         foreach (var element in message.update_daily_mission) {
-        	global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
-        	global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(element, writer);
-        	Write(element, writer);
-        	global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(element, writer);
+            Write(element, writer);
+            global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
         }
         ProtoWriter.AppendExtensionData(message, writer);
     }
@@ -271,13 +271,13 @@ public sealed partial class PrpgSerializer : TypeModel {
         int field;
         while ((field = reader.ReadFieldHeader()) > 0) {
             switch (field) {
-	            case 6: {
-	            	if (message == null) { message = new global::Protocol.S2C_BuyUserItem(); global::ProtoBuf.ProtoReader.NoteObject(message, reader); }
-	            	global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-	            	message.update_daily_mission.Add(Read((global::Protocol.DailyMissionInfo)null, reader));
-	            	global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
-	            	continue;
-	            }
+                case 6: {
+                    if (message == null) { message = new global::Protocol.S2C_BuyUserItem(); global::ProtoBuf.ProtoReader.NoteObject(message, reader); }
+                    global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                    message.update_daily_mission.Add(Read((global::Protocol.DailyMissionInfo)null, reader));
+                    global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+                    continue;
+                }
             }
             int value;
             switch (field) {
@@ -506,10 +506,10 @@ public sealed partial class PrpgSerializer : TypeModel {
             }
         }
         foreach (var element in message.update_daily_mission) {
-        	global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-        	global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(element, writer);
-        	Write(element, writer);
-        	global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(element, writer);
+            Write(element, writer);
+            global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
         }
         ProtoWriter.AppendExtensionData(message, writer);
     }
@@ -517,13 +517,13 @@ public sealed partial class PrpgSerializer : TypeModel {
         int field;
         while ((field = reader.ReadFieldHeader()) > 0) {
             switch (field) {
-	            case 2: {
-	            	if (message == null) { message = new global::Protocol.S2C_ChangeJob(); global::ProtoBuf.ProtoReader.NoteObject(message, reader); }
-	            	global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-	            	message.update_daily_mission.Add(Read((global::Protocol.DailyMissionInfo)null, reader));
-	            	global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
-	            	continue;
-	            }
+                case 2: {
+                    if (message == null) { message = new global::Protocol.S2C_ChangeJob(); global::ProtoBuf.ProtoReader.NoteObject(message, reader); }
+                    global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                    message.update_daily_mission.Add(Read((global::Protocol.DailyMissionInfo)null, reader));
+                    global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+                    continue;
+                }
             }
             switch (field) {
                 case 1: {

@@ -813,26 +813,26 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
         // Unknown fields captured on read are written last, after field 13, so they survive a
         // round trip through this type.
         if (obj.interrupt_stage_status != default(global::Protocol.InterruptStageStatusType)) {
-        	global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Variant, writer);
-        	switch (obj.interrupt_stage_status) {
-        		case global::Protocol.InterruptStageStatusType.INTERRUPT_STAGE_NONE:
-        			global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
-        			break;
-        		case global::Protocol.InterruptStageStatusType.INTERRUPT_STAGE_EXIST:
-        			global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
-        			break;
-        		default:
-        			global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, obj.interrupt_stage_status);
-        			break;
-        	}
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Variant, writer);
+            switch (obj.interrupt_stage_status) {
+                case global::Protocol.InterruptStageStatusType.INTERRUPT_STAGE_NONE:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(0, writer);
+                    break;
+                case global::Protocol.InterruptStageStatusType.INTERRUPT_STAGE_EXIST:
+                    global::ProtoBuf.ProtoWriter.WriteInt32(1, writer);
+                    break;
+                default:
+                    global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, obj.interrupt_stage_status);
+                    break;
+            }
         }
         if (obj.dungeon_start_status != 0) {
-        	global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Variant, writer);
-        	global::ProtoBuf.ProtoWriter.WriteInt32(obj.dungeon_start_status, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Variant, writer);
+            global::ProtoBuf.ProtoWriter.WriteInt32(obj.dungeon_start_status, writer);
         }
         if (obj.dungeon_floor_id != 0) {
-        	global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Variant, writer);
-        	global::ProtoBuf.ProtoWriter.WriteInt32(obj.dungeon_floor_id, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Variant, writer);
+            global::ProtoBuf.ProtoWriter.WriteInt32(obj.dungeon_floor_id, writer);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }

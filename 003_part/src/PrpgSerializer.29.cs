@@ -368,10 +368,10 @@ public sealed partial class PrpgSerializer : TypeModel {
                 ProtoWriter.EndSubItem(token, dest);
             }
         foreach (var element in instance.update_daily_mission) {
-        	global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, dest);
-        	global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(element, dest);
-        	Write(element, dest);
-        	global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, dest);
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(element, dest);
+            Write(element, dest);
+            global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
         }
         ProtoWriter.AppendExtensionData((IExtensible) instance, dest);
     }
@@ -382,13 +382,13 @@ public sealed partial class PrpgSerializer : TypeModel {
         int field;
         while ((field = source.ReadFieldHeader()) > 0) {
             switch (field) {
-	            case 5: {
-	            	if (instance == null) { instance = new global::Protocol.S2C_SendUserStamina(); global::ProtoBuf.ProtoReader.NoteObject(instance, source); }
-	            	global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
-	            	instance.update_daily_mission.Add(Read((global::Protocol.DailyMissionInfo)null, source));
-	            	global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-	            	continue;
-	            }
+                case 5: {
+                    if (instance == null) { instance = new global::Protocol.S2C_SendUserStamina(); global::ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                    instance.update_daily_mission.Add(Read((global::Protocol.DailyMissionInfo)null, source));
+                    global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                    continue;
+                }
             }
             switch (field - 1) {
                 case 0:
@@ -504,10 +504,10 @@ public sealed partial class PrpgSerializer : TypeModel {
             ProtoWriter.WriteInt32(num9, dest);
         }
         foreach (var element in instance.update_daily_mission) {
-        	global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.String, dest);
-        	global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(element, dest);
-        	Write(element, dest);
-        	global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.String, dest);
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(element, dest);
+            Write(element, dest);
+            global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
         }
         ProtoWriter.AppendExtensionData((IExtensible) instance, dest);
     }
@@ -517,13 +517,13 @@ public sealed partial class PrpgSerializer : TypeModel {
         int field;
         while ((field = source.ReadFieldHeader()) > 0) {
             switch (field) {
-	            case 12: {
-	            	if (instance == null) { instance = new global::Protocol.S2C_SetStageResult(); global::ProtoBuf.ProtoReader.NoteObject(instance, source); }
-	            	global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
-	            	instance.update_daily_mission.Add(Read((global::Protocol.DailyMissionInfo)null, source));
-	            	global::ProtoBuf.ProtoReader.EndSubItem(token, source);
-	            	continue;
-	            }
+                case 12: {
+                    if (instance == null) { instance = new global::Protocol.S2C_SetStageResult(); global::ProtoBuf.ProtoReader.NoteObject(instance, source); }
+                    global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
+                    instance.update_daily_mission.Add(Read((global::Protocol.DailyMissionInfo)null, source));
+                    global::ProtoBuf.ProtoReader.EndSubItem(token, source);
+                    continue;
+                }
             }
             switch (field - 1) {
                 case 0:

@@ -227,11 +227,11 @@ Protocol.StageData tmp55 = val55;
         int num;
         while ((num = reader.ReadFieldHeader()) > 0) {
             switch (num) {
-	            case 5: {
-	            	if (obj == null) { obj = new global::Protocol.S2C_StartStage(); global::ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-	            	obj.floor_start_date = reader.ReadInt32();
-	            	continue;
-	            }
+                case 5: {
+                    if (obj == null) { obj = new global::Protocol.S2C_StartStage(); global::ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                    obj.floor_start_date = reader.ReadInt32();
+                    continue;
+                }
             }
             switch (num)
             {
@@ -320,10 +320,10 @@ vals.Add(val57);
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(obj.gem_art, writer);
         foreach (var element in obj.update_daily_mission) {
-        	global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
-        	global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(element, writer);
-        	Write(element, writer);
-        	global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
+            global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(element, writer);
+            Write(element, writer);
+            global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
         }
         ProtoBuf.ProtoWriter.AppendExtensionData(obj, writer);
     }
@@ -332,23 +332,23 @@ vals.Add(val57);
         int num;
         while ((num = reader.ReadFieldHeader()) > 0) {
             switch (num) {
-	            case 3: {
-	            	if (obj == null) { obj = new global::Protocol.S2C_SynthesisUserEquip(); global::ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-	            	obj.gem = reader.ReadInt32();
-	            	continue;
-	            }
-	            case 4: {
-	            	if (obj == null) { obj = new global::Protocol.S2C_SynthesisUserEquip(); global::ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-	            	obj.gem_art = reader.ReadInt32();
-	            	continue;
-	            }
-	            case 5: {
-	            	if (obj == null) { obj = new global::Protocol.S2C_SynthesisUserEquip(); global::ProtoBuf.ProtoReader.NoteObject(obj, reader); }
-	            	global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-	            	obj.update_daily_mission.Add(Read((global::Protocol.DailyMissionInfo)null, reader));
-	            	global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
-	            	continue;
-	            }
+                case 3: {
+                    if (obj == null) { obj = new global::Protocol.S2C_SynthesisUserEquip(); global::ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                    obj.gem = reader.ReadInt32();
+                    continue;
+                }
+                case 4: {
+                    if (obj == null) { obj = new global::Protocol.S2C_SynthesisUserEquip(); global::ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                    obj.gem_art = reader.ReadInt32();
+                    continue;
+                }
+                case 5: {
+                    if (obj == null) { obj = new global::Protocol.S2C_SynthesisUserEquip(); global::ProtoBuf.ProtoReader.NoteObject(obj, reader); }
+                    global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+                    obj.update_daily_mission.Add(Read((global::Protocol.DailyMissionInfo)null, reader));
+                    global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+                    continue;
+                }
             }
             switch (num)
             {

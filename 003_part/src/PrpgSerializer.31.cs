@@ -16,11 +16,11 @@ public sealed partial class PrpgSerializer : TypeModel
         while ((num = __reader.ReadFieldHeader()) > 0)
         {
             switch (num) {
-	            case 18: {
-	            	if (instance == null) { instance = new global::Protocol.ScoreDetail(); global::ProtoBuf.ProtoReader.NoteObject(instance, __reader); }
-	            	instance.max_agility = __reader.ReadSingle();
-	            	continue;
-	            }
+                case 18: {
+                    if (instance == null) { instance = new global::Protocol.ScoreDetail(); global::ProtoBuf.ProtoReader.NoteObject(instance, __reader); }
+                    instance.max_agility = __reader.ReadSingle();
+                    continue;
+                }
             }
             switch(num)
             {

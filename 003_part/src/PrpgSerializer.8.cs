@@ -133,10 +133,10 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
       global::ProtoBuf.ProtoWriter.WriteString(onetime_auth_ticket, writer);
     }
     if (instance.interrupt_stage_data != null) {
-    	global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
-    	global::ProtoBuf.SubItemToken token4 = global::ProtoBuf.ProtoWriter.StartSubItem(instance.interrupt_stage_data, writer);
-    	Write(instance.interrupt_stage_data, writer);
-    	global::ProtoBuf.ProtoWriter.EndSubItem(token4, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
+        global::ProtoBuf.SubItemToken token4 = global::ProtoBuf.ProtoWriter.StartSubItem(instance.interrupt_stage_data, writer);
+        Write(instance.interrupt_stage_data, writer);
+        global::ProtoBuf.ProtoWriter.EndSubItem(token4, writer);
     }
     global::ProtoBuf.ProtoWriter.AppendExtensionData((global::ProtoBuf.IExtensible) instance, writer);
   }
@@ -148,13 +148,13 @@ public sealed partial class PrpgSerializer : global::ProtoBuf.Meta.TypeModel
     int num;
     while ((num = reader.ReadFieldHeader()) > 0) {
       switch (num) {
-	      case 4: {
-	      	if (instance == null) { instance = new global::Protocol.C2S_Login(); global::ProtoBuf.ProtoReader.NoteObject(instance, reader); }
-	      	global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
-	      	instance.interrupt_stage_data = Read(instance.interrupt_stage_data, reader);
-	      	global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
-	      	continue;
-	      }
+          case 4: {
+              if (instance == null) { instance = new global::Protocol.C2S_Login(); global::ProtoBuf.ProtoReader.NoteObject(instance, reader); }
+              global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
+              instance.interrupt_stage_data = Read(instance.interrupt_stage_data, reader);
+              global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
+              continue;
+          }
       }
       switch (num)
       {

@@ -551,10 +551,10 @@ public sealed partial class PrpgSerializer : TypeModel
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(25, global::ProtoBuf.WireType.Variant, dest_internal);
         global::ProtoBuf.ProtoWriter.WriteInt32(object_internal_instance.kill_monster_count, dest_internal);
         if (object_internal_instance.daily_mission_record != null) {
-        	global::ProtoBuf.ProtoWriter.WriteFieldHeader(26, global::ProtoBuf.WireType.String, dest_internal);
-        	global::ProtoBuf.SubItemToken token26 = global::ProtoBuf.ProtoWriter.StartSubItem(object_internal_instance.daily_mission_record, dest_internal);
-        	Write(object_internal_instance.daily_mission_record, dest_internal);
-        	global::ProtoBuf.ProtoWriter.EndSubItem(token26, dest_internal);
+            global::ProtoBuf.ProtoWriter.WriteFieldHeader(26, global::ProtoBuf.WireType.String, dest_internal);
+            global::ProtoBuf.SubItemToken token26 = global::ProtoBuf.ProtoWriter.StartSubItem(object_internal_instance.daily_mission_record, dest_internal);
+            Write(object_internal_instance.daily_mission_record, dest_internal);
+            global::ProtoBuf.ProtoWriter.EndSubItem(token26, dest_internal);
         }
         global::ProtoBuf.ProtoWriter.AppendExtensionData(object_internal_instance, dest_internal);
     }
