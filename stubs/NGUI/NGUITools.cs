@@ -4,6 +4,14 @@ using UnityEngine;
 
 public static class NGUITools
 {
+	// The component of that type the object holds, or null: unlike GetComponent, it never adds one
+	// to an instance of a blank prefab.
+	internal static T Held<T>(GameObject aObject) where T : class
+	{
+		T[] all = aObject.GetComponents<T>();
+		return all.Length > 0 ? all[0] : null;
+	}
+
 	// Tells the widgets under the object that their parent has changed.
 	public static void MarkParentAsChanged(GameObject aObject)
 	{
@@ -70,5 +78,12 @@ public class Localization : MonoBehaviour
 	{
 		m_language = aLanguage;
 		m_dictionary = aDictionary;
+	}
+
+	// The text of a key in the current language; the key itself where it has none.
+	public string Get(string key)
+	{
+		string value;
+		return m_dictionary.TryGetValue(key, out value) ? value : key;
 	}
 }
