@@ -38,6 +38,7 @@ namespace UnityEngine {
 		internal static void AddRoot(GameObject go) { if (!s_roots.Contains(go)) s_roots.Add(go); }
 		internal static void RemoveRoot(GameObject go) => s_roots.Remove(go);
 		public static IEnumerable<GameObject> Roots() => s_roots.Where(Object.Alive).ToArray();
+		internal static IEnumerable<MonoBehaviour> Behaviours => s_behaviours;
 		public static IEnumerable<GameObject> AllObjects() => Roots().SelectMany(r => r.transform.Walk()).Select(t => t.gameObject).ToArray();
 
 		internal static Component AddComponent(GameObject go, Type type, bool wire) {
@@ -402,7 +403,7 @@ namespace UnityEngine {
 		public static void Pause(bool paused) { SendAll("OnApplicationPause", paused); SendAll("OnApplicationFocus", !paused); }
 		public static void Quit() { QuitRequested = true; SendAll("OnApplicationQuit", null); }
 
-		// ---- OnGUI input: a click names a button's text, a typed text goes to the field with that name or after that label ----
+		// ---- OnGUI input: a click names a button's text; a typed text goes to the field drawn after the label of that name ----
 		public static void Click(string text) => Gui.s_nextClick = text;
 		public static void Type(string name, string text) => Gui.s_nextTyped = (name, text);
 		public static IReadOnlyList<string> GuiShown => Gui.s_shown;
