@@ -765,10 +765,10 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 	public static void UnregistNetworkCallbackSetStageResult(DgNetworkCallbackSetStageResult aCallback) { UnregistNetworkCallback(aCallback); }
 	public static uint RequestNetworkSetStageResult(long aUserId, int aMapId, int aStageId, int aDungeonId, int aFloorId, bool aIsClear, int aEventDungeonId, ScoreDetail aScoreDetail, HandlingLog aHandlingLog, PlayLog aPlayLog, int aGold, int aJobExp, int aClearFloorCount,
 		List<ItemInfo> aUseItemInfo, List<ItemInfo> aGetItemInfo, List<ItemInfo> aTrashItemInfo, List<ItemInfo> aLostItemInfo, List<MonsterAttackData> aMonsterAttackData, FailedData aFailedData, List<CoffinGetData> aCoffinGetData, List<SpellData> aUseSpellData,
-		int aLastWeaponItemId, int aLastShieldItemId, int aMonsterKillCount, DungeonDailyMissionRecord aDailyMissionRecord, DgCallbackRequestError aErrorCallback = null)
+		int aLastWeaponItemId, int aLastShieldItemId, int aKillMonsterCount, DungeonDailyMissionRecord aDailyMissionRecord, DgCallbackRequestError aErrorCallback = null)
 	{
 		C2S_SetStageResult body = new C2S_SetStageResult { user_id = aUserId, map_id = aMapId, stage_id = aStageId, dungeon_id = aDungeonId, floor_id = aFloorId, clear_flg = aIsClear, event_dungeon_id = aEventDungeonId, score_detail = aScoreDetail, handling_log = aHandlingLog, play_log = aPlayLog,
-			gold = aGold, job_exp = aJobExp, clear_floor_count = aClearFloorCount, faild_data = aFailedData, last_weapon_item_id = aLastWeaponItemId, last_shield_item_id = aLastShieldItemId, monster_kill_count = aMonsterKillCount, dungeon_daily_mission_record = aDailyMissionRecord };
+			gold = aGold, job_exp = aJobExp, clear_floor_count = aClearFloorCount, faild_data = aFailedData, last_weapon_item_id = aLastWeaponItemId, last_shield_item_id = aLastShieldItemId, kill_monster_count = aKillMonsterCount, daily_mission_record = aDailyMissionRecord };
 		body.use_item_info.AddRange(aUseItemInfo); body.get_item_info.AddRange(aGetItemInfo); body.trash_item_info.AddRange(aTrashItemInfo); body.lost_item_info.AddRange(aLostItemInfo);
 		body.monster_attack_data.AddRange(aMonsterAttackData); body.coffin_get_data.AddRange(aCoffinGetData); body.use_spell_data.AddRange(aUseSpellData);
 		return RequestNetwork(body, aErrorCallback);
@@ -790,9 +790,8 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 
 	public static void RegistNetworkCallbackSynthesisUserEquip(DgNetworkCallbackSynthesisUserEquip aCallback) { RegistNetworkCallback(aCallback); }
 	public static void UnregistNetworkCallbackSynthesisUserEquip(DgNetworkCallbackSynthesisUserEquip aCallback) { UnregistNetworkCallback(aCallback); }
-	// C2S_SynthesisUserEquip has no field for the gems held: aCurrentGem is not sent.
 	public static uint RequestNetworkSynthesisUserEquip(long aUserId, ItemInfo aCreateItemInfo, List<ItemInfo> aMaterialItemInfo, int aCurrentGem, DgCallbackRequestError aErrorCallback = null)
-	{ C2S_SynthesisUserEquip body = new C2S_SynthesisUserEquip { user_id = aUserId, create_item_info = aCreateItemInfo }; body.material_item_info.AddRange(aMaterialItemInfo); return RequestNetwork(body, aErrorCallback); }
+	{ C2S_SynthesisUserEquip body = new C2S_SynthesisUserEquip { user_id = aUserId, create_item_info = aCreateItemInfo, current_gem = aCurrentGem }; body.material_item_info.AddRange(aMaterialItemInfo); return RequestNetwork(body, aErrorCallback); }
 
 	public static void RegistNetworkCallbackUpdateUserItem(DgNetworkCallbackUpdateUserItem aCallback) { RegistNetworkCallback(aCallback); }
 	public static void UnregistNetworkCallbackUpdateUserItem(DgNetworkCallbackUpdateUserItem aCallback) { UnregistNetworkCallback(aCallback); }
@@ -802,5 +801,5 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 	public static void RegistNetworkCallbackUseSatori(DgNetworkCallbackUseSatori aCallback) { RegistNetworkCallback(aCallback); }
 	public static void UnregistNetworkCallbackUseSatori(DgNetworkCallbackUseSatori aCallback) { UnregistNetworkCallback(aCallback); }
 	public static uint RequestNetworkUseSatori(int aJobId, long aUniqueItemId, bool aInBag, DgCallbackRequestError aErrorCallback = null)
-	{ return RequestNetwork(new C2S_UseSatori { job_id = aJobId, unique_item_id = aUniqueItemId, in_bag_flg = aInBag }, aErrorCallback); }
+	{ return RequestNetwork(new C2S_UseSatori { job_id = aJobId, unique_item_id = aUniqueItemId, in_bag = aInBag }, aErrorCallback); }
 }
