@@ -117,20 +117,29 @@ namespace StandIn
 						continue;
 					}
 					message.Position = 0;
-					PrpgMessage request = (PrpgMessage)m_serializer.Deserialize(message, null, typeof(PrpgMessage));
-					message.SetLength(0);
-					PrpgMessage answer;
-					lock (m_lock)
-					{
-						answer = m_account.Answer(request);
-					}
-					if (answer == null)
-					{
-						continue;
-					}
 					MemoryStream output = new MemoryStream();
-					m_serializer.Serialize(output, answer);
-					await socket.SendAsync(new ArraySegment<byte>(output.ToArray()), WebSocketMessageType.Binary, true, CancellationToken.None);
+					try
+					{
+						PrpgMessage request = (PrpgMessage)m_serializer.Deserialize(message, null, typeof(PrpgMessage));
+						lock (m_lock)
+						{
+							PrpgMessage answer = m_account.Answer(request);
+							if (answer != null)
+							{
+								m_serializer.Serialize(output, answer);
+							}
+						}
+					}
+					catch (Exception e)
+					{
+						// a message it cannot read or answer goes unanswered (the client times out)
+						Console.Error.WriteLine("game server stand-in: " + e);
+					}
+					message.SetLength(0);
+					if (output.Length > 0)
+					{
+						await socket.SendAsync(new ArraySegment<byte>(output.ToArray()), WebSocketMessageType.Binary, true, CancellationToken.None);
+					}
 				}
 			}
 			catch (WebSocketException)
