@@ -92,10 +92,10 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 	}
 
 	/// PrpgMessage の msg_NNN プロパティ (本体の型から / メッセージIDから)
-	private static readonly Dictionary<Type, PropertyInfo> s_bodyPropertyDict = new Dictionary<Type, PropertyInfo>();
-	private static readonly Dictionary<PrpgMessageID, PropertyInfo> s_idPropertyDict = new Dictionary<PrpgMessageID, PropertyInfo>();
+	private static readonly Dictionary<Type, PropertyInfo> m_bodyPropertyDict = new Dictionary<Type, PropertyInfo>();
+	private static readonly Dictionary<PrpgMessageID, PropertyInfo> m_idPropertyDict = new Dictionary<PrpgMessageID, PropertyInfo>();
 	/// S2C の型ごとのコールバック (Connect 前から登録されるので static)
-	private static readonly Dictionary<Type, List<Delegate>> s_callbackDict = new Dictionary<Type, List<Delegate>>();
+	private static readonly Dictionary<Type, List<Delegate>> m_callbackDict = new Dictionary<Type, List<Delegate>>();
 
 	public bool m_isDebugAuthTicket = false;
 
@@ -134,8 +134,8 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 			int id;
 			if (property.Name.StartsWith("msg_") && int.TryParse(property.Name.Substring(4), out id))
 			{
-				s_bodyPropertyDict[property.PropertyType] = property;
-				s_idPropertyDict[(PrpgMessageID)id] = property;
+				m_bodyPropertyDict[property.PropertyType] = property;
+				m_idPropertyDict[(PrpgMessageID)id] = property;
 			}
 		}
 	}
@@ -371,7 +371,7 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 		{
 			return 0;
 		}
-		PropertyInfo property = s_bodyPropertyDict[aBody.GetType()];
+		PropertyInfo property = m_bodyPropertyDict[aBody.GetType()];
 		Request request = new Request();
 		request.m_id = ++m_lastRequestId;
 		request.m_messageId = (PrpgMessageID)int.Parse(property.Name.Substring(4));
@@ -394,7 +394,7 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 			answer.session_info.request_id = message.session_info.request_id;
 			answer.session_info.header = new S2C_Header();
 			answer.msg_id = request.m_messageId + 1;
-			s_idPropertyDict[answer.msg_id].SetValue(answer, Activator.CreateInstance(s_idPropertyDict[answer.msg_id].PropertyType));
+			m_idPropertyDict[answer.msg_id].SetValue(answer, Activator.CreateInstance(m_idPropertyDict[answer.msg_id].PropertyType));
 			m_requestList.Add(request);
 			m_debugAnswerQueue.Enqueue(answer);
 			return request.m_id;
@@ -444,12 +444,12 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 			return;
 		}
 		PropertyInfo property;
-		if (!s_idPropertyDict.TryGetValue(aMessage.msg_id, out property))
+		if (!m_idPropertyDict.TryGetValue(aMessage.msg_id, out property))
 		{
 			return;
 		}
 		List<Delegate> callbackList;
-		if (!s_callbackDict.TryGetValue(property.PropertyType, out callbackList))
+		if (!m_callbackDict.TryGetValue(property.PropertyType, out callbackList))
 		{
 			return;
 		}
@@ -480,10 +480,10 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 	{
 		Type type = aCallback.GetType().GetMethod("Invoke").GetParameters()[1].ParameterType;
 		List<Delegate> callbackList;
-		if (!s_callbackDict.TryGetValue(type, out callbackList))
+		if (!m_callbackDict.TryGetValue(type, out callbackList))
 		{
 			callbackList = new List<Delegate>();
-			s_callbackDict[type] = callbackList;
+			m_callbackDict[type] = callbackList;
 		}
 		callbackList.Add(aCallback);
 	}
@@ -492,7 +492,7 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 	{
 		Type type = aCallback.GetType().GetMethod("Invoke").GetParameters()[1].ParameterType;
 		List<Delegate> callbackList;
-		if (s_callbackDict.TryGetValue(type, out callbackList))
+		if (m_callbackDict.TryGetValue(type, out callbackList))
 		{
 			callbackList.Remove(aCallback);
 		}

@@ -12,7 +12,7 @@ using System.Threading.Tasks;
 /// </summary>
 public class AcNetworkWebSocketManager
 {
-	private static AcNetworkWebSocketManager s_current;
+	private static AcNetworkWebSocketManager m_current;
 
 	private ClientWebSocket m_socket;
 	private CancellationTokenSource m_cancel;
@@ -23,7 +23,7 @@ public class AcNetworkWebSocketManager
 	/// 接続していて送信できるか
 	public static bool IsReady()
 	{
-		return s_current != null && s_current.IsOpen;
+		return m_current != null && m_current.IsOpen;
 	}
 
 	/// 接続中か, 接続している
@@ -46,7 +46,7 @@ public class AcNetworkWebSocketManager
 	public void Connect(string aUrl, float aTimeOut, bool aIsEnablePing)
 	{
 		Close();
-		s_current = this;
+		m_current = this;
 		ClientWebSocket socket = new ClientWebSocket();
 		socket.Options.KeepAliveInterval = aIsEnablePing ? TimeSpan.FromSeconds(aTimeOut) : TimeSpan.Zero;
 		CancellationTokenSource cancel = new CancellationTokenSource();

@@ -15,7 +15,7 @@ namespace StandIn
 		private const ResultCode RESULT_SUCCESS = (ResultCode)0;
 		private const ResultCode RESULT_NOT_EXIST_USER = (ResultCode)10;
 
-		private static readonly Dictionary<PrpgMessageID, PropertyInfo> s_bodyProperty = new Dictionary<PrpgMessageID, PropertyInfo>();
+		private static readonly Dictionary<PrpgMessageID, PropertyInfo> m_bodyProperty = new Dictionary<PrpgMessageID, PropertyInfo>();
 
 		private readonly string m_assetUrl;
 		private readonly S2C_GetAssetServerInfo m_assetInfo = new S2C_GetAssetServerInfo();
@@ -37,7 +37,7 @@ namespace StandIn
 				int id;
 				if (property.Name.StartsWith("msg_") && int.TryParse(property.Name.Substring(4), out id))
 				{
-					s_bodyProperty[(PrpgMessageID)id] = property;
+					m_bodyProperty[(PrpgMessageID)id] = property;
 				}
 			}
 		}
@@ -67,8 +67,8 @@ namespace StandIn
 			PropertyInfo requestProperty;
 			PropertyInfo answerProperty;
 			if ((int)aRequest.msg_id % 2 == 0
-				|| !s_bodyProperty.TryGetValue(aRequest.msg_id, out requestProperty)
-				|| !s_bodyProperty.TryGetValue(aRequest.msg_id + 1, out answerProperty))
+				|| !m_bodyProperty.TryGetValue(aRequest.msg_id, out requestProperty)
+				|| !m_bodyProperty.TryGetValue(aRequest.msg_id + 1, out answerProperty))
 			{
 				return null;
 			}
