@@ -92,10 +92,10 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 	}
 
 	/// PrpgMessage の msg_NNN プロパティ (本体の型から / メッセージIDから)
-	private static readonly Dictionary<Type, PropertyInfo> s_bodyPropertyDict = new Dictionary<Type, PropertyInfo>();
-	private static readonly Dictionary<PrpgMessageID, PropertyInfo> s_idPropertyDict = new Dictionary<PrpgMessageID, PropertyInfo>();
+	private static readonly Dictionary<Type, PropertyInfo> m_bodyPropertyDict = new Dictionary<Type, PropertyInfo>();
+	private static readonly Dictionary<PrpgMessageID, PropertyInfo> m_idPropertyDict = new Dictionary<PrpgMessageID, PropertyInfo>();
 	/// S2C の型ごとのコールバック (Connect 前から登録されるので static)
-	private static readonly Dictionary<Type, List<Delegate>> s_callbackDict = new Dictionary<Type, List<Delegate>>();
+	private static readonly Dictionary<Type, List<Delegate>> m_callbackDict = new Dictionary<Type, List<Delegate>>();
 
 	public bool m_isDebugAuthTicket = false;
 
@@ -134,8 +134,8 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 			int id;
 			if (property.Name.StartsWith("msg_") && int.TryParse(property.Name.Substring(4), out id))
 			{
-				s_bodyPropertyDict[property.PropertyType] = property;
-				s_idPropertyDict[(PrpgMessageID)id] = property;
+				m_bodyPropertyDict[property.PropertyType] = property;
+				m_idPropertyDict[(PrpgMessageID)id] = property;
 			}
 		}
 	}
@@ -371,7 +371,7 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 		{
 			return 0;
 		}
-		PropertyInfo property = s_bodyPropertyDict[aBody.GetType()];
+		PropertyInfo property = m_bodyPropertyDict[aBody.GetType()];
 		Request request = new Request();
 		request.m_id = ++m_lastRequestId;
 		request.m_messageId = (PrpgMessageID)int.Parse(property.Name.Substring(4));
@@ -394,7 +394,7 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 			answer.session_info.request_id = message.session_info.request_id;
 			answer.session_info.header = new S2C_Header();
 			answer.msg_id = request.m_messageId + 1;
-			s_idPropertyDict[answer.msg_id].SetValue(answer, Activator.CreateInstance(s_idPropertyDict[answer.msg_id].PropertyType));
+			m_idPropertyDict[answer.msg_id].SetValue(answer, Activator.CreateInstance(m_idPropertyDict[answer.msg_id].PropertyType));
 			m_requestList.Add(request);
 			m_debugAnswerQueue.Enqueue(answer);
 			return request.m_id;
@@ -444,12 +444,12 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 			return;
 		}
 		PropertyInfo property;
-		if (!s_idPropertyDict.TryGetValue(aMessage.msg_id, out property))
+		if (!m_idPropertyDict.TryGetValue(aMessage.msg_id, out property))
 		{
 			return;
 		}
 		List<Delegate> callbackList;
-		if (!s_callbackDict.TryGetValue(property.PropertyType, out callbackList))
+		if (!m_callbackDict.TryGetValue(property.PropertyType, out callbackList))
 		{
 			return;
 		}
@@ -480,10 +480,10 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 	{
 		Type type = aCallback.GetType().GetMethod("Invoke").GetParameters()[1].ParameterType;
 		List<Delegate> callbackList;
-		if (!s_callbackDict.TryGetValue(type, out callbackList))
+		if (!m_callbackDict.TryGetValue(type, out callbackList))
 		{
 			callbackList = new List<Delegate>();
-			s_callbackDict[type] = callbackList;
+			m_callbackDict[type] = callbackList;
 		}
 		callbackList.Add(aCallback);
 	}
@@ -492,7 +492,7 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 	{
 		Type type = aCallback.GetType().GetMethod("Invoke").GetParameters()[1].ParameterType;
 		List<Delegate> callbackList;
-		if (s_callbackDict.TryGetValue(type, out callbackList))
+		if (m_callbackDict.TryGetValue(type, out callbackList))
 		{
 			callbackList.Remove(aCallback);
 		}
@@ -765,10 +765,10 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 	public static void UnregistNetworkCallbackSetStageResult(DgNetworkCallbackSetStageResult aCallback) { UnregistNetworkCallback(aCallback); }
 	public static uint RequestNetworkSetStageResult(long aUserId, int aMapId, int aStageId, int aDungeonId, int aFloorId, bool aIsClear, int aEventDungeonId, ScoreDetail aScoreDetail, HandlingLog aHandlingLog, PlayLog aPlayLog, int aGold, int aJobExp, int aClearFloorCount,
 		List<ItemInfo> aUseItemInfo, List<ItemInfo> aGetItemInfo, List<ItemInfo> aTrashItemInfo, List<ItemInfo> aLostItemInfo, List<MonsterAttackData> aMonsterAttackData, FailedData aFailedData, List<CoffinGetData> aCoffinGetData, List<SpellData> aUseSpellData,
-		int aLastWeaponItemId, int aLastShieldItemId, int aMonsterKillCount, DungeonDailyMissionRecord aDailyMissionRecord, DgCallbackRequestError aErrorCallback = null)
+		int aLastWeaponItemId, int aLastShieldItemId, int aKillMonsterCount, DungeonDailyMissionRecord aDailyMissionRecord, DgCallbackRequestError aErrorCallback = null)
 	{
 		C2S_SetStageResult body = new C2S_SetStageResult { user_id = aUserId, map_id = aMapId, stage_id = aStageId, dungeon_id = aDungeonId, floor_id = aFloorId, clear_flg = aIsClear, event_dungeon_id = aEventDungeonId, score_detail = aScoreDetail, handling_log = aHandlingLog, play_log = aPlayLog,
-			gold = aGold, job_exp = aJobExp, clear_floor_count = aClearFloorCount, faild_data = aFailedData, last_weapon_item_id = aLastWeaponItemId, last_shield_item_id = aLastShieldItemId, monster_kill_count = aMonsterKillCount, dungeon_daily_mission_record = aDailyMissionRecord };
+			gold = aGold, job_exp = aJobExp, clear_floor_count = aClearFloorCount, faild_data = aFailedData, last_weapon_item_id = aLastWeaponItemId, last_shield_item_id = aLastShieldItemId, kill_monster_count = aKillMonsterCount, daily_mission_record = aDailyMissionRecord };
 		body.use_item_info.AddRange(aUseItemInfo); body.get_item_info.AddRange(aGetItemInfo); body.trash_item_info.AddRange(aTrashItemInfo); body.lost_item_info.AddRange(aLostItemInfo);
 		body.monster_attack_data.AddRange(aMonsterAttackData); body.coffin_get_data.AddRange(aCoffinGetData); body.use_spell_data.AddRange(aUseSpellData);
 		return RequestNetwork(body, aErrorCallback);
@@ -790,9 +790,8 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 
 	public static void RegistNetworkCallbackSynthesisUserEquip(DgNetworkCallbackSynthesisUserEquip aCallback) { RegistNetworkCallback(aCallback); }
 	public static void UnregistNetworkCallbackSynthesisUserEquip(DgNetworkCallbackSynthesisUserEquip aCallback) { UnregistNetworkCallback(aCallback); }
-	// C2S_SynthesisUserEquip has no field for the gems held: aCurrentGem is not sent.
 	public static uint RequestNetworkSynthesisUserEquip(long aUserId, ItemInfo aCreateItemInfo, List<ItemInfo> aMaterialItemInfo, int aCurrentGem, DgCallbackRequestError aErrorCallback = null)
-	{ C2S_SynthesisUserEquip body = new C2S_SynthesisUserEquip { user_id = aUserId, create_item_info = aCreateItemInfo }; body.material_item_info.AddRange(aMaterialItemInfo); return RequestNetwork(body, aErrorCallback); }
+	{ C2S_SynthesisUserEquip body = new C2S_SynthesisUserEquip { user_id = aUserId, create_item_info = aCreateItemInfo, current_gem = aCurrentGem }; body.material_item_info.AddRange(aMaterialItemInfo); return RequestNetwork(body, aErrorCallback); }
 
 	public static void RegistNetworkCallbackUpdateUserItem(DgNetworkCallbackUpdateUserItem aCallback) { RegistNetworkCallback(aCallback); }
 	public static void UnregistNetworkCallbackUpdateUserItem(DgNetworkCallbackUpdateUserItem aCallback) { UnregistNetworkCallback(aCallback); }
@@ -802,5 +801,5 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 	public static void RegistNetworkCallbackUseSatori(DgNetworkCallbackUseSatori aCallback) { RegistNetworkCallback(aCallback); }
 	public static void UnregistNetworkCallbackUseSatori(DgNetworkCallbackUseSatori aCallback) { UnregistNetworkCallback(aCallback); }
 	public static uint RequestNetworkUseSatori(int aJobId, long aUniqueItemId, bool aInBag, DgCallbackRequestError aErrorCallback = null)
-	{ return RequestNetwork(new C2S_UseSatori { job_id = aJobId, unique_item_id = aUniqueItemId, in_bag_flg = aInBag }, aErrorCallback); }
+	{ return RequestNetwork(new C2S_UseSatori { job_id = aJobId, unique_item_id = aUniqueItemId, in_bag = aInBag }, aErrorCallback); }
 }
