@@ -266,7 +266,7 @@ public class AcMapController : Singleton<AcMapController>
 	}
 
 	// ステージ・ダンジョン連続移動先の決定
-	public void SetPlayerMoveStage(AcMapStageNode node, bool isDungeon, float aScrollY)
+	public void SetPlayerMoveStage(AcMapStageNode node, bool isDungeon, float aScrollY = 0)
 	{
 		if (node == null) { return; }
 

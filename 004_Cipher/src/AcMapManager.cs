@@ -2214,7 +2214,7 @@ public class AcMapManager : Singleton<AcMapManager>
 				m_isMappingAccountInfoTrig = false;
 
 				// プレイヤーマッピングのダイアログを出す
-				if (default(UserInfo.ELoginType) == AcMapDataProxy.LoginType)
+				if (default(ELOGIN_TYPE) == AcMapDataProxy.LoginType)
 				{
 					bool isEnd = false;
 					Singleton<AcMappingToAccountWindow>.Instance.Open(() =>

@@ -315,7 +315,7 @@ public class AcMatchingHeroManager : Singleton<AcMatchingHeroManager>
 					wep_name, shd_name,
 					(EResultCodeLibrary result, GameObject obj) =>
 					{
-						if(result == EResultCodeLibrary.RESULT_CODE_SUCCESS)
+						if(result == EResultCodeLibrary.SUCCESS)
 						{
 							goHero = obj;
 						}
@@ -331,7 +331,7 @@ public class AcMatchingHeroManager : Singleton<AcMatchingHeroManager>
 					wep_name, shd_name,
 					(EResultCodeLibrary result, GameObject obj) =>
 					{
-						if(result == EResultCodeLibrary.RESULT_CODE_SUCCESS)
+						if(result == EResultCodeLibrary.SUCCESS)
 						{
 							goHero = obj;
 						}

@@ -9,6 +9,13 @@ using System.Collections.Generic;
 /// </summary>
 public class AcMultiListMenu : MonoBehaviour {
 
+	// バッグと倉庫のリストのパネル
+	public enum ePanel
+	{
+		Bag,
+		Warehouse,
+	}
+
 	public enum ESequence
 	{
 		Hide,

@@ -101,14 +101,14 @@ public class AcStageInfoWindow : AcWindowBase<AcStageInfoWindow>
 			return;
 		}
 
-		// The back-button callback is registered only on the very first open; Close unregisters it
-		// whenever the sequence has left INIT.
-		if(m_sequence == ESequence.INIT)
+		// The back-button callback is registered when opening from the hidden state; Close
+		// unregisters it whenever the window is not hidden.
+		if(m_sequence == ESequence.Hide)
 		{
 			Singleton<AcMapController>.Instance.Menu.RegistBackCallback(m_dgBackButton);
 		}
 
-		if(m_sequence == ESequence.INIT || m_sequence == ESequence.Close)
+		if(m_sequence == ESequence.Hide || m_sequence == ESequence.Close)
 		{
 			m_collider.enabled = true;
 			m_contentsObject.SetActive(true);
@@ -200,7 +200,7 @@ public class AcStageInfoWindow : AcWindowBase<AcStageInfoWindow>
 	/// </summary>
 	public void Close()
 	{
-		if(m_sequence != ESequence.INIT)
+		if(m_sequence != ESequence.Hide)
 		{
 			Singleton<AcMapController>.Instance.Menu.UnregistBackCallback(m_dgBackButton);
 		}

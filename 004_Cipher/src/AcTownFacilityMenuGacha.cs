@@ -1039,8 +1039,8 @@ public class AcTownFacilityMenuGacha : AcTownFacilityMenuBase
 		
 		// Result fade.
 		float	alpha	= 1.0f;
-		UISprite		spriteIcon	= goIcon.GetComponent<UISprite>();
-		AcLwfPlayer		player		= lwfs[2];
+		UISprite		spriteFadeIcon	= goIcon.GetComponent<UISprite>();
+		AcLwfPlayer		playerFade	= lwfs[2];
 		while( alpha > 0.0f )
 		{
 			// The fade runs over about 0.3 seconds. Alpha is set to 0 once it drops below
@@ -1048,8 +1048,8 @@ public class AcTownFacilityMenuGacha : AcTownFacilityMenuBase
 			alpha	-= Time.deltaTime * ( 1.0f / 0.3f );
 			if( alpha < float.Epsilon ) alpha = 0.0f;
 			
-			spriteIcon.alpha	= alpha;
-			player.SetAlpha( alpha );
+			spriteFadeIcon.alpha	= alpha;
+			playerFade.SetAlpha( alpha );
 			
 			yield return null;
 		}

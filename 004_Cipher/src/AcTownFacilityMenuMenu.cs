@@ -822,7 +822,7 @@ public class AcTownFacilityMenuMenu : AcTownFacilityMenuBase
 		
 		// ダンジョンシーンへ
 		AcMapDataProxy.SetDungeonOptionStartFloor((uint)startFloor);
-		AcMapDataProxy.SetDungeonOption(null, (uint)startFloor, false, false, false);
+		AcMapDataProxy.SetDungeonOption(null, (uint)startFloor, false, false, false, false);
 		// The scene change replaces this menu, so the action menu is not reopened.
 		Singleton<SceneManager>.Instance.ChangeSeceneWithCloseTransition("Dungeon");
 	}

@@ -127,13 +127,13 @@ public class AcTownProfileMenu : AcWindowBase<AcTownProfileMenu>
 			if(input == null)continue;
 			switch((EHeroMessageId)count)
 			{
-			case EHeroMessageId.TWEET_DYING: userComment.danger	= input.value; break;
-			case EHeroMessageId.TWEET_HUNGRY: userComment.hungry= input.value; break;
-			case EHeroMessageId.TWEET_HEAL: userComment.use_recover_item= input.value; break;
-			case EHeroMessageId.TWEET_EAT: userComment.use_food	= input.value; break;
-			case EHeroMessageId.TWEET_GRAVE: userComment.get_coffin	= input.value; break;
-			case EHeroMessageId.TWEET_TREASURE: userComment.get_treasure= input.value; break;
-			case EHeroMessageId.TWEET_IDLE: userComment.wait= input.value; break;
+			case EHeroMessageId.DYING: userComment.danger	= input.value; break;
+			case EHeroMessageId.HUNGRY: userComment.hungry= input.value; break;
+			case EHeroMessageId.HEAL: userComment.use_recover_item= input.value; break;
+			case EHeroMessageId.EAT: userComment.use_food	= input.value; break;
+			case EHeroMessageId.GRAVE: userComment.get_coffin	= input.value; break;
+			case EHeroMessageId.TREASURE: userComment.get_treasure= input.value; break;
+			case EHeroMessageId.IDLE: userComment.wait= input.value; break;
 			}
 		}
 

@@ -81,7 +81,7 @@ public class AcUserAvatarIcon : MonoBehaviour {
 	
     if (m_spriteAvaterRare != null)
     {
-      int rareLv = record.RareLevel;
+      uint rareLv = record.RareLevel;
       AcGameUtility.SetupJobRareSprite(m_spriteAvaterRare, rareLv);
     }
 

@@ -328,6 +328,15 @@ public enum EMapMenu
 	/// MAX is 21 and counts Invalid at 0, so it is one more than the number of usable menu entries.
 	/// </summary>
 	MAX			,	
+	/// <summary>
+	/// Menus reached from banners (MoveTownMenu) that this build has no facility for; they come
+	/// after MAX so the values above keep their meaning. None marks an unset menu button.
+	/// </summary>
+	ChallengeFloor	,
+	Adventurer	,
+	Guild		,
+	GlobalRanking	,
+	None		= -1,
 }
 
 /// <summary>

@@ -22,6 +22,12 @@ public class LcLogger
 		BYTE_DUMP	= 0x0008,
 	}
 
+	// エラーの詳しさ
+	public enum EVERBOSE
+	{
+		NORMAL,
+	}
+
 	public static EDebugLevel CurrentDebugLevel = EDebugLevel.ERROR;
 	
 	
@@ -106,6 +112,18 @@ public class LcLogger
 		UnityEngine.Debug.LogError( aMessage );
 		AcIosCommonPlugin.Log( "[error]"+aMessage );
 		mCounter++;
+	}
+
+
+	public static void Error( string aMessage, EVERBOSE aVerbose )
+	{
+		Error( aMessage );
+	}
+
+
+	public static void Error( string aMessage, LogDisplayTag aTag )
+	{
+		Error( "[" + aTag + "] " + aMessage );
 	}
 
 
