@@ -768,7 +768,7 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 		int aLastWeaponItemId, int aLastShieldItemId, int aMonsterKillCount, DungeonDailyMissionRecord aDailyMissionRecord, DgCallbackRequestError aErrorCallback = null)
 	{
 		C2S_SetStageResult body = new C2S_SetStageResult { user_id = aUserId, map_id = aMapId, stage_id = aStageId, dungeon_id = aDungeonId, floor_id = aFloorId, clear_flg = aIsClear, event_dungeon_id = aEventDungeonId, score_detail = aScoreDetail, handling_log = aHandlingLog, play_log = aPlayLog,
-			gold = aGold, job_exp = aJobExp, clear_floor_count = aClearFloorCount, faild_data = aFailedData, last_weapon_item_id = aLastWeaponItemId, last_shield_item_id = aLastShieldItemId, monster_kill_count = aMonsterKillCount, dungeon_daily_mission_record = aDailyMissionRecord };
+			gold = aGold, job_exp = aJobExp, clear_floor_count = aClearFloorCount, faild_data = aFailedData, last_weapon_item_id = aLastWeaponItemId, last_shield_item_id = aLastShieldItemId, kill_monster_count = aMonsterKillCount, daily_mission_record = aDailyMissionRecord };
 		body.use_item_info.AddRange(aUseItemInfo); body.get_item_info.AddRange(aGetItemInfo); body.trash_item_info.AddRange(aTrashItemInfo); body.lost_item_info.AddRange(aLostItemInfo);
 		body.monster_attack_data.AddRange(aMonsterAttackData); body.coffin_get_data.AddRange(aCoffinGetData); body.use_spell_data.AddRange(aUseSpellData);
 		return RequestNetwork(body, aErrorCallback);
@@ -802,5 +802,5 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 	public static void RegistNetworkCallbackUseSatori(DgNetworkCallbackUseSatori aCallback) { RegistNetworkCallback(aCallback); }
 	public static void UnregistNetworkCallbackUseSatori(DgNetworkCallbackUseSatori aCallback) { UnregistNetworkCallback(aCallback); }
 	public static uint RequestNetworkUseSatori(int aJobId, long aUniqueItemId, bool aInBag, DgCallbackRequestError aErrorCallback = null)
-	{ return RequestNetwork(new C2S_UseSatori { job_id = aJobId, unique_item_id = aUniqueItemId, in_bag_flg = aInBag }, aErrorCallback); }
+	{ return RequestNetwork(new C2S_UseSatori { job_id = aJobId, unique_item_id = aUniqueItemId, in_bag = aInBag }, aErrorCallback); }
 }
