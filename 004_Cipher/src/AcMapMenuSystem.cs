@@ -61,9 +61,10 @@ public class AcMapMenuSystem : MonoBehaviour
 	public void UnlockStage(int aId)
 	{
 		StageItem item = m_stageList.Find(x => x.Id == aId);
-		if (item != null)
+		if (item != null && item.IsLock)
 		{
 			item.IsLock = false;
+			Singleton<AcMapStageSelectMenu>.Instance.PlayUnlock();
 		}
 	}
 

@@ -18,6 +18,17 @@ public class AcMapStageSelectMenu : Singleton<AcMapStageSelectMenu>
 		return m_lwfUnlock != null && m_lwfUnlock.IsPlaying;
 	}
 
+	/// <summary>
+	/// ステージ解放の演出
+	/// </summary>
+	public void PlayUnlock()
+	{
+		if (m_lwfUnlock != null)
+		{
+			m_lwfUnlock.Play(false);
+		}
+	}
+
 	public void SetVisibilityState(bool aState)
 	{
 		m_visibilityState = aState;
