@@ -23,6 +23,10 @@ public class AcMapMenuSystem : MonoBehaviour
 	#region exported variables
 	public Camera	m_uiCamera;
 	[SerializeField] private UIButton	m_buttonBottomBack;
+	[SerializeField] private AcMapBottomMenu		m_bottomMenu;
+	[SerializeField] private AcMapStageSelectMenu	m_stageSelectMenu;
+	[SerializeField] private AcMapFloorSelectMenu	m_floorSelectMenu;
+	[SerializeField] private AcStageInfoWindow		m_stageInfoWindow;
 	[SerializeField] private GameObject	m_prefabDailyMissionDialog;
 	[SerializeField] private Transform	m_transDailyMissionRoot;
 	#endregion
@@ -64,7 +68,7 @@ public class AcMapMenuSystem : MonoBehaviour
 		if (item != null && item.IsLock)
 		{
 			item.IsLock = false;
-			Singleton<AcMapStageSelectMenu>.Instance.PlayUnlock();
+			m_stageSelectMenu.PlayUnlock();
 		}
 	}
 
@@ -129,10 +133,7 @@ public class AcMapMenuSystem : MonoBehaviour
 
 	public void SetScrollMenuActive(bool aActive)
 	{
-		if (Singleton<AcMapStageSelectMenu>.IsValid)
-		{
-			Singleton<AcMapStageSelectMenu>.Instance.SetVisibilityState(aActive);
-		}
+		m_stageSelectMenu.SetVisibilityState(aActive);
 	}
 	#endregion
 
@@ -152,12 +153,12 @@ public class AcMapMenuSystem : MonoBehaviour
 
 	public void RegistTownMenuCallback(Action<int> aTownMenuButtonDelegate)
 	{
-		Singleton<AcMapBottomMenu>.Instance.onClickTownMenu += aTownMenuButtonDelegate;
+		m_bottomMenu.onClickTownMenu += aTownMenuButtonDelegate;
 	}
 
 	public void UnregistTownMenuCallback(Action<int> aTownMenuButtonDelegate)
 	{
-		Singleton<AcMapBottomMenu>.Instance.onClickTownMenu -= aTownMenuButtonDelegate;
+		m_bottomMenu.onClickTownMenu -= aTownMenuButtonDelegate;
 	}
 
 	public void RegistEventBannerCallback(Action<AcMasterDataInfomationRecord> aDelegate)
@@ -185,12 +186,12 @@ public class AcMapMenuSystem : MonoBehaviour
 	#region 下のメニュー
 	public void ShowBottomMenu()
 	{
-		Singleton<AcMapBottomMenu>.Instance.ShowMenu();
+		m_bottomMenu.ShowMenu();
 	}
 
 	public void HideBottomMenu()
 	{
-		Singleton<AcMapBottomMenu>.Instance.HideMenu();
+		m_bottomMenu.HideMenu();
 	}
 
 	/// <summary>
@@ -199,7 +200,7 @@ public class AcMapMenuSystem : MonoBehaviour
 	public void ShowBottomTownMenu()
 	{
 		SetBottomBackButtonActive(false);
-		Singleton<AcMapBottomMenu>.Instance.SetMenuStatusText(string.Empty);
+		m_bottomMenu.SetMenuStatusText(string.Empty);
 		ShowBottomMenu();
 	}
 
@@ -209,7 +210,7 @@ public class AcMapMenuSystem : MonoBehaviour
 	public void ShowBottomBackButton(string aText)
 	{
 		SetBottomBackButtonActive(true);
-		Singleton<AcMapBottomMenu>.Instance.ChangeMenuStatusText(aText);
+		m_bottomMenu.ChangeMenuStatusText(aText);
 		ShowBottomMenu();
 	}
 
@@ -220,12 +221,12 @@ public class AcMapMenuSystem : MonoBehaviour
 
 	public void ShowBottomBagButton()
 	{
-		Singleton<AcMapBottomMenu>.Instance.ShowBagButton();
+		m_bottomMenu.ShowBagButton();
 	}
 
 	public void HideBottomBagButton()
 	{
-		Singleton<AcMapBottomMenu>.Instance.HideBagButton();
+		m_bottomMenu.HideBagButton();
 	}
 
 	/// <summary>
@@ -255,7 +256,7 @@ public class AcMapMenuSystem : MonoBehaviour
 	#region 階層選択
 	public void OpenFloorSelectMenu(int aBestFloor, int aStepFloor, int aMaxFloor, uint[] aCostList, Transform aBase, Action<int, int> aCallback)
 	{
-		AcMapFloorSelectMenu menu = Singleton<AcMapFloorSelectMenu>.Instance;
+		AcMapFloorSelectMenu menu = m_floorSelectMenu;
 		menu.SetBasePositionTransform(aBase);
 		menu.DgClickCallback = aCallback;
 		menu.CreateFloorSelectItem(aBestFloor, aStepFloor, aMaxFloor, aCostList);
@@ -264,7 +265,7 @@ public class AcMapMenuSystem : MonoBehaviour
 
 	public void CloseFloorSelectMenu()
 	{
-		AcMapFloorSelectMenu menu = Singleton<AcMapFloorSelectMenu>.Instance;
+		AcMapFloorSelectMenu menu = m_floorSelectMenu;
 		menu.DgClickCallback = null;
 		menu.SetVisibilityState(false);
 	}
@@ -273,17 +274,17 @@ public class AcMapMenuSystem : MonoBehaviour
 	#region ウィンドウ
 	public void OpenStageInfoWindow(uint aMapId, uint aStageId, uint aDungeonId, int aFloor, int aCost)
 	{
-		Singleton<AcStageInfoWindow>.Instance.Open(aMapId, aStageId, aDungeonId, aFloor, aCost, 0);
+		m_stageInfoWindow.Open(aMapId, aStageId, aDungeonId, aFloor, aCost, 0);
 	}
 
 	public void OpenEventStageInfoWindow(uint aEventId)
 	{
-		Singleton<AcStageInfoWindow>.Instance.OpenEvent(aEventId);
+		m_stageInfoWindow.OpenEvent(aEventId);
 	}
 
 	public void CloseStageInfoWindow()
 	{
-		Singleton<AcStageInfoWindow>.Instance.Close();
+		m_stageInfoWindow.Close();
 	}
 
 	/// <summary>
