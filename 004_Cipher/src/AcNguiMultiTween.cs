@@ -1,61 +1,54 @@
-using UnityEngine;
 using System.Collections.Generic;
+using UnityEngine;
 
 /// <summary>
-/// 複数の UITweener をまとめて動かす
+/// 複数の NGUI トゥイーンをまとめて動かす.
 /// </summary>
 public class AcNguiMultiTween : MonoBehaviour
 {
-	[SerializeField] private List<UITweener>	m_tweenList = new List<UITweener>();
+	[SerializeField]	private List<UITweener>	m_tweenList	= new List<UITweener>();
 
-	public void AddTween(UITweener aTween)
+	public void AddTween( UITweener aTween )
 	{
-		m_tweenList.Add(aTween);
+		if( aTween != null && !m_tweenList.Contains( aTween ) ) {
+			m_tweenList.Add( aTween );
+		}
 	}
 
 	/// <summary>
-	/// aIsReset: 最初の値にする, aIsEnabled: 動かす
+	/// 全部を向きの始めの値に戻す. aIsEnabled が false なら止めておく.
 	/// </summary>
-	public void Initialize(bool aIsReset, bool aIsEnabled)
+	public void Initialize( bool aIsForward, bool aIsEnabled )
 	{
-		foreach (UITweener tween in m_tweenList)
-		{
-			if (aIsReset)
-			{
-				tween.Reset(true);
-			}
+		foreach( UITweener tween in m_tweenList ) {
+			tween.Reset( aIsForward );
 			tween.enabled = aIsEnabled;
 		}
 	}
 
 	/// <summary>
-	/// aIsForward: 向き, aIsReset: 最初から, aIsEnabled: 動かす
+	/// 全部を動かす. aIsReset なら始めの値から, aIsEnabled が false なら値だけ戻して止めておく.
 	/// </summary>
-	public void Play(bool aIsForward, bool aIsReset, bool aIsEnabled)
+	public void Play( bool aIsForward, bool aIsReset, bool aIsEnabled )
 	{
-		foreach (UITweener tween in m_tweenList)
-		{
-			if (aIsReset)
-			{
-				tween.Reset(aIsForward);
+		foreach( UITweener tween in m_tweenList ) {
+			if( aIsReset ) {
+				tween.Reset( aIsForward );
 			}
-			if (aIsEnabled)
-			{
-				tween.Play(aIsForward);
+			if( aIsEnabled ) {
+				tween.Play( aIsForward );
 			}
 		}
 	}
 
 	/// <summary>
-	/// 動きを止める (aIsReset: 最初の値に戻す)
+	/// 全部を動かす/止める. aIsResetToEnd なら止める時に終わりの値にする.
 	/// </summary>
-	public void SetIsEnabled(bool aIsEnabled, bool aIsReset = false)
+	public void SetIsEnabled( bool aIsEnabled, bool aIsResetToEnd = true )
 	{
-		foreach (UITweener tween in m_tweenList)
-		{
-			if (aIsReset)
-			{
-				tween.Reset(true);
+		foreach( UITweener tween in m_tweenList ) {
+			if( !aIsEnabled && aIsResetToEnd ) {
+				tween.tweenFactor = 1.0f;
 			}
 			tween.enabled = aIsEnabled;
 		}
