@@ -4,7 +4,6 @@ using Pathfinding.Serialization.JsonFx;
 using System.Collections.Generic;
 using Pathfinding.Ionic.Zip;
 using DataStatus;
-using PartyStatus;
 
 /// <summary>
 /// オプションメニュー用コンポーネント
