@@ -18,7 +18,7 @@ public class UITweener : MonoBehaviour
 	public bool steeperCurves;
 	public int tweenGroup;
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
-	public GameObject eventReceiver;
+	[System.NonSerialized] public GameObject eventReceiver;	// set by code only: no scene fills it
 	public string callWhenFinished;
 	private float m_factor;
 	private float m_direction = 1f;
@@ -33,13 +33,14 @@ public class UITweener : MonoBehaviour
 
 	void Update()
 	{
+		float now = ignoreTimeScale ? Time.unscaledTime : Time.time;
 		if (!m_started) {
 			m_started = true;
-			m_startTime = Time.time + delay;
+			m_startTime = now + delay;
 		}
-		if (Time.time < m_startTime) return;
+		if (now < m_startTime) return;
 
-		float step = duration > 0f ? Time.deltaTime / duration : 1000f;
+		float step = duration > 0f ? (ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime) / duration : 1000f;
 		m_factor += step * m_direction;
 		if (style == Style.Loop) {
 			if (m_factor > 1f) m_factor -= Mathf.Floor(m_factor);
@@ -107,12 +108,12 @@ public class TweenAlpha : UITweener
 	public float alpha
 	{
 		get {
-			UIRect rect = GetComponent<UIRect>();
+			UIRect rect = NGUITools.Held<UIRect>(gameObject);
 			return rect != null ? rect.alpha : m_alpha;
 		}
 		set {
 			m_alpha = value;
-			UIRect rect = GetComponent<UIRect>();
+			UIRect rect = NGUITools.Held<UIRect>(gameObject);
 			if (rect != null) rect.alpha = value;
 		}
 	}
@@ -130,12 +131,12 @@ public class TweenColor : UITweener
 	public Color color
 	{
 		get {
-			UIWidget widget = GetComponent<UIWidget>();
+			UIWidget widget = NGUITools.Held<UIWidget>(gameObject);
 			return widget != null ? widget.color : m_color;
 		}
 		set {
 			m_color = value;
-			UIWidget widget = GetComponent<UIWidget>();
+			UIWidget widget = NGUITools.Held<UIWidget>(gameObject);
 			if (widget != null) widget.color = value;
 		}
 	}
