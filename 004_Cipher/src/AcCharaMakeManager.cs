@@ -132,7 +132,7 @@ public class AcCharaMakeManager : MonoBehaviour {
 		Singleton<AcCharaMakeController>.Instance.SetAllMenuActive(true);
 
 		// アカウント紐付ボタンの表示切り替え
-		if (AcCharaMakeDataProxy.GetLoginType() == ELOGIN_TYPE.YODA) {
+		if (AcCharaMakeDataProxy.GetLoginType() == ELOGIN_TYPE.GUEST) {
 			m_goMappingToAccountRoot.SetActive(true);
 			// アイコン変更
 			m_spriteMappingToAccount.spriteName = "ui_googleplus00";

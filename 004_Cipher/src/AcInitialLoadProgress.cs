@@ -40,6 +40,6 @@ public class AcInitialLoadProgress : MonoBehaviour
 	{
 		float progress = Mathf.Clamp01(aProgress);
 		m_progressBar.value = progress;
-		m_labelPercent.text = Mathf.FloorToInt(progress * 100.0f) + "%";
+		m_labelPercent.text = (int)(progress * 100.0f) + "%";
 	}
 }

@@ -52,7 +52,7 @@ public class AcYesNoDialog : AcWindowBase<AcYesNoDialog>
     public void WindowOpen(string aTextYes, string aTextNo)
     {
         //	閉じ状態でない場合は処理を戻す
-        if (m_sequence != ESequence.Hidden)
+        if (m_sequence != ESequence.Hide)
         {
             // Ignored unless fully closed, so a call made while opening or closing is dropped.
             return;

@@ -173,7 +173,7 @@ public class AcYesNoWindow : AcWindowBase<AcYesNoWindow>
     protected void WindowOpen(string aTextTitle, string aTextMessage, Action<bool> aCallback, Action<bool> aCallbackSelect, bool aEnableFade)
     {
         //閉じ状態でない場合は処理を戻す
-        if (m_sequence != ESequence.Hidden)
+        if (m_sequence != ESequence.Hide)
         {
             return;
         }
