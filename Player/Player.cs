@@ -2,8 +2,9 @@
 // hold and what a scene file would set on them), loads Login, points the network manager at the server
 // address it is given, runs frames, and reads the touch screen's stand-in from standard input:
 //   frames N | click NAME | type NAME TEXT | show | quit
-// Usage: Player SERVER_URL [--plain] [--frame-ms N]
+// Usage: Player SERVER_URL [--plain] [--data DIR] [--frame-ms N]
 //   --plain: the sign-in SDK off (AcHspManager.m_useHsp), the plain account path.
+//   --data: where the saved data (PlayerPrefs, save files) live.
 //   --frame-ms: real time given to the network each frame (default 2).
 using System;
 using System.Collections.Generic;
@@ -21,14 +22,14 @@ public static class Player
 		"AcMasterDataText+AcMasterTextManager", "LocalizationManager", "AcNetworkManagerBehaviour", "AcAssetBundleInfoLoader",
 		"AcSequenceManager", "AcSequenceNetworkManager", "AcMessageManager", "AcFacebookManager", "AcHelpManager",
 		"AcRandomMsgManager", "AcServerTimer", "SoundManager", "AcHspPurchaseManager", "AcHspProductManager", "AcHeroFactory",
-		"AcActivityIndicator", "AcDownloadIndicator", "UICamera+Camera",
+		"AcActivityIndicator", "AcDownloadIndicator", "AcGameStatus", "UICamera+Camera",
 	};
 
 	// Each scene's own root objects.
 	static readonly Dictionary<string, string[]> s_scenes = new Dictionary<string, string[]> {
 		{ "Login", new[] { "AcLoginManager", "AcYesNoWindow", "AcLoginFailedWindow", "AcLoginProhibitUserWindow" } },
-		{ "CharaMake", new[] { "AcCharaMakeManager", "AcCharaMakeController", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer" } },
-		{ "Map", new[] { "AcMapController", "AcMapManager", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer" } },
+		{ "CharaMake", new[] { "AcCharaMakeController", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer" } },
+		{ "Map", new[] { "AcMapController", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer" } },
 		{ "Dungeon", new[] { "AcDgGameController", "AcDgDungeonGenerator", "AcDgItem", "AcDgTurnEnemy", "AcDgGridManager",
 			"AcDgTurnGimmick", "AcDgTurnSatanNew", "AcDgSatanManagerNew", "AcDgSkill", "AcDgDamage", "AcDgEffect", "AcDgRecorder",
 			"AcDgCoffinManager", "AcDgRankingManager", "AcDgCameraTarget", "AcDgAttackLine", "AcYesNoWindow", "AcMessageWindow" } },
@@ -46,11 +47,12 @@ public static class Player
 		{
 			if (aArgs[i] == "--plain") s_plain = true;
 			else if (aArgs[i] == "--frame-ms" && i + 1 < aArgs.Length) frameMs = int.Parse(aArgs[++i]);
+			else if (aArgs[i] == "--data" && i + 1 < aArgs.Length) Engine.DataPath = aArgs[++i];
 			else s_serverUrl = aArgs[i];
 		}
 		if (s_serverUrl == null)
 		{
-			Console.Error.WriteLine("usage: Player SERVER_URL [--plain] [--frame-ms N]");
+			Console.Error.WriteLine("usage: Player SERVER_URL [--plain] [--data DIR] [--frame-ms N]");
 			return 2;
 		}
 		foreach (var scene in s_scenes)
@@ -120,7 +122,7 @@ public static class Player
 			Set(Find("AcNetworkManagerBehaviour"), "m_serverUrl", s_serverUrl);
 			if (s_plain) Set(Find("AcHspManager"), "m_useHsp", false);
 		}
-		foreach (string root in aRoots) Build(root);
+		foreach (string root in aRoots) PlaceWindowContents(Build(root));
 		if (aScene == "Login") WireLogin(Find("AcLoginManager"));
 		if (aScene == "CharaMake") WireCharaMake(Find("AcCharaMakeController"));
 	}
@@ -143,6 +145,20 @@ public static class Player
 			else go.AddComponent(t);
 		}
 		return go;
+	}
+
+	// A window's widgets sit under its contents object, which it shows and hides.
+	static void PlaceWindowContents(GameObject aRoot)
+	{
+		foreach (Component c in aRoot.GetComponentsInChildren<MonoBehaviour>(true))
+		{
+			FieldInfo f = AllFields(c.GetType()).FirstOrDefault(x => x.Name == "m_contentsObject");
+			GameObject contents = f == null ? null : f.GetValue(c) as GameObject;
+			if (contents == null) continue;
+			Transform window = c.transform;
+			foreach (Transform child in Enumerable.Range(0, window.childCount).Select(window.GetChild).ToList())
+				if (child.gameObject != contents) child.SetParent(contents.transform, false);
+		}
 	}
 
 	// Login's scene: the account field and its button under the account UI, the buttons calling the manager.
@@ -172,14 +188,13 @@ public static class Player
 
 	static T Get<T>(object aObject, string aField) => (T)Field(aObject, aField).GetValue(aObject);
 	static void Set(object aObject, string aField, object aValue) { if (aObject != null) Field(aObject, aField).SetValue(aObject, aValue); }
-	static FieldInfo Field(object aObject, string aField)
+	static FieldInfo Field(object aObject, string aField) =>
+		AllFields(aObject.GetType()).FirstOrDefault(x => x.Name == aField) ?? throw new MissingFieldException(aObject.GetType().Name, aField);
+	static IEnumerable<FieldInfo> AllFields(Type aType)
 	{
-		for (Type t = aObject.GetType(); t != null; t = t.BaseType)
-		{
-			FieldInfo f = t.GetField(aField, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
-			if (f != null) return f;
-		}
-		throw new MissingFieldException(aObject.GetType().Name, aField);
+		for (Type t = aType; t != null; t = t.BaseType)
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				yield return f;
 	}
 
 	// The active labels, buttons and text fields, and what OnGUI drew.
@@ -188,9 +203,10 @@ public static class Player
 		Console.WriteLine("[scene " + Application.loadedLevelName + "]");
 		foreach (GameObject go in Engine.AllObjects().Where(x => x.activeInHierarchy))
 		{
-			UIButton button = go.GetComponent<UIButton>();
-			UIInput input = go.GetComponent<UIInput>();
-			UILabel label = go.GetComponent<UILabel>();
+			MonoBehaviour[] scripts = go.GetComponents<MonoBehaviour>();
+			UIButton button = scripts.OfType<UIButton>().FirstOrDefault();
+			UIInput input = scripts.OfType<UIInput>().FirstOrDefault();
+			UILabel label = scripts.OfType<UILabel>().FirstOrDefault();
 			if (button != null && button.enabled) Console.WriteLine("button: " + go.name);
 			if (input != null) Console.WriteLine("input: " + go.name + " = " + input.value);
 			else if (label != null && label.enabled && !string.IsNullOrEmpty(label.text)) Console.WriteLine("label: " + go.name + " = " + label.text);
