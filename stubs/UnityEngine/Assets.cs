@@ -25,20 +25,29 @@ namespace UnityEngine {
 	public class Texture : Object {
 		public int width { get; set; }
 		public int height { get; set; }
+		public FilterMode filterMode { get; set; }
+		public TextureWrapMode wrapMode { get; set; }
 	}
 	public class Texture2D : Texture {
 		public Texture2D(int width, int height) { this.width = width; this.height = height; }
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
+		public bool LoadImage(byte[] data) => data != null && data.Length > 0;
 		public void ReadPixels(Rect source, int destX, int destY) { }
 		public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps) { }
 		public void Apply() { }
 		public void Apply(bool updateMipmaps) { }
+		public byte[] EncodeToPNG() => new byte[0];
+		public void SetPixel(int x, int y, Color c) { }
+		public Color GetPixel(int x, int y) => Color.clear;
 	}
 	public class RenderTexture : Texture {
 		public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
+		public RenderTexture(int width, int height, int depth, RenderTextureFormat format) : this(width, height, depth) { }
 		public static RenderTexture active { get; set; }
 		public bool Create() => true;
 		public void Release() { }
+		public static RenderTexture GetTemporary(int width, int height, int depth = 0) => new RenderTexture(width, height, depth);
+		public static void ReleaseTemporary(RenderTexture t) { }
 	}
 	public class Shader : Object {
 		public static Shader Find(string name) => new Shader { name = name };
@@ -49,35 +58,44 @@ namespace UnityEngine {
 		public Shader shader { get; set; }
 		public Color color { get; set; } = Color.white;
 		public Texture mainTexture { get; set; }
+		public Vector2 mainTextureOffset { get; set; }
+		public Vector2 mainTextureScale { get; set; } = Vector2.one;
+		public int renderQueue { get; set; }
 		readonly System.Collections.Generic.Dictionary<string, object> m_props = new System.Collections.Generic.Dictionary<string, object>();
 		public void SetColor(string name, Color c) { if (name == "_Color") color = c; else m_props[name] = c; }
 		public Color GetColor(string name) => name == "_Color" ? color : m_props.TryGetValue(name, out object v) ? (Color)v : Color.clear;
 		public void SetFloat(string name, float v) => m_props[name] = v;
 		public float GetFloat(string name) => m_props.TryGetValue(name, out object v) ? (float)v : 0f;
 		public void SetTexture(string name, Texture t) { if (name == "_MainTex") mainTexture = t; else m_props[name] = t; }
-		public void CopyPropertiesFromMaterial(Material m) {
-			shader = m.shader; color = m.color; mainTexture = m.mainTexture;
-			foreach (var kv in m.m_props) m_props[kv.Key] = kv.Value;
-		}
+		public Texture GetTexture(string name) => name == "_MainTex" ? mainTexture : m_props.TryGetValue(name, out object v) ? (Texture)v : null;
+		public bool HasProperty(string name) => name == "_Color" || name == "_MainTex" || m_props.ContainsKey(name);
 	}
 	public class Mesh : Object {
+		public Vector3[] vertices { get; set; } = new Vector3[0];
 		public int[] triangles { get; set; } = new int[0];
+		public Vector2[] uv { get; set; } = new Vector2[0];
+		public Color[] colors { get; set; } = new Color[0];
 		public void CombineMeshes(CombineInstance[] combine) { }
-		public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes, bool useMatrices) { }
+		public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes) { }
+		public void RecalculateBounds() { }
+		public void RecalculateNormals() { }
+		public void Clear() { }
 	}
 	public struct CombineInstance {
 		public Mesh mesh { get; set; }
 		public Matrix4x4 transform { get; set; }
+		public int subMeshIndex { get; set; }
 	}
 	public class AudioClip : Object {
 		public float length => 0f;
 	}
 	public class AnimationClip : Object {
 		public float length { get; set; }
+		public WrapMode wrapMode { get; set; }
 	}
 
 	public sealed class Resources {
-		internal static readonly string[] s_textExt = { ".txt", ".bytes", ".json", ".xml", ".csv", ".tsv", ".html", ".htm", ".yaml" };
+		static readonly string[] s_textExt = { ".txt", ".bytes", ".json", ".xml", ".csv", ".tsv", ".html", ".htm", ".yaml" };
 
 		static string FindFile(string path) {
 			string dir = Path.GetDirectoryName(Path.Combine(Engine.ResourcesPath, path));
@@ -104,58 +122,58 @@ namespace UnityEngine {
 			o.name = name;
 			return o;
 		}
+		public static Object[] LoadAll(string path) => LoadAll(path, typeof(Object));
+		public static Object[] LoadAll(string path, Type type) {
+			string dir = Path.Combine(Engine.ResourcesPath, path);
+			return Directory.Exists(dir)
+				? Directory.GetFiles(dir).OrderBy(f => f).Select(f => Load(Path.Combine(path, Path.GetFileNameWithoutExtension(f)), type)).Where(o => o != null).ToArray()
+				: new Object[0];
+		}
 		public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation { isDone = true };
+		public static void UnloadAsset(Object asset) { }
 	}
 
-	// An asset bundle: a folder of files, here or on the asset server; an asset is the file of its name (the extension left off).
+	// An asset bundle: a folder of files, loaded like Resources.
 	public sealed class AssetBundle : Object {
-		internal string m_folder, m_url;
+		internal string m_folder;
+		public static AssetBundle CreateFromFile(string path) => Directory.Exists(path) ? new AssetBundle { m_folder = path, name = Path.GetFileName(path) } : null;
+		public Object mainAsset => null;
+		public bool Contains(string name) => File(name) != null;
+		string File(string name) =>
+			Directory.GetFiles(m_folder, "*", SearchOption.AllDirectories).OrderBy(f => f)
+				.FirstOrDefault(f => Path.GetFileNameWithoutExtension(f) == Path.GetFileNameWithoutExtension(name));
 		public Object Load(string name) => Load(name, typeof(Object));
 		public Object Load(string name, Type type) {
-			string baseName = Path.GetFileName(name);
-			byte[] data = null;
-			if (m_folder != null) {
-				string f = Directory.GetFiles(m_folder).OrderBy(x => x).FirstOrDefault(x => Path.GetFileNameWithoutExtension(x) == Path.GetFileNameWithoutExtension(baseName));
-				if (f != null) data = System.IO.File.ReadAllBytes(f);
-			} else {
-				foreach (string ext in new[] { "" }.Concat(Resources.s_textExt)) {
-					HttpResponseMessage r = WWW.s_http.GetAsync(m_url + "/" + Uri.EscapeDataString(baseName) + ext).Result;
-					if (r.IsSuccessStatusCode) { data = r.Content.ReadAsByteArrayAsync().Result; break; }
-				}
-			}
-			if (data == null) return null;
-			return type.IsAssignableFrom(typeof(TextAsset)) ? new TextAsset { name = baseName, m_bytes = data } : Resources.Blank(baseName, type);
+			string f = File(name);
+			if (f == null) return null;
+			if (type.IsAssignableFrom(typeof(TextAsset))) return new TextAsset { name = name, m_bytes = System.IO.File.ReadAllBytes(f) };
+			return Resources.Blank(name, type);
 		}
+		public Object[] LoadAll() => Directory.GetFiles(m_folder, "*", SearchOption.AllDirectories).OrderBy(f => f).Select(f => Load(Path.GetFileName(f))).ToArray();
 		public void Unload(bool unloadAllLoadedObjects) { m_destroyed = true; }
 	}
 
 	// A download over real HTTP or from a file:// address; done when the bytes have arrived.
 	public class WWW : IDisposable {
-		internal static readonly HttpClient s_http = new HttpClient();
+		static readonly HttpClient s_http = new HttpClient();
 		readonly Task<byte[]> m_task;
 		readonly string m_url;
-		readonly bool m_bundle;
-		public WWW(string url) : this(url, false) { }
-		WWW(string url, bool bundle) {
+		public WWW(string url) : this(url, (byte[])null) { }
+		public WWW(string url, WWWForm form) : this(url, form?.data) { }
+		public WWW(string url, byte[] postData) {
 			m_url = url;
-			m_bundle = bundle;
-			m_task = Fetch(url, bundle);
+			m_task = Fetch(url, postData);
 		}
-		// A bundle is a folder: on the asset server it only has to answer (its files are fetched by AssetBundle.Load).
-		static async Task<byte[]> Fetch(string url, bool bundle) {
-			if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase)) {
-				string path = new Uri(url).LocalPath;
-				if (bundle && !Directory.Exists(path)) throw new DirectoryNotFoundException(path);
-				return bundle ? new byte[0] : await System.IO.File.ReadAllBytesAsync(path);
-			}
-			HttpResponseMessage r = await s_http.GetAsync(url);
-			if (bundle) return new byte[0];
+		static async Task<byte[]> Fetch(string url, byte[] postData) {
+			if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase)) return await System.IO.File.ReadAllBytesAsync(new Uri(url).LocalPath);
+			HttpResponseMessage r = postData == null ? await s_http.GetAsync(url) : await s_http.PostAsync(url, new ByteArrayContent(postData));
 			r.EnsureSuccessStatusCode();
 			return await r.Content.ReadAsByteArrayAsync();
 		}
 		public static WWW LoadFromCacheOrDownload(string url, int version) {
+			var w = new WWW(url);
 			Caching.s_cached.Add(url + "#" + version);
-			return new WWW(url, true);
+			return w;
 		}
 		public string url => m_url;
 		public bool isDone => m_task.IsCompleted;
@@ -163,12 +181,22 @@ namespace UnityEngine {
 		public string error => m_task.IsFaulted ? (m_task.Exception.InnerException ?? m_task.Exception).Message : null;
 		public byte[] bytes => m_task.IsCompletedSuccessfully ? m_task.Result : new byte[0];
 		public string text => Encoding.UTF8.GetString(bytes);
-		public Texture2D texture => new Texture2D(2, 2);
-		public AssetBundle assetBundle =>
-			!m_bundle || !m_task.IsCompletedSuccessfully ? null
-			: url.StartsWith("file://", StringComparison.OrdinalIgnoreCase) ? new AssetBundle { m_folder = new Uri(url).LocalPath, name = url }
-			: new AssetBundle { m_url = url.TrimEnd('/'), name = url };
+		public Texture2D texture { get { var t = new Texture2D(2, 2); t.LoadImage(bytes); return t; } }
+		public AudioClip audioClip => new AudioClip();
+		// A bundle fetched from a file:// folder address is that folder.
+		public AssetBundle assetBundle => url.StartsWith("file://", StringComparison.OrdinalIgnoreCase) ? AssetBundle.CreateFromFile(new Uri(url).LocalPath) : null;
+		public static string EscapeURL(string s) => Uri.EscapeDataString(s);
+		public static string UnEscapeURL(string s) => Uri.UnescapeDataString(s);
 		public void Dispose() { }
 	}
 
+	public sealed class WWWForm {
+		readonly StringBuilder m_body = new StringBuilder();
+		public void AddField(string name, string value) {
+			if (m_body.Length > 0) m_body.Append('&');
+			m_body.Append(Uri.EscapeDataString(name)).Append('=').Append(Uri.EscapeDataString(value ?? ""));
+		}
+		public void AddField(string name, int value) => AddField(name, value.ToString());
+		public byte[] data => Encoding.UTF8.GetBytes(m_body.ToString());
+	}
 }

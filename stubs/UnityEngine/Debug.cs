@@ -11,6 +11,12 @@ namespace UnityEngine {
 		public static void LogError(object message, Object context) => LogError(message);
 		public static void LogException(Exception exception) => Console.WriteLine("Exception: " + exception);
 		public static void LogException(Exception exception, Object context) => LogException(exception);
+		public static bool isDebugBuild => true;
+		public static void DrawLine(Vector3 start, Vector3 end) { }
+		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
+		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
+		public static void DrawRay(Vector3 start, Vector3 dir) { }
+		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
 		public static void Break() { }
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: the host's loop. The start (Player) fills Scenes, loads a level and calls RunFrame;
-// here live the object registry, the lifecycle messages (by reflection, private methods too), coroutines,
+// here live the object registry, the lifecycle messages (by reflection, private methods too), coroutines, Invoke,
 // SendMessage, Destroy, Instantiate as a deep copy, scene wiring of null serialized references and the OnGUI input.
 using System;
 using System.Collections;
@@ -20,10 +20,12 @@ namespace UnityEngine {
 		static readonly List<GameObject> s_roots = new List<GameObject>();
 		static readonly List<MonoBehaviour> s_behaviours = new List<MonoBehaviour>();
 		static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
+		static readonly List<(MonoBehaviour owner, string name, float at, float repeat)> s_invokes = new List<(MonoBehaviour, string, float, float)>();
 		static readonly List<(Object obj, float at)> s_destroys = new List<(Object, float)>();
 		static readonly Dictionary<(Type, string), MethodInfo> s_methods = new Dictionary<(Type, string), MethodInfo>();
 		static bool s_inFrame, s_cloning;
 		static string s_pendingLevel;
+		static AsyncOperation s_pendingOp;
 		internal static int s_frame;
 		internal static float s_time, s_unscaledTime;
 
@@ -79,8 +81,7 @@ namespace UnityEngine {
 			}
 		}
 
-		// ---- scene wiring: a null serialized reference to a Component or GameObject gets a new child holding it;
-		// a null serialized array or list becomes empty, as a scene file leaves them ----
+		// ---- scene wiring: a null serialized reference to a Component or GameObject gets a new child holding it ----
 		static readonly List<Type> s_wiring = new List<Type>();
 		const int MaxWireDepth = 4;
 		static void Wire(Component c) {
@@ -89,13 +90,8 @@ namespace UnityEngine {
 			try {
 				foreach (FieldInfo f in SerializedFields(c.GetType())) {
 					Type ft = f.FieldType;
-					if ((ft.IsArray || IsList(ft)) && f.GetValue(c) == null) {
-						f.SetValue(c, ft.IsArray ? Array.CreateInstance(ft.GetElementType(), 0) : Activator.CreateInstance(ft));
-						continue;
-					}
 					bool isGo = ft == typeof(GameObject);
-					if (!isGo && (!typeof(Component).IsAssignableFrom(ft) || ft.IsAbstract || ft.ContainsGenericParameters || ft == typeof(Component) || ft == typeof(Behaviour) || ft == typeof(MonoBehaviour)
-						|| ft.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, System.Type.EmptyTypes, null) == null)) continue;
+					if (!isGo && (!typeof(Component).IsAssignableFrom(ft) || ft.IsAbstract || ft == typeof(Component) || ft == typeof(Behaviour) || ft == typeof(MonoBehaviour))) continue;
 					if (s_wiring.Contains(ft) || Object.Alive(f.GetValue(c) as Object)) continue;
 					var child = new GameObject(f.Name);
 					child.transform.SetParent(c.transform, false);
@@ -171,7 +167,7 @@ namespace UnityEngine {
 				if (Object.Alive(b) && b.gameObject.activeInHierarchy) Call(b, name, value);
 		}
 
-		// ---- coroutines ----
+		// ---- coroutines and Invoke ----
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name) {
 			if (routine == null) return null;
 			if (!owner.gameObject.activeInHierarchy) {
@@ -212,8 +208,10 @@ namespace UnityEngine {
 			foreach (Coroutine c in s_coroutines.ToArray()) if (c.m_owner == (object)owner && which(c)) Finish(c);
 		}
 
-		static bool Ready(Coroutine c) {
+		static bool Ready(Coroutine c, bool endOfFrame) {
 			object y = c.m_wait;
+			if (y is WaitForEndOfFrame) return endOfFrame;
+			if (endOfFrame) return false;
 			if (y is Coroutine co) return co.m_done;
 			if (y is WWW www) return www.isDone;
 			if (y is AsyncOperation op) return op.isDone;
@@ -222,11 +220,25 @@ namespace UnityEngine {
 			return true;
 		}
 
-		static void RunCoroutines() {
+		static void RunCoroutines(bool endOfFrame) {
 			foreach (Coroutine c in s_coroutines.ToArray()) {
 				if (c.m_done) continue;
 				if (!Object.Alive(c.m_owner) || !c.m_owner.gameObject.activeInHierarchy) { Finish(c); continue; }
-				if (Ready(c)) Step(c);
+				if (Ready(c, endOfFrame)) Step(c);
+			}
+		}
+
+		internal static void AddInvoke(MonoBehaviour owner, string name, float delay, float repeat) => s_invokes.Add((owner, name, s_time + delay, repeat));
+		internal static void CancelInvoke(MonoBehaviour owner, string name) => s_invokes.RemoveAll(i => i.owner == (object)owner && (name == null || i.name == name));
+		internal static bool IsInvoking(MonoBehaviour owner, string name) => s_invokes.Any(i => i.owner == (object)owner && i.name == name);
+
+		static void RunInvokes() {
+			foreach (var i in s_invokes.ToArray()) {
+				if (!s_invokes.Contains(i) || i.at > s_time) continue;
+				s_invokes.Remove(i);
+				if (!Object.Alive(i.owner)) continue;
+				if (i.repeat >= 0) s_invokes.Add((i.owner, i.name, i.at + Math.Max(i.repeat, DeltaTime), i.repeat));
+				if (i.owner.gameObject.activeInHierarchy) Call(i.owner, i.name);
 			}
 		}
 
@@ -262,7 +274,7 @@ namespace UnityEngine {
 		static void DropComponent(Component c) {
 			if (c.m_destroyed) return;
 			if (c is Behaviour b && b.m_awoken) Call(b, "OnDestroy");
-			if (c is MonoBehaviour mb) { StopCoroutines(mb, x => true); s_behaviours.Remove(mb); }
+			if (c is MonoBehaviour mb) { StopCoroutines(mb, x => true); CancelInvoke(mb, null); s_behaviours.Remove(mb); }
 			c.m_destroyed = true;
 		}
 
@@ -351,16 +363,19 @@ namespace UnityEngine {
 		}
 
 		// ---- levels ----
-		// Inside a frame the level is loaded at the frame's end.
-		internal static void LoadLevel(string name) {
-			if (s_inFrame) s_pendingLevel = name; else LoadNow(name);
+		internal static AsyncOperation LoadLevel(string name) {
+			var op = new AsyncOperation();
+			if (s_inFrame) { s_pendingLevel = name; s_pendingOp = op; } else { LoadNow(name); op.isDone = true; }
+			return op;
 		}
 
 		static void LoadNow(string name) {
 			if (!Scenes.TryGetValue(name, out Action build)) { Debug.LogError("Level '" + name + "' couldn't be loaded because it has not been added to the build settings."); return; }
 			foreach (GameObject go in Roots()) if (!go.m_keep) DestroyNow(go);
 			Application.s_levelName = name;
+			Application.s_level = Scenes.Keys.ToList().IndexOf(name);
 			build();
+			SendAll("OnLevelWasLoaded", Application.s_level);
 		}
 
 		// ---- the frame ----
@@ -372,20 +387,22 @@ namespace UnityEngine {
 			try {
 				foreach (MonoBehaviour b in s_behaviours.ToArray())
 					if (Object.Alive(b) && !b.m_started && b.isActiveAndEnabled) { b.m_started = true; Call(b, "Start"); }
-				Pass("FixedUpdate");
 				Pass("Update");
-				RunCoroutines();
+				RunInvokes();
+				RunCoroutines(false);
 				Pass("LateUpdate");
 				Gui.BeginFrame();
 				Pass("OnGUI");
 				Gui.EndFrame();
+				RunCoroutines(true);
 				foreach (var d in s_destroys.ToArray())
 					if (d.at <= s_time) { s_destroys.Remove(d); DestroyNow(d.obj); }
 			} finally { s_inFrame = false; }
 			if (s_pendingLevel != null) {
-				string level = s_pendingLevel;
-				s_pendingLevel = null;
+				string level = s_pendingLevel; AsyncOperation op = s_pendingOp;
+				s_pendingLevel = null; s_pendingOp = null;
 				LoadNow(level);
+				op.isDone = true;
 			}
 		}
 
@@ -397,7 +414,7 @@ namespace UnityEngine {
 		}
 
 		// The application going to the background and back, and quitting.
-		public static void Pause(bool paused) { SendAll("OnApplicationPause", paused); SendAll("OnApplicationFocus", !paused); }
+		public static void Pause(bool paused) => SendAll("OnApplicationPause", paused);
 		public static void Quit() { QuitRequested = true; SendAll("OnApplicationQuit", null); }
 
 		// ---- OnGUI input: a click names a button's text, a typed text goes to the field with that name or after that label ----
@@ -421,7 +438,12 @@ namespace UnityEngine {
 		internal readonly float m_seconds;
 		public WaitForSeconds(float seconds) { m_seconds = seconds; }
 	}
+	public sealed class WaitForEndOfFrame : YieldInstruction { }
+	public sealed class WaitForFixedUpdate : YieldInstruction { }
 	public class AsyncOperation : YieldInstruction {
 		public bool isDone { get; internal set; }
+		public float progress => isDone ? 1f : 0f;
+		public int priority { get; set; }
+		public bool allowSceneActivation { get; set; } = true;
 	}
 }

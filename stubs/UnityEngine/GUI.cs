@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine: the immediate-mode GUI (GUI, GUILayout). Nothing is drawn: each OnGUI pass records
 // its labels, buttons and fields (Engine.GuiShown); a button returns true on the frame after Engine.Click names its text,
-// a text field returns the text given by Engine.Type for the label drawn just before it.
+// a text field returns the text given by Engine.Type for its control name or for the label drawn just before it.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -10,7 +10,7 @@ namespace UnityEngine {
 		internal static (string name, string text)? s_nextTyped, s_typed;
 		internal static List<string> s_shown = new List<string>();
 		static List<string> s_drawing = new List<string>();
-		internal static string s_lastLabel;
+		internal static string s_lastLabel, s_nextControlName;
 
 		internal static void BeginFrame() {
 			s_click = s_nextClick; s_nextClick = null;
@@ -26,7 +26,8 @@ namespace UnityEngine {
 			return text != null && text == s_click;
 		}
 		internal static string Field(string text) {
-			string name = s_lastLabel;
+			string name = s_nextControlName ?? s_lastLabel;
+			s_nextControlName = null;
 			if (s_typed.HasValue && s_typed.Value.name == name) text = s_typed.Value.text;
 			s_drawing.Add("field " + name + ": " + text);
 			return text;
@@ -62,15 +63,7 @@ namespace UnityEngine {
 		public bool stretchHeight { get; set; }
 		public bool stretchWidth { get; set; }
 		public GUIStyleState normal { get; } = new GUIStyleState();
-		// A style named by a string is the skin's style of that name ("Box", "Button", ...).
-		public static implicit operator GUIStyle(string name) {
-			switch (name.ToLowerInvariant()) {
-			case "box": return GUI.skin.box;
-			case "button": return GUI.skin.button;
-			case "textarea": return GUI.skin.textArea;
-			default: return GUI.skin.label;
-			}
-		}
+		public FontStyle fontStyle { get; set; }
 	}
 
 	public sealed class GUISkin : Object {
@@ -78,13 +71,17 @@ namespace UnityEngine {
 		public GUIStyle box { get; set; } = new GUIStyle();
 		public GUIStyle button { get; set; } = new GUIStyle();
 		public GUIStyle textArea { get; set; } = new GUIStyle();
+		public GUIStyle textField { get; set; } = new GUIStyle();
 	}
 
 	public class GUI {
 		public static GUISkin skin { get; set; } = new GUISkin();
 		public static Color color { get; set; } = Color.white;
+		public static Color backgroundColor { get; set; } = Color.white;
+		public static Color contentColor { get; set; } = Color.white;
 		public static bool enabled { get; set; } = true;
 		public static int depth { get; set; }
+		public static void SetNextControlName(string name) => Gui.s_nextControlName = name;
 		public static void Label(Rect r, string text) => Gui.Label("label", text);
 		public static void Label(Rect r, string text, GUIStyle style) => Gui.Label("label", text);
 		public static void Box(Rect r, string text) => Gui.Label("box", text);
@@ -93,6 +90,7 @@ namespace UnityEngine {
 		public static string TextArea(Rect r, string text) => Gui.Field(text);
 		public static string TextArea(Rect r, string text, GUIStyle style) => Gui.Field(text);
 		public static string TextField(Rect r, string text) => Gui.Field(text);
+		public static void DrawTexture(Rect r, Texture t) { }
 	}
 
 	public class GUILayout {
@@ -102,6 +100,9 @@ namespace UnityEngine {
 		public static GUILayoutOption MinWidth(float w) => s_option;
 		public static GUILayoutOption MinHeight(float h) => s_option;
 		public static GUILayoutOption MaxWidth(float w) => s_option;
+		public static GUILayoutOption MaxHeight(float h) => s_option;
+		public static GUILayoutOption ExpandWidth(bool e) => s_option;
+		public static GUILayoutOption ExpandHeight(bool e) => s_option;
 		public static void Label(string text, params GUILayoutOption[] options) => Gui.Label("label", text);
 		public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) => Gui.Label("label", text);
 		public static void Box(string text, params GUILayoutOption[] options) => Gui.Label("box", text);
@@ -116,6 +117,7 @@ namespace UnityEngine {
 			return selected;
 		}
 		public static void Space(float pixels) { }
+		public static void FlexibleSpace() { }
 		public static void BeginHorizontal(params GUILayoutOption[] options) { }
 		public static void BeginHorizontal(GUIStyle style, params GUILayoutOption[] options) { }
 		public static void EndHorizontal() { }

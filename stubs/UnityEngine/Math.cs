@@ -65,6 +65,10 @@ namespace UnityEngine {
 			float d = (float)Math.Sqrt(a.sqrMagnitude * b.sqrMagnitude);
 			return d < 1e-15f ? 0 : (float)Math.Acos(Mathf.Clamp(Dot(a, b) / d, -1, 1)) * Mathf.Rad2Deg;
 		}
+		public static Vector3 MoveTowards(Vector3 a, Vector3 b, float maxDelta) {
+			Vector3 d = b - a; float m = d.magnitude;
+			return m <= maxDelta || m == 0 ? b : a + d / m * maxDelta;
+		}
 		public static Vector3 Max(Vector3 a, Vector3 b) => new Vector3(Math.Max(a.x, b.x), Math.Max(a.y, b.y), Math.Max(a.z, b.z));
 		public static Vector3 Min(Vector3 a, Vector3 b) => new Vector3(Math.Min(a.x, b.x), Math.Min(a.y, b.y), Math.Min(a.z, b.z));
 		public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
@@ -182,12 +186,30 @@ namespace UnityEngine {
 			float s2 = (float)Math.Sqrt(1 + m22 - m00 - m11) * 2;
 			return new Quaternion((m02 + m20) / s2, (m12 + m21) / s2, 0.25f * s2, (m10 - m01) / s2);
 		}
+		public static Quaternion FromToRotation(Vector3 from, Vector3 to) {
+			Vector3 axis = Vector3.Cross(from, to);
+			if (axis.sqrMagnitude < 1e-12f) axis = Math.Abs(from.x) < 0.9f ? Vector3.Cross(from, Vector3.right) : Vector3.Cross(from, Vector3.up);
+			return AngleAxis(Vector3.Angle(from, to), axis);
+		}
+		public static Quaternion Slerp(Quaternion a, Quaternion b, float t) => SlerpUnclamped(a, b, Mathf.Clamp01(t));
+		public static Quaternion SlerpUnclamped(Quaternion a, Quaternion b, float t) {
+			float d = Dot(a, b);
+			if (d < 0) { b = new Quaternion(-b.x, -b.y, -b.z, -b.w); d = -d; }
+			if (d > 0.9995f) return Lerp(a, b, t);
+			float th = (float)Math.Acos(d), s = (float)Math.Sin(th);
+			float wa = (float)Math.Sin((1 - t) * th) / s, wb = (float)Math.Sin(t * th) / s;
+			return new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
+		}
 		public static Quaternion Lerp(Quaternion a, Quaternion b, float t) {
 			t = Mathf.Clamp01(t);
 			if (Dot(a, b) < 0) b = new Quaternion(-b.x, -b.y, -b.z, -b.w);
 			Quaternion q = new Quaternion(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t);
 			float n = (float)Math.Sqrt(Dot(q, q));
 			return n == 0 ? identity : new Quaternion(q.x / n, q.y / n, q.z / n, q.w / n);
+		}
+		public static Quaternion RotateTowards(Quaternion from, Quaternion to, float maxDegrees) {
+			float a = Angle(from, to);
+			return a == 0 ? to : SlerpUnclamped(from, to, Math.Min(1f, maxDegrees / a));
 		}
 	}
 
@@ -202,6 +224,7 @@ namespace UnityEngine {
 		public static Color blue => new Color(0, 0, 1, 1);
 		public static Color yellow => new Color(1, 0.92156863f, 0.015686275f, 1);
 		public static Color cyan => new Color(0, 1, 1, 1);
+		public static Color magenta => new Color(1, 0, 1, 1);
 		public static Color gray => new Color(0.5f, 0.5f, 0.5f, 1);
 		public static Color grey => gray;
 		public static Color clear => new Color(0, 0, 0, 0);
@@ -225,21 +248,35 @@ namespace UnityEngine {
 		public override string ToString() => string.Format("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
 	}
 
+	public struct Color32 {
+		public byte r, g, b, a;
+		public Color32(byte r, byte g, byte b, byte a) { this.r = r; this.g = g; this.b = b; this.a = a; }
+		static byte B(float f) => (byte)Math.Round(Mathf.Clamp01(f) * 255f);
+		public static implicit operator Color32(Color c) => new Color32(B(c.r), B(c.g), B(c.b), B(c.a));
+		public static implicit operator Color(Color32 c) => new Color(c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
+		public override string ToString() => string.Format("RGBA({0}, {1}, {2}, {3})", r, g, b, a);
+	}
 
 	public struct Mathf {
 		public const float PI = (float)Math.PI;
 		public const float Infinity = float.PositiveInfinity;
+		public const float NegativeInfinity = float.NegativeInfinity;
 		public const float Deg2Rad = PI / 180f;
 		public const float Rad2Deg = 180f / PI;
 		public static readonly float Epsilon = float.Epsilon;
 		public static float Sin(float f) => (float)Math.Sin(f);
 		public static float Cos(float f) => (float)Math.Cos(f);
 		public static float Tan(float f) => (float)Math.Tan(f);
+		public static float Asin(float f) => (float)Math.Asin(f);
+		public static float Acos(float f) => (float)Math.Acos(f);
+		public static float Atan(float f) => (float)Math.Atan(f);
 		public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
+		public static float Sqrt(float f) => (float)Math.Sqrt(f);
 		public static float Pow(float f, float p) => (float)Math.Pow(f, p);
 		public static float Exp(float p) => (float)Math.Exp(p);
 		public static float Log(float f) => (float)Math.Log(f);
 		public static float Log(float f, float p) => (float)Math.Log(f, p);
+		public static float Log10(float f) => (float)Math.Log10(f);
 		public static float Abs(float f) => Math.Abs(f);
 		public static int Abs(int v) => Math.Abs(v);
 		public static float Min(float a, float b) => a < b ? a : b;
@@ -250,14 +287,28 @@ namespace UnityEngine {
 		public static int Max(int a, int b) => a > b ? a : b;
 		public static float Max(params float[] v) { float m = v.Length > 0 ? v[0] : 0; foreach (float f in v) if (f > m) m = f; return m; }
 		public static int Max(params int[] v) { int m = v.Length > 0 ? v[0] : 0; foreach (int f in v) if (f > m) m = f; return m; }
+		public static float Sign(float f) => f >= 0 ? 1f : -1f;
 		public static float Clamp(float v, float min, float max) => v < min ? min : v > max ? max : v;
 		public static int Clamp(int v, int min, int max) => v < min ? min : v > max ? max : v;
 		public static float Clamp01(float v) => v < 0 ? 0 : v > 1 ? 1 : v;
 		public static float Floor(float f) => (float)Math.Floor(f);
+		public static float Ceil(float f) => (float)Math.Ceiling(f);
+		public static float Round(float f) => (float)Math.Round(f);
+		public static int FloorToInt(float f) => (int)Math.Floor(f);
 		public static int CeilToInt(float f) => (int)Math.Ceiling(f);
 		public static int RoundToInt(float f) => (int)Math.Round(f);
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 		public static float LerpUnclamped(float a, float b, float t) => a + (b - a) * t;
+		public static float InverseLerp(float a, float b, float v) => a != b ? Clamp01((v - a) / (b - a)) : 0f;
+		public static float MoveTowards(float c, float target, float maxDelta) => Math.Abs(target - c) <= maxDelta ? target : c + Sign(target - c) * maxDelta;
+		public static float Repeat(float t, float length) => Clamp(t - Floor(t / length) * length, 0, length);
+		public static float PingPong(float t, float length) { t = Repeat(t, length * 2); return length - Math.Abs(t - length); }
+		public static float DeltaAngle(float c, float target) { float d = Repeat(target - c, 360f); return d > 180f ? d - 360f : d; }
+		public static float LerpAngle(float a, float b, float t) => a + DeltaAngle(a, b) * Clamp01(t);
+		public static float SmoothStep(float from, float to, float t) { t = Clamp01(t); t = -2f * t * t * t + 3f * t * t; return to * t + from * (1f - t); }
+		public static bool Approximately(float a, float b) => Math.Abs(b - a) < Math.Max(1e-6f * Math.Max(Math.Abs(a), Math.Abs(b)), float.Epsilon * 8);
+		public static bool IsPowerOfTwo(int v) => v > 0 && (v & (v - 1)) == 0;
+		public static int NextPowerOfTwo(int v) { int p = 1; while (p < v) p <<= 1; return p; }
 	}
 
 	public struct Rect {
@@ -266,6 +317,10 @@ namespace UnityEngine {
 		public Vector2 position { get => new Vector2(x, y); set { x = value.x; y = value.y; } }
 		public Vector2 size { get => new Vector2(width, height); set { width = value.x; height = value.y; } }
 		public Vector2 center { get => new Vector2(x + width / 2, y + height / 2); set { x = value.x - width / 2; y = value.y - height / 2; } }
+		public float xMin { get => x; set { width += x - value; x = value; } }
+		public float yMin { get => y; set { height += y - value; y = value; } }
+		public float xMax { get => x + width; set => width = value - x; }
+		public float yMax { get => y + height; set => height = value - y; }
 		public bool Contains(Vector2 p) => p.x >= x && p.x < x + width && p.y >= y && p.y < y + height;
 		public bool Contains(Vector3 p) => Contains((Vector2)p);
 		public static bool operator ==(Rect a, Rect b) => a.x == b.x && a.y == b.y && a.width == b.width && a.height == b.height;
@@ -296,7 +351,12 @@ namespace UnityEngine {
 			for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) { float s = 0; for (int k = 0; k < 4; k++) s += a[i, k] * b[k, j]; r[i, j] = s; }
 			return r;
 		}
+		public Vector3 MultiplyPoint(Vector3 p) {
+			float w = m30 * p.x + m31 * p.y + m32 * p.z + m33;
+			return new Vector3(m00 * p.x + m01 * p.y + m02 * p.z + m03, m10 * p.x + m11 * p.y + m12 * p.z + m13, m20 * p.x + m21 * p.y + m22 * p.z + m23) / (w == 0 ? 1 : w);
+		}
 		public Vector3 MultiplyPoint3x4(Vector3 p) => new Vector3(m00 * p.x + m01 * p.y + m02 * p.z + m03, m10 * p.x + m11 * p.y + m12 * p.z + m13, m20 * p.x + m21 * p.y + m22 * p.z + m23);
+		public Vector3 MultiplyVector(Vector3 p) => new Vector3(m00 * p.x + m01 * p.y + m02 * p.z, m10 * p.x + m11 * p.y + m12 * p.z, m20 * p.x + m21 * p.y + m22 * p.z);
 		public Matrix4x4 inverse {
 			get {
 				// Gauss-Jordan elimination.
@@ -328,24 +388,31 @@ namespace UnityEngine {
 		public static Vector2 insideUnitCircle {
 			get { double a = s_rng.NextDouble() * 2 * Math.PI, r = Math.Sqrt(s_rng.NextDouble()); return new Vector2((float)(Math.Cos(a) * r), (float)(Math.Sin(a) * r)); }
 		}
+		public static Vector3 onUnitSphere {
+			get { double z = s_rng.NextDouble() * 2 - 1, a = s_rng.NextDouble() * 2 * Math.PI, r = Math.Sqrt(1 - z * z); return new Vector3((float)(r * Math.Cos(a)), (float)(r * Math.Sin(a)), (float)z); }
+		}
+		public static Vector3 insideUnitSphere => onUnitSphere * (float)Math.Pow(s_rng.NextDouble(), 1.0 / 3);
 	}
 
 	public struct Ray {
 		public Vector3 origin, direction;
 		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
+		public Vector3 GetPoint(float d) => origin + direction * d;
 	}
 
 	public struct LayerMask {
 		public int value;
 		public static implicit operator int(LayerMask m) => m.value;
 		public static implicit operator LayerMask(int v) => new LayerMask { value = v };
-		// Layer 0 is "Default"; any other name gets the next free layer from 8 on.
-		static readonly System.Collections.Generic.List<string> s_names = new System.Collections.Generic.List<string> { "Default" };
-		public static int NameToLayer(string name) {
-			if (!s_names.Contains(name)) s_names.Add(name);
-			int i = s_names.IndexOf(name);
-			return i == 0 ? 0 : i + 7;
-		}
+		public static int NameToLayer(string name) => name == "Default" ? 0 : -1;
+		public static string LayerToName(int layer) => layer == 0 ? "Default" : "";
 	}
 
+	public struct Bounds {
+		public Vector3 center, extents;
+		public Bounds(Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
+		public Vector3 size { get => extents * 2; set => extents = value * 0.5f; }
+		public Vector3 min => center - extents;
+		public Vector3 max => center + extents;
+	}
 }

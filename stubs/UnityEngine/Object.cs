@@ -14,6 +14,8 @@ namespace UnityEngine {
 		internal bool m_destroyed;
 
 		public virtual string name { get => m_name ?? ""; set => m_name = value; }
+		public HideFlags hideFlags { get; set; }
+		public int GetInstanceID() => m_id;
 		internal Object ShallowCopy() { var o = (Object)MemberwiseClone(); o.m_id = ++s_nextId; return o; }
 
 		internal static bool Alive(Object o) => !(o is null) && !o.m_destroyed;
@@ -34,9 +36,7 @@ namespace UnityEngine {
 		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) => Engine.DestroyNow(obj);
 		public static void DontDestroyOnLoad(Object target) {
 			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
-			if (go == null) return;
-			if (go.transform.parent == null) go.m_keep = true;
-			else Debug.LogWarning("DontDestroyOnLoad only works for root GameObjects or components on root GameObjects.");
+			if (go != null) go.transform.root.gameObject.m_keep = true;
 		}
 
 		public static Object Instantiate(Object original) => Engine.Clone(original, null, null);
@@ -56,6 +56,7 @@ namespace UnityEngine {
 		public Transform transform => m_gameObject?.transform;
 		public override string name { get => m_gameObject?.name ?? ""; set { if (m_gameObject != null) m_gameObject.name = value; } }
 		public string tag { get => m_gameObject.tag; set => m_gameObject.tag = value; }
+		public bool CompareTag(string t) => m_gameObject.tag == t;
 
 		public T GetComponent<T>() => m_gameObject.GetComponent<T>();
 		public Component GetComponent(Type type) => m_gameObject.GetComponent(type);
@@ -68,6 +69,8 @@ namespace UnityEngine {
 		public T[] GetComponentsInChildren<T>() => m_gameObject.GetComponentsInChildren<T>();
 		public T[] GetComponentsInChildren<T>(bool includeInactive) => m_gameObject.GetComponentsInChildren<T>(includeInactive);
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) => m_gameObject.GetComponentsInChildren(type, includeInactive);
+		public T GetComponentInParent<T>() => m_gameObject.GetComponentInParent<T>();
+		public T[] GetComponentsInParent<T>(bool includeInactive = false) => m_gameObject.GetComponentsInParent<T>(includeInactive);
 
 		public void SendMessage(string methodName) => m_gameObject.SendMessage(methodName);
 		public void SendMessage(string methodName, object value) => m_gameObject.SendMessage(methodName, value);
@@ -77,6 +80,7 @@ namespace UnityEngine {
 		public void BroadcastMessage(string methodName, object parameter) => m_gameObject.BroadcastMessage(methodName, parameter);
 		public void BroadcastMessage(string methodName, SendMessageOptions options) => m_gameObject.BroadcastMessage(methodName, options);
 		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) => m_gameObject.BroadcastMessage(methodName, parameter, options);
+		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => m_gameObject.SendMessageUpwards(methodName, value, options);
 
 		// Unity 4 shortcuts to sibling components.
 		public Camera camera => GetComponent<Camera>();
@@ -103,6 +107,7 @@ namespace UnityEngine {
 
 	public class MonoBehaviour : Behaviour {
 		internal bool m_started;
+		public bool useGUILayout { get; set; } = true;
 
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine, null);
 		public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
@@ -112,11 +117,17 @@ namespace UnityEngine {
 			object r = m.GetParameters().Length == 0 ? m.Invoke(this, null) : m.Invoke(this, new[] { value });
 			return r is IEnumerator e ? Engine.StartCoroutine(this, e, methodName) : null;
 		}
+		public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
 		public void StopCoroutine(string methodName) => Engine.StopCoroutines(this, c => c.m_name == methodName);
 		public void StopCoroutine(IEnumerator routine) => Engine.StopCoroutines(this, c => c.m_root == routine);
 		public void StopCoroutine(Coroutine routine) => Engine.StopCoroutines(this, c => c == routine);
 		public void StopAllCoroutines() => Engine.StopCoroutines(this, c => true);
 
+		public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time, -1);
+		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddInvoke(this, methodName, time, repeatRate);
+		public void CancelInvoke() => Engine.CancelInvoke(this, null);
+		public void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
+		public bool IsInvoking(string methodName) => Engine.IsInvoking(this, methodName);
 		public static void print(object message) => Debug.Log(message);
 	}
 
@@ -158,6 +169,8 @@ namespace UnityEngine {
 		public GameObject gameObject => this;
 		public int layer { get; set; }
 		public string tag { get; set; } = "Untagged";
+		public bool isStatic { get; set; }
+		public bool CompareTag(string t) => tag == t;
 		public bool activeSelf => m_activeSelf;
 		public bool activeInHierarchy => !m_destroyed && ComputeActive();
 		internal bool ComputeActive() {
@@ -165,9 +178,14 @@ namespace UnityEngine {
 			Transform p = m_transform.parent;
 			return p == null || p.gameObject.ComputeActive();
 		}
+		public bool active { get => activeInHierarchy; set => SetActive(value); }
 		public void SetActive(bool value) {
 			if (m_activeSelf == value || m_destroyed) return;
 			m_activeSelf = value;
+			Engine.RefreshActive(this);
+		}
+		public void SetActiveRecursively(bool value) {
+			foreach (Transform t in m_transform.Walk()) t.gameObject.m_activeSelf = value;
 			Engine.RefreshActive(this);
 		}
 
@@ -204,6 +222,17 @@ namespace UnityEngine {
 		public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
 		public T[] GetComponentsInChildren<T>(bool includeInactive) => InChildren(typeof(T), includeInactive).Cast<T>().ToArray();
 		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false) => InChildren(type, includeInactive).ToArray();
+		public T GetComponentInParent<T>() {
+			for (Transform t = m_transform; t != null; t = t.parent)
+				if (t.gameObject.activeInHierarchy) { Component c = t.gameObject.Find(typeof(T), false); if (c != null) return (T)(object)c; }
+			return default(T);
+		}
+		public T[] GetComponentsInParent<T>(bool includeInactive = false) {
+			var list = new List<T>();
+			for (Transform t = m_transform; t != null; t = t.parent)
+				if (includeInactive || t.gameObject.activeInHierarchy) list.AddRange(t.gameObject.GetComponents<T>());
+			return list.ToArray();
+		}
 
 		public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
 		public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
@@ -214,6 +243,11 @@ namespace UnityEngine {
 		public void BroadcastMessage(string methodName, SendMessageOptions options) => BroadcastMessage(methodName, null, options);
 		public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) =>
 			Engine.Send(m_transform.Walk().Select(t => t.gameObject).ToList(), methodName, parameter, options);
+		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) {
+			var list = new List<GameObject>();
+			for (Transform t = m_transform; t != null; t = t.parent) list.Add(t.gameObject);
+			Engine.Send(list, methodName, value, options);
+		}
 
 		public static GameObject Find(string name) {
 			if (name.Contains("/")) {
@@ -227,6 +261,9 @@ namespace UnityEngine {
 			}
 			return Engine.AllObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
 		}
+		public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
+		public static GameObject FindGameObjectWithTag(string tag) => Engine.AllObjects().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);
+		public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.AllObjects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
 		public static GameObject CreatePrimitive(PrimitiveType type) {
 			var go = new GameObject(type.ToString());
 			go.AddComponent<MeshFilter>();

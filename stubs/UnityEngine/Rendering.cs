@@ -1,133 +1,226 @@
 // Stand-in for the Unity engine: cameras, renderers, lights, particles, animation, colliders and physics.
 // They keep their settings; nothing is drawn, played or simulated (no ray hits anything).
+using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine {
 	public class Camera : Behaviour {
 		public static Camera main => Object.FindObjectOfType<Camera>();
+		public static Camera current => main;
+		public static Camera[] allCameras => Object.FindObjectsOfType<Camera>();
 		public float fieldOfView { get; set; } = 60f;
+		public float orthographicSize { get; set; } = 5f;
+		public bool orthographic { get; set; }
 		public float nearClipPlane { get; set; } = 0.3f;
 		public float farClipPlane { get; set; } = 1000f;
-		public int pixelWidth => Screen.width;
-		public int pixelHeight => Screen.height;
-		float Aspect => (float)Screen.width / Screen.height;
+		public float depth { get; set; }
+		public int cullingMask { get; set; } = -1;
+		public Color backgroundColor { get; set; }
+		public CameraClearFlags clearFlags { get; set; }
+		public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
+		public RenderTexture targetTexture { get; set; }
+		public float aspect => (float)Screen.width / Screen.height;
+		public Rect pixelRect => new Rect(0, 0, Screen.width, Screen.height);
+		public void Render() { }
 
-		// Screen: pixels, origin bottom left; z is the distance in front of the camera, projected through fieldOfView.
-		public Vector3 WorldToScreenPoint(Vector3 p) {
+		// Screen: pixels, origin bottom left. Viewport: 0..1. A perspective camera projects through fieldOfView.
+		public Vector3 WorldToViewportPoint(Vector3 p) {
 			Vector3 l = Quaternion.Inverse(transform.rotation) * (p - transform.position);
+			if (orthographic) return new Vector3(l.x / (2 * orthographicSize * aspect) + 0.5f, l.y / (2 * orthographicSize) + 0.5f, l.z);
 			float h = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * (l.z == 0 ? 1e-6f : l.z);
-			return new Vector3((l.x / (2 * h * Aspect) + 0.5f) * Screen.width, (l.y / (2 * h) + 0.5f) * Screen.height, l.z);
+			return new Vector3(l.x / (2 * h * aspect) + 0.5f, l.y / (2 * h) + 0.5f, l.z);
 		}
-		public Vector3 ScreenToWorldPoint(Vector3 p) {
-			float h = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * p.z;
-			Vector3 l = new Vector3((p.x / Screen.width - 0.5f) * 2 * h * Aspect, (p.y / Screen.height - 0.5f) * 2 * h, p.z);
+		public Vector3 ViewportToWorldPoint(Vector3 v) {
+			float h = orthographic ? orthographicSize : Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad) * v.z;
+			Vector3 l = new Vector3((v.x - 0.5f) * 2 * h * aspect, (v.y - 0.5f) * 2 * h, v.z);
 			return transform.position + transform.rotation * l;
 		}
+		public Vector3 WorldToScreenPoint(Vector3 p) => ViewportToScreenPoint(WorldToViewportPoint(p));
+		public Vector3 ScreenToWorldPoint(Vector3 p) => ViewportToWorldPoint(ScreenToViewportPoint(p));
+		public Vector3 ViewportToScreenPoint(Vector3 v) => new Vector3(v.x * Screen.width, v.y * Screen.height, v.z);
+		public Vector3 ScreenToViewportPoint(Vector3 p) => new Vector3(p.x / Screen.width, p.y / Screen.height, p.z);
 		public Ray ScreenPointToRay(Vector3 p) {
 			Vector3 a = ScreenToWorldPoint(new Vector3(p.x, p.y, nearClipPlane)), b = ScreenToWorldPoint(new Vector3(p.x, p.y, farClipPlane));
 			return new Ray(a, b - a);
 		}
-		public Ray ViewportPointToRay(Vector3 v) => ScreenPointToRay(new Vector3(v.x * Screen.width, v.y * Screen.height, v.z));
+		public Ray ViewportPointToRay(Vector3 v) => ScreenPointToRay(ViewportToScreenPoint(v));
 	}
 
 	public class Renderer : Component {
-		Material m_material;
 		public bool enabled { get; set; } = true;
 		public Material material { get => m_material ?? (m_material = new Material((Shader)null)); set => m_material = value; }
+		Material m_material;
 		public Material sharedMaterial { get => material; set => material = value; }
 		public Material[] materials { get => new[] { material }; set => material = value != null && value.Length > 0 ? value[0] : null; }
 		public Material[] sharedMaterials { get => materials; set => materials = value; }
+		public bool isVisible => enabled && gameObject.activeInHierarchy;
+		public int sortingOrder { get; set; }
+		public bool castShadows { get; set; }
+		public bool receiveShadows { get; set; }
 	}
 	public class MeshRenderer : Renderer { }
+	public class SkinnedMeshRenderer : Renderer { }
 	public class MeshFilter : Component {
-		Mesh m_mesh;
 		public Mesh mesh { get => m_mesh ?? (m_mesh = new Mesh()); set => m_mesh = value; }
-		public Mesh sharedMesh { get => m_mesh; set => m_mesh = value; }
+		Mesh m_mesh;
+		public Mesh sharedMesh { get => mesh; set => mesh = value; }
 	}
 
 	public class Light : Behaviour {
 		public Color color { get; set; } = Color.white;
+		public float intensity { get; set; } = 1f;
+		public float range { get; set; } = 10f;
+		public float spotAngle { get; set; } = 30f;
+		public LightType type { get; set; } = LightType.Point;
 	}
 
 	public class ParticleSystem : Component {
 		bool m_playing;
 		public bool isPlaying => m_playing;
-		public float startRotation { get; set; }
+		public bool isStopped => !m_playing;
+		public bool loop { get; set; }
+		public bool playOnAwake { get; set; } = true;
+		public float duration { get; set; } = 1f;
+		public float startDelay { get; set; }
+		public float startSpeed { get; set; }
+		public float startSize { get; set; } = 1f;
+		public float startLifetime { get; set; } = 1f;
+		public Color startColor { get; set; } = Color.white;
+		public float playbackSpeed { get; set; } = 1f;
 		public bool enableEmission { get; set; } = true;
+		public float emissionRate { get; set; }
+		public int particleCount => 0;
 		public void Play() => m_playing = true;
+		public void Play(bool withChildren) => m_playing = true;
 		public void Stop() => m_playing = false;
+		public void Stop(bool withChildren) => m_playing = false;
+		public void Pause() => m_playing = false;
+		public void Clear() { }
+		public void Clear(bool withChildren) { }
+		public void Emit(int count) { }
+		public bool IsAlive() => m_playing;
+		public bool IsAlive(bool withChildren) => m_playing;
 		public void Simulate(float t) { }
 	}
 
 	public class AnimationState {
 		public string name { get; set; }
 		public AnimationClip clip { get; set; }
-		public float speed { get; set; } = 1f;
 		public float time { get; set; }
+		public float normalizedTime { get; set; }
+		public float speed { get; set; } = 1f;
+		public float weight { get; set; }
+		public bool enabled { get; set; }
+		public WrapMode wrapMode { get; set; }
 		public float length => clip != null ? clip.length : 0f;
+		public int layer { get; set; }
 	}
 
-	// Animation: holds its clips by name; nothing moves, so a clip played is over at once.
-	public class Animation : Behaviour {
+	// Animation: holds its clips by name; playing reaches the end at once (nothing moves).
+	public class Animation : Behaviour, IEnumerable {
 		readonly List<AnimationState> m_states = new List<AnimationState>();
+		string m_playing;
 		public AnimationClip clip { get; set; }
+		public bool playAutomatically { get; set; } = true;
+		public WrapMode wrapMode { get; set; }
 		public bool isPlaying => false;
 		public bool IsPlaying(string name) => false;
-		public AnimationState this[string name] => m_states.Find(x => x.name == name);
-		public AnimationClip GetClip(string name) => this[name]?.clip;
-		public void AddClip(AnimationClip c, string name) {
-			if (this[name] == null) m_states.Add(new AnimationState { name = name });
-			this[name].clip = c;
-		}
-		public bool Play() => true;
-		public bool Play(string name) => this[name] != null;
-		public void CrossFade(string name, float fadeLength) { }
-		public AnimationState PlayQueued(string name) => this[name];
-		public void Stop() { }
+		public AnimationState this[string name] { get { AnimationState s = m_states.Find(x => x.name == name); if (s == null) { s = new AnimationState { name = name }; m_states.Add(s); } return s; } }
+		public int GetClipCount() => m_states.Count;
+		public AnimationClip GetClip(string name) => m_states.Find(x => x.name == name)?.clip;
+		public void AddClip(AnimationClip c, string name) => this[name].clip = c;
+		public void RemoveClip(string name) => m_states.RemoveAll(x => x.name == name);
+		public bool Play() { m_playing = clip?.name; return true; }
+		public bool Play(string name) { m_playing = name; return true; }
+		public bool Play(PlayMode mode) => Play();
+		public bool Play(string name, PlayMode mode) => Play(name);
+		public void CrossFade(string name) => Play(name);
+		public void CrossFade(string name, float fadeLength) => Play(name);
+		public void CrossFade(string name, float fadeLength, PlayMode mode) => Play(name);
+		public AnimationState PlayQueued(string name) { Play(name); return this[name]; }
+		public AnimationState PlayQueued(string name, QueueMode q) => PlayQueued(name);
+		public void Blend(string name) { }
+		public void Blend(string name, float targetWeight) { }
+		public void Blend(string name, float targetWeight, float fadeLength) { }
+		public void Stop() => m_playing = null;
+		public void Stop(string name) => m_playing = null;
 		public void Rewind() { }
+		public void Rewind(string name) { }
+		public void Sample() { }
+		public IEnumerator GetEnumerator() => m_states.ToArray().GetEnumerator();
 	}
 
-	// A curve through its keys, straight between them and flat outside them.
+	public struct Keyframe {
+		public float time, value, inTangent, outTangent;
+		public Keyframe(float time, float value) { this.time = time; this.value = value; inTangent = outTangent = 0; }
+		public Keyframe(float time, float value, float inTangent, float outTangent) { this.time = time; this.value = value; this.inTangent = inTangent; this.outTangent = outTangent; }
+	}
+	// A curve through its keys (Hermite between keys, flat outside them).
 	public class AnimationCurve {
-		readonly float[] m_t, m_v;
-		AnimationCurve(float[] t, float[] v) { m_t = t; m_v = v; }
-		public static AnimationCurve Linear(float t0, float v0, float t1, float v1) => new AnimationCurve(new[] { t0, t1 }, new[] { v0, v1 });
+		public Keyframe[] keys { get; set; }
+		public AnimationCurve(params Keyframe[] keys) { this.keys = keys ?? new Keyframe[0]; }
+		public int length => keys.Length;
 		public float Evaluate(float t) {
-			if (t <= m_t[0]) return m_v[0];
-			for (int i = 1; i < m_t.Length; i++)
-				if (t <= m_t[i]) return m_t[i] == m_t[i - 1] ? m_v[i] : Mathf.LerpUnclamped(m_v[i - 1], m_v[i], (t - m_t[i - 1]) / (m_t[i] - m_t[i - 1]));
-			return m_v[m_v.Length - 1];
+			if (keys.Length == 0) return 0;
+			if (t <= keys[0].time) return keys[0].value;
+			for (int i = 1; i < keys.Length; i++) {
+				Keyframe a = keys[i - 1], b = keys[i];
+				if (t > b.time) continue;
+				float dt = b.time - a.time;
+				if (dt <= 0) return b.value;
+				float s = (t - a.time) / dt, s2 = s * s, s3 = s2 * s;
+				return (2 * s3 - 3 * s2 + 1) * a.value + (s3 - 2 * s2 + s) * dt * a.outTangent + (-2 * s3 + 3 * s2) * b.value + (s3 - s2) * dt * b.inTangent;
+			}
+			return keys[keys.Length - 1].value;
 		}
+		public static AnimationCurve Linear(float t0, float v0, float t1, float v1) {
+			float tan = t1 == t0 ? 0 : (v1 - v0) / (t1 - t0);
+			return new AnimationCurve(new Keyframe(t0, v0, 0, tan), new Keyframe(t1, v1, tan, 0));
+		}
+		public static AnimationCurve EaseInOut(float t0, float v0, float t1, float v1) => new AnimationCurve(new Keyframe(t0, v0), new Keyframe(t1, v1));
 	}
 
 	public class Collider : Component {
 		public bool enabled { get; set; } = true;
+		public bool isTrigger { get; set; }
+		public Bounds bounds => new Bounds(transform.position, Vector3.zero);
 	}
 	public class BoxCollider : Collider {
 		public Vector3 center { get; set; }
 		public Vector3 size { get; set; } = Vector3.one;
 	}
 	public class SphereCollider : Collider {
+		public Vector3 center { get; set; }
 		public float radius { get; set; } = 0.5f;
 	}
 
 	public struct RaycastHit {
+		public Vector3 point { get; set; }
+		public Vector3 normal { get; set; }
+		public float distance { get; set; }
 		public Collider collider { get; set; }
+		public Transform transform => collider?.transform;
 	}
 
-	// No collider is ever hit.
 	public sealed class Physics {
+		public static bool Raycast(Ray ray, out RaycastHit hit) { hit = default(RaycastHit); return false; }
 		public static bool Raycast(Ray ray, out RaycastHit hit, float distance) { hit = default(RaycastHit); return false; }
 		public static bool Raycast(Ray ray, out RaycastHit hit, float distance, int layerMask) { hit = default(RaycastHit); return false; }
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance) { hit = default(RaycastHit); return false; }
+		public static RaycastHit[] RaycastAll(Ray ray, float distance = Mathf.Infinity, int layerMask = -1) => new RaycastHit[0];
 	}
 
 	public sealed class Graphics {
 		public static void Blit(Texture source, RenderTexture dest) { }
+		public static void Blit(Texture source, RenderTexture dest, Material mat) { }
 	}
 
 	public sealed class Gizmos {
 		public static Color color { get; set; }
+		public static void DrawLine(Vector3 from, Vector3 to) { }
 		public static void DrawWireCube(Vector3 center, Vector3 size) { }
+		public static void DrawCube(Vector3 center, Vector3 size) { }
 		public static void DrawWireSphere(Vector3 center, float radius) { }
+		public static void DrawSphere(Vector3 center, float radius) { }
 	}
 }

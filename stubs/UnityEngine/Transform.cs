@@ -49,13 +49,23 @@ namespace UnityEngine {
 		public Matrix4x4 localToWorldMatrix => m_parent == null ? LocalMatrix : m_parent.localToWorldMatrix * LocalMatrix;
 		public Matrix4x4 worldToLocalMatrix => localToWorldMatrix.inverse;
 		Matrix4x4 LocalMatrix => Matrix4x4.TRS(m_localPosition, m_localRotation, m_localScale);
+		public bool hasChanged { get; set; }
 
 		public Vector3 TransformPoint(Vector3 p) => localToWorldMatrix.MultiplyPoint3x4(p);
+		public Vector3 TransformPoint(float x, float y, float z) => TransformPoint(new Vector3(x, y, z));
 		public Vector3 InverseTransformPoint(Vector3 p) => worldToLocalMatrix.MultiplyPoint3x4(p);
+		public Vector3 TransformDirection(Vector3 d) => rotation * d;
+		public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 
 		public Transform root { get { Transform t = this; while (t.m_parent != null) t = t.m_parent; return t; } }
 		public int childCount => m_children.Count;
 		public Transform GetChild(int index) => m_children[index];
+		public int GetSiblingIndex() => m_parent == null ? 0 : m_parent.m_children.IndexOf(this);
+		public void SetSiblingIndex(int i) { if (m_parent == null) return; var l = m_parent.m_children; l.Remove(this); l.Insert(Mathf.Clamp(i, 0, l.Count), this); }
+		public void SetAsFirstSibling() => SetSiblingIndex(0);
+		public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
+		public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.m_parent) if (t == p) return true; return false; }
+		public void DetachChildren() { foreach (Transform c in m_children.ToArray()) c.parent = null; }
 		public Transform Find(string path) {
 			Transform t = this;
 			foreach (string part in path.Split('/')) {
@@ -66,11 +76,32 @@ namespace UnityEngine {
 			}
 			return t;
 		}
+		public Transform FindChild(string path) => Find(path);
 		public IEnumerator GetEnumerator() => m_children.ToArray().GetEnumerator();
 		// This transform and every one below it, depth first.
 		internal IEnumerable<Transform> Walk() {
 			yield return this;
 			foreach (Transform c in m_children.ToArray()) foreach (Transform t in c.Walk()) yield return t;
 		}
+
+		public void Translate(Vector3 v) => Translate(v, Space.Self);
+		public void Translate(Vector3 v, Space space) => position += space == Space.Self ? TransformDirection(v) : v;
+		public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
+		public void Rotate(Vector3 euler) => Rotate(euler, Space.Self);
+		public void Rotate(Vector3 euler, Space space) {
+			Quaternion q = Quaternion.Euler(euler);
+			if (space == Space.Self) m_localRotation = m_localRotation * q;
+			else rotation = q * rotation;
+		}
+		public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
+		public void Rotate(Vector3 axis, float angle) => m_localRotation = m_localRotation * Quaternion.AngleAxis(angle, axis);
+		public void RotateAround(Vector3 point, Vector3 axis, float angle) {
+			Quaternion q = Quaternion.AngleAxis(angle, axis);
+			position = point + q * (position - point);
+			rotation = q * rotation;
+		}
+		public void LookAt(Transform target) => LookAt(target.position, Vector3.up);
+		public void LookAt(Vector3 target) => LookAt(target, Vector3.up);
+		public void LookAt(Vector3 target, Vector3 up) { Vector3 d = target - position; if (d.sqrMagnitude > 0) rotation = Quaternion.LookRotation(d, up); }
 	}
 }
