@@ -1,0 +1,58 @@
+using UnityEngine;
+
+/// <summary>
+/// 状態異常を持つ床オブジェクト (ヒーロー, 敵) の基底.
+/// A status that an attack brings (SetDamageBuffDebuff) waits in m_damageBuffDebuff until the
+/// subclass's ApplyDamage adds it together with the damage.
+/// </summary>
+public class AcDgFloorBuffDebuff : AcDgFloorObject
+{
+	protected AcDgBuffDebuff		m_buffDebuff		= new AcDgBuffDebuff();
+	protected EDgBuffDebuffFlag		m_damageBuffDebuff	= EDgBuffDebuffFlag.NONE;
+
+	public override bool IsEnableBuffDebuff { get { return true; } }
+
+	public virtual void AddBuffDebuff( EDgBuffDebuffFlag aBuffDebuff )
+	{
+		m_buffDebuff.AddBuffDebuff( aBuffDebuff );
+	}
+
+	public void SubBuffDebuff( EDgBuffDebuffFlag aBuffDebuff )
+	{
+		m_buffDebuff.SubBuffDebuff( aBuffDebuff );
+	}
+
+	public void ClearBuffDebuff()
+	{
+		m_buffDebuff.ClearAll();
+	}
+
+	public EDgBuffDebuffFlag GetBuffDebuff()
+	{
+		return m_buffDebuff.GetBuffDebuff();
+	}
+
+	public bool IsBuffDebuff( EDgBuffDebuffFlag aBuffDebuff )	{ return m_buffDebuff.IsBuffDebuff( aBuffDebuff ); }
+	public bool IsSleep()										{ return m_buffDebuff.IsSleep(); }
+	public bool IsPoison()										{ return m_buffDebuff.IsPoison(); }
+	public bool IsCritical()									{ return m_buffDebuff.IsCritical(); }
+	public bool IsShield()										{ return m_buffDebuff.IsShield(); }
+	public bool IsBuffDebufEnd( EDgBuffDebuffIndex aIndex )		{ return m_buffDebuff.IsBuffDebufEnd( aIndex ); }
+
+	/// <summary>
+	/// 1 ターン分, 状態異常の残りターンを進める.
+	/// </summary>
+	public void UpdateBuffDebuffTurn()
+	{
+		m_buffDebuff.UpdateTurn();
+	}
+
+	/// <summary>
+	/// ダメージと一緒に状態異常をセットする. 状態異常はダメージを適用した時に付く.
+	/// </summary>
+	public void SetDamageBuffDebuff( int aDamage, EDgBuffDebuffFlag aBuffDebuff, float aDelay, EDamagedBy aDamagedBy, string aAttackerName, AcMasterDataMonsterRecord aAttackerMonsterRecord, int aAttackerObjectId )
+	{
+		SetDamage( aDamage, aDelay, aDamagedBy, aAttackerName, aAttackerMonsterRecord, aAttackerObjectId, 0 );
+		m_damageBuffDebuff |= aBuffDebuff;
+	}
+}
