@@ -1,5 +1,9 @@
 using UnityEngine;
 
-public class AcDgNpc
+/// <summary>
+/// ダンジョンの階にいる NPC 1 人.
+/// </summary>
+public class AcDgNpc : MonoBehaviour
 {
+	public NpcDefine.LcNpcInfo NpcInfo { get; set; }
 }

@@ -51,12 +51,4 @@ public class AcDgSkillInfo
 		GaugeValueCurrent	= 0.0f;
 		IsUsedThisFloor		= true;
 	}
-
-	/// <summary>
-	/// 階の始め: 使用済みを解く (ゲージはそのまま).
-	/// </summary>
-	public void InitializeFloor()
-	{
-		IsUsedThisFloor = false;
-	}
 }

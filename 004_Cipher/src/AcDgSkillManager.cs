@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// 武器, 盾, 助っ人のスキル. 装備が変わるとスキルが入れ替わり, 同じスキルのままならゲージは引き継ぐ.
+/// 武器, 盾, 助っ人のスキル. 階の途中で装備が変わるとスキルが入れ替わり, 同じスキルのままならゲージは引き継ぐ.
 /// ゲージの最大はスキルを持つ装備のレア度ごとの値 (All: SKILL_PRICE_RANK1..5).
 /// </summary>
 public class AcDgSkillManager : LcSingleton<AcDgSkillManager>
@@ -12,10 +12,11 @@ public class AcDgSkillManager : LcSingleton<AcDgSkillManager>
 	private Dictionary<ESkillOwner, AcDgSkillInfo>	m_skillInfoDict	= new Dictionary<ESkillOwner, AcDgSkillInfo>();
 
 	/// <summary>
-	/// 階の始めに装備と助っ人からスキルを組み直す.
+	/// 階の始めに装備と助っ人からスキルを組み直す. ゲージは全部 0 から.
 	/// </summary>
 	public static void SetupSkillAllFloorInitialize( DataHolderNew aDataHolder )
 	{
+		Instance.m_skillInfoDict.Clear();
 		AcItemOwn weapon = null;
 		AcItemOwn shield = null;
 		foreach( AcItemOwn itemOwn in aDataHolder.ItemInventory.ItemOwnList ) {
@@ -37,10 +38,6 @@ public class AcDgSkillManager : LcSingleton<AcDgSkillManager>
 			friendItemId = (uint)aDataHolder.DungeonOption.Helpmate.weapon_info.item_id;
 		}
 		Instance._setSkillInfo( ESkillOwner.FRIEND, friendItemId != 0 ? AcMasterDataItem.GetRecord( friendItemId ) : null );
-
-		foreach( AcDgSkillInfo info in Instance.m_skillInfoDict.Values ) {
-			info.InitializeFloor();
-		}
 	}
 
 	/// <summary>
