@@ -40,6 +40,14 @@ public class AcDgFloorBuffDebuff : AcDgFloorObject
 	public bool IsBuffDebufEnd( EDgBuffDebuffIndex aIndex )		{ return m_buffDebuff.IsBuffDebufEnd( aIndex ); }
 
 	/// <summary>
+	/// 次にダメージを適用した時に付く状態異常を足す.
+	/// </summary>
+	public void AddDamageBuffDebuff( EDgBuffDebuffFlag aBuffDebuff )
+	{
+		m_damageBuffDebuff |= aBuffDebuff;
+	}
+
+	/// <summary>
 	/// 1 ターン分, 状態異常の残りターンを進める.
 	/// </summary>
 	public void UpdateBuffDebuffTurn()
@@ -53,6 +61,6 @@ public class AcDgFloorBuffDebuff : AcDgFloorObject
 	public void SetDamageBuffDebuff( int aDamage, EDgBuffDebuffFlag aBuffDebuff, float aDelay, EDamagedBy aDamagedBy, string aAttackerName, AcMasterDataMonsterRecord aAttackerMonsterRecord, int aAttackerObjectId )
 	{
 		SetDamage( aDamage, aDelay, aDamagedBy, aAttackerName, aAttackerMonsterRecord, aAttackerObjectId, 0 );
-		m_damageBuffDebuff |= aBuffDebuff;
+		AddDamageBuffDebuff( aBuffDebuff );
 	}
 }
