@@ -221,7 +221,7 @@ public class AcDgGuiOptionNew : AcWindowBaseMultiTween<AcDgGuiOptionNew>
 			LcUtility.SetColliderEnabledArray(true, m_colButtonList);
 			m_multiTweenOpen.SetIsEnabled(false, false);
 		}
-		else if(m_sequence == ESequence.None) {	// 閉じたとき			
+		else if(m_sequence == ESequence.Hide) {	// 閉じたとき			
 			m_multiTweenClose.SetIsEnabled(false, false);
 			m_goBgMask.SetActive(false);
 		}

@@ -180,7 +180,7 @@ public class AcDgGuiRankingPopup : AcWindowBaseMultiTween<AcDgGuiRankingPopup> {
 
 	// 終了時
 	protected override void OnFinishedTween() {
-		if(m_sequence == ESequence.None) {
+		if(m_sequence == ESequence.Hide) {
 			m_multiTweenClose.SetIsEnabled(false, false);
 		}
 		else if(m_sequence == ESequence.Show) {

@@ -1,5 +1,8 @@
 using UnityEngine;
 
+/// <summary>
+/// エフェクトのプレハブに付ける設定の基底.
+/// </summary>
 public class AcEffectSetting : MonoBehaviour
 {
 }
