@@ -17,26 +17,15 @@ public class AcDgFloorBuffDebuff : AcDgFloorObject
 		m_buffDebuff.AddBuffDebuff( aBuffDebuff );
 	}
 
-	public void SubBuffDebuff( EDgBuffDebuffFlag aBuffDebuff )
-	{
-		m_buffDebuff.SubBuffDebuff( aBuffDebuff );
-	}
-
-	public void ClearBuffDebuff()
-	{
-		m_buffDebuff.ClearAll();
-	}
-
 	public EDgBuffDebuffFlag GetBuffDebuff()
 	{
 		return m_buffDebuff.GetBuffDebuff();
 	}
 
-	public bool IsBuffDebuff( EDgBuffDebuffFlag aBuffDebuff )	{ return m_buffDebuff.IsBuffDebuff( aBuffDebuff ); }
 	public bool IsSleep()										{ return m_buffDebuff.IsSleep(); }
 	public bool IsPoison()										{ return m_buffDebuff.IsPoison(); }
 	public bool IsCritical()									{ return m_buffDebuff.IsCritical(); }
-	public bool IsShield()										{ return m_buffDebuff.IsShield(); }
+	public bool IsShieldBuff()									{ return m_buffDebuff.IsShield(); }
 	public bool IsBuffDebufEnd( EDgBuffDebuffIndex aIndex )		{ return m_buffDebuff.IsBuffDebufEnd( aIndex ); }
 
 	/// <summary>

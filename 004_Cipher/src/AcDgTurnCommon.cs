@@ -231,7 +231,7 @@ public class AcDgTurnCommon : Singleton<AcDgTurnCommon> {
 			m_fallingList.Add( aFallTweenTarget );
 
 			if( aFallY != 0 ) {
-				if( aFallTweenTarget.FloorObjectType == EFloorObjectType.GM_HERO ) {
+				if( aFallTweenTarget.FloorObjectType == EFloorObjectType.HERO ) {
 					AcDgSoundManager.PlaySe( ESe.se_hero_landing00, aLandTime, 0.0f );
 				}
 				// 移動後のグリッドのSE再生フレーム準備が出来ていない場合

@@ -139,7 +139,7 @@ public enum EEquipItemType
 }
 
 /// <summary>
-/// Implicit values run from HERO = 0 to BLANK = 22. Each GM_NAZO_ kind follows the same order as
+/// Implicit values run from HERO = 0 to BLANK = 22, then NONE. Each GM_NAZO_ kind follows the same order as
 /// the plain GM_ kinds, so insertions shift every later value.
 /// </summary>
 public enum EFloorObjectType
@@ -167,6 +167,7 @@ public enum EFloorObjectType
 	GM_NAZO_FIX_DAMAGE, 
 	GM_NAZO_MELT,		
 	BLANK			,   
+	NONE			,	// 何も無い (どの種類でもない)
 }
 
 public enum EGachaWeek
