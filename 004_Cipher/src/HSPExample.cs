@@ -129,7 +129,7 @@ public sealed class HSPExample : MonoBehaviour {
                     if (HSPGUI.Button("Facebook")) {
                         // Loaded by name and added on demand. Type.GetType with a bare name finds
                         // nothing outside this assembly and mscorlib, and then nothing happens.
-                        LoadExample("FacebookSDKExample", true);
+                        LoadExample("FacebookSdkExample", true);
                     }
                 }
 

@@ -1,13 +1,24 @@
 // Stand-in for the sign-in SDK's (HSP) sample screens that HSPExample switches to, which can't be
-// had: empty components.
+// had: each stays off until HSPExample turns it on, and offers only the way back to its menu.
 using UnityEngine;
 
-public class ToastGameCoreExample : MonoBehaviour { }
-public class ProfileExample : MonoBehaviour { }
-public class AmigoExample : MonoBehaviour { }
-public class RankingExample : MonoBehaviour { }
-public class PurchaseExample : MonoBehaviour { }
-public class OneBuildGameSocialExample : MonoBehaviour { }
-public class SocialExample : MonoBehaviour { }
-public class UiViewWithTermsExample : MonoBehaviour { }
-public class UiViewExample : MonoBehaviour { }
+public abstract class HSPSampleStandIn : MonoBehaviour {
+	void Awake() { enabled = false; }
+
+	void OnGUI() {
+		if (GUILayout.Button("Back to main")) {
+			((Behaviour)GetComponent("HSPExample")).enabled = true;
+			enabled = false;
+		}
+	}
+}
+
+public class ToastGameCoreExample : HSPSampleStandIn { }
+public class ProfileExample : HSPSampleStandIn { }
+public class AmigoExample : HSPSampleStandIn { }
+public class RankingExample : HSPSampleStandIn { }
+public class PurchaseExample : HSPSampleStandIn { }
+public class OneBuildGameSocialExample : HSPSampleStandIn { }
+public class SocialExample : HSPSampleStandIn { }
+public class UiViewWithTermsExample : HSPSampleStandIn { }
+public class UiViewExample : HSPSampleStandIn { }
