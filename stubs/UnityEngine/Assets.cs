@@ -69,6 +69,10 @@ namespace UnityEngine {
 		public void SetTexture(string name, Texture t) { if (name == "_MainTex") mainTexture = t; else m_props[name] = t; }
 		public Texture GetTexture(string name) => name == "_MainTex" ? mainTexture : m_props.TryGetValue(name, out object v) ? (Texture)v : null;
 		public bool HasProperty(string name) => name == "_Color" || name == "_MainTex" || m_props.ContainsKey(name);
+		public void CopyPropertiesFromMaterial(Material m) {
+			shader = m.shader; color = m.color; mainTexture = m.mainTexture;
+			foreach (var kv in m.m_props) m_props[kv.Key] = kv.Value;
+		}
 	}
 	public class Mesh : Object {
 		public Vector3[] vertices { get; set; } = new Vector3[0];
