@@ -46,8 +46,8 @@ public class AcMasterDataSatan : AcMasterDataBase<AcMasterDataSatan>, LiMasterDa
 	}
 
 	/// <summary>
-	/// 列 : Id, StartLifeRatio, ActionId, GroupId, MotionIdList (',' 区切り), Param00, Param01, Param02,
-	/// EmitSeId, EmitSeDelay, VoiceId, VoiceDelay
+	/// 列 : Id, StartLifeRatio, ActionId, GroupId, MotionIdList (',' 区切り), Param00, Param01, Param02, Param03,
+	/// AdaptEffectId, AdaptSeId, EmitSeId, EmitSeDelay, VoiceId, VoiceDelay
 	/// </summary>
 	protected override bool _parse(List<string[]> aLineTokenList)
 	{
@@ -62,7 +62,7 @@ public class AcMasterDataSatan : AcMasterDataBase<AcMasterDataSatan>, LiMasterDa
 		AcMasterDataSatanRecordPattern pattern = null;
 		foreach (string[] t in aLineTokenList)
 		{
-			if (t.Length < 12)
+			if (t.Length < 15)
 			{
 				Debug.LogError("short row : " + string.Join("\t", t));
 				return false;
@@ -89,14 +89,17 @@ public class AcMasterDataSatan : AcMasterDataBase<AcMasterDataSatan>, LiMasterDa
 			AcMasterDataSatanRecordPatternAction action = new AcMasterDataSatanRecordPatternAction();
 			action.ActionId = uint.Parse(t[2]);
 			action.GroupId = _parseUInt(t[3]);
-			action.MotionIdList = t[4].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(x => uint.Parse(x)).ToArray();
+			action.MotionIdList = t[4].Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(x => uint.Parse(x)).ToList();
 			action.Param00 = t[5];
 			action.Param01 = t[6];
 			action.Param02 = t[7];
-			action.EmitSeId = _parseUInt(t[8]);
-			action.EmitSeDelay = _parseFloat(t[9]);
-			action.VoiceId = _parseUInt(t[10]);
-			action.VoiceDelay = _parseFloat(t[11]);
+			action.Param03 = t[8];
+			action.AdaptEffectId = _parseUInt(t[9]);
+			action.AdaptSeId = _parseUInt(t[10]);
+			action.EmitSeId = _parseUInt(t[11]);
+			action.EmitSeDelay = _parseFloat(t[12]);
+			action.VoiceId = _parseUInt(t[13]);
+			action.VoiceDelay = _parseFloat(t[14]);
 			pattern.ActionList.Add(action);
 		}
 

@@ -48,16 +48,19 @@ public class AcMasterDataSatanRecordPattern
 
 /// <summary>
 /// 魔王の行動1つ。ActionId は行動の種類 (300/400 : 予告, 310/410 : 予告ループ, 320/420 : 攻撃, 500 : ダメージ ...) 、
-/// GroupId は予告と攻撃の組、MotionIdList はモーションのファイル Id
+/// GroupId は予告と攻撃の組、MotionIdList はモーションのファイル Id、AdaptEffectId/AdaptSeId は攻撃が当たったマスのエフェクトと SE のファイル Id
 /// </summary>
 public class AcMasterDataSatanRecordPatternAction
 {
 	public uint ActionId;
 	public uint GroupId;
-	public uint[] MotionIdList = new uint[0];
+	public List<uint> MotionIdList = new List<uint>();
 	public string Param00 = string.Empty;
 	public string Param01 = string.Empty;
 	public string Param02 = string.Empty;
+	public string Param03 = string.Empty;
+	public uint AdaptEffectId;
+	public uint AdaptSeId;
 	public uint EmitSeId;
 	public float EmitSeDelay;
 	public uint VoiceId;
@@ -66,8 +69,8 @@ public class AcMasterDataSatanRecordPatternAction
 	public string Plot()
 	{
 		return LcUtility.AppendStringList(new string[]{
-			ActionId.ToString(), GroupId.ToString(), string.Join(",", System.Array.ConvertAll(MotionIdList, x => x.ToString())),
-			Param00, Param01, Param02, EmitSeId.ToString(), EmitSeDelay.ToString(), VoiceId.ToString(), VoiceDelay.ToString()
+			ActionId.ToString(), GroupId.ToString(), string.Join(",", MotionIdList.ConvertAll(x => x.ToString()).ToArray()),
+			Param00, Param01, Param02, Param03, AdaptEffectId.ToString(), AdaptSeId.ToString(), EmitSeId.ToString(), EmitSeDelay.ToString(), VoiceId.ToString(), VoiceDelay.ToString()
 		}, " : ");
 	}
 }

@@ -81,6 +81,18 @@ namespace UnityEngine {
 		public Color[] colors { get; set; } = new Color[0];
 		public void CombineMeshes(CombineInstance[] combine) { }
 		public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes) { }
+		// Vertices of each part are moved by its transform when useMatrices; triangles and uv are joined.
+		public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes, bool useMatrices) {
+			var v = new System.Collections.Generic.List<Vector3>(); var t = new System.Collections.Generic.List<int>(); var u = new System.Collections.Generic.List<Vector2>();
+			foreach (CombineInstance c in combine) {
+				if (c.mesh == null) continue;
+				int start = v.Count;
+				foreach (Vector3 p in c.mesh.vertices) v.Add(useMatrices ? c.transform.MultiplyPoint3x4(p) : p);
+				foreach (int i in c.mesh.triangles) t.Add(start + i);
+				u.AddRange(c.mesh.uv);
+			}
+			vertices = v.ToArray(); triangles = t.ToArray(); uv = u.ToArray();
+		}
 		public void RecalculateBounds() { }
 		public void RecalculateNormals() { }
 		public void Clear() { }

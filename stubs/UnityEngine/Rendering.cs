@@ -93,6 +93,7 @@ namespace UnityEngine {
 		public float startSize { get; set; } = 1f;
 		public float startLifetime { get; set; } = 1f;
 		public Color startColor { get; set; } = Color.white;
+		public float startRotation { get; set; }
 		public float playbackSpeed { get; set; } = 1f;
 		public bool enableEmission { get; set; } = true;
 		public float emissionRate { get; set; }
@@ -108,6 +109,7 @@ namespace UnityEngine {
 		public bool IsAlive() => m_playing;
 		public bool IsAlive(bool withChildren) => m_playing;
 		public void Simulate(float t) { }
+		public void Simulate(float t, bool withChildren, bool restart) { }
 	}
 
 	[System.Serializable]
