@@ -39,22 +39,36 @@ public static class Player
 	static string s_serverUrl;
 	static bool s_plain;
 	static bool s_keptBuilt;
+	static int s_frameMs = 2;
 
 	public static int Main(string[] aArgs)
 	{
-		int frameMs = 2;
+		string serverUrl = null;
+		bool plain = false;
 		for (int i = 0; i < aArgs.Length; i++)
 		{
-			if (aArgs[i] == "--plain") s_plain = true;
-			else if (aArgs[i] == "--frame-ms" && i + 1 < aArgs.Length) frameMs = int.Parse(aArgs[++i]);
+			if (aArgs[i] == "--plain") plain = true;
+			else if (aArgs[i] == "--frame-ms" && i + 1 < aArgs.Length) s_frameMs = int.Parse(aArgs[++i]);
 			else if (aArgs[i] == "--data" && i + 1 < aArgs.Length) Engine.DataPath = aArgs[++i];
-			else s_serverUrl = aArgs[i];
+			else serverUrl = aArgs[i];
 		}
-		if (s_serverUrl == null)
+		if (serverUrl == null)
 		{
 			Console.Error.WriteLine("usage: Player SERVER_URL [--plain] [--data DIR] [--frame-ms N]");
 			return 2;
 		}
+		Start(serverUrl, plain);
+		string line;
+		while (!Engine.QuitRequested && (line = Console.ReadLine()) != null) Command(line);
+		if (!Engine.QuitRequested) Engine.Quit();
+		return 0;
+	}
+
+	// Fills the scene table and loads Login, its network manager pointed at aServerUrl.
+	public static void Start(string aServerUrl, bool aPlain)
+	{
+		s_serverUrl = aServerUrl;
+		s_plain = aPlain;
 		foreach (var scene in s_scenes)
 		{
 			string[] roots = scene.Value;
@@ -62,47 +76,45 @@ public static class Player
 			Engine.Scenes[name] = () => BuildScene(name, roots);
 		}
 		Application.LoadLevel("Login");
+	}
 
-		string line;
-		while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
+	// One command of the touch screen's stand-in.
+	public static void Command(string aLine)
+	{
+		string[] words = aLine.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0) return;
+		switch (words[0])
 		{
-			string[] words = line.Trim().Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
-			if (words.Length == 0) continue;
-			switch (words[0])
-			{
-				case "frames":
-					int count = words.Length > 1 ? int.Parse(words[1]) : 1;
-					for (int i = 0; i < count && !Engine.QuitRequested; i++)
-					{
-						Engine.RunFrame();
-						Thread.Sleep(frameMs);
-					}
-					break;
-				case "click":
-					string target = line.Trim().Substring(5).Trim();
-					if (!UICamera.Click(target))
-					{
-						if (Engine.GuiShown.Any(x => x == "button: " + target)) Engine.Click(target);
-						else Console.WriteLine("no active button " + target);
-					}
-					break;
-				case "type":
-					if (words.Length < 3) { Console.WriteLine("type NAME TEXT"); break; }
-					if (!UICamera.Type(words[1], words[2])) Engine.Type(words[1], words[2]);
-					break;
-				case "show":
-					Show();
-					break;
-				case "quit":
-					Engine.Quit();
-					break;
-				default:
-					Console.WriteLine("commands: frames N | click NAME | type NAME TEXT | show | quit");
-					break;
-			}
+			case "frames":
+				int count = words.Length > 1 ? int.Parse(words[1]) : 1;
+				for (int i = 0; i < count && !Engine.QuitRequested; i++)
+				{
+					Engine.RunFrame();
+					Thread.Sleep(s_frameMs);
+				}
+				break;
+			case "click":
+				string target = aLine.Trim().Substring(5).Trim();
+				if (!UICamera.Click(target))
+				{
+					if (Engine.GuiShown.Any(x => x == "button: " + target)) Engine.Click(target);
+					else Console.WriteLine("no active button " + target);
+				}
+				break;
+			case "type":
+				if (words.Length < 3) { Console.WriteLine("type NAME TEXT"); break; }
+				if (!UICamera.Type(words[1], words[2])) Engine.Type(words[1], words[2]);
+				break;
+			case "show":
+				Show();
+				break;
+			case "quit":
+				Engine.Quit();
+				break;
+			default:
+				Console.WriteLine("commands: frames N | click NAME | type NAME TEXT | show | quit");
+				break;
 		}
-		if (!Engine.QuitRequested) Engine.Quit();
-		return 0;
 	}
 
 	// Builds a scene's roots (and, the first time, the kept objects), then sets what its scene file would set.
