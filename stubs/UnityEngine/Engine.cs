@@ -110,9 +110,9 @@ namespace UnityEngine {
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					yield return f;
 		}
-		// Fields a scene file would hold: public or [SerializeField], not [NonSerialized], outside the engine.
+		// Fields a scene file would hold: public or [SerializeField], not [NonSerialized], outside the engine, not a many-dimensional array.
 		static IEnumerable<FieldInfo> SerializedFields(Type t) => AllFields(t).Where(f =>
-			f.DeclaringType.Assembly != typeof(Engine).Assembly && !f.IsInitOnly && !f.IsNotSerialized &&
+			f.DeclaringType.Assembly != typeof(Engine).Assembly && !f.IsInitOnly && !f.IsNotSerialized && !(f.FieldType.IsArray && f.FieldType.GetArrayRank() > 1) &&
 			(f.IsPublic || f.IsDefined(typeof(SerializeField), true)));
 
 		// ---- reflection messages ----
