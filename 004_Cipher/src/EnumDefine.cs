@@ -139,7 +139,7 @@ public enum EEquipItemType
 }
 
 /// <summary>
-/// Implicit values run from HERO = 0 to BLANK = 22. Each GM_NAZO_ kind follows the same order as
+/// Implicit values run from HERO = 0 to BLANK = 22, then NONE. Each GM_NAZO_ kind follows the same order as
 /// the plain GM_ kinds, so insertions shift every later value.
 /// </summary>
 public enum EFloorObjectType
@@ -167,6 +167,7 @@ public enum EFloorObjectType
 	GM_NAZO_FIX_DAMAGE, 
 	GM_NAZO_MELT,		
 	BLANK			,   
+	NONE			,	// 何も無い (どの種類でもない)
 }
 
 public enum EGachaWeek
@@ -328,6 +329,15 @@ public enum EMapMenu
 	/// MAX is 21 and counts Invalid at 0, so it is one more than the number of usable menu entries.
 	/// </summary>
 	MAX			,	
+	/// <summary>
+	/// Menus reached from banners (MoveTownMenu) that this build has no facility for; they come
+	/// after MAX so the values above keep their meaning. None marks an unset menu button.
+	/// </summary>
+	ChallengeFloor	,
+	Adventurer	,
+	Guild		,
+	GlobalRanking	,
+	None		= -1,
 }
 
 /// <summary>
