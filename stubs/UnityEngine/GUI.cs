@@ -63,6 +63,15 @@ namespace UnityEngine {
 		public bool stretchWidth { get; set; }
 		public GUIStyleState normal { get; } = new GUIStyleState();
 		public FontStyle fontStyle { get; set; }
+		// A style named by a string is the skin's style of that name ("Box", "Button", ...).
+		public static implicit operator GUIStyle(string name) {
+			switch (name.ToLowerInvariant()) {
+			case "box": return GUI.skin.box;
+			case "button": return GUI.skin.button;
+			case "textarea": return GUI.skin.textArea;
+			default: return GUI.skin.label;
+			}
+		}
 	}
 
 	public sealed class GUISkin : Object {
