@@ -1,6 +1,7 @@
 // Stands in for the game's server: the one account it keeps for a run, and the S2C answers built
 // from it. A request changes the account (character, bag, warehouse, job, profile, facilities,
-// story sequences, quests, message flags) and the next answers show the change; every other answer
+// story sequences, quests, message flags) and the next answers show the change (the user's simple
+// data is the account's own; another user id is not found); every other answer
 // is the blank S2C body with the account's shared parts.
 using System;
 using System.Collections.Generic;
@@ -197,6 +198,20 @@ namespace StandIn
 					break;
 				case C2S_GetUserQuestList _:
 					((S2C_GetUserQuestList)aAnswer).quest_data.AddRange(m_quests);
+					break;
+				case C2S_GetUserSimpleData simple:
+					if (simple.user_id != m_user.user_id)
+					{
+						return RESULT_NOT_EXIST_USER;
+					}
+					UserSimpleInfo info = new UserSimpleInfo();
+					info.user_id = m_user.user_id;
+					info.name = m_user.name;
+					info.comment = m_user.comment ?? string.Empty;
+					info.last_login_date = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+					info.job_info = m_user.job_info;
+					info.stamina = m_user.stamina;
+					((S2C_GetUserSimpleData)aAnswer).user_simple_info = info;
 					break;
 				case C2S_ChangeUserMessageFlg flag:
 					m_messageFlags.RemoveAll(f => flag.remove_message_flg_ids.Contains(f));

@@ -1,9 +1,11 @@
 // Stands in for the game's server (not rebuilt): a WebSocket endpoint on 127.0.0.1 that reads each
 // PrpgMessage with PrpgSerializer and answers a C2S_X with S2C_X from one in-memory account
 // (GameAccount), and an HTTP server of 004_Cipher/AssetBundles/ on the same port under
-// /asset_bundle/ (the client takes its base address from the part before "asset_bundle").
+// /asset_bundle/ (the client takes its base address from the part before "asset_bundle"); a folder
+// (an asset bundle) is served as a zip of its files.
 using System;
 using System.IO;
+using System.IO.Compression;
 using System.Net;
 using System.Net.WebSockets;
 using System.Threading;
@@ -83,9 +85,10 @@ namespace StandIn
 		{
 			string request = Uri.UnescapeDataString(aContext.Request.Url.AbsolutePath).TrimStart('/');
 			string path = Path.GetFullPath(Path.Combine(m_assetRoot, request.Substring(Math.Min(request.Length, ASSET_PATH.Length)).TrimStart('/')));
-			if (request.StartsWith(ASSET_PATH + "/") && path.StartsWith(m_assetRoot) && File.Exists(path))
+			bool inRoot = request.StartsWith(ASSET_PATH + "/") && path.StartsWith(m_assetRoot);
+			if (inRoot && (File.Exists(path) || Directory.Exists(path)))
 			{
-				byte[] data = File.ReadAllBytes(path);
+				byte[] data = File.Exists(path) ? File.ReadAllBytes(path) : _zipFolder(path);
 				aContext.Response.ContentLength64 = data.Length;
 				aContext.Response.OutputStream.Write(data, 0, data.Length);
 			}
@@ -94,6 +97,20 @@ namespace StandIn
 				aContext.Response.StatusCode = 404;
 			}
 			aContext.Response.Close();
+		}
+
+		// An asset bundle is a folder: it goes out as a zip of its files.
+		private static byte[] _zipFolder(string aFolder)
+		{
+			MemoryStream stream = new MemoryStream();
+			using (ZipArchive zip = new ZipArchive(stream, ZipArchiveMode.Create, true))
+			{
+				foreach (string file in Directory.GetFiles(aFolder, "*", SearchOption.AllDirectories))
+				{
+					zip.CreateEntryFromFile(file, Path.GetRelativePath(aFolder, file).Replace('\\', '/'));
+				}
+			}
+			return stream.ToArray();
 		}
 
 		private async Task _serveSocket(HttpListenerContext aContext)

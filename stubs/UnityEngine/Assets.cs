@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: assets. Resources reads text and bytes from 004_Cipher/Resources; a prefab is a blank
-// object; art and sound are blank; an AssetBundle is a folder of files; WWW does real HTTP (and file://).
+// object; art and sound are blank; an AssetBundle is a folder of files (zipped over HTTP); WWW does real HTTP (and file://).
 using System;
 using System.IO;
 using System.Linq;
@@ -166,7 +166,11 @@ namespace UnityEngine {
 			return Resources.Blank(name, type);
 		}
 		public Object[] LoadAll() => Directory.GetFiles(m_folder, "*", SearchOption.AllDirectories).OrderBy(f => f).Select(f => Load(Path.GetFileName(f))).ToArray();
-		public void Unload(bool unloadAllLoadedObjects) { m_destroyed = true; }
+		internal string m_temp;
+		public void Unload(bool unloadAllLoadedObjects) {
+			m_destroyed = true;
+			if (m_temp != null && Directory.Exists(m_temp)) Directory.Delete(m_temp, true);
+		}
 	}
 
 	// A download over real HTTP or from a file:// address; done when the bytes have arrived.
@@ -181,7 +185,10 @@ namespace UnityEngine {
 			m_task = Fetch(url, postData);
 		}
 		static async Task<byte[]> Fetch(string url, byte[] postData) {
-			if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase)) return await System.IO.File.ReadAllBytesAsync(new Uri(url).LocalPath);
+			if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase)) {
+				string path = new Uri(url).LocalPath;
+				return Directory.Exists(path) ? new byte[0] : await System.IO.File.ReadAllBytesAsync(path);
+			}
 			HttpResponseMessage r = postData == null ? await s_http.GetAsync(url) : await s_http.PostAsync(url, new ByteArrayContent(postData));
 			r.EnsureSuccessStatusCode();
 			return await r.Content.ReadAsByteArrayAsync();
@@ -199,8 +206,23 @@ namespace UnityEngine {
 		public string text => Encoding.UTF8.GetString(bytes);
 		public Texture2D texture { get { var t = new Texture2D(2, 2); t.LoadImage(bytes); return t; } }
 		public AudioClip audioClip => new AudioClip();
-		// A bundle fetched from a file:// folder address is that folder.
-		public AssetBundle assetBundle => url.StartsWith("file://", StringComparison.OrdinalIgnoreCase) ? AssetBundle.CreateFromFile(new Uri(url).LocalPath) : null;
+		// A bundle fetched from a file:// folder address is that folder; one fetched over HTTP arrives zipped
+		// and is unpacked into a temporary folder, removed when the bundle is unloaded.
+		AssetBundle m_bundle;
+		public AssetBundle assetBundle {
+			get {
+				if (m_bundle != null) return m_bundle;
+				if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase)) return m_bundle = AssetBundle.CreateFromFile(new Uri(url).LocalPath);
+				byte[] b = bytes;
+				if (b.Length < 4 || b[0] != 'P' || b[1] != 'K') return null;
+				string temp = Path.Combine(Path.GetTempPath(), "standin-bundles", Guid.NewGuid().ToString("N"));
+				string folder = Path.Combine(temp, new Uri(url).Segments.Last().Trim('/'));
+				using (var zip = new System.IO.Compression.ZipArchive(new MemoryStream(b))) System.IO.Compression.ZipFileExtensions.ExtractToDirectory(zip, folder);
+				m_bundle = AssetBundle.CreateFromFile(folder);
+				m_bundle.m_temp = temp;
+				return m_bundle;
+			}
+		}
 		public static string EscapeURL(string s) => Uri.EscapeDataString(s);
 		public static string UnEscapeURL(string s) => Uri.UnescapeDataString(s);
 		public void Dispose() { }
