@@ -2,10 +2,11 @@
 // hold and what a scene file would set on them), loads Login, points the network manager at the server
 // address it is given, runs frames, and reads the touch screen's stand-in from standard input:
 //   frames N | click NAME | type NAME TEXT | show | quit
-// Usage: Player SERVER_URL [--plain] [--data DIR] [--frame-ms N]
+// Usage: Player SERVER_URL [--plain] [--data DIR] [--frame-ms N] [--scene NAME]
 //   --plain: the sign-in SDK off (AcHspManager.m_useHsp), the plain account path.
 //   --data: where the saved data (PlayerPrefs, save files) live.
 //   --frame-ms: real time given to the network each frame (default 2).
+//   --scene: the scene to load instead of Login (the SDK's sample scenes, the debug screens).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -33,6 +34,15 @@ public static class Player
 		{ "Dungeon", new[] { "AcDgGameController", "AcDgDungeonGenerator", "AcDgItem", "AcDgTurnEnemy", "AcDgGridManager",
 			"AcDgTurnGimmick", "AcDgTurnSatanNew", "AcDgSatanManagerNew", "AcDgSkill", "AcDgDamage", "AcDgEffect", "AcDgRecorder",
 			"AcDgCoffinManager", "AcDgRankingManager", "AcDgCameraTarget", "AcDgAttackLine", "AcYesNoWindow", "AcMessageWindow" } },
+		// The sign-in SDK's sample scenes: every sample screen sits on the menu's object, which switches them on.
+		{ "OneBuildGameExample", new[] { "HSPExample+OneBuildGameCoreExample+ProfileExample+AmigoExample+RankingExample+PurchaseExample+CGPExample+UtilExample+OneBuildGameSocialExample+UiViewWithTermsExample" } },
+		{ "ToastGameExample", new[] { "HSPExample+ToastGameCoreExample+ProfileExample+AmigoExample+RankingExample+PurchaseExample+CGPExample+UtilExample+SocialExample+UiViewExample" } },
+		{ "KakaoGameExample", new[] { "HSPExample+KakaoGameCoreExample+ProfileExample+AmigoExample+RankingExample+PurchaseExample+CGPExample+UtilExample+SocialExample+UiViewExample+KakaoSocialExample" } },
+		{ "LineGameExample", new[] { "HSPExample+LineGameCoreExample+UiViewExample" } },
+		// The debug screens that no scene of the game opens.
+		{ "SandboxObrenia", new[] { "SandboxObrenia" } },
+		{ "SsandboxCheckQuestEffect", new[] { "SsandboxCheckQuestEffect" } },
+		{ "DebugTools", new[] { "LcLoggerDisplay", "DebugMenu", "AcDebugMenuCommon", "AcMapProgressDebug", "LcAddStress" } },
 	};
 
 	static readonly Assembly s_game = Assembly.Load("Cipher");
@@ -40,6 +50,7 @@ public static class Player
 	static bool s_plain;
 	static bool s_keptBuilt;
 	static int s_frameMs = 2;
+	static string s_firstScene = "Login";
 
 	public static int Main(string[] aArgs)
 	{
@@ -50,11 +61,12 @@ public static class Player
 			if (aArgs[i] == "--plain") plain = true;
 			else if (aArgs[i] == "--frame-ms" && i + 1 < aArgs.Length) s_frameMs = int.Parse(aArgs[++i]);
 			else if (aArgs[i] == "--data" && i + 1 < aArgs.Length) Engine.DataPath = aArgs[++i];
+			else if (aArgs[i] == "--scene" && i + 1 < aArgs.Length) s_firstScene = aArgs[++i];
 			else serverUrl = aArgs[i];
 		}
 		if (serverUrl == null)
 		{
-			Console.Error.WriteLine("usage: Player SERVER_URL [--plain] [--data DIR] [--frame-ms N]");
+			Console.Error.WriteLine("usage: Player SERVER_URL [--plain] [--data DIR] [--frame-ms N] [--scene NAME]");
 			return 2;
 		}
 		Start(serverUrl, plain);
@@ -75,7 +87,7 @@ public static class Player
 			string name = scene.Key;
 			Engine.Scenes[name] = () => BuildScene(name, roots);
 		}
-		Application.LoadLevel("Login");
+		Application.LoadLevel(s_firstScene);
 	}
 
 	// One command of the touch screen's stand-in.
@@ -135,6 +147,7 @@ public static class Player
 			if (s_plain) Set(Find("AcHspManager"), "m_useHsp", false);
 		}
 		foreach (string root in aRoots) PlaceWindowContents(Build(root));
+		if (aScene == "SandboxObrenia") new GameObject("Main Camera").AddComponent<Camera>();
 		if (aScene == "Login") WireLogin(Find("AcLoginManager"));
 		if (aScene == "CharaMake") WireCharaMake(Find("AcCharaMakeController"));
 	}
@@ -152,7 +165,7 @@ public static class Player
 		GameObject go = new GameObject(names[0]);
 		foreach (string name in names)
 		{
-			Type t = s_game.GetType(name) ?? typeof(UICamera).Assembly.GetType(name) ?? typeof(Camera).Assembly.GetType("UnityEngine." + name);
+			Type t = s_game.GetType(name) ?? typeof(UICamera).Assembly.GetType(name) ?? typeof(HSPCore).Assembly.GetType(name) ?? typeof(Camera).Assembly.GetType("UnityEngine." + name);
 			if (t == null) Console.WriteLine("[Player] no script " + name + " (not in the build)");
 			else go.AddComponent(t);
 		}

@@ -3,7 +3,7 @@
 # commands from standard input (frames N, click NAME, type NAME TEXT, show, quit).
 # A new user each time: the server keeps its account in memory, and the client's saved data go to a
 # new folder unless --data DIR is given.
-# Usage: Player/run.sh [PORT] [--plain] [--data DIR] [--frame-ms N]
+# Usage: Player/run.sh [PORT] [--plain] [--data DIR] [--frame-ms N] [--scene NAME]
 cd "$(dirname "$0")/.." || exit 1
 PORT=8765
 case "$1" in [0-9]*) PORT=$1; shift ;; esac
