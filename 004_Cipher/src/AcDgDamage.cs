@@ -131,7 +131,7 @@ public class AcDgDamage : Singleton<AcDgDamage>
     /// <summary>
     /// 経験値調整処理
     /// </summary>
-    public static void AddExp(int aAddExp, bool aIsRecordRanking)
+    public static void AddExp(int aAddExp, bool aIsRecordRanking = false)
     {
         Singleton<AcDgDamage>.Instance._addExp(aAddExp, aIsRecordRanking);
     }
@@ -1599,11 +1599,11 @@ public class AcDgDamage : Singleton<AcDgDamage>
         // 炎を放つ
         if (aIsMonster)
         {
-            AcDgEffect.InvokeFireMonster(aFlrHero, aFlrHero.Damage, EDamagedBy.Hero, aFlrHero.ColoredName, _getAttackerDir(aFlrHero), 0f, aAttackerMonsterRecord, aFlrHero.ObjectId, ignoreFx: true);
+            AcDgEffect.InvokeFireMonster(aFlrHero, aFlrHero.Damage, EDamagedBy.Hero, aFlrHero.ColoredName, _getAttackerDir(aFlrHero), 0f, aAttackerMonsterRecord, aFlrHero.ObjectId, aIsFixBlockStop: false);
         }
         else
         {
-            AcDgEffect.InvokeFire(aFlrHero, aFlrHero.Damage, EDamagedBy.Hero, aFlrHero.ColoredName, _getAttackerDir(aFlrHero), 0f, aAttackerMonsterRecord, aFlrHero.ObjectId, ignoreFx: true);
+            AcDgEffect.InvokeFire(aFlrHero, aFlrHero.Damage, EDamagedBy.Hero, aFlrHero.ColoredName, _getAttackerDir(aFlrHero), 0f, aAttackerMonsterRecord, aFlrHero.ObjectId, aIsFixBlockStop: false);
         }
         // The reflected fire carries the hero's damage, so the hero takes none.
         aFlrHero.Damage = 0;

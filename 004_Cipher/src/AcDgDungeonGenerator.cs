@@ -122,8 +122,8 @@ public class AcDgDungeonGenerator : SingletonSceneRequire<AcDgDungeonGenerator>
         uint    aItemId,
         int     aGridX,
         int     aGridY,
-        uint[]  aSkillIdList,
-        int     aLevel
+        uint[]  aSkillIdList = null,
+        int     aLevel = 1
     )
     {
         //------------------------------------------------------------------------------------------------------
@@ -291,10 +291,10 @@ public class AcDgDungeonGenerator : SingletonSceneRequire<AcDgDungeonGenerator>
         uint    aMonsterId,
         int     aGridX,
         int     aGridY,
-        bool    aIsExposeMimicly,
-        int     aLife,
-        EDgBuffDebuffFlag   aBuffDebuffFlag,
-        bool    aIsDuplicate
+        bool    aIsExposeMimicly = false,
+        int     aLife = 0,
+        EDgBuffDebuffFlag   aBuffDebuffFlag = EDgBuffDebuffFlag.NONE,
+        bool    aIsDuplicate = false
     )
     {
         //------------------------------------------------------------------------------------------------------

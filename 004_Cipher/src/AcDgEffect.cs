@@ -713,7 +713,7 @@ public class AcDgEffect : Singleton<AcDgEffect> {
 	/// Damage計算部で弱点属性ダメージを受けた場合
 	/// </summary>
 	/// <param name="aTfTarget">ターゲットのTransform</param>
-	public static void InvokeEffectRaceWeak(Transform aTfTarget, Vector3 aOffset, float aDelay) {
+	public static void InvokeEffectRaceWeak(Transform aTfTarget, Vector3 aOffset = default(Vector3), float aDelay = 0f) {
 		if (false == Singleton<AcDgEffect>.IsValid) {
 			return;
 		}
@@ -788,15 +788,15 @@ public class AcDgEffect : Singleton<AcDgEffect> {
 	/// <param name="aLocalRotation">生成角度</param>
 	/// <param name="aDelayTime">生成までに何秒待つか</param>
 	/// <param name="aCallbackStart">生成時になにか行動するかのコールバック</param>
-	/// <param name="aWaitTime">生成から何秒後に消滅するか </param>
+	/// <param name="waitTime">生成から何秒後に消滅するか </param>
 	/// <param name="aCallbackFinish">消滅まで待機後、なにか行動させたいコールバック</param>
 	public static void InvokeEffect(string aPrefabName,
-	                                Transform aParent, Vector3 aPosition, bool aIsLocal,
-	                                Quaternion aLocalRotation,
-	                                float aDelayTime,
-	                                System.Action<GameObject> aCallbackStart,
-	                                float aWaitTime,
-	                                System.Action aCallbackFinish) {
+	                                Transform aParent, Vector3 aPosition = default(Vector3), bool aIsLocal = true,
+	                                Quaternion aLocalRotation = default(Quaternion),
+	                                float aDelayTime = 0f,
+	                                System.Action<GameObject> aCallbackStart = null,
+	                                float waitTime = 0f,
+	                                System.Action aCallbackFinish = null) {
 		// With no name, both callbacks still fire at once so callers waiting on them keep going.
 		// The start callback receives null, so it must tolerate a null object.
 		if (string.IsNullOrEmpty(aPrefabName)) {
@@ -808,7 +808,11 @@ public class AcDgEffect : Singleton<AcDgEffect> {
 			}
 			return;
 		}
-		Singleton<AcDgEffect>.Instance.StartCoroutine(Singleton<AcDgEffect>.Instance._loadAndPlayEffect(aPrefabName, aParent, aPosition, aIsLocal, aLocalRotation, aDelayTime, aCallbackStart, aWaitTime, aCallbackFinish));
+		// An omitted rotation (all zero) stands for no rotation.
+		if (aLocalRotation.Equals(default(Quaternion))) {
+			aLocalRotation = Quaternion.identity;
+		}
+		Singleton<AcDgEffect>.Instance.StartCoroutine(Singleton<AcDgEffect>.Instance._loadAndPlayEffect(aPrefabName, aParent, aPosition, aIsLocal, aLocalRotation, aDelayTime, aCallbackStart, waitTime, aCallbackFinish));
 	}
 	
 	/// <summary>
@@ -825,12 +829,12 @@ public class AcDgEffect : Singleton<AcDgEffect> {
 	/// <param name="aWaitTime">生成から何秒後に消滅するか</param>
 	/// <param name="aCallbackFinish">消滅まで消滅後に、何かなにか行動させたいコールバック</param>
 	public static void InvokeEffectByEffectId(EDgEffectId aEffectId,
-	                                          Transform aParent, Vector3 aPosition, bool aIsLocal,
-	                                          Quaternion aLocalRotation,
-	                                          float aDelayTime,
-	                                          System.Action<GameObject> aCallbackStart,
-	                                          float aWaitTime,
-	                                          System.Action aCallbackFinish) {
+	                                          Transform aParent, Vector3 aPosition, bool aIsLocal = true,
+	                                          Quaternion aLocalRotation = default(Quaternion),
+	                                          float aDelayTime = 0f,
+	                                          System.Action<GameObject> aCallbackStart = null,
+	                                          float aWaitTime = 0f,
+	                                          System.Action aCallbackFinish = null) {
 		// Returns without calling either callback when no instance exists.
 		if (false == Singleton<AcDgEffect>.IsValid) {
 			return;

@@ -163,7 +163,7 @@ public class AcDgFloorGimmick : AcDgFloorObject
         // The reset happens in OnTweenEndTurn once the shrink tween ends, so the number changes
         // while the label is hidden.
         m_turnTweenState = ETurnTweenState.ToReset;
-        AcGameUtility.PlayTweenBeginning( m_twScaleTurn, isReverse: true );
+        AcGameUtility.PlayTweenBeginning( m_twScaleTurn, false );
     }
 
     public EResultCodeGame PlayAnimation( string aAnimation )
@@ -444,9 +444,9 @@ public class AcDgFloorGimmick : AcDgFloorObject
                                     float                    aDelay,
                                     EDamagedBy               aDamagedBy,
                                     string                   aAttackerName,
-                                    AcMasterDataMonsterRecord aAttackerMonsterRecord,
-                                    int                      aAttackerObjectId,
-                                    int                      aDamageBlockChainCount )
+                                    AcMasterDataMonsterRecord aAttackerMonsterRecord = null,
+                                    int                      aAttackerObjectId = 0,
+                                    int                      aDamageBlockChainCount = 0 )
     {
         base.SetDamage( aDamage,
                         aDelay,

@@ -268,7 +268,7 @@ public class AcDgFloorObject : LcMonoBehaviour
 
     //---------------------------------
     // ダメージ設定
-    public virtual void SetDamage( int aDamage, float aDelay, EDamagedBy aDamagedBy, string aAttackerName, AcMasterDataMonsterRecord aAttackerMonsterRecord, int aAttackerObjectId, int aDamageBlockChainCount )
+    public virtual void SetDamage( int aDamage, float aDelay, EDamagedBy aDamagedBy, string aAttackerName, AcMasterDataMonsterRecord aAttackerMonsterRecord = null, int aAttackerObjectId = 0, int aDamageBlockChainCount = 0 )
     {
         // Hits in the same step add up before being applied. The clamp keeps the total between 0
         // and 999999999, so repeated large hits cannot overflow and a negative amount cannot push

@@ -63,7 +63,7 @@ public class AcDgGrid : MonoBehaviour {
 		}
 	}
 
-	public	void	RemoveObjectAll( bool aIsDestroyGameObject, int[] aIgnoreObjectIdList=null )
+	public	void	RemoveObjectAll( bool aIsDestroyGameObject=false, int[] aIgnoreObjectIdList=null )
 	{
 		bool	isIgnore	= !LcUtility.IsNullOrEmptyArray( aIgnoreObjectIdList );
 
@@ -156,7 +156,7 @@ public class AcDgGrid : MonoBehaviour {
 		return floorObj.Life;
 	}
 
-	public	void	SetDamage( int aDamage, float aDelay, EDamagedBy aDamagedBy, string aAttackerName, AcMasterDataMonsterRecord aAttackerMonsterRecord, int aAttackerObjectId, int aDamageChainCount )
+	public	void	SetDamage( int aDamage, float aDelay, EDamagedBy aDamagedBy, string aAttackerName, AcMasterDataMonsterRecord aAttackerMonsterRecord = null, int aAttackerObjectId = 0, int aDamageChainCount = 0 )
 	{
 		// Hero damage reaches only objects the player may attack; every other source reaches
 		// anything damageable.

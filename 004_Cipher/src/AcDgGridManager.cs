@@ -980,7 +980,7 @@ public class AcDgGridManager : Singleton<AcDgGridManager>
 	/// <param name="aGridX">グリッド横座標</param> 
 	/// <param name="aGridY">グリッド縦座標</param> 
 	/// <param name="aRange">範囲マス数</param> 
-	public static List<AcDgGrid> GetGrid8Way(int aGridX, int aGridY, int aRange)
+	public static List<AcDgGrid> GetGrid8Way(int aGridX, int aGridY, int aRange = 1)
 	{
 		if (!Singleton<AcDgGridManager>.IsValid)
 		{
@@ -1159,7 +1159,7 @@ public class AcDgGridManager : Singleton<AcDgGridManager>
 	/// <param name="aIsIncludeTargetGridY">対象グリッドYを含む判定</param>		
 	/// <param name="aRangeTop">　検索ライン範囲 - 上</param>		
 	/// <param name="aRangeBottom">　検索ライン範囲 - 下</param>		
-	public static List<AcDgGrid> GetGridHorizon(int aGridY, bool aIsIncludeTargetGridY, int aRangeTop, int aRangeBottom)
+	public static List<AcDgGrid> GetGridHorizon(int aGridY, bool aIsIncludeTargetGridY = true, int aRangeTop = 0, int aRangeBottom = 0)
 	{
 		if (!Singleton<AcDgGridManager>.IsValid)
 		{
@@ -1290,7 +1290,7 @@ public class AcDgGridManager : Singleton<AcDgGridManager>
 	/// <param name="aIsIncludeTargetGridX">対象グリッドXを含む判定</param>		
 	/// <param name="aRangeLeft">　検索ライン範囲 - 左</param>		
 	/// <param name="aRangeRight">　検索ライン範囲 - 右</param>		
-	public static List<AcDgGrid> GetGridVirtical(int aGridX, bool aIsIncludeTargetGridX, int aRangeLeft, int aRangeRight)
+	public static List<AcDgGrid> GetGridVirtical(int aGridX, bool aIsIncludeTargetGridX = true, int aRangeLeft = 0, int aRangeRight = 0)
 	{
 		//存在しない:チェック
 		if (!Singleton<AcDgGridManager>.IsValid)

@@ -31,7 +31,7 @@ public class AcDgGuiFader : Singleton<AcDgGuiFader>
 	/// <summary>
 	/// フェードイン
 	/// </summary>
-	public static void FadeIn( System.Action aCallback )
+	public static void FadeIn( System.Action aCallback = null )
 	{
         if (IsValid == false)
         {
@@ -43,7 +43,7 @@ public class AcDgGuiFader : Singleton<AcDgGuiFader>
 	/// <summary>
 	/// フェードアウト
 	/// </summary>
-	public static void FadeOut( System.Action aCallback )
+	public static void FadeOut( System.Action aCallback = null )
 	{
         if (IsValid == false)
         {

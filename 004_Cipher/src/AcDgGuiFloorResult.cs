@@ -63,7 +63,7 @@ public class AcDgGuiFloorResult : Singleton<AcDgGuiFloorResult>
 	/// </summary>
 	/// <param name="aHeroGlobalPosition">現在地.</param>
 	/// <param name="aCallback">演出完了時に実行するコールバック.</param>
-	public static EResultCodeGame Exec( Vector3 aHeroGlobalPosition, System.Action aCallback )
+	public static EResultCodeGame Exec( Vector3 aHeroGlobalPosition, System.Action aCallback = null )
 	{
 		if( Singleton<AcDgGuiFloorResult>.IsValid == false ) {
 			return AcResultCodeGame.ReturnError( EResultCodeGame.ERR_NOT_INSTANCED );

@@ -43,7 +43,7 @@ public class AcDgGuiRankingPopupRecordRoot : LcMonoBehaviour {
 		
 		m_rankingRecordLink.SetValue(
 			aStageRanking.name, aIndex + 1, aStageRanking.value,
-			(aStageRanking.job_info == null)	? 100u	: aStageRanking.job_info.job_id,
+			(aStageRanking.job_info == null)	? 100u	: (uint)aStageRanking.job_info.job_id,
 			(aStageRanking.job_info == null)	? GenderType.GENDER_TYPE_MALE			: aStageRanking.job_info.gender_type,
 			(aStageRanking.job_info == null)	? 0						: aStageRanking.job_info.color_no,
 			aIsOwn);
@@ -108,7 +108,7 @@ public class AcDgGuiRankingPopupRecordRoot : LcMonoBehaviour {
 	public void Refresh() {
 		m_rankingRecordLink.SetValue(
 			m_stageRankingLink.name, Index + 1, m_currentFloorNo,
-			(m_stageRankingLink.job_info == null)	? 100u	: m_stageRankingLink.job_info.job_id,
+			(m_stageRankingLink.job_info == null)	? 100u	: (uint)m_stageRankingLink.job_info.job_id,
 			(m_stageRankingLink.job_info == null)	? GenderType.GENDER_TYPE_MALE			: m_stageRankingLink.job_info.gender_type,
 			(m_stageRankingLink.job_info == null)	? 0						: m_stageRankingLink.job_info.color_no,
 			m_isOwn);	
@@ -159,7 +159,7 @@ public class AcDgGuiRankingPopupRecordRoot : LcMonoBehaviour {
 		yield return new WaitForSeconds(0.5f);
 		m_rankingRecordLink.SetValue(
 			m_stageRankingLink.name, Index + 1, m_currentFloorNo,
-			(m_stageRankingLink.job_info == null)	? 100u			: m_stageRankingLink.job_info.job_id,
+			(m_stageRankingLink.job_info == null)	? 100u			: (uint)m_stageRankingLink.job_info.job_id,
 			(m_stageRankingLink.job_info == null)	? GenderType.GENDER_TYPE_MALE					: m_stageRankingLink.job_info.gender_type,
 			(m_stageRankingLink.job_info == null)	? 0								: m_stageRankingLink.job_info.color_no,
 			m_isOwn);

@@ -101,7 +101,7 @@ public class AcDgJob : LcSingleton<AcDgJob>
     /// 特殊効果メッセージ発行予約.
     /// </summary>
     ///////////////////////////////////////////////////////////////////////////////////////////////
-    public static void PushAbilityEmitMessage(EAbilityType aAbilityType, bool aIsPlayEffectOnHero, string aTargetName, bool aIsSkipAbilityEmitCount = true, bool aIsAddAbilityEmitCountOncePerFloor = true)
+    public static void PushAbilityEmitMessage(EAbilityType aAbilityType, bool aIsPlayEffectOnHero = true, string aTargetName = "", bool aIsSkipAbilityEmitCount = true, bool aIsAddAbilityEmitCountOncePerFloor = true)
     {
       LcSingleton<AcDgJob>.Instance._pushAbilityEmitMessage(aAbilityType, aIsPlayEffectOnHero, aTargetName, aIsSkipAbilityEmitCount, aIsAddAbilityEmitCountOncePerFloor);
     }

@@ -727,7 +727,7 @@ public class AcDgRecorder : Singleton<AcDgRecorder>
     /// <param name="aExitReason">脱出の原因となった脱出種別</param>
     /// <param name="aMonsterId">脱出の原因となったモンスターの識別ID</param>
     /// <param name="aMonsterName">脱出の原因となったモンスター名</param>
-    public static void SetExitReason(Protocol.ResultDungeon aExitReason, uint aMonsterId, string aMonsterName)
+    public static void SetExitReason(Protocol.ResultDungeon aExitReason, uint aMonsterId = 0, string aMonsterName = "")
     {
         if( !IsValid )
         {

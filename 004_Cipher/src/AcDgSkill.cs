@@ -325,7 +325,7 @@ public class AcDgSkill : Singleton<AcDgSkill>
 			break;
 
 		default:
-			AcDgGuiWindowMessage.PushMsgText( "(無効ID)しかしなにも起こらなかった.", isDgDice: true, isHold: true );
+			AcDgGuiWindowMessage.PushMsgText( "(無効ID)しかしなにも起こらなかった.", false, true );
             break;
         }
 	}
@@ -339,7 +339,7 @@ public class AcDgSkill : Singleton<AcDgSkill>
 	/// </summary>
 	private void _adaptSkillReduceColor( AcMasterDataSkillRecord aSkillRecord, List<AcDgGrid> aTargetGridList )
 	{
-		AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, isDgDice: true, isHold: true );
+		AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, false, true );
 		if ( LcUtility.IsNullOrEmptyList( aTargetGridList ) ) {
 			return;
 		}
@@ -367,7 +367,7 @@ public class AcDgSkill : Singleton<AcDgSkill>
 	/// </summary>
 	private void _adaptSkillChangeMonster( AcMasterDataSkillRecord aSkillRecord, List<AcDgGrid> aTargetGridList )
 	{
-		AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, isDgDice: true, isHold: true );
+		AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, false, true );
 		if ( LcUtility.IsNullOrEmptyList( aTargetGridList ) ) {
 			return;
 		}
@@ -414,7 +414,7 @@ public class AcDgSkill : Singleton<AcDgSkill>
 	/// </summary>
 	private void _adaptSkillHeal( AcMasterDataSkillRecord aSkillRecord )
 	{
-		AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, isDgDice: true, isHold: true );
+		AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, false, true );
 
 		var flrHero = AcDgHero.FloorHero;
 		if ( flrHero == null ) {
@@ -430,7 +430,7 @@ public class AcDgSkill : Singleton<AcDgSkill>
 	/// </summary>
 	private void _adaptSkillFeed( AcMasterDataSkillRecord aSkillRecord )
 	{
-		AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, isDgDice: true, isHold: true );
+		AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, false, true );
 
 		var flrHero = AcDgHero.FloorHero;
 		if ( flrHero == null ) {
@@ -446,7 +446,7 @@ public class AcDgSkill : Singleton<AcDgSkill>
 	/// </summary>
 	private void _adaptSkillHealFeed( AcMasterDataSkillRecord aSkillRecord )
 	{
-		AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, isDgDice: true, isHold: true );
+		AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, false, true );
 
 		var flrHero = AcDgHero.FloorHero;
 		if ( flrHero == null ) {
@@ -463,7 +463,7 @@ public class AcDgSkill : Singleton<AcDgSkill>
 	/// </summary>
 	private void _adaptSkillHangerOver( AcMasterDataSkillRecord aSkillRecord, List<AcDgGrid> aTargetGridList, AcDgFloorHero aFlrHero )
 	{
-		AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, isDgDice: true, isHold: true );
+		AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, false, true );
 		// Bread is set 50 above BreadMax rather than clamped to it.
 		aFlrHero.Bread = aFlrHero.BreadMax + 50; // 最大満腹度多めに…
 
@@ -476,7 +476,7 @@ public class AcDgSkill : Singleton<AcDgSkill>
 	/// </summary>
 	private void _adaptSkillBombArea( AcMasterDataSkillRecord aSkillRecord, List<AcDgGrid> aTargetGridList, AcDgFloorHero aFlrHero )
 	{
-		AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, isDgDice: true, isHold: true );
+		AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, false, true );
 		if ( LcUtility.IsNullOrEmptyList( aTargetGridList ) ) {
 			return;
 		}
@@ -516,7 +516,7 @@ public class AcDgSkill : Singleton<AcDgSkill>
 	/// </summary>
 	private void _adaptSkillBombVertical( AcMasterDataSkillRecord aSkillRecord, List<AcDgGrid> aTargetGridList )
 	{
-        AcDgGuiWindowMessage.PushMsgText( "未実装)しかしなにも起こらなかった.", isDgDice: true, isHold: true );
+        AcDgGuiWindowMessage.PushMsgText( "未実装)しかしなにも起こらなかった.", false, true );
 	}
 
 	/// <summary>
@@ -524,7 +524,7 @@ public class AcDgSkill : Singleton<AcDgSkill>
 	/// </summary>
 	private void _adaptSkillBombHorizon( AcMasterDataSkillRecord aSkillRecord, List<AcDgGrid> aTargetGridList )
 	{
-        AcDgGuiWindowMessage.PushMsgText( "未実装)しかしなにも起こらなかった.", isDgDice: true, isHold: true );
+        AcDgGuiWindowMessage.PushMsgText( "未実装)しかしなにも起こらなかった.", false, true );
     }
 
     /// <summary>
@@ -532,7 +532,7 @@ public class AcDgSkill : Singleton<AcDgSkill>
     /// </summary>
     private void _adaptSkillSleep( AcMasterDataSkillRecord aSkillRecord, List<AcDgGrid> aTargetGridList )
 	{
-        AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, isDgDice: true, isHold: true );
+        AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, false, true );
         if ( LcUtility.IsNullOrEmptyList( aTargetGridList ) ) {
             return;
         }
@@ -569,7 +569,7 @@ public class AcDgSkill : Singleton<AcDgSkill>
     /// </summary>
     private void _adaptSkillPoison( AcMasterDataSkillRecord aSkillRecord, List<AcDgGrid> aTargetGridList )
 	{
-        AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, isDgDice: true, isHold: true );
+        AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, false, true );
         if ( LcUtility.IsNullOrEmptyList( aTargetGridList ) ) {
             return;
         }
@@ -605,7 +605,7 @@ public class AcDgSkill : Singleton<AcDgSkill>
     /// </summary>
     private void _adaptSkillDeath( AcMasterDataSkillRecord aSkillRecord, List<AcDgGrid> aTargetGridList, AcDgFloorHero aFlrHero )
 	{
-        AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, isDgDice: true, isHold: true );
+        AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, false, true );
         if ( LcUtility.IsNullOrEmptyList( aTargetGridList ) ) {
             return;
         }
@@ -651,7 +651,7 @@ public class AcDgSkill : Singleton<AcDgSkill>
 	/// </summary>
 	private void _adaptSkillShield( AcMasterDataSkillRecord aSkillRecord, List<AcDgGrid> aTargetGridList, AcDgFloorHero aFlrHero )
 	{
-		AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, isDgDice: true, isHold: true );
+		AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, false, true );
 		// バフデバフ設定
 		aFlrHero.AddBuffDebuff( EDgBuffDebuffFlag.SHIELD );
 
@@ -664,7 +664,7 @@ public class AcDgSkill : Singleton<AcDgSkill>
     /// </summary>
     private void _adaptSkillSpeed( AcMasterDataSkillRecord aSkillRecord, List<AcDgGrid> aTargetGridList )
 	{
-		AcDgGuiWindowMessage.PushMsgText( "未実装)しかしなにも起こらなかった.", isDgDice: true, isHold: true );
+		AcDgGuiWindowMessage.PushMsgText( "未実装)しかしなにも起こらなかった.", false, true );
 	}
 
 	/// <summary>
@@ -672,7 +672,7 @@ public class AcDgSkill : Singleton<AcDgSkill>
 	/// </summary>
 	private void _adaptSkillCritical( AcMasterDataSkillRecord aSkillRecord, List<AcDgGrid> aTargetGridList, AcDgFloorHero aFlrHero )
 	{
-        AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, isDgDice: true, isHold: true );
+        AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, false, true );
         // バフデバフ設定
         aFlrHero.AddBuffDebuff( EDgBuffDebuffFlag.CRITICAL );
 
@@ -685,7 +685,7 @@ public class AcDgSkill : Singleton<AcDgSkill>
     /// </summary>
     private void _adaptSkillAttackDragon( AcMasterDataSkillRecord aSkillRecord, List<AcDgGrid> aTargetGridList )
 	{
-        AcDgGuiWindowMessage.PushMsgText( "未実装)しかしなにも起こらなかった.", isDgDice: true, isHold: true );
+        AcDgGuiWindowMessage.PushMsgText( "未実装)しかしなにも起こらなかった.", false, true );
     }
 
 	/// <summary>
@@ -693,7 +693,7 @@ public class AcDgSkill : Singleton<AcDgSkill>
 	/// </summary>
 	private void _adaptSkillAttackMachine( AcMasterDataSkillRecord aSkillRecord, List<AcDgGrid> aTargetGridList )
 	{
-        AcDgGuiWindowMessage.PushMsgText( "未実装)しかしなにも起こらなかった.", isDgDice: true, isHold: true );
+        AcDgGuiWindowMessage.PushMsgText( "未実装)しかしなにも起こらなかった.", false, true );
     }
 
 	/// <summary>
@@ -701,7 +701,7 @@ public class AcDgSkill : Singleton<AcDgSkill>
 	/// </summary>
 	private void _adaptSkillAttackZombie( AcMasterDataSkillRecord aSkillRecord, List<AcDgGrid> aTargetGridList )
 	{
-        AcDgGuiWindowMessage.PushMsgText( "未実装)しかしなにも起こらなかった.", isDgDice: true, isHold: true );
+        AcDgGuiWindowMessage.PushMsgText( "未実装)しかしなにも起こらなかった.", false, true );
     }
 
 
@@ -710,7 +710,7 @@ public class AcDgSkill : Singleton<AcDgSkill>
 	/// </summary>
 	private void _adaptSkillAttackFlash( AcMasterDataSkillRecord aSkillRecord, List<AcDgGrid> aTargetGridList, AcDgFloorHero aFlrHero )
 	{
-		AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, isDgDice: true, isHold: true );
+		AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, false, true );
 		if ( LcUtility.IsNullOrEmptyList( aTargetGridList ) ) {
 			return;
 		}
@@ -758,7 +758,7 @@ public class AcDgSkill : Singleton<AcDgSkill>
 	/// </summary>
 	private void _adaptSkillBlock( AcMasterDataSkillRecord aSkillRecord, List<AcDgGrid> aTargetGridList )
 	{
-        AcDgGuiWindowMessage.PushMsgText( "未実装)しかしなにも起こらなかった.", isDgDice: true, isHold: true );
+        AcDgGuiWindowMessage.PushMsgText( "未実装)しかしなにも起こらなかった.", false, true );
     }
 
     /// <summary>
@@ -766,7 +766,7 @@ public class AcDgSkill : Singleton<AcDgSkill>
     /// </summary>
     private void _adaptSkillShuffle( AcMasterDataSkillRecord aSkillRecord, List<AcDgGrid> aTargetGridList, AcDgFloorHero aFlrHero )
 	{
-        AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, isDgDice: true, isHold: true );
+        AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, false, true );
         if ( LcUtility.IsNullOrEmptyList( aTargetGridList ) ) {
             return;
         }
@@ -813,7 +813,7 @@ public class AcDgSkill : Singleton<AcDgSkill>
     /// </summary>
     private void _adaptSkillFloorReset( AcMasterDataSkillRecord aSkillRecord,  AcDgFloorHero aFlrHero )
 	{
-        AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, isDgDice: true, isHold: true );
+        AcDgGuiWindowMessage.PushMessageConvert( aSkillRecord.UseTextKey, false, true );
         // The floor is reset before the effect is played on the hero.
         AcDgGameController.Instance.ResetFloorBySkill();
 
