@@ -31,4 +31,16 @@ public class AcOptionData
 	{
 		AcFpsSetter.SetLowPowerMode(isPowerSave);
 	}
+
+	// 音量をサウンドに適用する (ジングルは SE の音量に従う)
+	public void ApplySoundVolume()
+	{
+		if (!Singleton<SoundManager>.IsValid)
+		{
+			return;
+		}
+		Singleton<SoundManager>.Instance.ChangeBgmVolume(BGMVolume);
+		Singleton<SoundManager>.Instance.ChangeSeVolume(SEVolume);
+		Singleton<SoundManager>.Instance.ChangeJingleVolume(SEVolume);
+	}
 }
