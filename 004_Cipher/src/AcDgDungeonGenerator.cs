@@ -183,8 +183,8 @@ public class AcDgDungeonGenerator : SingletonSceneRequire<AcDgDungeonGenerator>
         int     aGridY,
         string  aArg,
         EDgDir  aDir,
-        int     aWaitTurnCount,
-        bool    aIsResume,
+        int     aWaitTurnCount = -1,
+        bool    aIsResume = false,
         EDgFloorObjectGeneratedBy   aFloorObjectGeneratedBy = EDgFloorObjectGeneratedBy.None
     )
     {

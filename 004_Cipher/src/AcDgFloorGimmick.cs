@@ -163,7 +163,7 @@ public class AcDgFloorGimmick : AcDgFloorObject
         // The reset happens in OnTweenEndTurn once the shrink tween ends, so the number changes
         // while the label is hidden.
         m_turnTweenState = ETurnTweenState.ToReset;
-        AcGameUtility.PlayTweenBeginning( m_twScaleTurn, false );
+        AcGameUtility.PlayTweenBeginning( m_twScaleTurn, true );
     }
 
     public EResultCodeGame PlayAnimation( string aAnimation )
