@@ -82,7 +82,7 @@ public class AcDgDungeonInfoFactory : UnityEngine.MonoBehaviour
         // ダンジョンのベース情報を取得
         uint tIndex = (aFloorNo == 1) ? (aFloorNo) : (uint)((float)aFloorNo * aDungeonInfo.OriginalRecordLink.StepFloor);
         // The id is clamped so it is never below 1.
-        AcMasterDataDungeonBaseRecord tDgBaseFloorRecord = AcMasterDataDungeonBase.GetRecord(LcUtility.ClampValue(tIndex + aDungeonInfo.OriginalRecordLink.StartFloorId - 1, 1u, uint.MaxValue));
+        AcMasterDataDungeonBaseRecord tDgBaseFloorRecord = AcMasterDataDungeonBase.GetRecord(LcUtility.ClampValue(tIndex + aDungeonInfo.OriginalRecordLink.StartFloorId - 1, 1, uint.MaxValue));
         if (tDgBaseFloorRecord == null)
         {
             LcLogger.Error("data is not found : dg base : " + aFloorNo.ToString());
