@@ -17,6 +17,32 @@ public class AcDailyMissionData
 
 	private DateTime m_date = DateTime.MinValue;
 
+	// 一週間に出るミッションの数 (一日の数 x 7)
+	public int WeeklyMissionMaxCount
+	{
+		get
+		{
+			int dailyCount = 0;
+			foreach (DailyMissionInfo info in DailyList)
+			{
+				dailyCount = Math.Max(dailyCount, DailyList.FindAll(elm => elm.mission_date == info.mission_date).Count);
+			}
+			return dailyCount * 7;
+		}
+	}
+
+	// 今週の達成数の目標 (協力ミッションの一覧は目標を持たないので、週の全ミッションを一つの目標にする)
+	public List<int> WeeklyTargetValueList
+	{
+		get { return new List<int>() { WeeklyMissionMaxCount }; }
+	}
+
+	// 目標ごとの報酬 (目標の数 + 1. 一覧は報酬を持たないので中身は無し)
+	public List<MissionReward> WeeklyRewardList
+	{
+		get { return new List<MissionReward>() { new MissionReward(), new MissionReward() }; }
+	}
+
 	/// <summary>
 	/// ミッション一覧を受け取る (aDate: サーバー時刻の今)
 	/// </summary>

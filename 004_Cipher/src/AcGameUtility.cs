@@ -347,16 +347,16 @@ public static class AcGameUtility
 	{
 		switch( aCategory )
 		{
-        case ( uint )EEquipItemType.Knife:		return	"ui_icon_equip00";
-        case ( uint )EEquipItemType.Sword:		return	"ui_icon_equip01";
-        case ( uint )EEquipItemType.Hammer:		return	"ui_icon_equip02";
-        case ( uint )EEquipItemType.Axe:		return	"ui_icon_equip03";
-        case ( uint )EEquipItemType.Spear:		return	"ui_icon_equip06";
-        case ( uint )EEquipItemType.Claw:		return	"ui_icon_equip07";
-        case ( uint )EEquipItemType.Wand:		return	"ui_icon_equip04";
-        case ( uint )EEquipItemType.Etc:		return	string.Empty;
-        case ( uint )EEquipItemType.Shield:		return	"ui_icon_equip05";
-        case ( uint )EEquipItemType.Accessory:	return	"ui_icon_equip10";
+        case ( uint )EEquipItemType.EIT_KNIFE:		return	"ui_icon_equip00";
+        case ( uint )EEquipItemType.EIT_SWORD:		return	"ui_icon_equip01";
+        case ( uint )EEquipItemType.EIT_HAMMER:		return	"ui_icon_equip02";
+        case ( uint )EEquipItemType.EIT_AXE:		return	"ui_icon_equip03";
+        case ( uint )EEquipItemType.EIT_SPEAR:		return	"ui_icon_equip06";
+        case ( uint )EEquipItemType.EIT_CLAW:		return	"ui_icon_equip07";
+        case ( uint )EEquipItemType.EIT_WAND:		return	"ui_icon_equip04";
+        case ( uint )EEquipItemType.EIT_ETC:		return	string.Empty;
+        case ( uint )EEquipItemType.EIT_SHIELD:		return	"ui_icon_equip05";
+        case ( uint )EEquipItemType.EIT_ACCESSORY:	return	"ui_icon_equip10";
 		}
 		return string.Empty;
 	}
@@ -1927,7 +1927,7 @@ public static class AcGameUtility
 	/// <summary>
 	/// UITweenerを再生開始位置から再生する
 	/// </summary>
-	public static void PlayTweenBeginning( UITweener aTw, bool aIsForward )
+	public static void PlayTweenBeginning( UITweener aTw, bool aIsForward = true )
 	{
 		if ( aTw == null )
 		{

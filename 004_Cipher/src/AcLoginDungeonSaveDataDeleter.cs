@@ -183,7 +183,7 @@ public class AcLoginDungeonSaveDataDeleter : Singleton<AcLoginDungeonSaveDataDel
 
 
         // With no next scene, or the map as next scene, the map level is reset to the title.
-        if (SingletonDontDestroyGameObject<DataHolderNew>.Instance.StartData.NextSceneId == EStartSceneID.SSID_NONE ||
+        if (SingletonDontDestroyGameObject<DataHolderNew>.Instance.StartData.NextSceneId == EStartSceneID.SSID_DEFAULT ||
             SingletonDontDestroyGameObject<DataHolderNew>.Instance.StartData.NextSceneId == EStartSceneID.SSID_MAP)
         {
             SingletonDontDestroyGameObject<DataHolderNew>.Instance.MapData.Level = AcMapData.ELevel.TITLE;

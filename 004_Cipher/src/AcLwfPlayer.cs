@@ -31,7 +31,7 @@ public class AcLwfPlayer : MonoBehaviour
 		get { return m_isPlaying; }
 	}
 
-	public void Play(bool aIsLoop, Action aOnFinish = null)
+	public void Play(bool aIsLoop = false, Action aOnFinish = null)
 	{
 		m_isLoop = aIsLoop;
 		m_onFinish = aOnFinish;

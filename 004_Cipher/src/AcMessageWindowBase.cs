@@ -115,7 +115,7 @@ public class AcMessageWindowBase<T> : AcWindowBase<T> where T : MonoBehaviour
 	/// <param name="aMessage"> 表示するメッセージ </param>
 	/// <param name="aDispArrow"> 矢印表示フラグ </param>
 	/// <param name="aName"> 話者の名前 </param>
-	public void SetMessage( string aMessage, bool aDispArrow, string aName = null, uint aVoiceType = 0 )
+	public void SetMessage( string aMessage, bool aDispArrow = false, string aName = null, uint aVoiceType = 0 )
 	{
 		StartCoroutine( SetMessageCoroutine( aMessage, aDispArrow, aName, aVoiceType ) );
 	}

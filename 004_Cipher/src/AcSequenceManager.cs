@@ -889,7 +889,7 @@ public partial class AcSequenceManager : SingletonDontDestroyGameObject<AcSequen
 	}
 
 	//	モンスター撃破Event用
-	public void UpdateKillMonster(int aMonsterId, int aCount)
+	public void UpdateKillMonster(int aMonsterId, int aCount = 1)
 	{
 	}
 
@@ -1771,6 +1771,25 @@ public partial class AcSequenceManager : SingletonDontDestroyGameObject<AcSequen
 	}
 	
 	//	シーケンス情報を初期化
+	//	デバッグ用：セーブデータとサーバーのシーケンスを初期化してから呼び出し元に返す
+	IEnumerator DebugAllResetProc(System.Action aCallback)
+	{
+		AcIndicatorBase<AcActivityIndicator>.Begin();
+		if (m_saveData != null)
+		{
+			m_saveData.DataDelete();
+		}
+		m_listConnectionData.Clear();
+		yield return StartCoroutine(
+			ResetSequenceProc(DataHolderNew.Instance.UserData.UserId)
+		);
+		AcIndicatorBase<AcActivityIndicator>.End();
+		if (aCallback != null)
+		{
+			aCallback();
+		}
+	}
+
 	IEnumerator ResetSequenceProc(long aUserId, System.Action<ResultCode> aCallback = null)
 	{
 		List<int> resetIdList = new List<int>();

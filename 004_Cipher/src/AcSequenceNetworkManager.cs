@@ -91,7 +91,7 @@ public class AcSequenceNetworkManager : SingletonDontDestroyGameObject<AcSequenc
 		return SingletonDontDestroyGameObject<DataHolderNew>.Instance.UserData.UserId;
 	}
 
-	/// 送って自分のリクエストIDの応答を待つ. 通信エラーで捨てられたら REQUEST_TIME_OVER
+	/// 送って自分のリクエストIDの応答を待つ. 通信エラーで捨てられたら RESULT_CODE_ERROR_TIME_OVER
 	private IEnumerator _request<T>(IExtensible aBody, Action<ResultCode> aCallback, Action<T> aOnSuccess)
 	{
 		m_isConnectServer = true;
@@ -115,7 +115,7 @@ public class AcSequenceNetworkManager : SingletonDontDestroyGameObject<AcSequenc
 		AcNetworkManager.RegistNetworkCallback(callback);
 		requestId = AcNetworkManager.RequestNetwork(aBody, (PrpgMessageID aMessageId, IExtensible aRequestBody) =>
 		{
-			resultCode = ResultCode.REQUEST_TIME_OVER;
+			resultCode = ResultCode.RESULT_CODE_ERROR_TIME_OVER;
 			isDone = true;
 		});
 		// サーバーを使わない時は送られない

@@ -12,6 +12,8 @@ public class LcTaskController
 	private int[] m_chain = null;
 	private int m_chainIndex = 0;
 	private bool m_isStarted = false;
+	// 最後のタスクの後、チェインの先頭に戻る
+	private bool m_isLoop = false;
 	// 実行中にチェインが差し替えられた
 	private bool m_isCurrentTaskBreak = false;
 
@@ -21,9 +23,9 @@ public class LcTaskController
 	}
 
 	/// <summary>
-	/// 実行するタスクの順番を決める (今のタスクは中断)
+	/// 実行するタスクの順番を決める (今のタスクは中断). aIsLoop なら最後の後に先頭から繰り返す
 	/// </summary>
-	public void SetChainTask(int[] aTaskIdList)
+	public void SetChainTask(int[] aTaskIdList, bool aIsLoop = false)
 	{
 		if (_getCurrentTask() != null)
 		{
@@ -32,6 +34,7 @@ public class LcTaskController
 		m_chain = aTaskIdList;
 		m_chainIndex = 0;
 		m_isStarted = false;
+		m_isLoop = aIsLoop;
 	}
 
 	/// <summary>
@@ -91,6 +94,10 @@ public class LcTaskController
 		case ETaskResultCode.NEXT:
 		case ETaskResultCode.FINISH:
 			m_chainIndex++;
+			if (m_isLoop && m_chainIndex >= m_chain.Length)
+			{
+				m_chainIndex = 0;
+			}
 			m_isStarted = false;
 			break;
 		case ETaskResultCode.EXIT:

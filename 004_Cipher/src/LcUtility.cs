@@ -53,7 +53,7 @@ public static class LcUtility
 	/// <summary>
 	/// aMin 以上 aMax 以下か
 	/// </summary>
-	public static bool IsRange(int aValue, int aMin, int aMax)
+	public static bool IsRange(this int aValue, int aMin, int aMax)
 	{
 		return aMin <= aValue && aValue <= aMax;
 	}

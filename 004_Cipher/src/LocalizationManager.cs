@@ -6,5 +6,5 @@ using UnityEngine;
 /// </summary>
 public class LocalizationManager : Singleton<LocalizationManager>
 {
-	public LanguageType currentLanguage = LanguageType.JA;
+	public LanguageType currentLanguage = LanguageType.LANGUAGE_TYPE_JAPANESE;
 }
