@@ -50,6 +50,12 @@ public static class LcUtility
 		return aValue;
 	}
 
+	// uint の値に int の定数の範囲を渡せるように (型の推論では uint と int が揃わない)
+	public static uint ClampValue(uint aValue, uint aMin, uint aMax)
+	{
+		return ClampValue<uint>(aValue, aMin, aMax);
+	}
+
 	/// <summary>
 	/// aMin 以上 aMax 以下か
 	/// </summary>
