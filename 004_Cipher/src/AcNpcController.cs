@@ -26,13 +26,17 @@ public class AcNpcController : MonoBehaviour
 	/// </summary>
 	public void LoadModel(string aPrefabName)
 	{
+		// マスターでこのモデルを使う NPC (無ければ NpcId 0)
 		m_npcRecord = new AcMasterDataNpcRecord();
-		foreach (AcMasterDataNpcRecord record in Singleton<AcMasterDataNpc>.Instance.GetAllRecord())
+		if (Singleton<AcMasterDataNpc>.IsValid && Singleton<AcMasterDataNpc>.Instance.IsReady())
 		{
-			if (record.PrefabName == aPrefabName)
+			foreach (AcMasterDataNpcRecord record in Singleton<AcMasterDataNpc>.Instance.GetAllRecord())
 			{
-				m_npcRecord = record;
-				break;
+				if (record.PrefabName == aPrefabName)
+				{
+					m_npcRecord = record;
+					break;
+				}
 			}
 		}
 		if (m_model != null)
