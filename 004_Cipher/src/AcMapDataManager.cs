@@ -80,14 +80,14 @@ public class AcMapDataManager
 		{
 			if (aCallback != null)
 			{
-				aCallback(ResultCode.ERR_UNKNOWN, null);
+				aCallback(ResultCode.RESULT_CODE_ERROR_UNKNOWN, null);
 			}
 			return;
 		}
 		_registCallback();
 		m_storeRequestQueue.Enqueue(aCallback);
 		AcNetworkManager.RequestNetwork(new C2S_SetUserStageData { user_id = DataHolderNew.Instance.UserData.UserId, stage_data = data },
-			(PrpgMessageID aMessageId, ProtoBuf.IExtensible aBody) => _onStageStored(ResultCode.ERR_UNKNOWN, null));
+			(PrpgMessageID aMessageId, ProtoBuf.IExtensible aBody) => _onStageStored(ResultCode.RESULT_CODE_ERROR_UNKNOWN, null));
 	}
 
 	//---------------------------------
