@@ -1927,7 +1927,7 @@ public static class AcGameUtility
 	/// <summary>
 	/// UITweenerを再生開始位置から再生する
 	/// </summary>
-	public static void PlayTweenBeginning( UITweener aTw, bool aIsForward )
+	public static void PlayTweenBeginning( UITweener aTw, bool aIsForward = true )
 	{
 		if ( aTw == null )
 		{
