@@ -9,7 +9,7 @@ using ProtoBuf;
 using Protocol;
 using Xunit;
 
-[Collection("AcNetworkManager")]
+[Collection("Engine")]
 public class NetworkTests : IDisposable
 {
 	private readonly AcNetworkManager m_manager;
