@@ -33,7 +33,11 @@ public static class Player
 		{ "Map", new[] { "AcMapController", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer" } },
 		{ "Dungeon", new[] { "AcDgGameController", "AcDgDungeonGenerator", "AcDgItem", "AcDgTurnEnemy", "AcDgGridManager",
 			"AcDgTurnGimmick", "AcDgTurnSatanNew", "AcDgSatanManagerNew", "AcDgSkill", "AcDgDamage", "AcDgEffect", "AcDgRecorder",
-			"AcDgCoffinManager", "AcDgRankingManager", "AcDgCameraTarget", "AcDgAttackLine", "AcYesNoWindow", "AcMessageWindow" } },
+			"AcDgCoffinManager", "AcDgRankingManager", "AcDgCameraTarget", "AcDgAttackLine", "AcYesNoWindow", "AcMessageWindow",
+			"AcDgHero", "AcDgTurnHero", "AcDgTouchManager", "AcDgTurnFall", "AcDgTurnFallCeiling", "AcDgFloorNoManager", "AcDgTimeCounter",
+			"AcDgSoundManager", "AcDgNpcManager", "AcDgCamera", "AcDgGuiCommon", "AcDgGuiAttack", "AcDgGuiResult", "AcDgFloorMask",
+			"AcDgFloorLimit", "AcDgGridMarkerManager", "AcDgSatanMarkerManager", "AcDgGuiEffect", "AcDgMiddleBgShaker", "AcDgGuiChain",
+			"AcDgGuiBaseTop", "AcDgGuiBaseBottom", "AcDgGuiSatanName", "AcDgCameraPostEffectParamManager", "AcDgFloorBlockFactory" } },
 		// The sign-in SDK's sample scenes: every sample screen sits on the menu's object, which switches them on.
 		{ "OneBuildGameExample", new[] { "HSPExample+OneBuildGameCoreExample+ProfileExample+AmigoExample+RankingExample+PurchaseExample+CGPExample+UtilExample+OneBuildGameSocialExample+UiViewWithTermsExample" } },
 		{ "ToastGameExample", new[] { "HSPExample+ToastGameCoreExample+ProfileExample+AmigoExample+RankingExample+PurchaseExample+CGPExample+UtilExample+SocialExample+UiViewExample" } },

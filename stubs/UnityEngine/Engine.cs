@@ -92,6 +92,10 @@ namespace UnityEngine {
 			try {
 				foreach (FieldInfo f in SerializedFields(c.GetType())) {
 					Type ft = f.FieldType;
+					if ((ft.IsArray || IsList(ft)) && f.GetValue(c) == null) {
+						f.SetValue(c, ft.IsArray ? Array.CreateInstance(ft.GetElementType(), 0) : Activator.CreateInstance(ft));
+						continue;
+					}
 					bool isGo = ft == typeof(GameObject);
 					if (!isGo && (!typeof(Component).IsAssignableFrom(ft) || ft.IsAbstract || ft.ContainsGenericParameters || ft == typeof(Component) || ft == typeof(Behaviour) || ft == typeof(MonoBehaviour)
 						|| ft.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, System.Type.EmptyTypes, null) == null)) continue;

@@ -66,7 +66,7 @@ public class PlayerTests
 			Player.Command("frames 60");
 			Until(Shown("m_buttonYes"), 300, "confirm window");
 			Player.Command("click m_buttonYes");
-			Until(() => Application.loadedLevelName == "Map", 1000, "the Map (no opening messages are set)");
+			Until(() => Application.loadedLevelName == "Dungeon", 1000, "tutorial dungeon");
 
 			// The server holds the character made.
 			long userId = SingletonDontDestroyGameObject<DataHolderNew>.Instance.UserData.UserId;
