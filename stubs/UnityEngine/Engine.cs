@@ -87,9 +87,6 @@ namespace UnityEngine {
 		static readonly List<Type> s_wiring = new List<Type>();
 		const int MaxWireDepth = 4;
 		static void Wire(Component c) {
-			foreach (FieldInfo f in SerializedFields(c.GetType()))
-				if ((f.FieldType.IsArray || IsList(f.FieldType)) && f.GetValue(c) == null)
-					f.SetValue(c, f.FieldType.IsArray ? Array.CreateInstance(f.FieldType.GetElementType(), 0) : Activator.CreateInstance(f.FieldType));
 			if (s_wiring.Count >= MaxWireDepth) return;
 			s_wiring.Add(c.GetType());
 			try {
