@@ -18,7 +18,7 @@ namespace StandIn
 	{
 		private const string ASSET_PATH = "asset_bundle";
 
-		private readonly HttpListener m_listener = new HttpListener();
+		private readonly HttpListener m_listener;
 		private readonly string m_assetRoot;
 		private readonly GameAccount m_account;
 		private readonly PrpgSerializer m_serializer = new PrpgSerializer();
@@ -32,9 +32,28 @@ namespace StandIn
 			m_assetRoot = Path.GetFullPath(aAssetRoot);
 			m_account = new GameAccount("http://127.0.0.1:" + aPort + "/" + ASSET_PATH, Path.Combine(m_assetRoot, "asset_server_info.txt"));
 			Url = "ws://127.0.0.1:" + aPort + "/";
-			m_listener.Prefixes.Add("http://127.0.0.1:" + aPort + "/");
-			m_listener.Start();
+			m_listener = _start("http://127.0.0.1:" + aPort + "/");
 			Task.Run(_acceptLoop);
+		}
+
+		// HttpListener.Start on Linux can throw ArgumentNullException when a client connects while it
+		// starts (dotnet/corefx#35191), and a listener whose Start failed is closed: a new one is tried.
+		private static HttpListener _start(string aPrefix)
+		{
+			for (int attempt = 1; ; attempt++)
+			{
+				HttpListener listener = new HttpListener();
+				listener.Prefixes.Add(aPrefix);
+				try
+				{
+					listener.Start();
+					return listener;
+				}
+				catch (ArgumentNullException) when (attempt < 10)
+				{
+					Thread.Sleep(50);
+				}
+			}
 		}
 
 		public void Dispose()
