@@ -30,7 +30,7 @@ public static class Player
 	static readonly Dictionary<string, string[]> s_scenes = new Dictionary<string, string[]> {
 		{ "Login", new[] { "AcLoginManager", "AcYesNoWindow", "AcLoginFailedWindow", "AcLoginProhibitUserWindow" } },
 		{ "CharaMake", new[] { "AcCharaMakeController", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer" } },
-		{ "Map", new[] { "AcMapController", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer" } },
+		{ "Map", new[] { "AcMapController", "AcMapDataProxy", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer" } },
 		{ "Dungeon", new[] { "AcDgGameController", "AcDgDungeonGenerator", "AcDgItem", "AcDgTurnEnemy", "AcDgGridManager",
 			"AcDgTurnGimmick", "AcDgTurnSatanNew", "AcDgSatanManagerNew", "AcDgSkill", "AcDgDamage", "AcDgEffect", "AcDgRecorder",
 			"AcDgCoffinManager", "AcDgRankingManager", "AcDgCameraTarget", "AcDgAttackLine", "AcYesNoWindow", "AcMessageWindow",
