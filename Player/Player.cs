@@ -46,6 +46,7 @@ public static class Player
 		// The debug screens that no scene of the game opens.
 		{ "SandboxObrenia", new[] { "SandboxObrenia" } },
 		{ "SsandboxCheckQuestEffect", new[] { "SsandboxCheckQuestEffect" } },
+		{ "SequenceDebug", new[] { "AcSequenceDebugMenu+UIPanel" } },
 		{ "DebugTools", new[] { "LcLoggerDisplay", "DebugMenu", "AcDebugMenuCommon", "AcMapProgressDebug", "LcAddStress" } },
 	};
 
