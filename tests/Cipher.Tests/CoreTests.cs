@@ -115,4 +115,23 @@ public class CoreTests
 		Assert.False(timer.Update(0.2f));
 		Assert.Equal(0.05f, timer.GetLeftTime(), 3);
 	}
+
+	[Fact]
+	public void AStoredItemCopiedIntoTheBagIsUnequippedWithItsOwnIdAndIsTakenOutAlone()
+	{
+		AcItemInventory bag = new AcItemInventory();
+		AcItemOwn stored = new AcItemOwn { ServerUniqueItemId = 77, Level = 3, IsEquipped = true };
+		AcItemOwn first = bag.AddItemOwn(stored);
+		AcItemOwn second = bag.AddItemOwn(stored);
+
+		Assert.NotSame(stored, first);
+		Assert.False(first.IsEquipped);
+		Assert.Equal(3, first.Level);
+		Assert.NotEqual(first.UniqueId, second.UniqueId);
+
+		Assert.True(bag.SubItemOwn(first.UniqueId));
+		Assert.False(bag.SubItemOwn(first.UniqueId));
+		Assert.Same(second, bag.FindItemOwn(second.UniqueId));
+		Assert.Equal(1, bag.GetItemOwnCount());
+	}
 }
