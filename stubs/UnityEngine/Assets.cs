@@ -79,8 +79,7 @@ namespace UnityEngine {
 		public int[] triangles { get; set; } = new int[0];
 		public Vector2[] uv { get; set; } = new Vector2[0];
 		public Color[] colors { get; set; } = new Color[0];
-		public void CombineMeshes(CombineInstance[] combine) { }
-		public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes) { }
+		public void CombineMeshes(CombineInstance[] combine) => CombineMeshes(combine, true, true);
 		// Vertices of each part are moved by its transform when useMatrices; triangles and uv are joined.
 		public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes, bool useMatrices) {
 			var v = new System.Collections.Generic.List<Vector3>(); var t = new System.Collections.Generic.List<int>(); var u = new System.Collections.Generic.List<Vector2>();
