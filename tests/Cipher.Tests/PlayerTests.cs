@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -18,10 +19,11 @@ public class PlayerTests
 		return port;
 	}
 
-	/// Runs the Player's frames until aDone, at most aMaxFrames.
+	/// Runs the Player's frames until aDone, at least aMaxFrames frames or a minute of real time (the server answers in real time).
 	private static void Until(Func<bool> aDone, int aMaxFrames, string aWhat)
 	{
-		for (int i = 0; i < aMaxFrames && !aDone(); i++)
+		Stopwatch clock = Stopwatch.StartNew();
+		for (int i = 0; (i < aMaxFrames || clock.Elapsed.TotalSeconds < 60) && !aDone(); i++)
 		{
 			Player.Command("frames 1");
 		}
