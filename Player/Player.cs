@@ -30,7 +30,9 @@ public static class Player
 	static readonly Dictionary<string, string[]> s_scenes = new Dictionary<string, string[]> {
 		{ "Login", new[] { "AcLoginManager", "AcYesNoWindow", "AcLoginFailedWindow", "AcLoginProhibitUserWindow" } },
 		{ "CharaMake", new[] { "AcCharaMakeController", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer" } },
-		{ "Map", new[] { "AcMapController", "AcMapDataProxy", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer" } },
+		{ "Map", new[] { "AcMapController", "AcMapDataProxy", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer", "AcMapRankingView",
+			"AcMapTreasureView", "AcMapFloorNumberView+UIPanel", "AcHelpPanel", "AcPurchaseMenu", "AcHomeStatusMenu", "AcItemWindowDefault", "AcQuestManager",
+			"AcMapMessagePlayer", "AcBannerImageManager", "AcMapInfoMessageResultWindow", "AcGameStaminaTimer" } },
 		{ "Dungeon", new[] { "AcDgGameController", "AcDgDungeonGenerator", "AcDgItem", "AcDgTurnEnemy", "AcDgGridManager",
 			"AcDgTurnGimmick", "AcDgTurnSatanNew", "AcDgSatanManagerNew", "AcDgSkill", "AcDgDamage", "AcDgEffect", "AcDgRecorder",
 			"AcDgCoffinManager", "AcDgRankingManager", "AcDgCameraTarget", "AcDgAttackLine", "AcYesNoWindow", "AcMessageWindow",
@@ -92,6 +94,7 @@ public static class Player
 			string name = scene.Key;
 			Engine.Scenes[name] = () => BuildScene(name, roots);
 		}
+		Engine.Assets = Asset;
 		Application.LoadLevel(s_firstScene);
 	}
 
@@ -151,7 +154,15 @@ public static class Player
 			Set(Find("AcNetworkManagerBehaviour"), "m_serverUrl", s_serverUrl);
 			if (s_plain) Set(Find("AcHspManager"), "m_useHsp", false);
 		}
-		foreach (string root in aRoots) PlaceWindowContents(Build(root));
+		// The Map scene's objects are all there, with what its scene file sets, before the first Awake.
+		bool fillFirst = aScene == "Map";
+		List<GameObject> built = aRoots.Select(x => Build(x, !fillFirst)).ToList();
+		if (fillFirst)
+		{
+			WireMap();
+			foreach (GameObject go in built) go.SetActive(true);
+		}
+		foreach (GameObject go in built) PlaceWindowContents(go);
 		if (aScene == "SandboxObrenia") new GameObject("Main Camera").AddComponent<Camera>();
 		if (aScene == "Login") WireLogin(Find("AcLoginManager"));
 		if (aScene == "CharaMake") WireCharaMake(Find("AcCharaMakeController"));
@@ -164,10 +175,11 @@ public static class Player
 	}
 
 	// One root object holding the named scripts; a script that no part holds is told and left out.
-	static GameObject Build(string aRoot)
+	static GameObject Build(string aRoot, bool aActive = true)
 	{
 		string[] names = aRoot.Split('+');
 		GameObject go = new GameObject(names[0]);
+		go.SetActive(aActive);
 		foreach (string name in names)
 		{
 			Type t = s_game.GetType(name) ?? typeof(UICamera).Assembly.GetType(name) ?? typeof(HSPCore).Assembly.GetType(name) ?? typeof(Camera).Assembly.GetType("UnityEngine." + name);
@@ -189,6 +201,48 @@ public static class Player
 			foreach (Transform child in Enumerable.Range(0, window.childCount).Select(window.GetChild).ToList())
 				if (child.gameObject != contents) child.SetParent(contents.transform, false);
 		}
+	}
+
+	// Map's scene, before its Awake: the colliders and tweens that the scripts take from their own objects.
+	static void WireMap()
+	{
+		Fill<AcHelpPanel>(x =>
+		{
+			x.gameObject.AddComponent<BoxCollider>();
+			Get<UISprite>(x, "m_spriteBg").gameObject.AddComponent<TweenColor>();
+		});
+		Fill<AcMapCamera>(x => x.gameObject.AddComponent<Animation>());
+		Fill<AcMapBottomMenu>(x => x.gameObject.AddComponent<UIPanel>());
+		// The stage in the middle of the stage select scroll is tapped.
+		Fill<AcMapMenuSystem>(x =>
+			Child(Get<AcMapStageSelectMenu>(x, "m_stageSelectMenu"), "m_buttonStage").AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "ClickSelectedItem")));
+		// The stage info window's yes and no.
+		Fill<AcStageInfoWindow>(x =>
+		{
+			Child(x, "m_buttonStageYes").AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "OnClickButtonYes"));
+			Child(x, "m_buttonStageNo").AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "OnClickButtonNo"));
+		});
+		// The event ranking window's prefab: its three tabs (own, world, friends).
+		Fill<AcStageInfoEventInfoPanel>(x =>
+		{
+			GameObject prefab = Get<GameObject>(x, "m_prefabRankingWindow");
+			AcStageInfoEventRankingPanel ranking = prefab.AddComponent<AcStageInfoEventRankingPanel>();
+			Set(ranking, "m_buttonTabs", Enumerable.Range(0, 3).Select(i => Child(ranking, "m_buttonTab" + i).AddComponent<UIButton>()).ToArray());
+			Set(ranking, "m_spriteTabsBg", Enumerable.Range(0, 3).Select(i => Child(ranking, "m_spriteTabBg" + i).AddComponent<UISprite>()).ToArray());
+		});
+	}
+
+	// Sets on every such script of the scene, active or not yet, what its scene file would.
+	static void Fill<T>(Action<T> aFill) where T : Component
+	{
+		foreach (T c in Engine.AllObjects().SelectMany(x => x.GetComponents<T>()).ToList()) aFill(c);
+	}
+
+	static GameObject Child(Component aParent, string aName)
+	{
+		GameObject go = new GameObject(aName);
+		go.transform.SetParent(aParent.transform, false);
+		return go;
 	}
 
 	// Login's scene: the account field and its button under the account UI, the buttons calling the manager.
@@ -214,6 +268,60 @@ public static class Player
 		end.transform.SetParent(aController.transform, false);
 		Set(aController, "m_PanelEnd", end.AddComponent(s_game.GetType("AcCharaMakePanelEnd")));
 		Object.Destroy(blank.gameObject);
+	}
+
+	// What the prefabs and materials whose art is not here hold, as far as the scripts read them.
+	static Object Asset(string aPath)
+	{
+		string folder = aPath.Substring(0, aPath.LastIndexOf('/') + 1);
+		string name = aPath.Substring(folder.Length);
+		if (folder.Length == 0) return null;
+		if (folder == AcMasterDataText.GetText("PATH_D_MAP_WORLD")) return WorldMap(name);
+		if (folder == AcMasterDataText.GetText("PATH_D_HERO_EQUIP")) return new Material((Shader)null) { name = name };
+		if (folder == AcMasterDataText.GetText("PATH_D_HERO_PREFAB"))
+		{
+			// The avatar's body: one part a material slot that the equipment is copied into.
+			GameObject avatar = Engine.Prefab(name);
+			foreach (string slot in new[] { "avatar__uvpos_png", "weapon__uvpos_png", "shield__uvpos_png", "mask__uvpos_png" })
+			{
+				GameObject part = new GameObject(slot);
+				part.transform.SetParent(avatar.transform, false);
+				part.AddComponent<SkinnedMeshRenderer>().sharedMaterial = new Material((Shader)null) { name = slot };
+			}
+			return avatar;
+		}
+		return null;
+	}
+
+	// A world map: its stages (the Stage master's rows of the map) in a line, each linked to the next for the hero's walk.
+	static Object WorldMap(string aPrefab)
+	{
+		AcMasterDataMap maps = Singleton<AcMasterDataMap>.Instance;
+		int mapId = Enumerable.Range(1, maps.Count).FirstOrDefault(i => maps.GetRecord(i).PrefabName == aPrefab);
+		if (mapId == 0) return null;
+		GameObject map = Engine.Prefab(aPrefab);
+		GameObject astar = new GameObject("AStar");
+		astar.transform.SetParent(map.transform, false);
+		astar.AddComponent<AStarLinkList>();
+		AcMapStageManager manager = astar.AddComponent<AcMapStageManager>();
+		List<AcMapStageNode> nodes = Get<List<AcMapStageNode>>(manager, "m_stageNodes");
+		AcMasterDataStage stages = Singleton<AcMasterDataStage>.Instance;
+		for (int i = 0; i < stages.Count; i++)
+		{
+			if (stages[i].MapId != mapId) continue;
+			GameObject go = new GameObject("Stage" + stages[i].Id);
+			go.transform.SetParent(astar.transform, false);
+			go.transform.localPosition = new Vector3(nodes.Count * 10, 0, 0);
+			AcMapStageNode node = go.AddComponent<AcMapStageNode>();
+			Set(node, "m_StageId", (int)stages[i].Id);
+			if (nodes.Count > 0)
+			{
+				nodes[nodes.Count - 1].StarNode.Links.Add(node.StarNode);
+				node.StarNode.Links.Add(nodes[nodes.Count - 1].StarNode);
+			}
+			nodes.Add(node);
+		}
+		return map;
 	}
 
 	static T Get<T>(object aObject, string aField) => (T)Field(aObject, aField).GetValue(aObject);

@@ -32,5 +32,5 @@ public class AcMapData
 	public List<ItemInfo> PassItemList = new List<ItemInfo>();
 
 	// ダンジョン結果で更新されたデイリーミッション
-	public List<DailyMissionInfo> UpdateDungeonDailyMission;
+	public List<DailyMissionInfo> UpdateDungeonDailyMission = new List<DailyMissionInfo>();
 }

@@ -15,9 +15,14 @@ public class AcMapTitleManager : MonoBehaviour
 
 	public void PlayCloud()
 	{
+		// 雲が流れ終わったらタイトルを閉じる (AcMapManager はこれを待つ)
 		if (m_lwfCloud != null)
 		{
-			m_lwfCloud.Play(false);
+			m_lwfCloud.Play(false, () => gameObject.SetActive(false));
+		}
+		else
+		{
+			gameObject.SetActive(false);
 		}
 	}
 }

@@ -28,6 +28,8 @@ namespace StandIn
 		private readonly List<SequenceData> m_endSequences = new List<SequenceData>();
 		private readonly List<QuestData> m_quests = new List<QuestData>();
 		private readonly List<int> m_messageFlags = new List<int>();
+		private readonly List<StageData> m_stages = new List<StageData>();
+		private readonly string m_assetRoot;
 		private string m_authTicket = string.Empty;
 		private long m_lastUniqueItemId;
 
@@ -48,6 +50,7 @@ namespace StandIn
 		public GameAccount(string aAssetUrl, string aAssetInfoFile)
 		{
 			m_assetUrl = aAssetUrl;
+			m_assetRoot = Path.GetDirectoryName(Path.GetFullPath(aAssetInfoFile));
 			if (File.Exists(aAssetInfoFile))
 			{
 				foreach (string line in File.ReadAllLines(aAssetInfoFile))
@@ -213,12 +216,51 @@ namespace StandIn
 					info.stamina = m_user.stamina;
 					((S2C_GetUserSimpleData)aAnswer).user_simple_info = info;
 					break;
+				case C2S_GetUserStageData stageList:
+					((S2C_GetUserStageData)aAnswer).stage_data_list.AddRange(_stagesOf(stageList.map_id));
+					break;
+				case C2S_SetUserStageData setStage:
+					m_stages.RemoveAll(d => d.stage_id == setStage.stage_data.stage_id);
+					m_stages.Add(setStage.stage_data);
+					((S2C_SetUserStageData)aAnswer).stage_data = setStage.stage_data;
+					break;
+				case C2S_CheckStartStage _:
+					S2C_CheckStartStage check = (S2C_CheckStartStage)aAnswer;
+					check.stamina = m_user.stamina;
+					check.stamina_max = m_user.stamina_max;
+					check.gold = m_user.gold;
+					check.gold_art = m_user.gold_art;
+					break;
 				case C2S_ChangeUserMessageFlg flag:
 					m_messageFlags.RemoveAll(f => flag.remove_message_flg_ids.Contains(f));
 					m_messageFlags.AddRange(flag.message_flg_ids);
 					break;
 			}
 			return RESULT_SUCCESS;
+		}
+
+		/// The account's stages of a map: the stage master's rows (id, map id, ...) the first time, the map's first stage open.
+		private List<StageData> _stagesOf(int aMapId)
+		{
+			string master = Path.Combine(m_assetRoot, m_assetInfo.master_version.ToString(), "md_stage", "8bit_Param_Stage.txt");
+			if (!m_stages.Exists(d => d.map_id == aMapId) && File.Exists(master))
+			{
+				foreach (string line in File.ReadAllLines(master))
+				{
+					string[] row = line.Split('\t');
+					int id, mapId;
+					if (row.Length > 1 && int.TryParse(row[0], out id) && int.TryParse(row[1], out mapId) && mapId == aMapId)
+					{
+						StageData data = new StageData { map_id = mapId, stage_id = id };
+						if (m_stages.Exists(d => d.map_id == aMapId))
+						{
+							data.StageLock();
+						}
+						m_stages.Add(data);
+					}
+				}
+			}
+			return m_stages.FindAll(d => d.map_id == aMapId);
 		}
 
 		/// Moves items (by unique id) out of aFrom (if any) into aTo (if any).

@@ -182,6 +182,7 @@ public class UIGrid : UIWidgetContainer
 
 // A scrolled list: the panel on the same object is moved and its clip area shifted; ResetPosition
 // brings both back to where they started.
+[RequireComponent(typeof(UIPanel))]
 public class UIDraggablePanel : MonoBehaviour
 {
 	private Vector3 m_startPosition;

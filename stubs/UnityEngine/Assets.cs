@@ -54,7 +54,7 @@ namespace UnityEngine {
 	}
 	public class Material : Object {
 		public Material(Shader shader) { this.shader = shader; }
-		public Material(Material source) { CopyPropertiesFromMaterial(source); }
+		public Material(Material source) { name = source.name; CopyPropertiesFromMaterial(source); }
 		public Shader shader { get; set; }
 		public Color color { get; set; } = Color.white;
 		public Texture mainTexture { get; set; }
@@ -126,7 +126,13 @@ namespace UnityEngine {
 			if (file != null && s_textExt.Contains(ext) && type.IsAssignableFrom(typeof(TextAsset)))
 				return new TextAsset { name = Path.GetFileName(path), m_bytes = File.ReadAllBytes(file) };
 			if (type == typeof(TextAsset)) return null;
-			return Blank(Path.GetFileName(path), type);
+			return Held(path, type) ?? Blank(Path.GetFileName(path), type);
+		}
+		// What the start says the asset at a path holds (a component asked for: the prefab's).
+		static Object Held(string path, Type type) {
+			Object held = Engine.Assets(path);
+			if (held is GameObject g && typeof(Component).IsAssignableFrom(type)) held = g.GetComponent(type);
+			return held != null && type.IsInstanceOfType(held) ? held : null;
 		}
 		// An asset whose data is not here: a blank prefab, texture, sound...
 		internal static Object Blank(string name, Type type) {

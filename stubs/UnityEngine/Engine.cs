@@ -12,6 +12,11 @@ namespace UnityEngine {
 	public static class Engine {
 		// What each scene's root holds: scene name -> builder of its root objects (filled by the start).
 		public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
+		// What the asset at a path holds where its art is not here (a prefab's objects and scripts, a material), as the start
+		// says (filled by the start; null: a blank asset).
+		public static Func<string, Object> Assets = aPath => null;
+		// A new blank prefab: an asset never in the scene, whose scripts do not run until it is instantiated.
+		public static GameObject Prefab(string name) => new GameObject(name, true) { m_blank = true };
 		public static float DeltaTime = 1f / 30f;
 		public static bool QuitRequested;
 		public static string ResourcesPath = FindUp(Path.Combine("004_Cipher", "Resources"));
@@ -83,9 +88,10 @@ namespace UnityEngine {
 		}
 
 		// ---- scene wiring: a null serialized reference to a Component or GameObject gets a new child holding it
-		// (not one hidden from the inspector: no scene fills that); a null serialized array or list becomes empty ----
+		// (not one hidden from the inspector: no scene fills that), a blank prefab where the field names a prefab;
+		// a null serialized array or list becomes empty ----
 		static readonly List<Type> s_wiring = new List<Type>();
-		const int MaxWireDepth = 4;
+		const int MaxWireDepth = 6;
 		static void Wire(Component c) {
 			if (s_wiring.Count >= MaxWireDepth) return;
 			s_wiring.Add(c.GetType());
@@ -100,8 +106,9 @@ namespace UnityEngine {
 					if (!isGo && (!typeof(Component).IsAssignableFrom(ft) || ft.IsAbstract || ft.ContainsGenericParameters || ft == typeof(Component) || ft == typeof(Behaviour) || ft == typeof(MonoBehaviour)
 						|| ft.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, System.Type.EmptyTypes, null) == null)) continue;
 					if (s_wiring.Contains(ft) || f.IsDefined(typeof(HideInInspector), true) || Object.Alive(f.GetValue(c) as Object)) continue;
-					var child = new GameObject(f.Name);
-					child.transform.SetParent(c.transform, false);
+					GameObject child;
+					if (f.Name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0) child = Prefab(f.Name);
+					else { child = new GameObject(f.Name); child.transform.SetParent(c.transform, false); }
 					f.SetValue(c, isGo ? child : (object)AddComponent(child, ft, true));
 				}
 			} finally { s_wiring.RemoveAt(s_wiring.Count - 1); }
