@@ -37,7 +37,8 @@ public static class Player
 			"AcDgHero", "AcDgTurnHero", "AcDgTouchManager", "AcDgTurnFall", "AcDgTurnFallCeiling", "AcDgFloorNoManager", "AcDgTimeCounter",
 			"AcDgSoundManager", "AcDgNpcManager", "AcDgCamera", "AcDgGuiCommon", "AcDgGuiAttack", "AcDgGuiResult", "AcDgFloorMask",
 			"AcDgFloorLimit", "AcDgGridMarkerManager", "AcDgSatanMarkerManager", "AcDgGuiEffect", "AcDgMiddleBgShaker", "AcDgGuiChain",
-			"AcDgGuiBaseTop", "AcDgGuiBaseBottom", "AcDgGuiSatanName", "AcDgCameraPostEffectParamManager", "AcDgFloorBlockFactory" } },
+			"AcDgGuiBaseTop", "AcDgGuiBaseBottom", "AcDgGuiSatanName", "AcDgCameraPostEffectParamManager", "AcDgFloorBlockFactory",
+			"AcMasterDataDungeonDefined" } },
 		// The sign-in SDK's sample scenes: every sample screen sits on the menu's object, which switches them on.
 		{ "OneBuildGameExample", new[] { "HSPExample+OneBuildGameCoreExample+ProfileExample+AmigoExample+RankingExample+PurchaseExample+CGPExample+UtilExample+OneBuildGameSocialExample+UiViewWithTermsExample" } },
 		{ "ToastGameExample", new[] { "HSPExample+ToastGameCoreExample+ProfileExample+AmigoExample+RankingExample+PurchaseExample+CGPExample+UtilExample+SocialExample+UiViewExample" } },
@@ -155,6 +156,54 @@ public static class Player
 		if (aScene == "SandboxObrenia") new GameObject("Main Camera").AddComponent<Camera>();
 		if (aScene == "Login") WireLogin(Find("AcLoginManager"));
 		if (aScene == "CharaMake") WireCharaMake(Find("AcCharaMakeController"));
+		if (aScene == "Dungeon") BuildDungeon();
+	}
+
+	// The Dungeon scene holds one object for each of its scene singletons (the dungeon's managers, GUI and windows).
+	static void BuildDungeon()
+	{
+		foreach (Type t in s_game.GetTypes().Where(x => x.Name.StartsWith("AcDg") && !x.IsAbstract && !x.ContainsGenericParameters && IsSceneSingleton(x)))
+			if (Object.FindObjectOfType(t) == null) PlaceWindowContents(Build(t.Name));
+		// A prefab reference holds an asset, not an object of the scene: a blank prefab, which gets what its instances ask for.
+		foreach (MonoBehaviour c in Object.FindObjectsOfType<MonoBehaviour>())
+			foreach (FieldInfo f in AllFields(c.GetType()).Where(x => x.Name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0 || x.Name.StartsWith("m_pfb")))
+			{
+				if (!typeof(Object).IsAssignableFrom(f.FieldType)) continue;
+				Component comp = f.GetValue(c) as Component;
+				GameObject wired = f.GetValue(c) as GameObject ?? (comp != null ? comp.gameObject : null);
+				if (wired != null && (wired.transform.parent != c.transform || wired.name != f.Name)) continue;
+				if (wired == null && f.GetValue(c) != null) continue;
+				if (wired != null) Object.Destroy(wired);
+				f.SetValue(c, f.FieldType == typeof(Material) ? new Material((Shader)null) { name = f.Name } : Resources.Load(f.Name, f.FieldType));
+			}
+		// The hero status's backgrounds (the first one's colour is the one blinking returns to).
+		Fill(Find("AcDgGuiHeroStatus"), "m_spBgList", 1);
+		// A progress bar sits on its slider.
+		foreach (ProgressBar bar in Object.FindObjectsOfType<ProgressBar>())
+			if (bar.GetComponent<UISlider>() == null) Set(bar, "slider", bar.gameObject.AddComponent<UISlider>());
+	}
+
+	// An array field that a scene file would fill: aCount new children, each holding the element's component.
+	static void Fill(Component aOwner, string aField, int aCount)
+	{
+		if (aOwner == null) return;
+		FieldInfo f = Field(aOwner, aField);
+		Type element = f.FieldType.GetElementType();
+		Array items = Array.CreateInstance(element, aCount);
+		for (int i = 0; i < aCount; i++)
+		{
+			GameObject go = new GameObject(aField + i);
+			go.transform.SetParent(aOwner.transform, false);
+			items.SetValue(element == typeof(GameObject) ? (object)go : go.AddComponent(element), i);
+		}
+		f.SetValue(aOwner, items);
+	}
+
+	static bool IsSceneSingleton(Type aType)
+	{
+		for (Type t = aType.BaseType; t != null; t = t.BaseType)
+			if (t.IsGenericType && t.GetGenericTypeDefinition().Name.StartsWith("Singleton") && t.GetGenericArguments()[0] == aType) return true;
+		return false;
 	}
 
 	static Component Find(string aScript)

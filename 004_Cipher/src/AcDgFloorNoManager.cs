@@ -1,15 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// 今いる階の番号と, ダンジョン開始時の最高到達階.
+/// 今いる階の番号 (ユーザーデータの FloorId: 生成, 保存, 結果が読む) と, ダンジョン開始時の最高到達階.
 /// </summary>
 public class AcDgFloorNoManager : Singleton<AcDgFloorNoManager>
 {
-	private int	m_currentFloorNo	= 1;
 	private int	m_startBestFloorNo;
 
-	public static int GetCurrentFloorNo()					{ return Instance.m_currentFloorNo; }
-	public static void SetCurrentFloorNo( int aFloorNo )	{ Instance.m_currentFloorNo = aFloorNo; }
+	public static int GetCurrentFloorNo()					{ return DataHolderNew.Instance.UserData.FloorId; }
+	public static void SetCurrentFloorNo( int aFloorNo )	{ DataHolderNew.Instance.UserData.FloorId = aFloorNo; }
 	public static int GetStartBestFloorNo()					{ return Instance.m_startBestFloorNo; }
 	public static void SetStartBestFloorNo( int aFloorNo )	{ Instance.m_startBestFloorNo = aFloorNo; }
 
