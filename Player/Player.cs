@@ -38,7 +38,7 @@ public static class Player
 			"AcDgSoundManager", "AcDgNpcManager", "AcDgCamera", "AcDgGuiCommon", "AcDgGuiAttack", "AcDgGuiResult", "AcDgFloorMask",
 			"AcDgFloorLimit", "AcDgGridMarkerManager", "AcDgSatanMarkerManager", "AcDgGuiEffect", "AcDgMiddleBgShaker", "AcDgGuiChain",
 			"AcDgGuiBaseTop", "AcDgGuiBaseBottom", "AcDgGuiSatanName", "AcDgCameraPostEffectParamManager", "AcDgFloorBlockFactory",
-			"AcMasterDataDungeonDefined" } },
+			"AcMasterDataDungeonDefined", "AcBlockColorDefineGui", "AcMessagePlayer", "AcYesNoDialog" } },
 		// The sign-in SDK's sample scenes: every sample screen sits on the menu's object, which switches them on.
 		{ "OneBuildGameExample", new[] { "HSPExample+OneBuildGameCoreExample+ProfileExample+AmigoExample+RankingExample+PurchaseExample+CGPExample+UtilExample+OneBuildGameSocialExample+UiViewWithTermsExample" } },
 		{ "ToastGameExample", new[] { "HSPExample+ToastGameCoreExample+ProfileExample+AmigoExample+RankingExample+PurchaseExample+CGPExample+UtilExample+SocialExample+UiViewExample" } },
@@ -164,23 +164,28 @@ public static class Player
 	{
 		foreach (Type t in s_game.GetTypes().Where(x => x.Name.StartsWith("AcDg") && !x.IsAbstract && !x.ContainsGenericParameters && IsSceneSingleton(x)))
 			if (Object.FindObjectOfType(t) == null) PlaceWindowContents(Build(t.Name));
-		// A prefab reference holds an asset, not an object of the scene: a blank prefab, which gets what its instances ask for.
-		foreach (MonoBehaviour c in Object.FindObjectsOfType<MonoBehaviour>())
-			foreach (FieldInfo f in AllFields(c.GetType()).Where(x => x.Name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0 || x.Name.StartsWith("m_pfb")))
-			{
-				if (!typeof(Object).IsAssignableFrom(f.FieldType)) continue;
-				Component comp = f.GetValue(c) as Component;
-				GameObject wired = f.GetValue(c) as GameObject ?? (comp != null ? comp.gameObject : null);
-				if (wired != null && (wired.transform.parent != c.transform || wired.name != f.Name)) continue;
-				if (wired == null && f.GetValue(c) != null) continue;
-				if (wired != null) Object.Destroy(wired);
-				f.SetValue(c, f.FieldType == typeof(Material) ? new Material((Shader)null) { name = f.Name } : Resources.Load(f.Name, f.FieldType));
-			}
 		// The hero status's backgrounds (the first one's colour is the one blinking returns to).
 		Fill(Find("AcDgGuiHeroStatus"), "m_spBgList", 1);
+		// The life text's colours (normal, at or below half, at or below a quarter) and the six block colours (0: none).
+		Set(Find("AcDgGuiHeroStatus"), "m_textColorList", new[] { Color.white, Color.yellow, Color.red });
+		Color[] blocks = { Color.white, Color.red, Color.blue, Color.green, Color.yellow, Color.magenta, Color.cyan };
+		Set(Find("AcDgBlockColorDefine"), "m_blockColorList", blocks);
+		Set(Find("AcDgBlockColorDefine"), "m_blockColorListCorrect", blocks);
+		Set(Find("AcBlockColorDefineGui"), "m_blockColorList", blocks);
+		Set(Find("AcBlockColorDefineGui"), "m_blockColorListCorrect", blocks);
+		// The attack line's grid select effect: a sprite under its root.
+		Component line = Find("AcDgAttackLine");
+		Set(line, "m_spSelectGridEffect", Child<UISprite>(Get<GameObject>(line, "m_goSelectGridEffectRoot"), "m_spSelectGridEffect"));
 		// A progress bar sits on its slider.
 		foreach (ProgressBar bar in Object.FindObjectsOfType<ProgressBar>())
 			if (bar.GetComponent<UISlider>() == null) Set(bar, "slider", bar.gameObject.AddComponent<UISlider>());
+	}
+
+	static T Child<T>(GameObject aParent, string aName) where T : Component
+	{
+		GameObject go = new GameObject(aName);
+		go.transform.SetParent(aParent.transform, false);
+		return go.AddComponent<T>();
 	}
 
 	// An array field that a scene file would fill: aCount new children, each holding the element's component.

@@ -132,6 +132,7 @@ namespace UnityEngine {
 		internal static Object Blank(string name, Type type) {
 			if (type == typeof(Object) || type == typeof(GameObject)) return new GameObject(name, true) { m_blank = true };
 			if (typeof(Component).IsAssignableFrom(type)) return new GameObject(name, true) { m_blank = true }.GetComponent(type);
+			if (type == typeof(Material)) return new Material((Shader)null) { name = name };
 			if (type.IsAbstract || type.GetConstructor(Type.EmptyTypes) == null) return null;
 			var o = (Object)Activator.CreateInstance(type);
 			o.name = name;

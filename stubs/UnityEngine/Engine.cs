@@ -83,7 +83,7 @@ namespace UnityEngine {
 		}
 
 		// ---- scene wiring: a null serialized reference to a Component or GameObject gets a new child holding it
-		// (not one hidden from the inspector: no scene fills that); a null serialized array or list becomes empty ----
+		// (not one hidden from the inspector: no scene fills that), a prefab a blank prefab; a null serialized array or list becomes empty ----
 		static readonly List<Type> s_wiring = new List<Type>();
 		const int MaxWireDepth = 4;
 		static void Wire(Component c) {
@@ -94,6 +94,11 @@ namespace UnityEngine {
 					Type ft = f.FieldType;
 					if ((ft.IsArray || IsList(ft)) && f.GetValue(c) == null) {
 						f.SetValue(c, ft.IsArray ? Array.CreateInstance(ft.GetElementType(), 0) : Activator.CreateInstance(ft));
+						continue;
+					}
+					// A prefab (by its name) is an asset, not an object of the scene: a blank one, which gets what its instances ask for.
+					if (typeof(Object).IsAssignableFrom(ft) && (f.Name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0 || f.Name.StartsWith("m_pfb"))) {
+						if (f.GetValue(c) == null) f.SetValue(c, Resources.Blank(f.Name, ft));
 						continue;
 					}
 					bool isGo = ft == typeof(GameObject);
