@@ -38,7 +38,7 @@ public static class Player
 			"AcDgSoundManager", "AcDgNpcManager", "AcDgCamera", "AcDgGuiCommon", "AcDgGuiAttack", "AcDgGuiResult", "AcDgFloorMask",
 			"AcDgFloorLimit", "AcDgGridMarkerManager", "AcDgSatanMarkerManager", "AcDgGuiEffect", "AcDgMiddleBgShaker", "AcDgGuiChain",
 			"AcDgGuiBaseTop", "AcDgGuiBaseBottom", "AcDgGuiSatanName", "AcDgCameraPostEffectParamManager", "AcDgFloorBlockFactory",
-			"AcMasterDataDungeonDefined", "AcBlockColorDefineGui", "AcMessagePlayer", "AcYesNoDialog" } },
+			"AcMasterDataDungeonDefined", "AcBlockColorDefineGui", "AcMessagePlayer", "AcYesNoDialog", "AcDgGuiSystem", "AcQuestManager" } },
 		// The sign-in SDK's sample scenes: every sample screen sits on the menu's object, which switches them on.
 		{ "OneBuildGameExample", new[] { "HSPExample+OneBuildGameCoreExample+ProfileExample+AmigoExample+RankingExample+PurchaseExample+CGPExample+UtilExample+OneBuildGameSocialExample+UiViewWithTermsExample" } },
 		{ "ToastGameExample", new[] { "HSPExample+ToastGameCoreExample+ProfileExample+AmigoExample+RankingExample+PurchaseExample+CGPExample+UtilExample+SocialExample+UiViewExample" } },
@@ -126,13 +126,42 @@ public static class Player
 			case "show":
 				Show();
 				break;
+			case "probe": // TEMP
+				{
+					Component gc = Find("AcDgGameController");
+					if (gc != null) Console.WriteLine("[probe] state=" + Get<object>(gc, "m_gameState") + " turn=" + Get<object>(gc, "m_actionTurn") + " proc=" + Get<object>(gc, "m_processState"));
+					Component op = Find("AcDgDefinedDungeonOperation"); if (op != null) Console.WriteLine("[probe] op " + Get<object>(op, "m_currentOperationType") + " " + Get<object>(op, "m_operationState") + " idx " + Get<object>(op, "m_currentOperationIndex"));
+					Component hp = Find("AcHelpPanel"); Console.WriteLine("[probe] helppanel " + (hp == null ? "none" : Get<object>(hp, "m_sequence").ToString()));
+					Component dh = Find("AcDgHelp"); if (dh != null) Console.WriteLine("[probe] dghelp " + Get<object>(dh, "m_helpState"));
+					object hero = s_game.GetType("AcDgHero").GetProperty("FloorHero").GetValue(null);
+					if (hero != null) { Component h = (Component)hero; Console.WriteLine("[probe] hero " + h.GetType().GetProperty("GridX")?.GetValue(h) + "," + h.GetType().GetProperty("GridY")?.GetValue(h) + " pos " + h.transform.position); }
+				}
+				break;
+			case "drag":
+				Drag(words.Skip(1).SelectMany(x => x.Split(' ', StringSplitOptions.RemoveEmptyEntries)).ToArray());
+				break;
 			case "quit":
 				Engine.Quit();
 				break;
 			default:
-				Console.WriteLine("commands: frames N | click NAME | type NAME TEXT | show | quit");
+				Console.WriteLine("commands: frames N | click NAME | type NAME TEXT | drag X,Y X,Y ... | show | quit");
 				break;
 		}
+	}
+
+	// The dungeon's touch: a finger pressed on the first grid cell (the hero's), drawn over the next ones, lifted; a frame between.
+	static void Drag(string[] aCells)
+	{
+		for (int i = 0; i < aCells.Length; i++)
+		{
+			string[] xy = aCells[i].Split(',');
+			int x, y;
+			if (xy.Length != 2 || !int.TryParse(xy[0], out x) || !int.TryParse(xy[1], out y)) { Console.WriteLine("drag X,Y X,Y ..."); break; }
+			if (i == 0 ? !AcDgTouchManager.Press(x, y) : !AcDgTouchManager.DragOver(x, y)) Console.WriteLine("drag: cell " + aCells[i] + " not taken");
+			Command("frames 1");
+		}
+		if (!AcDgTouchManager.Release()) Console.WriteLine("drag: no move");
+		Command("frames 1");
 	}
 
 	// Builds a scene's roots (and, the first time, the kept objects), then sets what its scene file would set.
@@ -166,6 +195,26 @@ public static class Player
 			if (Object.FindObjectOfType(t) == null) PlaceWindowContents(Build(t.Name));
 		// The hero status's backgrounds (the first one's colour is the one blinking returns to).
 		Fill(Find("AcDgGuiHeroStatus"), "m_spBgList", 1);
+		// The help panel prefab that the GUI system puts up: a panel with a collider, its background fading.
+		GameObject help = Resources.Load<GameObject>("HelpPanel");
+		help.AddComponent<UIPanel>();
+		help.AddComponent<BoxCollider>();
+		AcHelpPanel panel = help.AddComponent<AcHelpPanel>();
+		Get<UISprite>(panel, "m_spriteBg").gameObject.AddComponent<TweenColor>();
+		// Its view (a window that opens with a tween; the close button, labelled, closes it).
+		GameObject view = Resources.Load<GameObject>("HelpViewLwf");
+		view.AddComponent<UIPanel>();
+		view.AddComponent<AcWindowTweener>();
+		AcHelpViewLwf lwf = view.AddComponent<AcHelpViewLwf>();
+		UIButton close = Get<UIButton>(lwf, "m_buttonClose");
+		Child<UILabel>(close.gameObject, "m_labelCloseButton");
+		close.onClick.Add(new EventDelegate(lwf, "OnClickCloseButton"));
+		Set(panel, "m_prefabViewLwf", view);
+		Set(Find("AcDgGuiSystem"), "m_prefabHelpPanel", help);
+		// The result screen's widgets sit under its root, which it shows and hides.
+		Component result = Find("AcDgGuiResult");
+		foreach (string w in new[] { "m_lbExitReason", "m_lbFloor", "m_lbGold", "m_lbItem", "m_btnClose" })
+			Get<Component>(result, w).transform.SetParent(Get<GameObject>(result, "m_goRoot").transform, false);
 		// The life text's colours (normal, at or below half, at or below a quarter) and the six block colours (0: none).
 		Set(Find("AcDgGuiHeroStatus"), "m_textColorList", new[] { Color.white, Color.yellow, Color.red });
 		Color[] blocks = { Color.white, Color.red, Color.blue, Color.green, Color.yellow, Color.magenta, Color.cyan };
