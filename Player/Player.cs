@@ -39,7 +39,8 @@ public static class Player
 			"AcDgHero", "AcDgTurnHero", "AcDgTouchManager", "AcDgTurnFall", "AcDgTurnFallCeiling", "AcDgFloorNoManager", "AcDgTimeCounter",
 			"AcDgSoundManager", "AcDgNpcManager", "AcDgCamera", "AcDgGuiCommon", "AcDgGuiAttack", "AcDgGuiResult", "AcDgFloorMask",
 			"AcDgFloorLimit", "AcDgGridMarkerManager", "AcDgSatanMarkerManager", "AcDgGuiEffect", "AcDgMiddleBgShaker", "AcDgGuiChain",
-			"AcDgGuiBaseTop", "AcDgGuiBaseBottom", "AcDgGuiSatanName", "AcDgCameraPostEffectParamManager", "AcDgFloorBlockFactory" } },
+			"AcDgGuiBaseTop", "AcDgGuiBaseBottom", "AcDgGuiSatanName", "AcDgCameraPostEffectParamManager", "AcDgFloorBlockFactory",
+			"AcMasterDataDungeonDefined", "AcBlockColorDefineGui", "AcMessagePlayer", "AcYesNoDialog", "AcDgGuiSystem", "AcQuestManager" } },
 		// The sign-in SDK's sample scenes: every sample screen sits on the menu's object, which switches them on.
 		{ "OneBuildGameExample", new[] { "HSPExample+OneBuildGameCoreExample+ProfileExample+AmigoExample+RankingExample+PurchaseExample+CGPExample+UtilExample+OneBuildGameSocialExample+UiViewWithTermsExample" } },
 		{ "ToastGameExample", new[] { "HSPExample+ToastGameCoreExample+ProfileExample+AmigoExample+RankingExample+PurchaseExample+CGPExample+UtilExample+SocialExample+UiViewExample" } },
@@ -128,13 +129,42 @@ public static class Player
 			case "show":
 				Show();
 				break;
+			case "probe": // TEMP
+				{
+					Component gc = Find("AcDgGameController");
+					if (gc != null) Console.WriteLine("[probe] state=" + Get<object>(gc, "m_gameState") + " turn=" + Get<object>(gc, "m_actionTurn") + " proc=" + Get<object>(gc, "m_processState"));
+					Component op = Find("AcDgDefinedDungeonOperation"); if (op != null) Console.WriteLine("[probe] op " + Get<object>(op, "m_currentOperationType") + " " + Get<object>(op, "m_operationState") + " idx " + Get<object>(op, "m_currentOperationIndex"));
+					Component hp = Find("AcHelpPanel"); Console.WriteLine("[probe] helppanel " + (hp == null ? "none" : Get<object>(hp, "m_sequence").ToString()));
+					Component dh = Find("AcDgHelp"); if (dh != null) Console.WriteLine("[probe] dghelp " + Get<object>(dh, "m_helpState"));
+					object hero = s_game.GetType("AcDgHero").GetProperty("FloorHero").GetValue(null);
+					if (hero != null) { Component h = (Component)hero; Console.WriteLine("[probe] hero " + h.GetType().GetProperty("GridX")?.GetValue(h) + "," + h.GetType().GetProperty("GridY")?.GetValue(h) + " pos " + h.transform.position); }
+				}
+				break;
+			case "drag":
+				Drag(words.Skip(1).SelectMany(x => x.Split(' ', StringSplitOptions.RemoveEmptyEntries)).ToArray());
+				break;
 			case "quit":
 				Engine.Quit();
 				break;
 			default:
-				Console.WriteLine("commands: frames N | click NAME | type NAME TEXT | show | quit");
+				Console.WriteLine("commands: frames N | click NAME | type NAME TEXT | drag X,Y X,Y ... | show | quit");
 				break;
 		}
+	}
+
+	// The dungeon's touch: a finger pressed on the first grid cell (the hero's), drawn over the next ones, lifted; a frame between.
+	static void Drag(string[] aCells)
+	{
+		for (int i = 0; i < aCells.Length; i++)
+		{
+			string[] xy = aCells[i].Split(',');
+			int x, y;
+			if (xy.Length != 2 || !int.TryParse(xy[0], out x) || !int.TryParse(xy[1], out y)) { Console.WriteLine("drag X,Y X,Y ..."); break; }
+			if (i == 0 ? !AcDgTouchManager.Press(x, y) : !AcDgTouchManager.DragOver(x, y)) Console.WriteLine("drag: cell " + aCells[i] + " not taken");
+			Command("frames 1");
+		}
+		if (!AcDgTouchManager.Release()) Console.WriteLine("drag: no move");
+		Command("frames 1");
 	}
 
 	// Builds a scene's roots (and, the first time, the kept objects), then sets what its scene file would set.
@@ -166,6 +196,79 @@ public static class Player
 		if (aScene == "SandboxObrenia") new GameObject("Main Camera").AddComponent<Camera>();
 		if (aScene == "Login") WireLogin(Find("AcLoginManager"));
 		if (aScene == "CharaMake") WireCharaMake(Find("AcCharaMakeController"));
+		if (aScene == "Dungeon") BuildDungeon();
+	}
+
+	// The Dungeon scene holds one object for each of its scene singletons (the dungeon's managers, GUI and windows).
+	static void BuildDungeon()
+	{
+		foreach (Type t in s_game.GetTypes().Where(x => x.Name.StartsWith("AcDg") && !x.IsAbstract && !x.ContainsGenericParameters && IsSceneSingleton(x)))
+			if (Object.FindObjectOfType(t) == null) PlaceWindowContents(Build(t.Name));
+		// The hero status's backgrounds (the first one's colour is the one blinking returns to).
+		Fill(Find("AcDgGuiHeroStatus"), "m_spBgList", 1);
+		// The help panel prefab that the GUI system puts up: a panel with a collider, its background fading.
+		GameObject help = Resources.Load<GameObject>("HelpPanel");
+		help.AddComponent<UIPanel>();
+		help.AddComponent<BoxCollider>();
+		AcHelpPanel panel = help.AddComponent<AcHelpPanel>();
+		Get<UISprite>(panel, "m_spriteBg").gameObject.AddComponent<TweenColor>();
+		// Its view (a window that opens with a tween; the close button, labelled, closes it).
+		GameObject view = Resources.Load<GameObject>("HelpViewLwf");
+		view.AddComponent<UIPanel>();
+		view.AddComponent<AcWindowTweener>();
+		AcHelpViewLwf lwf = view.AddComponent<AcHelpViewLwf>();
+		UIButton close = Get<UIButton>(lwf, "m_buttonClose");
+		Child<UILabel>(close.gameObject, "m_labelCloseButton");
+		close.onClick.Add(new EventDelegate(lwf, "OnClickCloseButton"));
+		Set(panel, "m_prefabViewLwf", view);
+		Set(Find("AcDgGuiSystem"), "m_prefabHelpPanel", help);
+		// The result screen's widgets sit under its root, which it shows and hides.
+		Component result = Find("AcDgGuiResult");
+		foreach (string w in new[] { "m_lbExitReason", "m_lbFloor", "m_lbGold", "m_lbItem", "m_btnClose" })
+			Get<Component>(result, w).transform.SetParent(Get<GameObject>(result, "m_goRoot").transform, false);
+		// The life text's colours (normal, at or below half, at or below a quarter) and the six block colours (0: none).
+		Set(Find("AcDgGuiHeroStatus"), "m_textColorList", new[] { Color.white, Color.yellow, Color.red });
+		Color[] blocks = { Color.white, Color.red, Color.blue, Color.green, Color.yellow, Color.magenta, Color.cyan };
+		Set(Find("AcDgBlockColorDefine"), "m_blockColorList", blocks);
+		Set(Find("AcDgBlockColorDefine"), "m_blockColorListCorrect", blocks);
+		Set(Find("AcBlockColorDefineGui"), "m_blockColorList", blocks);
+		Set(Find("AcBlockColorDefineGui"), "m_blockColorListCorrect", blocks);
+		// The attack line's grid select effect: a sprite under its root.
+		Component line = Find("AcDgAttackLine");
+		Set(line, "m_spSelectGridEffect", Child<UISprite>(Get<GameObject>(line, "m_goSelectGridEffectRoot"), "m_spSelectGridEffect"));
+		// A progress bar sits on its slider.
+		foreach (ProgressBar bar in Object.FindObjectsOfType<ProgressBar>())
+			if (bar.GetComponent<UISlider>() == null) Set(bar, "slider", bar.gameObject.AddComponent<UISlider>());
+	}
+
+	static T Child<T>(GameObject aParent, string aName) where T : Component
+	{
+		GameObject go = new GameObject(aName);
+		go.transform.SetParent(aParent.transform, false);
+		return go.AddComponent<T>();
+	}
+
+	// An array field that a scene file would fill: aCount new children, each holding the element's component.
+	static void Fill(Component aOwner, string aField, int aCount)
+	{
+		if (aOwner == null) return;
+		FieldInfo f = Field(aOwner, aField);
+		Type element = f.FieldType.GetElementType();
+		Array items = Array.CreateInstance(element, aCount);
+		for (int i = 0; i < aCount; i++)
+		{
+			GameObject go = new GameObject(aField + i);
+			go.transform.SetParent(aOwner.transform, false);
+			items.SetValue(element == typeof(GameObject) ? (object)go : go.AddComponent(element), i);
+		}
+		f.SetValue(aOwner, items);
+	}
+
+	static bool IsSceneSingleton(Type aType)
+	{
+		for (Type t = aType.BaseType; t != null; t = t.BaseType)
+			if (t.IsGenericType && t.GetGenericTypeDefinition().Name.StartsWith("Singleton") && t.GetGenericArguments()[0] == aType) return true;
+		return false;
 	}
 
 	static Component Find(string aScript)

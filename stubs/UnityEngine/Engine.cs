@@ -88,8 +88,7 @@ namespace UnityEngine {
 		}
 
 		// ---- scene wiring: a null serialized reference to a Component or GameObject gets a new child holding it
-		// (not one hidden from the inspector: no scene fills that), a blank prefab where the field names a prefab;
-		// a null serialized array or list becomes empty ----
+		// (not one hidden from the inspector: no scene fills that), a prefab a blank prefab; a null serialized array or list becomes empty ----
 		static readonly List<Type> s_wiring = new List<Type>();
 		const int MaxWireDepth = 6;
 		static void Wire(Component c) {
@@ -102,13 +101,17 @@ namespace UnityEngine {
 						f.SetValue(c, ft.IsArray ? Array.CreateInstance(ft.GetElementType(), 0) : Activator.CreateInstance(ft));
 						continue;
 					}
+					// A prefab (by its name) is an asset, not an object of the scene: a blank one, which gets what its instances ask for.
+					if (typeof(Object).IsAssignableFrom(ft) && (f.Name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0 || f.Name.StartsWith("m_pfb"))) {
+						if (f.GetValue(c) == null) f.SetValue(c, Resources.Blank(f.Name, ft));
+						continue;
+					}
 					bool isGo = ft == typeof(GameObject);
 					if (!isGo && (!typeof(Component).IsAssignableFrom(ft) || ft.IsAbstract || ft.ContainsGenericParameters || ft == typeof(Component) || ft == typeof(Behaviour) || ft == typeof(MonoBehaviour)
 						|| ft.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, System.Type.EmptyTypes, null) == null)) continue;
 					if (s_wiring.Contains(ft) || f.IsDefined(typeof(HideInInspector), true) || Object.Alive(f.GetValue(c) as Object)) continue;
-					GameObject child;
-					if (f.Name.IndexOf("prefab", StringComparison.OrdinalIgnoreCase) >= 0) child = Prefab(f.Name);
-					else { child = new GameObject(f.Name); child.transform.SetParent(c.transform, false); }
+					var child = new GameObject(f.Name);
+					child.transform.SetParent(c.transform, false);
 					f.SetValue(c, isGo ? child : (object)AddComponent(child, ft, true));
 				}
 			} finally { s_wiring.RemoveAt(s_wiring.Count - 1); }
