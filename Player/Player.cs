@@ -23,12 +23,12 @@ public static class Player
 		"AcMasterDataText+AcMasterTextManager", "LocalizationManager", "AcNetworkManagerBehaviour", "AcAssetBundleInfoLoader",
 		"AcSequenceManager", "AcSequenceNetworkManager", "AcMessageManager", "AcFacebookManager", "AcHelpManager",
 		"AcRandomMsgManager", "AcServerTimer", "SoundManager", "AcHspPurchaseManager", "AcHspProductManager", "AcHeroFactory",
-		"AcActivityIndicator", "AcDownloadIndicator", "AcGameStatus", "UICamera+Camera",
+		"AcActivityIndicator", "AcDownloadIndicator", "AcGameStatus", "UICamera+Camera", "AcGameStaminaTimer",
 	};
 
 	// Each scene's own root objects.
 	static readonly Dictionary<string, string[]> s_scenes = new Dictionary<string, string[]> {
-		{ "Login", new[] { "AcLoginManager", "AcYesNoWindow", "AcLoginFailedWindow", "AcLoginProhibitUserWindow" } },
+		{ "Login", new[] { "AcLoginManager", "AcYesNoWindow", "AcLoginFailedWindow", "AcLoginProhibitUserWindow", "AcLoginDungeonSaveDataDeleter", "AcDgRecorder", "AcDgFloorNoManager" } },
 		{ "CharaMake", new[] { "AcCharaMakeController", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer" } },
 		{ "Map", new[] { "AcMapController", "AcMapDataProxy", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer" } },
 		{ "Dungeon", new[] { "AcDgGameController", "AcDgDungeonGenerator", "AcDgItem", "AcDgTurnEnemy", "AcDgGridManager",
@@ -147,10 +147,10 @@ public static class Player
 			foreach (Type t in s_game.GetTypes().Where(x => commonType != null && commonType.IsAssignableFrom(x) && typeof(MonoBehaviour).IsAssignableFrom(x) && !x.IsAbstract && !x.ContainsGenericParameters))
 				Build(t.Name).transform.SetParent(common.transform, false);
 			foreach (string root in s_kept) Object.DontDestroyOnLoad(Build(root));
-			// After AcNetworkManagerBehaviour.Awake set its own address: the one given.
-			Set(Find("AcNetworkManagerBehaviour"), "m_serverUrl", s_serverUrl);
 			if (s_plain) Set(Find("AcHspManager"), "m_useHsp", false);
 		}
+		// After AcNetworkManagerBehaviour.Awake set its own address: the one given (again at each start in one process).
+		Set(Find("AcNetworkManagerBehaviour"), "m_serverUrl", s_serverUrl);
 		foreach (string root in aRoots) PlaceWindowContents(Build(root));
 		if (aScene == "SandboxObrenia") new GameObject("Main Camera").AddComponent<Camera>();
 		if (aScene == "Login") WireLogin(Find("AcLoginManager"));

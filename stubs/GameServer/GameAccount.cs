@@ -1,7 +1,8 @@
 // Stands in for the game's server: the one account it keeps for a run, and the S2C answers built
 // from it. A request changes the account (character, bag, warehouse, job, profile, facilities,
-// story sequences, quests, message flags) and the next answers show the change (the user's simple
-// data is the account's own; another user id is not found); every other answer
+// story sequences, quests, message flags, a stage started and not yet given its result) and the next
+// answers show the change (the user's simple data is the account's own; another user id is not found;
+// a login while a started stage has no result reports it interrupted); every other answer
 // is the blank S2C body with the account's shared parts.
 using System;
 using System.Collections.Generic;
@@ -29,6 +30,7 @@ namespace StandIn
 		private readonly List<QuestData> m_quests = new List<QuestData>();
 		private readonly List<int> m_messageFlags = new List<int>();
 		private string m_authTicket = string.Empty;
+		private InterruptStageData m_startedStage;
 		private long m_lastUniqueItemId;
 
 		static GameAccount()
@@ -108,6 +110,11 @@ namespace StandIn
 					return RESULT_NOT_EXIST_USER;
 				}
 				((S2C_Login)aAnswer).message_flg_id.AddRange(m_messageFlags);
+				if (m_startedStage != null)
+				{
+					((S2C_Login)aAnswer).interrupt_stage_status = InterruptStageStatusType.INTERRUPT_STAGE_EXIST;
+					((S2C_Login)aAnswer).dungeon_floor_id = m_startedStage.floor_id;
+				}
 				return RESULT_SUCCESS;
 			}
 			if (aRequest is C2S_CreateChara)
@@ -212,6 +219,13 @@ namespace StandIn
 					info.job_info = m_user.job_info;
 					info.stamina = m_user.stamina;
 					((S2C_GetUserSimpleData)aAnswer).user_simple_info = info;
+					break;
+				case C2S_StartStage start:
+					m_startedStage = new InterruptStageData { stage_id = start.stage_id, floor_id = start.floor_id, floor_start_date = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
+					((S2C_StartStage)aAnswer).floor_start_date = m_startedStage.floor_start_date;
+					break;
+				case C2S_SetStageResult _:
+					m_startedStage = null;
 					break;
 				case C2S_ChangeUserMessageFlg flag:
 					m_messageFlags.RemoveAll(f => flag.remove_message_flg_ids.Contains(f));

@@ -1,0 +1,292 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using Protocol;
+using UnityEngine;
+using Xunit;
+
+// The dungeon's save (written and read by the game's AcDgSaveData, the text through Blowfish), the
+// resume that the next login offers, and the rules of the dungeon's board.
+[Collection("Engine")]
+public class DungeonRulesTests : IDisposable
+{
+	/// Each test starts the game afresh: the account that an earlier start in this process left in memory
+	/// (the login falls back to it) is forgotten, before and after.
+	public DungeonRulesTests()
+	{
+		ForgetAccount();
+	}
+
+	public void Dispose()
+	{
+		ForgetAccount();
+	}
+
+	private static void ForgetAccount()
+	{
+		if (SingletonDontDestroyGameObject<DataHolderNew>.IsValid)
+		{
+			DataHolderNew.Instance.UserData.AccId = string.Empty;
+		}
+	}
+
+	private static int FreePort()
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		return port;
+	}
+
+	/// Runs the Player's frames until aDone, at least aMaxFrames frames or a minute of real time (the server answers in real time).
+	private static void Until(Func<bool> aDone, int aMaxFrames, string aWhat)
+	{
+		Stopwatch clock = Stopwatch.StartNew();
+		for (int i = 0; (i < aMaxFrames || clock.Elapsed.TotalSeconds < 60) && !aDone(); i++)
+		{
+			Player.Command("frames 1");
+		}
+		Assert.True(aDone(), aWhat);
+	}
+
+	private static Func<bool> Shown(string aName)
+	{
+		return () => GameObject.Find(aName) != null;
+	}
+
+	private static StandIn.GameServer StartServer()
+	{
+		Engine.DataPath = Path.Combine(Path.GetTempPath(), "dungeon-tests-" + Guid.NewGuid().ToString("N"));
+		StandIn.GameServer server = new StandIn.GameServer(FreePort(), Path.Combine(Engine.ResourcesPath, "..", "AssetBundles"));
+		Player.Start(server.Url + "prpg", true);
+		return server;
+	}
+
+	/// A new account made through Login and CharaMake, into the tutorial dungeon until its dungeon info is loaded.
+	private static void NewAccountIntoTheTutorialDungeon()
+	{
+		Player.Command("frames 60");
+		Until(Shown("m_labelAccount"), 300, "account field");
+		Player.Command("type m_labelAccount runner");
+		Player.Command("click m_btnLogin");
+		Until(Shown("m_uiSkip"), 1000, "tap to start");
+		Player.Command("click m_uiSkip");
+		Until(() => Application.loadedLevelName == "CharaMake", 300, "CharaMake");
+		Player.Command("frames 150");
+		Until(Shown("m_buttonNext"), 300, "start panel");
+		Player.Command("click m_buttonNext");
+		Player.Command("frames 30");
+		Until(Shown("m_inputName"), 100, "name panel");
+		Player.Command("type m_inputName Alice");
+		Player.Command("click m_buttonNext");
+		Until(Shown("m_buttonYes"), 300, "gender window");
+		Player.Command("frames 60");
+		Player.Command("click m_buttonYes");
+		Player.Command("frames 60");
+		Until(Shown("m_buttonYes"), 300, "confirm window");
+		Player.Command("click m_buttonYes");
+		Until(() => Application.loadedLevelName == "Dungeon", 1000, "tutorial dungeon");
+		Until(() => AcDgInfoManager.GetCurrentDungeonFloorInfo() != null, 1000, "dungeon info");
+	}
+
+	/// The run as the dungeon's setup holds it where the game saves it (NetworkStartStage): the Player's setup
+	/// chain stops before CreateHero, so the hero is made as CreateHero makes it, and the scene's skill gauges and
+	/// daily-mission counts are added where the Player's scene lacks them.
+	private static void HoldRunInProgress()
+	{
+		GameObject scene = AcDgGameController.Instance.gameObject;
+		if (!Singleton<AcDgGuiSkill>.IsValid)
+		{
+			scene.AddComponent<AcDgGuiSkill>();
+		}
+		if (!Singleton<AcDgDailyMissionRecorder>.IsValid)
+		{
+			scene.AddComponent<AcDgDailyMissionRecorder>();
+		}
+		AcDgHero.InitializeFloorHero(DataHolderNew.Instance.UserData);
+	}
+
+	/// Saves the run and tells the server that its stage started, as NetworkStartStage does.
+	private static void SaveRunAndStartStage(int aRandomSeed)
+	{
+		AcDgSaveData.SaveProgress(aRandomSeed, false);
+		bool started = false;
+		AcNetworkManager.DgNetworkCallbackStartStage callback = (aHeader, aData) => { started = true; return ENetworkReceiveCallbackResult.SUCCESS; };
+		AcNetworkManager.RegistNetworkCallbackStartStage(callback);
+		try
+		{
+			AcUserData user = DataHolderNew.Instance.UserData;
+			AcMapData map = DataHolderNew.Instance.MapData;
+			AcNetworkManager.RequestNetworkStartStage(user.UserId, map.MapId, map.StageId, map.DungeonId, user.FloorId, new List<long>(), new List<ItemInfo>(), 0, true, map.EventId, map.PassItemList);
+			Until(() => started, 300, "stage started");
+		}
+		finally
+		{
+			AcNetworkManager.UnregistNetworkCallbackStartStage(callback);
+		}
+	}
+
+	private static Func<bool> Titled(string aTextKey)
+	{
+		return () =>
+		{
+			GameObject title = GameObject.Find("m_labelTitle");
+			return title != null && title.GetComponent<UILabel>().text == AcGameUtility.ConvertText(aTextKey, new object[0]);
+		};
+	}
+
+	/// The next start of the game (same saved data, same server): after the tap its login asks whether to resume.
+	private static void NextLoginAsksToResume(StandIn.GameServer aServer)
+	{
+		Player.Start(aServer.Url + "prpg", true);
+		Player.Command("frames 60");
+		Until(Shown("m_uiSkip"), 1000, "tap to start");
+		Player.Command("click m_uiSkip");
+		Until(Titled("TX_UI_RESUME_START_TITLE"), 300, "resume question");
+		Player.Command("frames 60");
+	}
+
+	//------------------------------------------------------------------------------------------------
+	// The save.
+
+	[Fact]
+	public void RunSavedMidwayIsBlowfishHexOnDiskAndReadsBackEqual()
+	{
+		using (StartServer())
+		{
+			NewAccountIntoTheTutorialDungeon();
+			HoldRunInProgress();
+			AcUserData user = DataHolderNew.Instance.UserData;
+			AcDgRecorder recorder = Singleton<AcDgRecorder>.Instance;
+			user.Gold = 321;
+			user.Level = 7;
+			user.Life = 40;
+			AcDgFloorNoManager.SetCurrentFloorNo(3);
+			DataHolderNew.Instance.ItemInventory.AddItemOwn(101u, null, 555L);
+			recorder.TurnEndCount = 12;
+			recorder.ContinueCount = 2;
+			AcDgSaveData.SaveProgress(4321, true);
+
+			// What lies on disk is the cipher text, whole Blowfish blocks written as hex digits.
+			Assert.Matches("^([0-9A-F]{16})+$", AcSaveData.LoadDungeonProgress());
+
+			// The run goes on and changes; loading the save puts the saved run back.
+			user.Gold = 0;
+			user.Level = 1;
+			user.Life = 1;
+			AcDgFloorNoManager.SetCurrentFloorNo(1);
+			DataHolderNew.Instance.ItemInventory.ClearItemOwnList();
+			recorder.TurnEndCount = 0;
+			recorder.ContinueCount = 0;
+			AcDgSaveDataReturn loaded = new AcDgSaveDataReturn();
+			Assert.True(AcDgSaveData.LoadProgress(loaded));
+
+			Assert.Equal(4321, loaded.RandomSeed);
+			Assert.True(loaded.IsDgStarted);
+			Assert.Equal(40, loaded.FloorHeroLife);
+			Assert.Equal(321, user.Gold);
+			Assert.Equal(7, user.Level);
+			Assert.Equal(3, AcDgFloorNoManager.GetCurrentFloorNo());
+			AcItemOwn item = Assert.Single(DataHolderNew.Instance.ItemInventory.ItemOwnList);
+			Assert.Equal(101u, item.ItemId);
+			Assert.Equal(555L, item.ServerUniqueItemId);
+			Assert.Equal(12, recorder.TurnEndCount);
+			Assert.Equal(2, recorder.ContinueCount);
+			Assert.True(AcDgSaveData.IsExistsProgressData());
+		}
+	}
+
+	[Fact]
+	public void SaveOfAnotherUserCutShortNotCipherTextOrMissingIsRefusedAndDeleted()
+	{
+		using (StartServer())
+		{
+			NewAccountIntoTheTutorialDungeon();
+			HoldRunInProgress();
+			AcUserData user = DataHolderNew.Instance.UserData;
+			AcDgSaveData.SaveProgress(1, false);
+			string saved = AcSaveData.LoadDungeonProgress();
+
+			// Another user's run is neither offered nor loaded, and loading deletes it.
+			user.UserId++;
+			Assert.False(AcDgSaveData.IsValidUser(user));
+			Assert.False(AcDgSaveData.LoadProgress(new AcDgSaveDataReturn()));
+			Assert.False(AcDgSaveData.IsExistsProgressData());
+			user.UserId--;
+
+			// The same run cut short at a block's end decrypts to part of the text: its later lines are missing.
+			AcSaveData.SaveDungeonProgress(saved.Substring(0, saved.Length / 32 * 16));
+			Assert.False(AcDgSaveData.LoadProgress(new AcDgSaveDataReturn()));
+			Assert.False(AcDgSaveData.IsExistsProgressData());
+
+			// Text that is no cipher text at all.
+			AcSaveData.SaveDungeonProgress("no run here");
+			Assert.True(AcDgSaveData.IsExistsProgressData());
+			Assert.False(AcDgSaveData.LoadProgress(new AcDgSaveDataReturn()));
+			Assert.False(AcDgSaveData.IsExistsProgressData());
+
+			// No file: nothing is loaded, and the login sends no interrupted stage.
+			Assert.False(AcDgSaveData.LoadProgress(new AcDgSaveDataReturn()));
+			bool isOlder10019 = false;
+			Assert.Equal(0, AcDgSaveData.GetDungeonInterruptStageData(ref isOlder10019).stage_id);
+		}
+	}
+
+	//------------------------------------------------------------------------------------------------
+	// The resume at login.
+
+	[Fact]
+	public void RunSavedMidwayIsOfferedAtTheNextLoginAndResumes()
+	{
+		using (StandIn.GameServer server = StartServer())
+		{
+			NewAccountIntoTheTutorialDungeon();
+			HoldRunInProgress();
+			SaveRunAndStartStage(1234);
+
+			NextLoginAsksToResume(server);
+			Player.Command("click m_buttonYes");
+			Until(() => Application.loadedLevelName == "Dungeon", 1000, "dungeon resumed");
+			Until(() => AcDgGameController.Instance != null && AcDgGameController.Instance.GetSaveDataReturn() != null, 300, "saved run loaded");
+
+			Assert.True(AcDgGameController.Instance.IsFloorResume());
+			Assert.Equal(1234, AcDgGameController.Instance.GetRandomSeed());
+			Assert.True(AcDgSaveData.IsExistsProgressData());
+		}
+	}
+
+	[Fact]
+	public void DecliningTheResumeAndConfirmingReportsTheRunAndGoesOnWithoutIt()
+	{
+		using (StandIn.GameServer server = StartServer())
+		{
+			NewAccountIntoTheTutorialDungeon();
+			HoldRunInProgress();
+			SaveRunAndStartStage(1234);
+
+			NextLoginAsksToResume(server);
+			Player.Command("click m_buttonNo");
+			Until(Titled("TX_UI_RESUME_DELETE_TITLE"), 300, "delete question");
+			Player.Command("frames 60");
+			S2C_SetStageResult result = null;
+			AcNetworkManager.DgNetworkCallbackSetStageResult callback = (aHeader, aData) => { result = aData; return ENetworkReceiveCallbackResult.SUCCESS; };
+			AcNetworkManager.RegistNetworkCallbackSetStageResult(callback);
+			try
+			{
+				Player.Command("click m_buttonYes");
+				Until(() => Application.loadedLevelName == "Map", 1000, "next scene");
+			}
+			finally
+			{
+				AcNetworkManager.UnregistNetworkCallbackSetStageResult(callback);
+			}
+
+			Assert.NotNull(result);
+			Assert.False(AcDgSaveData.IsExistsProgressData());
+		}
+	}
+}
