@@ -13,84 +13,16 @@ using Xunit;
 [Collection("Engine")]
 public class DungeonRulesTests : IDisposable
 {
-	/// Each test starts the game afresh: the account that an earlier start in this process left in memory
-	/// (the login falls back to it) is forgotten, before and after.
-	public DungeonRulesTests()
-	{
-		ForgetAccount();
-	}
-
+	/// Each test starts the game afresh: the account that an earlier start in this process left in memory is forgotten after it.
 	public void Dispose()
 	{
-		ForgetAccount();
+		Play.ForgetAccount();
 	}
 
-	private static void ForgetAccount()
-	{
-		if (SingletonDontDestroyGameObject<DataHolderNew>.IsValid)
-		{
-			DataHolderNew.Instance.UserData.AccId = string.Empty;
-		}
-	}
-
-	private static int FreePort()
-	{
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-		listener.Stop();
-		return port;
-	}
-
-	/// Runs the Player's frames until aDone, at least aMaxFrames frames or a minute of real time (the server answers in real time).
-	private static void Until(Func<bool> aDone, int aMaxFrames, string aWhat)
-	{
-		Stopwatch clock = Stopwatch.StartNew();
-		for (int i = 0; (i < aMaxFrames || clock.Elapsed.TotalSeconds < 60) && !aDone(); i++)
-		{
-			Player.Command("frames 1");
-		}
-		Assert.True(aDone(), aWhat);
-	}
-
-	private static Func<bool> Shown(string aName)
-	{
-		return () => GameObject.Find(aName) != null;
-	}
-
-	private static StandIn.GameServer StartServer()
-	{
-		Engine.DataPath = Path.Combine(Path.GetTempPath(), "dungeon-tests-" + Guid.NewGuid().ToString("N"));
-		StandIn.GameServer server = new StandIn.GameServer(FreePort(), Path.Combine(Engine.ResourcesPath, "..", "AssetBundles"));
-		Player.Start(server.Url + "prpg", true);
-		return server;
-	}
-
-	/// A new account made through Login and CharaMake, into the tutorial dungeon until its dungeon info is loaded.
 	private static void NewAccountIntoTheTutorialDungeon()
 	{
-		Player.Command("frames 60");
-		Until(Shown("m_labelAccount"), 300, "account field");
-		Player.Command("type m_labelAccount runner");
-		Player.Command("click m_btnLogin");
-		Until(Shown("m_uiSkip"), 1000, "tap to start");
-		Player.Command("click m_uiSkip");
-		Until(() => Application.loadedLevelName == "CharaMake", 300, "CharaMake");
-		Player.Command("frames 150");
-		Until(Shown("m_buttonNext"), 300, "start panel");
-		Player.Command("click m_buttonNext");
-		Player.Command("frames 30");
-		Until(Shown("m_inputName"), 100, "name panel");
-		Player.Command("type m_inputName Alice");
-		Player.Command("click m_buttonNext");
-		Until(Shown("m_buttonYes"), 300, "gender window");
-		Player.Command("frames 60");
-		Player.Command("click m_buttonYes");
-		Player.Command("frames 60");
-		Until(Shown("m_buttonYes"), 300, "confirm window");
-		Player.Command("click m_buttonYes");
-		Until(() => Application.loadedLevelName == "Dungeon", 1000, "tutorial dungeon");
-		Until(() => AcDgInfoManager.GetCurrentDungeonFloorInfo() != null, 1000, "dungeon info");
+		Play.NewAccountIntoTheTutorialDungeon("Alice");
+		Play.Until(() => AcDgInfoManager.GetCurrentDungeonFloorInfo() != null, 1000, "dungeon info");
 	}
 
 	/// The run as the dungeon's setup holds it where the game saves it (NetworkStartStage): the Player's setup
@@ -122,7 +54,7 @@ public class DungeonRulesTests : IDisposable
 			AcUserData user = DataHolderNew.Instance.UserData;
 			AcMapData map = DataHolderNew.Instance.MapData;
 			AcNetworkManager.RequestNetworkStartStage(user.UserId, map.MapId, map.StageId, map.DungeonId, user.FloorId, new List<long>(), new List<ItemInfo>(), 0, true, map.EventId, map.PassItemList);
-			Until(() => started, 300, "stage started");
+			Play.Until(() => started, 300, "stage started");
 		}
 		finally
 		{
@@ -130,23 +62,11 @@ public class DungeonRulesTests : IDisposable
 		}
 	}
 
-	private static Func<bool> Titled(string aTextKey)
-	{
-		return () =>
-		{
-			GameObject title = GameObject.Find("m_labelTitle");
-			return title != null && title.GetComponent<UILabel>().text == AcGameUtility.ConvertText(aTextKey, new object[0]);
-		};
-	}
-
 	/// The next start of the game (same saved data, same server): after the tap its login asks whether to resume.
 	private static void NextLoginAsksToResume(StandIn.GameServer aServer)
 	{
-		Player.Start(aServer.Url + "prpg", true);
-		Player.Command("frames 60");
-		Until(Shown("m_uiSkip"), 1000, "tap to start");
-		Player.Command("click m_uiSkip");
-		Until(Titled("TX_UI_RESUME_START_TITLE"), 300, "resume question");
+		Play.NextStartTapped(aServer);
+		Play.Until(Play.Titled("TX_UI_RESUME_START_TITLE"), 300, "resume question");
 		Player.Command("frames 60");
 	}
 
@@ -156,7 +76,7 @@ public class DungeonRulesTests : IDisposable
 	[Fact]
 	public void RunSavedMidwayIsBlowfishHexOnDiskAndReadsBackEqual()
 	{
-		using (StartServer())
+		using (Play.StartServer())
 		{
 			NewAccountIntoTheTutorialDungeon();
 			HoldRunInProgress();
@@ -203,7 +123,7 @@ public class DungeonRulesTests : IDisposable
 	[Fact]
 	public void SaveOfAnotherUserCutShortNotCipherTextOrMissingIsRefusedAndDeleted()
 	{
-		using (StartServer())
+		using (Play.StartServer())
 		{
 			NewAccountIntoTheTutorialDungeon();
 			HoldRunInProgress();
@@ -242,7 +162,7 @@ public class DungeonRulesTests : IDisposable
 	[Fact]
 	public void RunSavedMidwayIsOfferedAtTheNextLoginAndResumes()
 	{
-		using (StandIn.GameServer server = StartServer())
+		using (StandIn.GameServer server = Play.StartServer())
 		{
 			NewAccountIntoTheTutorialDungeon();
 			HoldRunInProgress();
@@ -250,8 +170,8 @@ public class DungeonRulesTests : IDisposable
 
 			NextLoginAsksToResume(server);
 			Player.Command("click m_buttonYes");
-			Until(() => Application.loadedLevelName == "Dungeon", 1000, "dungeon resumed");
-			Until(() => AcDgGameController.Instance != null && AcDgGameController.Instance.GetSaveDataReturn() != null, 300, "saved run loaded");
+			Play.Until(() => Application.loadedLevelName == "Dungeon", 1000, "dungeon resumed");
+			Play.Until(() => AcDgGameController.Instance != null && AcDgGameController.Instance.GetSaveDataReturn() != null, 300, "saved run loaded");
 
 			Assert.True(AcDgGameController.Instance.IsFloorResume());
 			Assert.Equal(1234, AcDgGameController.Instance.GetRandomSeed());
@@ -262,7 +182,7 @@ public class DungeonRulesTests : IDisposable
 	[Fact]
 	public void DecliningTheResumeAndConfirmingReportsTheRunAndGoesOnWithoutIt()
 	{
-		using (StandIn.GameServer server = StartServer())
+		using (StandIn.GameServer server = Play.StartServer())
 		{
 			NewAccountIntoTheTutorialDungeon();
 			HoldRunInProgress();
@@ -270,7 +190,7 @@ public class DungeonRulesTests : IDisposable
 
 			NextLoginAsksToResume(server);
 			Player.Command("click m_buttonNo");
-			Until(Titled("TX_UI_RESUME_DELETE_TITLE"), 300, "delete question");
+			Play.Until(Play.Titled("TX_UI_RESUME_DELETE_TITLE"), 300, "delete question");
 			Player.Command("frames 60");
 			S2C_SetStageResult result = null;
 			AcNetworkManager.DgNetworkCallbackSetStageResult callback = (aHeader, aData) => { result = aData; return ENetworkReceiveCallbackResult.SUCCESS; };
@@ -278,7 +198,7 @@ public class DungeonRulesTests : IDisposable
 			try
 			{
 				Player.Command("click m_buttonYes");
-				Until(() => Application.loadedLevelName == "Map", 1000, "next scene");
+				Play.Until(() => Application.loadedLevelName == "Map", 1000, "next scene");
 			}
 			finally
 			{

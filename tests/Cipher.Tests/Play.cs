@@ -1,0 +1,117 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using UnityEngine;
+using Xunit;
+
+// What the tests that play the game through the Player share: the server stand-in on a free port, frames
+// until a thing is seen, and the ways to a new account's first scenes.
+public static class Play
+{
+	public static int FreePort()
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		listener.Stop();
+		return port;
+	}
+
+	/// Runs the Player's frames until aDone, at least aMaxFrames frames or a minute of real time (the server answers in real time).
+	public static void Until(Func<bool> aDone, int aMaxFrames, string aWhat)
+	{
+		Stopwatch clock = Stopwatch.StartNew();
+		for (int i = 0; (i < aMaxFrames || clock.Elapsed.TotalSeconds < 60) && !aDone(); i++)
+		{
+			Player.Command("frames 1");
+		}
+		Assert.True(aDone(), aWhat);
+	}
+
+	public static Func<bool> Shown(string aName)
+	{
+		return () => GameObject.Find(aName) != null;
+	}
+
+	/// A window whose title is the text of aTextKey.
+	public static Func<bool> Titled(string aTextKey)
+	{
+		return () =>
+		{
+			GameObject title = GameObject.Find("m_labelTitle");
+			return title != null && title.GetComponent<UILabel>().text == AcGameUtility.ConvertText(aTextKey, new object[0]);
+		};
+	}
+
+	/// The account that an earlier start in this process left in memory (the login falls back to it) is forgotten.
+	public static void ForgetAccount()
+	{
+		if (SingletonDontDestroyGameObject<DataHolderNew>.IsValid)
+		{
+			DataHolderNew.Instance.UserData.AccId = string.Empty;
+		}
+	}
+
+	/// The server stand-in on a free port and the game started against it (plain account path), with new saved data.
+	public static StandIn.GameServer StartServer()
+	{
+		ForgetAccount();
+		Engine.DataPath = Path.Combine(Path.GetTempPath(), "player-tests-" + Guid.NewGuid().ToString("N"));
+		StandIn.GameServer server = new StandIn.GameServer(FreePort(), Path.Combine(Engine.ResourcesPath, "..", "AssetBundles"));
+		Player.Start(server.Url + "prpg", true);
+		return server;
+	}
+
+	/// A new account made through Login and CharaMake, until the tutorial dungeon's scene is loaded.
+	public static void NewAccountIntoTheTutorialDungeon(string aName)
+	{
+		Player.Command("frames 60");
+		Until(Shown("m_labelAccount"), 300, "account field");
+		Player.Command("type m_labelAccount tester");
+		Player.Command("click m_btnLogin");
+		Until(Shown("m_uiSkip"), 1000, "tap to start");
+		Player.Command("click m_uiSkip");
+		Until(() => Application.loadedLevelName == "CharaMake", 300, "CharaMake");
+		Player.Command("frames 150");
+		Until(Shown("m_buttonNext"), 300, "start panel");
+		Player.Command("click m_buttonNext");
+		Player.Command("frames 30");
+		Until(Shown("m_inputName"), 100, "name panel");
+		Player.Command("type m_inputName " + aName);
+		Player.Command("click m_buttonNext");
+		Until(Shown("m_buttonYes"), 300, "gender window");
+		Player.Command("frames 60");
+		Player.Command("click m_buttonYes");
+		Player.Command("frames 60");
+		Until(Shown("m_buttonYes"), 300, "confirm window");
+		Player.Command("click m_buttonYes");
+		Until(() => Application.loadedLevelName == "Dungeon", 1000, "tutorial dungeon");
+	}
+
+	/// The next start of the game (same saved data, same server), up to the tap to start.
+	public static void NextStartTapped(StandIn.GameServer aServer)
+	{
+		Player.Start(aServer.Url + "prpg", true);
+		Player.Command("frames 60");
+		Until(Shown("m_uiSkip"), 1000, "tap to start");
+		Player.Command("click m_uiSkip");
+	}
+
+	/// A new account on the Map: made and taken into the tutorial dungeon, then, at the next start, the
+	/// tutorial run that it left is declined (and confirmed), and the login goes on to the Map.
+	public static void NewAccountOnTheMap(StandIn.GameServer aServer, string aName)
+	{
+		NewAccountIntoTheTutorialDungeon(aName);
+		Until(AcDgSaveData.IsExistsProgressData, 1000, "tutorial run started");
+		NextStartTapped(aServer);
+		Until(Titled("TX_UI_RESUME_START_TITLE"), 300, "resume question");
+		Player.Command("frames 60");
+		Player.Command("click m_buttonNo");
+		Until(Titled("TX_UI_RESUME_DELETE_TITLE"), 300, "delete question");
+		Player.Command("frames 60");
+		Player.Command("click m_buttonYes");
+		Until(() => Application.loadedLevelName == "Map", 1000, "Map");
+	}
+}
