@@ -315,10 +315,22 @@ public static class Player
 			Get<UISprite>(x, "m_spriteBg").gameObject.AddComponent<TweenColor>();
 		});
 		Fill<AcMapCamera>(x => x.gameObject.AddComponent<Animation>());
-		Fill<AcMapBottomMenu>(x => x.gameObject.AddComponent<UIPanel>());
+		Fill<AcMapBottomMenu>(x =>
+		{
+			x.gameObject.AddComponent<UIPanel>();
+			Get<UIButton>(x, "m_buttonBag").gameObject.AddComponent<BoxCollider>();
+		});
 		// The stage in the middle of the stage select scroll is tapped.
 		Fill<AcMapMenuSystem>(x =>
 			Child(Get<AcMapStageSelectMenu>(x, "m_stageSelectMenu"), "m_buttonStage").AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "ClickSelectedItem")));
+		// The floor select's item prefab: its button picks its floor.
+		Fill<AcMapFloorSelectMenu>(x =>
+		{
+			AcMapFloorSelectMenuItem item = Get<GameObject>(x, "m_prefabListItem").AddComponent<AcMapFloorSelectMenuItem>();
+			Get<UIButton>(item, "m_button").onClick.Add(new EventDelegate(item, "OnClickButton"));
+		});
+		// The status bar's stamina pips.
+		Fill<AcHomeStatusMenu>(x => Fill(x, "m_spriteStaminaList", 5));
 		// The stage info window's yes and no.
 		Fill<AcStageInfoWindow>(x =>
 		{

@@ -2,7 +2,8 @@
 // from it. A request changes the account (character, bag, warehouse, job, profile, facilities,
 // story sequences, quests, message flags, a stage started and not yet given its result) and the next
 // answers show the change (the user's simple data is the account's own; another user id is not found;
-// a login while a started stage has no result reports it interrupted); every other answer
+// a login while a started stage has no result reports it interrupted; a stage start takes the stamina
+// and gold that the master data price it at, or is refused when they are short); every other answer
 // is the blank S2C body with the account's shared parts.
 using System;
 using System.Collections.Generic;
@@ -133,6 +134,7 @@ namespace StandIn
 				m_user.job_info.level = 1;
 				m_jobs.Add(m_user.job_info);
 				m_facilities = new UserFacilities();
+				m_user.stamina = m_user.stamina_max = _allValue("STAMINA_MAX");
 				return RESULT_SUCCESS;
 			}
 			if (m_user == null)
@@ -231,7 +233,24 @@ namespace StandIn
 					m_stages.Add(setStage.stage_data);
 					((S2C_SetUserStageData)aAnswer).stage_data = setStage.stage_data;
 					break;
-				case C2S_CheckStartStage _:
+				case C2S_CheckStartStage startCheck:
+					// スタミナは開始階の遺跡マスタ, ゴールドはスキップ (標準の 1ST 以外)・おなか・自動プレイの値段
+					int staminaCost = _floorStamina(startCheck.dungeon_id, startCheck.start_floor_id);
+					int goldCost = (startCheck.start_floor_type > StartFloorType.START_FLOOR_TYPE_1ST ? _allValue("SKIP_FLOOR_GOLD_" + ((int)startCheck.start_floor_type - 1)) : 0)
+						+ (startCheck.start_level_type > StartLevelType.START_LEVEL_TYPE_1ST ? _allValue("SKIP_LEVEL_GOLD_" + ((int)startCheck.start_level_type - 1)) : 0)
+						+ (startCheck.start_option_type.Contains(StartOptionType.START_OPTION_TYPE_SATIETY) ? _allValue("ADD_DONUTS_50") : 0)
+						+ (startCheck.start_option_type.Contains(StartOptionType.START_OPTION_TYPE_AUTO) ? _allValue("AUTO_PLAY") : 0);
+					if (m_user.stamina < staminaCost)
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_STAMINA;
+					}
+					if (m_user.gold + m_user.gold_art < goldCost)
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GOLD;
+					}
+					m_user.stamina -= staminaCost;
+					m_user.gold_art -= Math.Max(0, goldCost - m_user.gold);
+					m_user.gold = Math.Max(0, m_user.gold - goldCost);
 					S2C_CheckStartStage check = (S2C_CheckStartStage)aAnswer;
 					check.stamina = m_user.stamina;
 					check.stamina_max = m_user.stamina_max;
@@ -244,6 +263,11 @@ namespace StandIn
 					break;
 				case C2S_SetStageResult _:
 					m_startedStage = null;
+					S2C_SetStageResult stageResult = (S2C_SetStageResult)aAnswer;
+					stageResult.stamina = m_user.stamina;
+					stageResult.stamina_max = m_user.stamina_max;
+					stageResult.gold = m_user.gold;
+					stageResult.gold_art = m_user.gold_art;
 					break;
 				case C2S_ChangeUserMessageFlg flag:
 					m_messageFlags.RemoveAll(f => flag.remove_message_flg_ids.Contains(f));
@@ -275,6 +299,35 @@ namespace StandIn
 				}
 			}
 			return m_stages.FindAll(d => d.map_id == aMapId);
+		}
+
+		/// The rows of a master data file of the master bundle (md_name/8bit_Param_Name.txt), split at tabs.
+		private List<string[]> _master(string aName)
+		{
+			string path = Path.Combine(m_assetRoot, m_assetInfo.master_version.ToString(), "md_" + aName.ToLower(), "8bit_Param_" + aName + ".txt");
+			return File.Exists(path) ? new List<string>(File.ReadAllLines(path)).ConvertAll(l => l.Split('\t')) : new List<string[]>();
+		}
+
+		/// A value of the All master (0 when it has none).
+		private int _allValue(string aKey)
+		{
+			string[] row = _master("All").Find(r => r.Length > 1 && r[0] == aKey);
+			return row == null ? 0 : int.Parse(row[1]);
+		}
+
+		/// The stamina of a floor of a dungeon (DungeonOriginal: a dungeon's row, then its floor rows: start, end, stamina in columns 5-7).
+		private int _floorStamina(int aDungeonId, int aFloor)
+		{
+			int dungeonId = 0;
+			foreach (string[] row in _master("DungeonOriginal"))
+			{
+				dungeonId = row[0] != string.Empty ? int.Parse(row[0]) : dungeonId;
+				if (dungeonId == aDungeonId && row.Length > 7 && row[5] != string.Empty && int.Parse(row[5]) <= aFloor && aFloor <= int.Parse(row[6]))
+				{
+					return int.Parse(row[7]);
+				}
+			}
+			return 0;
 		}
 
 		/// Moves items (by unique id) out of aFrom (if any) into aTo (if any).

@@ -1,9 +1,11 @@
 using System.Collections.Generic;
+using Protocol;
 using UnityEngine;
 using Xunit;
 
 // The map's walk: the hero follows the node links of the map, and a locked stage's node is a wall
 // until the sequence unlocks it (AcMapManager.SequenceStageUnlock clears StarNode.wall).
+// A stage started from the stage select: the server takes its stamina (C2S_CheckStartStage), the Dungeon loads.
 [Collection("Engine")]
 public class MapTests
 {
@@ -57,5 +59,47 @@ public class MapTests
 		b.wall = false;
 		Assert.Equal(new[] { b, d }, astar.FindPath(a, d));
 		Object.Destroy(astar.gameObject);
+	}
+
+	/// The account as the server holds it now.
+	private static UserInfo ServerUser()
+	{
+		S2C_GetUserInfo info = null;
+		AcNetworkManager.DgNetworkCallbackGetUserInfo callback = (aHeader, aData) => { info = aData; return ENetworkReceiveCallbackResult.SUCCESS; };
+		AcNetworkManager.RegistNetworkCallbackGetUserInfo(callback);
+		AcNetworkManager.RequestNetworkGetUserInfo(AcMapDataProxy.UserId, null);
+		Play.Until(() => info != null, 300, "user info");
+		AcNetworkManager.UnregistNetworkCallbackGetUserInfo(callback);
+		return info.user_info;
+	}
+
+	/// On the Map: the stage in the middle of the stage select tapped, its first floor picked, the stage info window's confirm shown.
+	private static void OpenStageInfo()
+	{
+		Play.Until(() => Singleton<AcMapController>.Instance.IsStageSelectMode(), 1000, "stage select");
+		Player.Command("click m_buttonStage");
+		Play.Until(Play.Shown("m_button"), 300, "floor select");
+		Player.Command("click m_button");
+		Play.Until(() => Object.FindObjectOfType<AcStageInfoConfirmPanel>()?.IsOpenComplete == true, 300, "stage info");
+	}
+
+	[Fact]
+	public void StageStartedFromTheMapTakesTheServersStaminaAndLoadsTheDungeon()
+	{
+		using (StandIn.GameServer server = Play.StartServer())
+		{
+			Play.NewAccountOnTheMap(server, "Alice");
+			int stamina = ServerUser().stamina;
+			OpenStageInfo();
+			int stageId = AcMapDataProxy.StageId;
+			Player.Command("click m_buttonStageYes");
+			// The status bar's pips show the stamina left before the Dungeon loads.
+			Play.Until(() => GameObject.Find("m_spriteStaminaList" + (stamina - 1))?.GetComponent<UISprite>().spriteName == "ui_energy01", 300, "stamina shown");
+			Assert.Equal("ui_energy00", GameObject.Find("m_spriteStaminaList" + (stamina - 2)).GetComponent<UISprite>().spriteName);
+			Play.Until(() => Application.loadedLevelName == "Dungeon", 1000, "Dungeon");
+
+			Assert.Equal(stageId, SingletonDontDestroyGameObject<DataHolderNew>.Instance.MapData.StageId);
+			Assert.Equal(stamina - 1, ServerUser().stamina);
+		}
 	}
 }
