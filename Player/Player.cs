@@ -121,6 +121,12 @@ public static class Player
 					if (Engine.GuiShown.Any(x => x == "button: " + target)) Engine.Click(target);
 					else Console.WriteLine("no active button " + target);
 				}
+				else if (GameObject.Find(target).GetComponent<Collider>() != null)
+				{
+					// The engine's own mouse events on a tapped object with a collider (a pot on the map).
+					GameObject.Find(target).SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
+					GameObject.Find(target).SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
+				}
 				break;
 			case "type":
 				if (words.Length < 3) { Console.WriteLine("type NAME TEXT"); break; }
@@ -393,6 +399,7 @@ public static class Player
 		if (folder.Length == 0) return null;
 		if (folder == AcMasterDataText.GetText("PATH_D_MAP_WORLD")) return WorldMap(name);
 		if (folder == AcMasterDataText.GetText("PATH_D_HERO_EQUIP")) return new Material((Shader)null) { name = name };
+		if (folder == AcMasterDataText.GetText("PATH_D_TOWN_FACILITY") && name.StartsWith("tw_vase")) return Vase(aPath, name);
 		if (folder == AcMasterDataText.GetText("PATH_D_HERO_PREFAB"))
 		{
 			// The avatar's body: one part a material slot that the equipment is copied into.
@@ -406,6 +413,22 @@ public static class Player
 			return avatar;
 		}
 		return null;
+	}
+
+	// A pot that breaks when tapped: a collider and the model it links to (the break's animation and particles).
+	static Object Vase(string aPath, string aName)
+	{
+		GameObject vase = Engine.Prefab(aName);
+		if (aName.EndsWith("_model"))
+		{
+			Child(vase.transform, "Animation").AddComponent<Animation>();
+			Child(vase.transform, "Particle").AddComponent<ParticleSystem>();
+			return vase;
+		}
+		vase.AddComponent<BoxCollider>();
+		Set(vase.AddComponent<LcLinkModel>(), "m_modelPath", aPath + "_model");
+		vase.AddComponent<AcMapVase>();
+		return vase;
 	}
 
 	// A world map: its stages (the Stage master's rows of the map) in a line, each linked to the next for the hero's walk.
@@ -436,6 +459,9 @@ public static class Player
 			}
 			nodes.Add(node);
 		}
+		// The pots' places, beside the stages.
+		foreach (AcMapStageNode node in nodes)
+			Get<List<Transform>>(manager, "m_vasePoints").Add(Child(node.transform, "VasePoint").transform);
 		return map;
 	}
 

@@ -3,7 +3,8 @@
 // story sequences, quests, message flags, a stage started and not yet given its result) and the next
 // answers show the change (the user's simple data is the account's own; another user id is not found;
 // a login while a started stage has no result reports it interrupted; a stage start takes the stamina
-// and gold that the master data price it at, or is refused when they are short); every other answer
+// and gold that the master data price it at, or is refused when they are short; a pot broken gives gold,
+// gems or stamina as the pot's level says, up to its count a day); every other answer
 // is the blank S2C body with the account's shared parts.
 using System;
 using System.Collections.Generic;
@@ -35,6 +36,8 @@ namespace StandIn
 		private string m_authTicket = string.Empty;
 		private InterruptStageData m_startedStage;
 		private long m_lastUniqueItemId;
+		private readonly Random m_random = new Random();
+		private DateTime m_potDay;
 
 		static GameAccount()
 		{
@@ -135,6 +138,7 @@ namespace StandIn
 				m_jobs.Add(m_user.job_info);
 				m_facilities = new UserFacilities();
 				m_user.stamina = m_user.stamina_max = _allValue("STAMINA_MAX");
+				m_facilities.pot_level = 1;
 				return RESULT_SUCCESS;
 			}
 			if (m_user == null)
@@ -269,6 +273,29 @@ namespace StandIn
 					stageResult.gold = m_user.gold;
 					stageResult.gold_art = m_user.gold_art;
 					break;
+				case C2S_GetDestroyPotCount _:
+					((S2C_GetDestroyPotCount)aAnswer).today_destroy_count = _todayPots();
+					break;
+				case C2S_DestroyPot _:
+					// 壺のレベルの TownPot (Level, GoldMin, GoldMax, GemMin, GemMax, StaminaMin, StaminaMax, Count): 一日 Count 個まで, ゴールド・ジェム・スタミナのどれか
+					string[] pot = _master("TownPot").Find(r => r[0] == m_facilities.pot_level.ToString());
+					if (pot == null || _todayPots() >= int.Parse(pot[7]))
+					{
+						return ResultCode.RESULT_CODE_ERROR_OVER_ITEM;
+					}
+					int kind = m_random.Next(3);
+					int amount = m_random.Next(int.Parse(pot[1 + kind * 2]), int.Parse(pot[2 + kind * 2]) + 1);
+					S2C_DestroyPot broken = (S2C_DestroyPot)aAnswer;
+					m_user.gold += broken.get_gold = kind == 0 ? amount : 0;
+					m_user.gem += broken.get_gem = kind == 1 ? amount : 0;
+					m_user.stamina += broken.get_stamina = kind == 2 ? amount : 0;
+					broken.have_gold = m_user.gold;
+					broken.have_gold_art = m_user.gold_art;
+					broken.have_gem = m_user.gem;
+					broken.have_gem_art = m_user.gem_art;
+					broken.have_stamina = m_user.stamina;
+					broken.today_destroy_count = ++m_user.destroy_pot_count;
+					break;
 				case C2S_ChangeUserMessageFlg flag:
 					m_messageFlags.RemoveAll(f => flag.remove_message_flg_ids.Contains(f));
 					m_messageFlags.AddRange(flag.message_flg_ids);
@@ -299,6 +326,17 @@ namespace StandIn
 				}
 			}
 			return m_stages.FindAll(d => d.map_id == aMapId);
+		}
+
+		/// The pots broken today (the count starts again each day).
+		private int _todayPots()
+		{
+			if (m_potDay != DateTime.UtcNow.Date)
+			{
+				m_potDay = DateTime.UtcNow.Date;
+				m_user.destroy_pot_count = 0;
+			}
+			return m_user.destroy_pot_count;
 		}
 
 		/// The rows of a master data file of the master bundle (md_name/8bit_Param_Name.txt), split at tabs.

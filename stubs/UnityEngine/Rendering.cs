@@ -83,8 +83,10 @@ namespace UnityEngine {
 
 	public class ParticleSystem : Component {
 		bool m_playing;
-		public bool isPlaying => m_playing;
-		public bool isStopped => !m_playing;
+		float m_playedAt;
+		// Played, it runs until stopped when looping, else for its delay, duration and a particle's lifetime.
+		public bool isPlaying => m_playing && (loop || Time.time < m_playedAt + startDelay + duration + startLifetime);
+		public bool isStopped => !isPlaying;
 		public bool loop { get; set; }
 		public bool playOnAwake { get; set; } = true;
 		public float duration { get; set; } = 1f;
@@ -98,16 +100,16 @@ namespace UnityEngine {
 		public bool enableEmission { get; set; } = true;
 		public float emissionRate { get; set; }
 		public int particleCount => 0;
-		public void Play() => m_playing = true;
-		public void Play(bool withChildren) => m_playing = true;
+		public void Play() { m_playing = true; m_playedAt = Time.time; }
+		public void Play(bool withChildren) => Play();
 		public void Stop() => m_playing = false;
 		public void Stop(bool withChildren) => m_playing = false;
 		public void Pause() => m_playing = false;
 		public void Clear() { }
 		public void Clear(bool withChildren) { }
 		public void Emit(int count) { }
-		public bool IsAlive() => m_playing;
-		public bool IsAlive(bool withChildren) => m_playing;
+		public bool IsAlive() => isPlaying;
+		public bool IsAlive(bool withChildren) => isPlaying;
 		public void Simulate(float t) { }
 		public void Simulate(float t, bool withChildren, bool restart) { }
 	}

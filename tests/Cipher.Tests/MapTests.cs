@@ -6,6 +6,7 @@ using Xunit;
 // The map's walk: the hero follows the node links of the map, and a locked stage's node is a wall
 // until the sequence unlocks it (AcMapManager.SequenceStageUnlock clears StarNode.wall).
 // A stage started from the stage select: the server takes its stamina (C2S_CheckStartStage), the Dungeon loads.
+// A pot on the map broken (C2S_DESTROY_POT): the server counts it and gives its reward, the status bar shows it.
 [Collection("Engine")]
 public class MapTests
 {
@@ -100,6 +101,51 @@ public class MapTests
 
 			Assert.Equal(stageId, SingletonDontDestroyGameObject<DataHolderNew>.Instance.MapData.StageId);
 			Assert.Equal(stamina - 1, ServerUser().stamina);
+		}
+	}
+
+	/// A pot on the map tapped, until it is gone.
+	private static void BreakPot()
+	{
+		Play.Until(() => Singleton<AcMapController>.Instance.IsStageSelectMode() && GameObject.Find("tw_vase01(Clone)") != null, 1000, "pot");
+		Player.Command("frames 10");
+		GameObject pot = GameObject.Find("tw_vase01(Clone)");
+		Player.Command("click tw_vase01(Clone)");
+		Play.Until(() => pot == null, 1000, "pot broken");
+	}
+
+	[Fact]
+	public void PotBrokenOnTheMapIsCountedAndRewardedByTheServer()
+	{
+		using (StandIn.GameServer server = Play.StartServer())
+		{
+			Play.NewAccountOnTheMap(server, "Alice");
+			UserInfo before = ServerUser();
+			BreakPot();
+			UserInfo after = ServerUser();
+
+			Assert.Equal(before.destroy_pot_count + 1, after.destroy_pot_count);
+			Assert.True(after.gold + after.gem + after.stamina >= before.gold + before.gem + before.stamina);
+			Assert.Equal(after.gold, AcMapDataProxy.UserTotalGold);
+			Assert.Equal(after.gem, AcMapDataProxy.UserTotalGem);
+			Assert.Equal(after.stamina, AcMapDataProxy.Stamina);
+		}
+	}
+
+	[Fact]
+	public void PotsRunOutAfterTheDaysCount()
+	{
+		// TownPot level 1: 3 pots a day; the map has 2 places, the third pot comes when one is broken.
+		using (StandIn.GameServer server = Play.StartServer())
+		{
+			Play.NewAccountOnTheMap(server, "Alice");
+			BreakPot();
+			BreakPot();
+			BreakPot();
+			Player.Command("frames 200");
+
+			Assert.Null(GameObject.Find("tw_vase01(Clone)"));
+			Assert.Equal(3, ServerUser().destroy_pot_count);
 		}
 	}
 }
