@@ -1,7 +1,7 @@
 // The start: plays the engine's part and no more. It fills the scene table (what each scene's root objects
 // hold and what a scene file would set on them), loads Login, points the network manager at the server
 // address it is given, runs frames, and reads the touch screen's stand-in from standard input:
-//   frames N | click NAME | type NAME TEXT | show | quit
+//   frames N | click NAME (NAME#N: the Nth of that name) | type NAME TEXT | show | quit
 // Usage: Player SERVER_URL [--plain] [--data DIR] [--frame-ms N] [--scene NAME]
 //   --plain: the sign-in SDK off (AcHspManager.m_useHsp), the plain account path.
 //   --data: where the saved data (PlayerPrefs, save files) live.
@@ -32,7 +32,7 @@ public static class Player
 		{ "CharaMake", new[] { "AcCharaMakeController", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer" } },
 		{ "Map", new[] { "AcMapController", "AcMapDataProxy", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer", "AcMapRankingView",
 			"AcMapTreasureView", "AcMapFloorNumberView+UIPanel", "AcHelpPanel", "AcPurchaseMenu", "AcHomeStatusMenu", "AcItemWindowDefault", "AcQuestManager",
-			"AcMapMessagePlayer", "AcBannerImageManager", "AcMapInfoMessageResultWindow" } },
+			"AcMapMessagePlayer", "AcBannerImageManager", "AcMapInfoMessageResultWindow", "AcTownMessageWindow" } },
 		{ "Dungeon", new[] { "AcDgGameController", "AcDgDungeonGenerator", "AcDgItem", "AcDgTurnEnemy", "AcDgGridManager",
 			"AcDgTurnGimmick", "AcDgTurnSatanNew", "AcDgSatanManagerNew", "AcDgSkill", "AcDgDamage", "AcDgEffect", "AcDgRecorder",
 			"AcDgCoffinManager", "AcDgRankingManager", "AcDgCameraTarget", "AcDgAttackLine", "AcYesNoWindow", "AcMessageWindow",
@@ -89,6 +89,8 @@ public static class Player
 	{
 		s_serverUrl = aServerUrl;
 		s_plain = aPlain;
+		// The project's sign-in SDK settings (written by its editor into the plug-in): the game's version.
+		NE.Hsp.HSPUnityPlugin.GameVersion = "1.0.0";
 		foreach (var scene in s_scenes)
 		{
 			string[] roots = scene.Value;
@@ -116,7 +118,10 @@ public static class Player
 				break;
 			case "click":
 				string target = aLine.Trim().Substring(5).Trim();
-				if (!UICamera.Click(target))
+				GameObject nth = Nth(target);
+				bool clicked = UICamera.Click(target);
+				if (nth != null) nth.name = target.Split('#')[0];
+				if (!clicked)
 				{
 					if (Engine.GuiShown.Any(x => x == "button: " + target)) Engine.Click(target);
 					else Console.WriteLine("no active button " + target);
@@ -150,6 +155,16 @@ public static class Player
 				Console.WriteLine("commands: frames N | click NAME | type NAME TEXT | drag X,Y X,Y ... | show | quit");
 				break;
 		}
+	}
+
+	// NAME#N: the Nth (from 0) active object of that name (list items share names), named NAME#N for the click.
+	static GameObject Nth(string aTarget)
+	{
+		string[] parts = aTarget.Split('#');
+		if (parts.Length != 2) return null;
+		GameObject go = Engine.AllObjects().Where(x => x.name == parts[0] && x.activeInHierarchy).ElementAtOrDefault(int.Parse(parts[1]));
+		if (go != null) go.name = aTarget;
+		return go;
 	}
 
 	// The dungeon's touch: a finger pressed on the first grid cell (the hero's), drawn over the next ones, lifted; a frame between.
@@ -332,6 +347,24 @@ public static class Player
 			AcStageInfoEventRankingPanel ranking = prefab.AddComponent<AcStageInfoEventRankingPanel>();
 			Set(ranking, "m_buttonTabs", Enumerable.Range(0, 3).Select(i => Child(ranking, "m_buttonTab" + i).AddComponent<UIButton>()).ToArray());
 			Set(ranking, "m_spriteTabsBg", Enumerable.Range(0, 3).Select(i => Child(ranking, "m_spriteTabBg" + i).AddComponent<UISprite>()).ToArray());
+		});
+		WireTown();
+	}
+
+	// The town: the bottom menu's buttons, each facility's (locked below level 2) and the town's menu, daily missions and events.
+	static void WireTown()
+	{
+		Fill<AcMapBottomMenu>(x =>
+		{
+			Get<UIButton>(x, "m_buttonBag").gameObject.AddComponent<BoxCollider>();
+			foreach (EMapMenu id in new[] { EMapMenu.Item, EMapMenu.Blacksmith, EMapMenu.Gacha, EMapMenu.Friend, EMapMenu.Rebirth })
+			{
+				AcMapBottomMenuItem item = Child(x, "m_item" + id).AddComponent<AcMapBottomMenuItem>();
+				Set(item, "m_menuId", id);
+				Get<UIButton>(item, "m_button").name = "m_button" + id;
+			}
+			foreach (EMapMenu id in new[] { EMapMenu.Menu, EMapMenu.Mission, EMapMenu.Event })
+				Child(x, "m_button" + id).AddComponent<UIButton>().onClick.Add(new EventDelegate(() => x.onClickTownMenu((int)id)));
 		});
 	}
 

@@ -7,15 +7,15 @@ using System.Collections.Generic;
 public class AcMapTownMenuSystem : MonoBehaviour
 {
 	#region exported variables
-	[SerializeField] private AcTownFacilityMenuRebirth		m_menuRebirth;
-	[SerializeField] private AcTownFacilityMenuBlacksmith	m_menuBlacksmith;
-	[SerializeField] private AcTownFacilityMenuGeneralShop	m_menuShop;
-	[SerializeField] private AcTownFacilityMenuPub			m_menuPub;
-	[SerializeField] private AcTownFacilityMenuGacha		m_menuGacha;
-	[SerializeField] private AcTownFacilityMenuMenu			m_menuMenu;
-	[SerializeField] private AcTownFacilityMenuEvent		m_menuEvent;
-	[SerializeField] private AcTownFacilityMenuDailyMission	m_menuMission;
-	[SerializeField] private AcTownFacilityMenuWelcome		m_menuWelcome;
+	[SerializeField] private AcTownFacilityMenuRebirth		m_prefabMenuRebirth;
+	[SerializeField] private AcTownFacilityMenuBlacksmith	m_prefabMenuBlacksmith;
+	[SerializeField] private AcTownFacilityMenuGeneralShop	m_prefabMenuShop;
+	[SerializeField] private AcTownFacilityMenuPub			m_prefabMenuPub;
+	[SerializeField] private AcTownFacilityMenuGacha		m_prefabMenuGacha;
+	[SerializeField] private AcTownFacilityMenuMenu			m_prefabMenuMenu;
+	[SerializeField] private AcTownFacilityMenuEvent		m_prefabMenuEvent;
+	[SerializeField] private AcTownFacilityMenuDailyMission	m_prefabMenuMission;
+	[SerializeField] private AcTownFacilityMenuWelcome		m_prefabMenuWelcome;
 	// ダイアログを置く親 (UIAnchor.Side 毎)
 	[SerializeField] private UIAnchor[]						m_anchors;
 	#endregion
@@ -27,12 +27,15 @@ public class AcMapTownMenuSystem : MonoBehaviour
 	/// </summary>
 	public void ClickCallback(int aMenu, bool aTutorial)
 	{
-		AcTownFacilityMenuBase menu = GetMenu((EMapMenu)aMenu);
-		if (menu == null)
+		AcTownFacilityMenuBase prefab = GetMenu((EMapMenu)aMenu);
+		if (prefab == null)
 		{
 			LcLogger.Error("TownMenu : no facility menu.[ " + (EMapMenu)aMenu + " ]");
 			return;
 		}
+		// 施設のメニューは開く度に作る (閉じると破棄される)
+		AcTownFacilityMenuBase menu = Instantiate(prefab) as AcTownFacilityMenuBase;
+		menu.transform.parent = transform;
 		m_activeMenu = menu;
 		menu.IsTutorialMode = aTutorial;
 		menu.Open();
@@ -82,15 +85,15 @@ public class AcMapTownMenuSystem : MonoBehaviour
 	{
 		switch (aMenu)
 		{
-			case EMapMenu.Rebirth:		return m_menuRebirth;
-			case EMapMenu.Blacksmith:	return m_menuBlacksmith;
-			case EMapMenu.Item:			return m_menuShop;
-			case EMapMenu.Friend:		return m_menuPub;
-			case EMapMenu.Gacha:		return m_menuGacha;
-			case EMapMenu.Menu:			return m_menuMenu;
-			case EMapMenu.Event:		return m_menuEvent;
-			case EMapMenu.Mission:		return m_menuMission;
-			case EMapMenu.Welcome:		return m_menuWelcome;
+			case EMapMenu.Rebirth:		return m_prefabMenuRebirth;
+			case EMapMenu.Blacksmith:	return m_prefabMenuBlacksmith;
+			case EMapMenu.Item:			return m_prefabMenuShop;
+			case EMapMenu.Friend:		return m_prefabMenuPub;
+			case EMapMenu.Gacha:		return m_prefabMenuGacha;
+			case EMapMenu.Menu:			return m_prefabMenuMenu;
+			case EMapMenu.Event:		return m_prefabMenuEvent;
+			case EMapMenu.Mission:		return m_prefabMenuMission;
+			case EMapMenu.Welcome:		return m_prefabMenuWelcome;
 		}
 		return null;
 	}

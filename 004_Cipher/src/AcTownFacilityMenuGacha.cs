@@ -270,8 +270,7 @@ public class AcTownFacilityMenuGacha : AcTownFacilityMenuBase
 
 		default:
 			// Any value that is not GachaList or Back is taken as an index into the record and
-			// banner lists. OnClickBack passes -1, which has to match Back; if it does not, it
-			// falls through to this indexing.
+			// banner lists.
 			OpenGachaMenu( m_GachaRecordList[aValue], m_GachaBannerList[aValue] );
 			break;
 		}

@@ -5,8 +5,8 @@ namespace MasterDataDefine
 	/// </summary>
 	public enum EGachaActionType
 	{
-		GachaList = -1,
-		Back = -2,
+		Back = -1,		// バックボタン (OnClickBack) は -1 を選ぶ.
+		GachaList = -2,
 	}
 }
 

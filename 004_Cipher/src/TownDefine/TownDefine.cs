@@ -1,7 +1,7 @@
 namespace TownDefine
 {
 	// 施設メニューの行動. 0 からの値はアクション選択メニューの並び順 (AddItem の値),
-	// Exit はバックボタン (-1) で選ばれる.
+	// Exit はバックボタン (-1, 鍛冶屋は 1) で選ばれる.
 
 	//-------------------------------------------------------------------------
 	/// <summary>
@@ -24,8 +24,8 @@ namespace TownDefine
 	public enum EBlacksmithAction
 	{
 		NONE = -2,
-		Exit = -1,
 		Combine = 0,	// 合成する.
+		Exit = 1,		// 鍛冶屋のバックボタンは 1 を選ぶ.
 		Create,
 	}
 
