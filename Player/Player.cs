@@ -333,6 +333,30 @@ public static class Player
 			Set(ranking, "m_buttonTabs", Enumerable.Range(0, 3).Select(i => Child(ranking, "m_buttonTab" + i).AddComponent<UIButton>()).ToArray());
 			Set(ranking, "m_spriteTabsBg", Enumerable.Range(0, 3).Select(i => Child(ranking, "m_spriteTabBg" + i).AddComponent<UISprite>()).ToArray());
 		});
+		Fill<AcTownFacilityMenuPub>(WirePub);
+	}
+
+	// The pub's friend search prefab: a list menu of two tabs (Facebook, followers), each a list, and the friend code field;
+	// its friend window's widgets under the window's contents.
+	static void WirePub(AcTownFacilityMenuPub aPub)
+	{
+		GameObject info = Get<GameObject>(aPub, "m_prefabFriendInfoWindow");
+		info.AddComponent<AcTownFriendInfoWindow>();
+		PlaceWindowContents(info);
+		GameObject search = Get<GameObject>(aPub, "m_prefabFriendSearchMenu");
+		AcMultiListMenu lists = search.AddComponent<AcMultiListMenu>();
+		Fill(lists, "m_draggablePanel", 2);
+		Fill(lists, "m_listGrid", 2);
+		AcTownFriendSearchMenu menu = search.AddComponent<AcTownFriendSearchMenu>();
+		Set(menu, "m_listMenu", lists);
+		Fill(menu, "m_buttonTabs", 2);
+		Set(menu, "m_spriteTabsBg", Enumerable.Range(0, 2).Select(i => Child(menu, "m_spriteTabBg" + i).AddComponent<UISprite>()).ToArray());
+		UILabel code = Get<UILabel>(menu, "m_labelSerial");
+		code.gameObject.AddComponent<UIInput>().label = code;
+		// Its list rows (friends, candidates) come from its pool: as many as the most friends (All: NET_FRIEND_MAX).
+		LcGameObjectPool pool = Get<LcGameObjectPool>(aPub, "m_poolListItem");
+		pool.m_prefabLink.AddComponent<AcTownFriendListMenuItem>();
+		pool.m_maxCount = 20;
 	}
 
 	// Sets on every such script of the scene, active or not yet, what its scene file would.

@@ -1,7 +1,8 @@
 // Stands in for the game's server: the one account it keeps for a run, and the S2C answers built
 // from it. A request changes the account (character, bag, warehouse, job, profile, facilities,
-// story sequences, quests, message flags, a stage started and not yet given its result) and the next
-// answers show the change (the user's simple data is the account's own; another user id is not found;
+// story sequences, quests, message flags, a stage started and not yet given its result, friends, stamina
+// sent, ability) and the next answers show the change (the accounts made on this server are the other
+// users a search or a friend list finds; an unknown user id or friend code is not found;
 // a login while a started stage has no result reports it interrupted); every other answer
 // is the blank S2C body with the account's shared parts.
 using System;
@@ -16,12 +17,25 @@ namespace StandIn
 	{
 		private const ResultCode RESULT_SUCCESS = (ResultCode)0;
 		private const ResultCode RESULT_NOT_EXIST_USER = (ResultCode)10;
+		private const ResultCode RESULT_TOO_MANY_FRIEND = (ResultCode)14;
+		private const ResultCode RESULT_ALREADY_FRIEND = (ResultCode)53;
+		private const ResultCode RESULT_JOB_LEVEL_LIMIT = (ResultCode)59;
+		private const ResultCode RESULT_NOT_UPDATE_DATA = (ResultCode)62;
 
 		private static readonly Dictionary<PrpgMessageID, PropertyInfo> m_bodyProperty = new Dictionary<PrpgMessageID, PropertyInfo>();
 
 		private readonly string m_assetUrl;
 		private readonly S2C_GetAssetServerInfo m_assetInfo = new S2C_GetAssetServerInfo();
 		private UserInfo m_user;
+		// every account made on this server (by account id), the others being the users a search or a friend list finds
+		private readonly Dictionary<string, UserInfo> m_accounts = new Dictionary<string, UserInfo>();
+		private readonly List<UserInfo> m_users = new List<UserInfo>();
+		// {user, friend}: the user has made the friend their friend (the friend's follower)
+		private readonly List<long[]> m_friends = new List<long[]>();
+		// when stamina was last sent, from user to user
+		private readonly Dictionary<(long, long), DateTime> m_staminaSent = new Dictionary<(long, long), DateTime>();
+		private UserAbilityInfo m_ability = new UserAbilityInfo();
+		private readonly Random m_random = new Random();
 		private readonly List<ItemInfo> m_warehouse = new List<ItemInfo>();
 		private readonly List<JobInfo> m_jobs = new List<JobInfo>();
 		private UserFacilities m_facilities;
@@ -108,6 +122,7 @@ namespace StandIn
 			if (aRequest is C2S_Login)
 			{
 				m_authTicket = Guid.NewGuid().ToString("N");
+				m_accounts.TryGetValue(((C2S_Login)aRequest).acc_id ?? string.Empty, out m_user);
 				if (m_user == null)
 				{
 					return RESULT_NOT_EXIST_USER;
@@ -124,14 +139,18 @@ namespace StandIn
 			{
 				C2S_CreateChara create = (C2S_CreateChara)aRequest;
 				m_user = new UserInfo();
-				m_user.user_id = 1;
+				m_users.Add(m_user);
+				m_accounts[create.acc_id ?? string.Empty] = m_user;
+				m_user.user_id = m_users.Count;
 				m_user.name = create.user_name;
 				m_user.level = 1;
 				m_user.user_comment = new UserComment();
 				m_user.job_info = new JobInfo();
 				m_user.job_info.gender_type = create.gender_type;
 				m_user.job_info.level = 1;
+				m_jobs.Clear();
 				m_jobs.Add(m_user.job_info);
+				m_ability = new UserAbilityInfo();
 				m_facilities = new UserFacilities();
 				return RESULT_SUCCESS;
 			}
@@ -166,15 +185,166 @@ namespace StandIn
 					((S2C_GetUserItemInfo)aAnswer).item_info.AddRange(itemInfo.in_bag ? m_user.bag_item_list : m_warehouse);
 					break;
 				case C2S_ChangeJob job:
-					m_user.job_info = m_jobs.Find(j => j.job_id == job.job_id);
-					if (m_user.job_info == null)
+					// only a job the account has (from the job gacha)
+					if (m_jobs.Find(j => j.job_id == job.job_id) == null)
 					{
-						m_user.job_info = new JobInfo();
-						m_user.job_info.job_id = job.job_id;
-						m_user.job_info.gender_type = m_jobs[0].gender_type;
-						m_user.job_info.level = 1;
-						m_jobs.Add(m_user.job_info);
+						return RESULT_NOT_UPDATE_DATA;
 					}
+					m_user.job_info = m_jobs.Find(j => j.job_id == job.job_id);
+					((S2C_ChangeJob)aAnswer).job_info = m_user.job_info;
+					break;
+				case C2S_ChangeJobColor color:
+					// a colour opens at its job level (All: HR_COLOR_OPENn)
+					foreach (JobInfo change in color.job_info)
+					{
+						JobInfo owned = m_jobs.Find(j => j.job_id == change.job_id);
+						if (owned == null || (change.color_no > 0 && owned.level < _allValue("HR_COLOR_OPEN" + change.color_no)))
+						{
+							return RESULT_NOT_UPDATE_DATA;
+						}
+					}
+					color.job_info.ForEach(c => m_jobs.Find(j => j.job_id == c.job_id).color_no = c.color_no);
+					break;
+				case C2S_UseSatori satori:
+					// a book (All: EX_BOOK_000_ID) from the bag or the warehouse: the job one level up, up to HR_JOB_LV_MAX
+					JobInfo learner = m_jobs.Find(j => j.job_id == satori.job_id);
+					List<ItemInfo> store = satori.in_bag ? m_user.bag_item_list : m_warehouse;
+					ItemInfo book = store.Find(i => i.unique_item_id == satori.unique_item_id && i.item_id == _allValue("EX_BOOK_000_ID"));
+					if (learner == null || book == null)
+					{
+						return RESULT_NOT_UPDATE_DATA;
+					}
+					if (learner.level >= _allValue("HR_JOB_LV_MAX"))
+					{
+						return RESULT_JOB_LEVEL_LIMIT;
+					}
+					store.Remove(book);
+					learner.level++;
+					S2C_UseSatori learnt = (S2C_UseSatori)aAnswer;
+					learnt.job_id = learner.job_id;
+					learnt.level = learner.level;
+					learnt.exp = learner.exp;
+					break;
+				case C2S_ChangeGender gender:
+					m_jobs.ForEach(j => j.gender_type = gender.gender_type);
+					((S2C_ChangeGender)aAnswer).job_info = m_user.job_info;
+					break;
+				case C2S_PlayAbilityGacha _:
+					// for ADD_ABILITY_GEM gems (free ones first): one of the account's jobs at its level, taken at once
+					// when none is held, else offered until C2S_SetUserAbility
+					int cost = _allValue("ADD_ABILITY_GEM");
+					if (m_user.gem + m_user.gem_art < cost)
+					{
+						return RESULT_NOT_UPDATE_DATA;
+					}
+					int fromFree = Math.Min(cost, m_user.gem);
+					m_user.gem -= fromFree;
+					m_user.gem_art -= cost - fromFree;
+					JobInfo drawn = m_jobs[m_random.Next(m_jobs.Count)];
+					if (m_ability.job_id == 0)
+					{
+						m_ability.job_id = drawn.job_id;
+						m_ability.ability_id = drawn.job_id;
+						m_ability.ability_level = drawn.level;
+						m_ability.remaining = 1;
+					}
+					else
+					{
+						m_ability.tmp_job_id = drawn.job_id;
+						m_ability.tmp_ability_id = drawn.job_id;
+						m_ability.tmp_ability_level = drawn.level;
+					}
+					((S2C_PlayAbilityGacha)aAnswer).gem = m_user.gem;
+					((S2C_PlayAbilityGacha)aAnswer).gem_art = m_user.gem_art;
+					break;
+				case C2S_SetUserAbility keep:
+					if (m_ability.tmp_job_id == 0)
+					{
+						return RESULT_NOT_UPDATE_DATA;
+					}
+					if (keep.overwrite)
+					{
+						m_ability.job_id = m_ability.tmp_job_id;
+						m_ability.ability_id = m_ability.tmp_ability_id;
+						m_ability.ability_level = m_ability.tmp_ability_level;
+						m_ability.remaining = 1;
+					}
+					m_ability.tmp_job_id = m_ability.tmp_ability_id = m_ability.tmp_ability_level = 0;
+					break;
+				case C2S_GetUserFriendCode _:
+					((S2C_GetUserFriendCode)aAnswer).friend_code = _friendCode(m_user);
+					break;
+				case C2S_SearchUserData search:
+					UserInfo found = m_users.Find(u => _friendCode(u) == search.friend_code && u != m_user);
+					if (found == null)
+					{
+						return RESULT_NOT_EXIST_USER;
+					}
+					if (_isFriend(m_user.user_id, found.user_id))
+					{
+						return RESULT_ALREADY_FRIEND;
+					}
+					((S2C_SearchUserData)aAnswer).user_simple_info.Add(_simpleInfo(found));
+					break;
+				case C2S_AddFriend add:
+					UserInfo friend = m_users.Find(u => u != m_user && (add.user_search_type == UserSearchType.USER_SEARCH_TYPE_FRIEND_CODE ? _friendCode(u) == add.friend_code : u.user_id == add.add_user_id));
+					if (friend == null)
+					{
+						return RESULT_NOT_EXIST_USER;
+					}
+					((S2C_AddFriend)aAnswer).info = _simpleInfo(friend);
+					if (_isFriend(m_user.user_id, friend.user_id))
+					{
+						return RESULT_ALREADY_FRIEND;
+					}
+					if (m_friends.FindAll(f => f[0] == m_user.user_id).Count >= _allValue("NET_FRIEND_MAX"))
+					{
+						return RESULT_TOO_MANY_FRIEND;
+					}
+					m_friends.Add(new long[] { m_user.user_id, friend.user_id });
+					break;
+				case C2S_RemoveUserFriendList remove:
+					if (m_friends.RemoveAll(f => f[0] == m_user.user_id && f[1] == remove.target_user_id) == 0)
+					{
+						return RESULT_NOT_EXIST_USER;
+					}
+					break;
+				case C2S_GetUserFriendList _:
+					foreach (UserInfo linked in m_users.FindAll(u => _isFriend(m_user.user_id, u.user_id)))
+					{
+						((S2C_GetUserFriendList)aAnswer).user_info.Add(new LinkUserInfo { user_simple_info = _simpleInfo(linked), user_receive_stamina_status = _staminaStatus(linked.user_id) });
+					}
+					break;
+				case C2S_GetCoopMissionList _:
+					foreach (UserInfo linked in m_users.FindAll(u => _isFriend(m_user.user_id, u.user_id)))
+					{
+						((S2C_GetCoopMissionList)aAnswer).coop_user_info.Add(new CoopUserInfo { user_simple_info = _simpleInfo(linked), user_receive_stamina_status = _staminaStatus(linked.user_id) });
+					}
+					break;
+				case C2S_CheckFollower _:
+					((S2C_CheckFollower)aAnswer).follower_num = m_friends.FindAll(f => f[1] == m_user.user_id).Count;
+					((S2C_CheckFollower)aAnswer).friend_num_max = _allValue("NET_FRIEND_MAX");
+					break;
+				case C2S_GetUserFollowerList _:
+					// the users who made this account their friend and are not yet its friends
+					List<UserInfo> followers = m_users.FindAll(u => _isFriend(u.user_id, m_user.user_id) && !_isFriend(m_user.user_id, u.user_id));
+					followers.ForEach(u => ((S2C_GetUserFollowerList)aAnswer).info_list.Add(_simpleInfo(u)));
+					((S2C_GetUserFollowerList)aAnswer).count = followers.Count;
+					break;
+				case C2S_SendUserStamina send:
+					// one stamina to each friend named (all: every friend) whose wait (All: NET_SEND_STAMINA_INTERVAL hours) is over
+					S2C_SendUserStamina sent = (S2C_SendUserStamina)aAnswer;
+					foreach (UserInfo linked in m_users.FindAll(u => _isFriend(m_user.user_id, u.user_id) && (send.friend_all || send.user_ids.Contains(u.user_id))))
+					{
+						if (_staminaStatus(linked.user_id).stamina_wait_sec <= 0)
+						{
+							m_staminaSent[(m_user.user_id, linked.user_id)] = DateTime.UtcNow;
+							linked.stamina++;
+							sent.received_users_stamina_status.Add(_staminaStatus(linked.user_id));
+						}
+					}
+					sent.stamina = m_user.stamina;
+					sent.recover_stamina_sec = m_user.recover_stamina_sec;
 					break;
 				case C2S_ChangeUserProfile profile:
 					m_user.user_comment = profile.user_comment;
@@ -210,18 +380,12 @@ namespace StandIn
 					((S2C_GetUserQuestList)aAnswer).quest_data.AddRange(m_quests);
 					break;
 				case C2S_GetUserSimpleData simple:
-					if (simple.user_id != m_user.user_id)
+					UserInfo user = m_users.Find(u => u.user_id == simple.user_id);
+					if (user == null)
 					{
 						return RESULT_NOT_EXIST_USER;
 					}
-					UserSimpleInfo info = new UserSimpleInfo();
-					info.user_id = m_user.user_id;
-					info.name = m_user.name;
-					info.comment = m_user.comment ?? string.Empty;
-					info.last_login_date = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-					info.job_info = m_user.job_info;
-					info.stamina = m_user.stamina;
-					((S2C_GetUserSimpleData)aAnswer).user_simple_info = info;
+					((S2C_GetUserSimpleData)aAnswer).user_simple_info = _simpleInfo(user);
 					break;
 				case C2S_GetUserStageData stageList:
 					((S2C_GetUserStageData)aAnswer).stage_data_list.AddRange(_stagesOf(stageList.map_id));
@@ -277,6 +441,51 @@ namespace StandIn
 			return m_stages.FindAll(d => d.map_id == aMapId);
 		}
 
+		private static UserSimpleInfo _simpleInfo(UserInfo aUser)
+		{
+			UserSimpleInfo info = new UserSimpleInfo();
+			info.user_id = aUser.user_id;
+			info.name = aUser.name;
+			info.comment = aUser.comment ?? string.Empty;
+			info.last_login_date = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+			info.job_info = aUser.job_info;
+			info.stamina = aUser.stamina;
+			return info;
+		}
+
+		/// A user's friend code: the user id written out.
+		private static string _friendCode(UserInfo aUser)
+		{
+			return aUser.user_id.ToString();
+		}
+
+		private bool _isFriend(long aUserId, long aFriendId)
+		{
+			return m_friends.Exists(f => f[0] == aUserId && f[1] == aFriendId);
+		}
+
+		/// Stamina to a friend: the seconds until the account may send again; ready when the friend has sent to the account within the wait.
+		private UserReceiveStaminaStatus _staminaStatus(long aFriendId)
+		{
+			TimeSpan interval = TimeSpan.FromHours(_allValue("NET_SEND_STAMINA_INTERVAL"));
+			DateTime sent;
+			UserReceiveStaminaStatus status = new UserReceiveStaminaStatus { user_id = aFriendId };
+			if (m_staminaSent.TryGetValue((m_user.user_id, aFriendId), out sent))
+			{
+				status.stamina_wait_sec = Math.Max(0, (int)(sent + interval - DateTime.UtcNow).TotalSeconds);
+			}
+			status.stamina_ready = m_staminaSent.TryGetValue((aFriendId, m_user.user_id), out sent) && DateTime.UtcNow < sent + interval;
+			return status;
+		}
+
+		/// A value of the All master (a key and its value a line); 0 for a key it lacks.
+		private int _allValue(string aKey)
+		{
+			string master = Path.Combine(m_assetRoot, m_assetInfo.master_version.ToString(), "md_all", "8bit_Param_All.txt");
+			string row = Array.Find(File.Exists(master) ? File.ReadAllLines(master) : new string[0], l => l.Split('\t')[0] == aKey);
+			return row == null ? 0 : int.Parse(row.Split('\t')[1]);
+		}
+
 		/// Moves items (by unique id) out of aFrom (if any) into aTo (if any).
 		private static void _move(List<ItemInfo> aItems, List<ItemInfo> aFrom, List<ItemInfo> aTo)
 		{
@@ -313,6 +522,10 @@ namespace StandIn
 				else if (property.PropertyType == typeof(UserFacilities))
 				{
 					property.SetValue(aAnswer, m_facilities);
+				}
+				else if (property.PropertyType == typeof(UserAbilityInfo))
+				{
+					property.SetValue(aAnswer, m_ability);
 				}
 				else if (property.Name == "user_id" && property.PropertyType == typeof(long) && m_user != null)
 				{

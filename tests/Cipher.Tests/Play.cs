@@ -64,12 +64,12 @@ public static class Play
 		return server;
 	}
 
-	/// A new account made through Login and CharaMake, until the tutorial dungeon's scene is loaded.
-	public static void NewAccountIntoTheTutorialDungeon(string aName)
+	/// A new account (aAccount) made through Login and CharaMake, until the tutorial dungeon's scene is loaded.
+	public static void NewAccountIntoTheTutorialDungeon(string aName, string aAccount = "tester")
 	{
 		Player.Command("frames 60");
 		Until(Shown("m_labelAccount"), 300, "account field");
-		Player.Command("type m_labelAccount tester");
+		Player.Command("type m_labelAccount " + aAccount);
 		Player.Command("click m_btnLogin");
 		Until(Shown("m_uiSkip"), 1000, "tap to start");
 		Player.Command("click m_uiSkip");
