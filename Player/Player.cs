@@ -349,7 +349,13 @@ public static class Player
 			Set(ranking, "m_spriteTabsBg", Enumerable.Range(0, 3).Select(i => Child(ranking, "m_spriteTabBg" + i).AddComponent<UISprite>()).ToArray());
 		});
 		WireTown();
-		Fill<AcMapTownMenuSystem>(x => WirePub(Get<AcTownFacilityMenuPub>(x, "m_prefabMenuPub")));
+		Fill<AcMapTownMenuSystem>(x =>
+		{
+			WirePub(Get<AcTownFacilityMenuPub>(x, "m_prefabMenuPub"));
+			WireRebirth(Get<AcTownFacilityMenuRebirth>(x, "m_prefabMenuRebirth"));
+			WireDailyMission(Get<AcTownFacilityMenuDailyMission>(x, "m_prefabMenuMission"));
+			WireWelcome(Get<AcTownFacilityMenuWelcome>(x, "m_prefabMenuWelcome"));
+		});
 	}
 
 	// The town: the bottom menu's buttons, each facility's (locked below level 2) and the town's menu, daily missions and events.
@@ -367,6 +373,37 @@ public static class Player
 			foreach (EMapMenu id in new[] { EMapMenu.Menu, EMapMenu.Mission, EMapMenu.Event })
 				Child(x, "m_button" + id).AddComponent<UIButton>().onClick.Add(new EventDelegate(() => x.onClickTownMenu((int)id)));
 		});
+	}
+
+	// The welcome's menu prefab: a list of news banners, each banner a button with its collider.
+	static void WireWelcome(AcTownFacilityMenuWelcome aWelcome)
+	{
+		AcTownWelcomeActionSelectMenu menu = Get<GameObject>(aWelcome, "m_prefabActionSelectMenu").AddComponent<AcTownWelcomeActionSelectMenu>();
+		AcTownWelcomeActionSelectItem item = Get<GameObject>(menu, "m_prefabItem").AddComponent<AcTownWelcomeActionSelectItem>();
+		Get<UIButton>(item, "m_button").gameObject.AddComponent<BoxCollider>();
+	}
+
+	// The daily missions' menu prefab: two tabs (the days' missions, the week's friends), each a list.
+	static void WireDailyMission(AcTownFacilityMenuDailyMission aMission)
+	{
+		AcTownDailyMissionActionSelectMenu menu = Get<GameObject>(aMission, "m_prefabActionSelectMenu").AddComponent<AcTownDailyMissionActionSelectMenu>();
+		AcMultiListMenu lists = Get<AcMultiListMenu>(menu, "m_listMenu");
+		Fill(lists, "m_draggablePanel", 2);
+		Fill(lists, "m_listGrid", 2);
+		Fill(menu, "m_buttonTabs", 2);
+		Fill(menu, "m_spriteTabsBg", 2);
+	}
+
+	// The rebirth's job window prefab: four rows of one job icon (the job master's jobs scroll through them); its yes
+	// (change job, or read the book) and colour buttons.
+	static void WireRebirth(AcTownFacilityMenuRebirth aRebirth)
+	{
+		GameObject window = Get<GameObject>(aRebirth, "m_prefabRebirthMenu");
+		AcTownRebirthMenu menu = window.AddComponent<AcTownRebirthMenu>();
+		for (int i = 1; i <= 4; i++) Fill(menu, "m_iconList" + i, 1);
+		Get<UIButton>(menu, "m_buttonYes").onClick.Add(new EventDelegate(menu, "OnClickYes"));
+		Get<UIButton>(menu, "m_buttonColorChange").onClick.Add(new EventDelegate(menu, "OnClickColorChange"));
+		PlaceWindowContents(window);
 	}
 
 	// The pub's friend search prefab: a list menu of two tabs (Facebook, followers), each a list, and the friend code field;
