@@ -32,7 +32,8 @@ public static class Player
 		{ "CharaMake", new[] { "AcCharaMakeController", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer" } },
 		{ "Map", new[] { "AcMapController", "AcMapDataProxy", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer", "AcMapRankingView",
 			"AcMapTreasureView", "AcMapFloorNumberView+UIPanel", "AcHelpPanel", "AcPurchaseMenu", "AcHomeStatusMenu", "AcItemWindowDefault", "AcQuestManager",
-			"AcMapMessagePlayer", "AcBannerImageManager", "AcMapInfoMessageResultWindow" } },
+			"AcMapMessagePlayer", "AcBannerImageManager", "AcMapInfoMessageResultWindow",
+			"AcMapInfoMessageManager" } },
 		{ "Dungeon", new[] { "AcDgGameController", "AcDgDungeonGenerator", "AcDgItem", "AcDgTurnEnemy", "AcDgGridManager",
 			"AcDgTurnGimmick", "AcDgTurnSatanNew", "AcDgSatanManagerNew", "AcDgSkill", "AcDgDamage", "AcDgEffect", "AcDgRecorder",
 			"AcDgCoffinManager", "AcDgRankingManager", "AcDgCameraTarget", "AcDgAttackLine", "AcYesNoWindow", "AcMessageWindow",
@@ -333,6 +334,13 @@ public static class Player
 			Set(ranking, "m_buttonTabs", Enumerable.Range(0, 3).Select(i => Child(ranking, "m_buttonTab" + i).AddComponent<UIButton>()).ToArray());
 			Set(ranking, "m_spriteTabsBg", Enumerable.Range(0, 3).Select(i => Child(ranking, "m_spriteTabBg" + i).AddComponent<UISprite>()).ToArray());
 		});
+		WireMenuFacility();
+	}
+
+	// The messages' result window closes with its button; the menu facility's windows.
+	static void WireMenuFacility()
+	{
+		Fill<AcMapInfoMessageResultWindow>(x => Child(x, "m_buttonResultClose").AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "WindowClose")));
 	}
 
 	// Sets on every such script of the scene, active or not yet, what its scene file would.

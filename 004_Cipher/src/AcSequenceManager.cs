@@ -549,7 +549,7 @@ public partial class AcSequenceManager : SingletonDontDestroyGameObject<AcSequen
 		yield return StartCoroutine(
 			SingletonDontDestroyGameObject<AcSequenceNetworkManager>.Instance.RequestNetworkDeliverItems(
 				aItemBag, 
-				aItemBag,
+				aItemWarehouse,
 				(Protocol.ResultCode code) =>
 				{
 					resultCode = code;

@@ -1,12 +1,14 @@
 // Stands in for the game's server: the one account it keeps for a run, and the S2C answers built
 // from it. A request changes the account (character, bag, warehouse, job, profile, facilities,
-// story sequences, quests, message flags, a stage started and not yet given its result) and the next
+// story sequences, quests, message flags, a stage started and not yet given its result, the item box:
+// the day's login reward in, opened into the bag) and the next
 // answers show the change (the user's simple data is the account's own; another user id is not found;
 // a login while a started stage has no result reports it interrupted); every other answer
 // is the blank S2C body with the account's shared parts.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Protocol;
 
@@ -34,6 +36,9 @@ namespace StandIn
 		private string m_authTicket = string.Empty;
 		private InterruptStageData m_startedStage;
 		private long m_lastUniqueItemId;
+		private readonly List<ItemBoxInfo> m_itemBox = new List<ItemBoxInfo>();
+		private long m_lastItemBoxId;
+		private DateTime m_loginRewardDate;
 
 		static GameAccount()
 		{
@@ -178,6 +183,7 @@ namespace StandIn
 					break;
 				case C2S_ChangeUserProfile profile:
 					m_user.user_comment = profile.user_comment;
+					m_user.comment = profile.user_comment.greeting;
 					break;
 				case C2S_ChangeUserFacilitiesLevel facility:
 					// FACILITIES_TYPE_BLACKSMITH -> black_smith_level
@@ -245,6 +251,53 @@ namespace StandIn
 				case C2S_SetStageResult _:
 					m_startedStage = null;
 					break;
+				case C2S_CheckUserLoginReward _:
+					// The day's first check puts the login reward (the All master's LOGIN_REWARD_ID, a Reward master row) in the item box.
+					if (m_loginRewardDate != DateTime.UtcNow.Date)
+					{
+						m_loginRewardDate = DateTime.UtcNow.Date;
+						_sendReward(_masterRows("md_all", "8bit_Param_All.txt").Find(r => r[0] == "LOGIN_REWARD_ID"));
+					}
+					((S2C_CheckUserLoginReward)aAnswer).new_mail_count = m_itemBox.Count;
+					break;
+				case C2S_CheckNewArrivals _:
+					((S2C_CheckNewArrivals)aAnswer).item_box_count = m_itemBox.Count;
+					break;
+				case C2S_GetUserItemBox getBox:
+					((S2C_GetUserItemBox)aAnswer).item_box_count = m_itemBox.Count;
+					((S2C_GetUserItemBox)aAnswer).info_list.AddRange(m_itemBox.Skip(getBox.offset).Take(getBox.limit));
+					break;
+				case C2S_OpenUserItemBox openBox:
+					S2C_OpenUserItemBox opened = (S2C_OpenUserItemBox)aAnswer;
+					foreach (ItemBoxInfo box in m_itemBox.FindAll(b => openBox.item_box_id_list.Contains(b.id)))
+					{
+						m_user.gem += box.gem;
+						m_user.gold += box.gold;
+						m_user.stamina += box.stamina;
+						if (box.item_info != null)
+						{
+							box.item_info.unique_item_id = ++m_lastUniqueItemId;
+							box.item_info.in_bag_flg = true;
+							m_user.bag_item_list.Add(box.item_info);
+							opened.item_info.Add(box.item_info);
+						}
+						m_itemBox.Remove(box);
+						opened.opend_item_box_id_list.Add(box.id);
+					}
+					opened.gem = m_user.gem;
+					opened.gem_art = m_user.gem_art;
+					opened.gold = m_user.gold;
+					opened.gold_art = m_user.gold_art;
+					opened.stamina = m_user.stamina;
+					opened.stamina_max = m_user.stamina_max;
+					break;
+				case C2S_EntrySerialCode _:
+					// No serial code is known to this server.
+					return ResultCode.RESULT_CODE_ERROR_SERIAL_INVALID;
+				case C2S_DeliverItems deliver:
+					_move(deliver.bag_item_info, m_user.bag_item_list, null);
+					_move(deliver.warehouse_item_info, m_warehouse, null);
+					break;
 				case C2S_ChangeUserMessageFlg flag:
 					m_messageFlags.RemoveAll(f => flag.remove_message_flg_ids.Contains(f));
 					m_messageFlags.AddRange(flag.message_flg_ids);
@@ -275,6 +328,34 @@ namespace StandIn
 				}
 			}
 			return m_stages.FindAll(d => d.map_id == aMapId);
+		}
+
+		/// A Reward master row (by the id in aKeyRow's second column) put in the item box as a message from the game.
+		private void _sendReward(string[] aKeyRow)
+		{
+			string[] reward = aKeyRow == null ? null : _masterRows("md_reward", "8bit_Param_Reward.txt").Find(r => r[0] == aKeyRow[1]);
+			if (reward == null)
+			{
+				return;
+			}
+			// Id, TypeId, ItemId, ItemCount, GoldCount, GemCount, StaminaCount
+			int[] value = Array.ConvertAll(reward, int.Parse);
+			ItemBoxInfo box = new ItemBoxInfo { id = ++m_lastItemBoxId, type = ItemBoxType.ITEM_BOX_TYPE_GAME, send_time = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(), sender_name = string.Empty, is_new = true };
+			box.gold = value[4];
+			box.gem = value[5];
+			box.stamina = value[6];
+			if (value[2] != 0)
+			{
+				box.item_info = new ItemInfo { item_id = value[2], item_level = 1, count = value[3] };
+			}
+			m_itemBox.Add(box);
+		}
+
+		/// The tab-separated rows of a master file of the served bundles.
+		private List<string[]> _masterRows(string aBundle, string aFile)
+		{
+			string master = Path.Combine(m_assetRoot, m_assetInfo.master_version.ToString(), aBundle, aFile);
+			return File.Exists(master) ? new List<string>(File.ReadAllLines(master)).ConvertAll(l => l.Split('\t')) : new List<string[]>();
 		}
 
 		/// Moves items (by unique id) out of aFrom (if any) into aTo (if any).
