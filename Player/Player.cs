@@ -33,7 +33,7 @@ public static class Player
 		{ "Map", new[] { "AcMapController", "AcMapDataProxy", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer", "AcMapRankingView",
 			"AcMapTreasureView", "AcMapFloorNumberView+UIPanel", "AcHelpPanel", "AcPurchaseMenu", "AcHomeStatusMenu", "AcItemWindowDefault", "AcQuestManager",
 			"AcMapMessagePlayer", "AcBannerImageManager", "AcMapInfoMessageResultWindow",
-			"AcMapInfoMessageManager" } },
+			"AcMapInfoMessageManager", "AcQuestPanel+UIPanel" } },
 		{ "Dungeon", new[] { "AcDgGameController", "AcDgDungeonGenerator", "AcDgItem", "AcDgTurnEnemy", "AcDgGridManager",
 			"AcDgTurnGimmick", "AcDgTurnSatanNew", "AcDgSatanManagerNew", "AcDgSkill", "AcDgDamage", "AcDgEffect", "AcDgRecorder",
 			"AcDgCoffinManager", "AcDgRankingManager", "AcDgCameraTarget", "AcDgAttackLine", "AcYesNoWindow", "AcMessageWindow",
@@ -341,6 +341,15 @@ public static class Player
 	static void WireMenuFacility()
 	{
 		Fill<AcMapInfoMessageResultWindow>(x => Child(x, "m_buttonResultClose").AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "WindowClose")));
+		// The help panel is a panel (its list and views go above it).
+		Fill<AcHelpPanel>(x => x.gameObject.AddComponent<UIPanel>());
+		// The quest window's prefab: its tabs scroll, its OK button.
+		Fill<AcQuestPanel>(x =>
+		{
+			AcQuestWindow window = Get<GameObject>(x, "m_prefabQuestWindow").AddComponent<AcQuestWindow>();
+			Get<UIPanel>(window, "m_tabPanel").gameObject.AddComponent<UIDraggablePanel>();
+			Get<UIButton>(window, "m_buttonOk").onClick.Add(new EventDelegate(window, "OnPressOkButton"));
+		});
 	}
 
 	// Sets on every such script of the scene, active or not yet, what its scene file would.
