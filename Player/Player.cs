@@ -32,7 +32,8 @@ public static class Player
 		{ "CharaMake", new[] { "AcCharaMakeController", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer" } },
 		{ "Map", new[] { "AcMapController", "AcMapDataProxy", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer", "AcMapRankingView",
 			"AcMapTreasureView", "AcMapFloorNumberView+UIPanel", "AcHelpPanel", "AcPurchaseMenu", "AcHomeStatusMenu", "AcItemWindowDefault", "AcQuestManager",
-			"AcMapMessagePlayer", "AcBannerImageManager", "AcMapInfoMessageResultWindow", "AcTownMessageWindow" } },
+			"AcMapMessagePlayer", "AcBannerImageManager", "AcMapInfoMessageResultWindow", "AcTownMessageWindow",
+			"AcMapInfoMessageManager", "AcQuestPanel+UIPanel" } },
 		{ "Dungeon", new[] { "AcDgGameController", "AcDgDungeonGenerator", "AcDgItem", "AcDgTurnEnemy", "AcDgGridManager",
 			"AcDgTurnGimmick", "AcDgTurnSatanNew", "AcDgSatanManagerNew", "AcDgSkill", "AcDgDamage", "AcDgEffect", "AcDgRecorder",
 			"AcDgCoffinManager", "AcDgRankingManager", "AcDgCameraTarget", "AcDgAttackLine", "AcYesNoWindow", "AcMessageWindow",
@@ -119,6 +120,7 @@ public static class Player
 			case "click":
 				string target = aLine.Trim().Substring(5).Trim();
 				GameObject nth = Nth(target);
+				GameObject tapped = GameObject.Find(target);
 				bool clicked = UICamera.Click(target);
 				if (nth != null) nth.name = target.Split('#')[0];
 				if (!clicked)
@@ -126,11 +128,11 @@ public static class Player
 					if (Engine.GuiShown.Any(x => x == "button: " + target)) Engine.Click(target);
 					else Console.WriteLine("no active button " + target);
 				}
-				else if (GameObject.Find(target).GetComponent<Collider>() != null)
+				else if (tapped != null && tapped.GetComponent<Collider>() != null)
 				{
 					// The engine's own mouse events on a tapped object with a collider (a pot on the map).
-					GameObject.Find(target).SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
-					GameObject.Find(target).SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
+					tapped.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
+					tapped.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
 				}
 				break;
 			case "type":
@@ -374,6 +376,7 @@ public static class Player
 			WireDailyMission(Get<AcTownFacilityMenuDailyMission>(x, "m_prefabMenuMission"));
 			WireWelcome(Get<AcTownFacilityMenuWelcome>(x, "m_prefabMenuWelcome"));
 		});
+		WireMenuFacility();
 	}
 
 	// The town: the bottom menu's buttons, each facility's (locked below level 2) and the town's menu, daily missions and events.
@@ -445,6 +448,21 @@ public static class Player
 		LcGameObjectPool pool = Get<LcGameObjectPool>(aPub, "m_poolListItem");
 		pool.m_prefabLink.AddComponent<AcTownFriendListMenuItem>();
 		pool.m_maxCount = 20;
+	}
+
+	// The messages' result window closes with its button; the menu facility's windows.
+	static void WireMenuFacility()
+	{
+		Fill<AcMapInfoMessageResultWindow>(x => Child(x, "m_buttonResultClose").AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "WindowClose")));
+		// The help panel is a panel (its list and views go above it).
+		Fill<AcHelpPanel>(x => x.gameObject.AddComponent<UIPanel>());
+		// The quest window's prefab: its tabs scroll, its OK button.
+		Fill<AcQuestPanel>(x =>
+		{
+			AcQuestWindow window = Get<GameObject>(x, "m_prefabQuestWindow").AddComponent<AcQuestWindow>();
+			Get<UIPanel>(window, "m_tabPanel").gameObject.AddComponent<UIDraggablePanel>();
+			Get<UIButton>(window, "m_buttonOk").onClick.Add(new EventDelegate(window, "OnPressOkButton"));
+		});
 	}
 
 	// Sets on every such script of the scene, active or not yet, what its scene file would.

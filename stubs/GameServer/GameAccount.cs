@@ -1,8 +1,9 @@
 // Stands in for the game's server: the one account it keeps for a run, and the S2C answers built
 // from it. A request changes the account (character, bag, warehouse, job, profile, facilities,
 // story sequences, quests, message flags, a stage started and not yet given its result, friends, stamina
-// sent, ability) and the next answers show the change (the accounts made on this server are the other
-// users a search or a friend list finds; an unknown user id or friend code is not found;
+// sent, ability, the item box: the day's login reward in, opened into the bag) and the next answers show the
+// change (the accounts made on this server are the other users a search or a friend list finds; an unknown
+// user id or friend code is not found;
 // a login while a started stage has no result reports it interrupted; a stage start takes the stamina
 // and gold that the master data price it at, or is refused when they are short; a pot broken gives gold,
 // gems or stamina as the pot's level says, up to its count a day); every other answer
@@ -10,6 +11,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Protocol;
 
@@ -50,8 +52,10 @@ namespace StandIn
 		private string m_authTicket = string.Empty;
 		private InterruptStageData m_startedStage;
 		private long m_lastUniqueItemId;
-		private readonly Random m_random = new Random();
 		private DateTime m_potDay;
+		private readonly List<ItemBoxInfo> m_itemBox = new List<ItemBoxInfo>();
+		private long m_lastItemBoxId;
+		private DateTime m_loginRewardDate;
 
 		static GameAccount()
 		{
@@ -354,6 +358,7 @@ namespace StandIn
 					break;
 				case C2S_ChangeUserProfile profile:
 					m_user.user_comment = profile.user_comment;
+					m_user.comment = profile.user_comment.greeting;
 					break;
 				case C2S_ChangeUserFacilitiesLevel facility:
 					// FACILITIES_TYPE_BLACKSMITH -> black_smith_level
@@ -459,6 +464,53 @@ namespace StandIn
 					broken.have_gem_art = m_user.gem_art;
 					broken.have_stamina = m_user.stamina;
 					broken.today_destroy_count = ++m_user.destroy_pot_count;
+					break;
+				case C2S_CheckUserLoginReward _:
+					// The day's first check puts the login reward (the All master's LOGIN_REWARD_ID, a Reward master row) in the item box.
+					if (m_loginRewardDate != DateTime.UtcNow.Date)
+					{
+						m_loginRewardDate = DateTime.UtcNow.Date;
+						_sendReward(_master("All").Find(r => r[0] == "LOGIN_REWARD_ID"));
+					}
+					((S2C_CheckUserLoginReward)aAnswer).new_mail_count = m_itemBox.Count;
+					break;
+				case C2S_CheckNewArrivals _:
+					((S2C_CheckNewArrivals)aAnswer).item_box_count = m_itemBox.Count;
+					break;
+				case C2S_GetUserItemBox getBox:
+					((S2C_GetUserItemBox)aAnswer).item_box_count = m_itemBox.Count;
+					((S2C_GetUserItemBox)aAnswer).info_list.AddRange(m_itemBox.Skip(getBox.offset).Take(getBox.limit));
+					break;
+				case C2S_OpenUserItemBox openBox:
+					S2C_OpenUserItemBox opened = (S2C_OpenUserItemBox)aAnswer;
+					foreach (ItemBoxInfo box in m_itemBox.FindAll(b => openBox.item_box_id_list.Contains(b.id)))
+					{
+						m_user.gem += box.gem;
+						m_user.gold += box.gold;
+						m_user.stamina += box.stamina;
+						if (box.item_info != null)
+						{
+							box.item_info.unique_item_id = ++m_lastUniqueItemId;
+							box.item_info.in_bag_flg = true;
+							m_user.bag_item_list.Add(box.item_info);
+							opened.item_info.Add(box.item_info);
+						}
+						m_itemBox.Remove(box);
+						opened.opend_item_box_id_list.Add(box.id);
+					}
+					opened.gem = m_user.gem;
+					opened.gem_art = m_user.gem_art;
+					opened.gold = m_user.gold;
+					opened.gold_art = m_user.gold_art;
+					opened.stamina = m_user.stamina;
+					opened.stamina_max = m_user.stamina_max;
+					break;
+				case C2S_EntrySerialCode _:
+					// No serial code is known to this server.
+					return ResultCode.RESULT_CODE_ERROR_SERIAL_INVALID;
+				case C2S_DeliverItems deliver:
+					_move(deliver.bag_item_info, m_user.bag_item_list, null);
+					_move(deliver.warehouse_item_info, m_warehouse, null);
 					break;
 				case C2S_ChangeUserMessageFlg flag:
 					m_messageFlags.RemoveAll(f => flag.remove_message_flg_ids.Contains(f));
@@ -567,6 +619,27 @@ namespace StandIn
 			}
 			status.stamina_ready = m_staminaSent.TryGetValue((aFriendId, m_user.user_id), out sent) && DateTime.UtcNow < sent + interval;
 			return status;
+		}
+
+		/// A Reward master row (by the id in aKeyRow's second column) put in the item box as a message from the game.
+		private void _sendReward(string[] aKeyRow)
+		{
+			string[] reward = aKeyRow == null ? null : _master("Reward").Find(r => r[0] == aKeyRow[1]);
+			if (reward == null)
+			{
+				return;
+			}
+			// Id, TypeId, ItemId, ItemCount, GoldCount, GemCount, StaminaCount
+			int[] value = Array.ConvertAll(reward, int.Parse);
+			ItemBoxInfo box = new ItemBoxInfo { id = ++m_lastItemBoxId, type = ItemBoxType.ITEM_BOX_TYPE_GAME, send_time = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(), sender_name = string.Empty, is_new = true };
+			box.gold = value[4];
+			box.gem = value[5];
+			box.stamina = value[6];
+			if (value[2] != 0)
+			{
+				box.item_info = new ItemInfo { item_id = value[2], item_level = 1, count = value[3] };
+			}
+			m_itemBox.Add(box);
 		}
 
 		/// Moves items (by unique id) out of aFrom (if any) into aTo (if any).
