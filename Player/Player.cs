@@ -137,6 +137,7 @@ public static class Player
 					Component hp = Find("AcHelpPanel"); Console.WriteLine("[probe] helppanel " + (hp == null ? "none" : Get<object>(hp, "m_sequence").ToString()));
 					Component dh = Find("AcDgHelp"); if (dh != null) Console.WriteLine("[probe] dghelp " + Get<object>(dh, "m_helpState"));
 					object hero = s_game.GetType("AcDgHero").GetProperty("FloorHero").GetValue(null);
+					if (gc != null && AcDgGridManager.GetGrid(0, 0) != null) for (int y = 0; y < AcDgInfoManager.GetFloorHeight(); y++) { string row = "[probe] "; for (int x = 0; x < AcDgInfoManager.GetFloorWidth(); x++) { AcDgGrid g = AcDgGridManager.GetGrid(x, y); row += g == null ? "?" : g.HasType(EFloorObjectType.HERO) ? "H" : g.HasType(EFloorObjectType.ENEMY) ? "E" : g.HasType(EFloorObjectType.EXIT_DOOR) ? "X" : g.HasType(EFloorObjectType.BLOCK) ? (g.HasBreakableBlock() ? g.GetBreakableBlockColor().ToString() : "#") : g.HasType(EFloorObjectType.ITEM) ? "i" : "."; } Console.WriteLine(row); }
 					if (hero != null) { Component h = (Component)hero; Console.WriteLine("[probe] hero " + h.GetType().GetProperty("GridX")?.GetValue(h) + "," + h.GetType().GetProperty("GridY")?.GetValue(h) + " pos " + h.transform.position); }
 				}
 				break;
@@ -211,7 +212,7 @@ public static class Player
 		help.AddComponent<UIPanel>();
 		help.AddComponent<BoxCollider>();
 		AcHelpPanel panel = help.AddComponent<AcHelpPanel>();
-		Get<UISprite>(panel, "m_spriteBg").gameObject.AddComponent<TweenColor>();
+		Get<UISprite>(panel, "m_spriteBg").gameObject.AddComponent<TweenColor>().onFinished.Add(new EventDelegate(panel, "OnFadeFinished"));
 		// Its view (a window that opens with a tween; the close button, labelled, closes it).
 		GameObject view = Resources.Load<GameObject>("HelpViewLwf");
 		view.AddComponent<UIPanel>();
@@ -236,6 +237,14 @@ public static class Player
 		// The attack line's grid select effect: a sprite under its root.
 		Component line = Find("AcDgAttackLine");
 		Set(line, "m_spSelectGridEffect", Child<UISprite>(Get<GameObject>(line, "m_goSelectGridEffectRoot"), "m_spSelectGridEffect"));
+		// The floor clear effect: its animation tells the effect its end; its buttons go on and escape, each with its collider.
+		GameObject star = Get<GameObject>(Find("AcDgGuiFloorStarGet"), "m_pfbFloorStarGetClearEffect");
+		star.AddComponent<AcLwfPlayer>().m_eventReceiver = star;
+		AcDgGuiFloorStarGetEffect effect = star.AddComponent<AcDgGuiFloorStarGetEffect>();
+		UIButton[] starButtons = new[] { "OnButtonForward", "OnButtonEscape" }.Select(x => Child(effect, "m_btn" + x.Substring(8)).AddComponent<UIButton>()).ToArray();
+		for (int i = 0; i < starButtons.Length; i++) starButtons[i].onClick.Add(new EventDelegate(effect, i == 0 ? "OnButtonForward" : "OnButtonEscape"));
+		Set(effect, "m_btnList", starButtons);
+		Set(effect, "m_colButtonList", starButtons.Select(x => (Collider)x.gameObject.AddComponent<BoxCollider>()).ToArray());
 		// A progress bar sits on its slider.
 		foreach (ProgressBar bar in Object.FindObjectsOfType<ProgressBar>())
 			if (bar.GetComponent<UISlider>() == null) Set(bar, "slider", bar.gameObject.AddComponent<UISlider>());
@@ -381,10 +390,13 @@ public static class Player
 		if (folder.Length == 0) return null;
 		if (folder == AcMasterDataText.GetText("PATH_D_MAP_WORLD")) return WorldMap(name);
 		if (folder == AcMasterDataText.GetText("PATH_D_HERO_EQUIP")) return new Material((Shader)null) { name = name };
+		// The hero's base prefab: the animation that the bodies' clips come from.
+		if (folder == AcMasterDataText.GetText("PATH_D_HERO")) return Engine.Prefab(name).AddComponent<Animation>().gameObject;
 		if (folder == AcMasterDataText.GetText("PATH_D_HERO_PREFAB"))
 		{
-			// The avatar's body: one part a material slot that the equipment is copied into.
+			// The avatar's body (its list of animations): one part a material slot that the equipment is copied into.
 			GameObject avatar = Engine.Prefab(name);
+			avatar.AddComponent<AcHeroAnimType>();
 			foreach (string slot in new[] { "avatar__uvpos_png", "weapon__uvpos_png", "shield__uvpos_png", "mask__uvpos_png" })
 			{
 				GameObject part = new GameObject(slot);

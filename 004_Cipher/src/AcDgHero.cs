@@ -19,6 +19,7 @@ public class AcDgHero : Singleton<AcDgHero>
 			GameObject go = new GameObject( "FloorHero" );
 			go.transform.parent = Instance.transform;
 			Instance.m_floorHero = go.AddComponent<AcDgFloorHero>();
+			AcDgDungeonGenerator.SetTweenPositionFallAnimationCurve( Instance.m_floorHero );
 		}
 		Instance.m_floorHero.FloorObjectType = EFloorObjectType.HERO;
 		Instance.m_floorHero.SetUserDataLink( aUserData );
@@ -30,8 +31,8 @@ public class AcDgHero : Singleton<AcDgHero>
 	public static void LoadAvatarAsync( uint aJobId, Protocol.GenderType aSex, int aColorId, AcItemOwn aWeapon, AcItemOwn aShield )
 	{
 		Instance.m_isLoadingAvatar = true;
-		string weaponName = ( aWeapon != null ) ? aWeapon.ItemRecordLink.AvatarFileName : string.Empty;
-		string shieldName = ( aShield != null ) ? aShield.ItemRecordLink.AvatarFileName : string.Empty;
+		string weaponName = ( aWeapon != null ) ? aWeapon.ItemRecordLink.AvatarFileName : "hr_no_weapon";
+		string shieldName = ( aShield != null ) ? aShield.ItemRecordLink.AvatarFileName : "hr_no_shield";
 		bool isRequested = SingletonDontDestroyGameObject<AcHeroFactory>.Instance.CreateWithWeaponAndShield( aJobId, aSex, aColorId, weaponName, shieldName, ( aResult, aGo ) => {
 			if( Instance.m_floorHero != null ) {
 				Instance.m_floorHero.SetAvatar( aGo );

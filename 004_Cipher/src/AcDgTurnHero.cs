@@ -133,7 +133,8 @@ public class AcDgTurnHero : Singleton<AcDgTurnHero>
 			break;
 
 		case EDgProcessState.PROCESSING:
-			// 線を待つ (AcDgTouchManager が Execute を呼ぶ).
+			// 線を待つ (AcDgTouchManager が Execute を呼ぶ). チュートリアルは済んだ操作の次へ進む.
+			AcDgDefinedDungeonOperation.UpdateOperation();
 			break;
 
 		case EDgProcessState.ACTIONING:
@@ -220,7 +221,7 @@ public class AcDgTurnHero : Singleton<AcDgTurnHero>
 			m_isExit = true;
 			aHero.DecBread( BREAD_PER_ACTION );
 			Singleton<AcDgAttackLine>.Instance.Clear();
-			AcDgTouchManager.CallExitFloor( !AcDgInfoManager.IsTutorialDungeon(), true, 1 );
+			AcDgTouchManager.CallExitFloor( true, true, 1 );
 		}
 	}
 

@@ -4,7 +4,8 @@ using UnityEngine;
 /// <summary>
 /// LWF (Flash から変換したアニメーション) の再生コンポーネント.
 /// LWF の描画ランタイムは無いので、絵は出さずに再生の状態だけを進める:
-/// lwfName の読み込みは最初の Update で済み、ループしない再生は次の Update で終わって完了コールバックを呼ぶ.
+/// lwfName の読み込みは最初の Update で済み、ループしない再生は次の Update で終わって完了コールバックを呼び、
+/// イベントの受け手に OnLwfStop を送る.
 /// </summary>
 public class AcLwfPlayer : MonoBehaviour
 {
@@ -75,6 +76,10 @@ public class AcLwfPlayer : MonoBehaviour
 		if (onFinish != null)
 		{
 			onFinish();
+		}
+		if (m_eventReceiver != null)
+		{
+			m_eventReceiver.SendMessage("OnLwfStop", SendMessageOptions.DontRequireReceiver);
 		}
 	}
 }

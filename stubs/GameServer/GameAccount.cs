@@ -1,7 +1,7 @@
 // Stands in for the game's server: the one account it keeps for a run, and the S2C answers built
 // from it. A request changes the account (character, bag, warehouse, job, profile, facilities,
-// story sequences, quests, message flags, a stage started and not yet given its result) and the next
-// answers show the change (the user's simple data is the account's own; another user id is not found;
+// story sequences, quests, message flags, a stage started and not yet given its result, its result's gold,
+// experience and items) and the next answers show the change (the user's simple data is the account's own; another user id is not found;
 // a login while a started stage has no result reports it interrupted); every other answer
 // is the blank S2C body with the account's shared parts.
 using System;
@@ -129,6 +129,7 @@ namespace StandIn
 				m_user.level = 1;
 				m_user.user_comment = new UserComment();
 				m_user.job_info = new JobInfo();
+				m_user.job_info.job_id = _defaultJobId();
 				m_user.job_info.gender_type = create.gender_type;
 				m_user.job_info.level = 1;
 				m_jobs.Add(m_user.job_info);
@@ -242,8 +243,20 @@ namespace StandIn
 					m_startedStage = new InterruptStageData { stage_id = start.stage_id, floor_id = start.floor_id, floor_start_date = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
 					((S2C_StartStage)aAnswer).floor_start_date = m_startedStage.floor_start_date;
 					break;
-				case C2S_SetStageResult _:
+				case C2S_SetStageResult result:
 					m_startedStage = null;
+					m_user.gold += result.gold;
+					m_user.job_info.exp += result.job_exp;
+					result.get_item_info.ForEach(i => i.unique_item_id = ++m_lastUniqueItemId);
+					_move(result.get_item_info, null, m_user.bag_item_list);
+					_move(result.use_item_info, m_user.bag_item_list, null);
+					_move(result.trash_item_info, m_user.bag_item_list, null);
+					_move(result.lost_item_info, m_user.bag_item_list, null);
+					S2C_SetStageResult resultAnswer = (S2C_SetStageResult)aAnswer;
+					resultAnswer.gold = m_user.gold;
+					resultAnswer.item_bag_data.AddRange(m_user.bag_item_list);
+					resultAnswer.stamina = m_user.stamina;
+					resultAnswer.stamina_max = m_user.stamina_max;
 					break;
 				case C2S_ChangeUserMessageFlg flag:
 					m_messageFlags.RemoveAll(f => flag.remove_message_flg_ids.Contains(f));
@@ -275,6 +288,14 @@ namespace StandIn
 				}
 			}
 			return m_stages.FindAll(d => d.map_id == aMapId);
+		}
+
+		/// A new character's job: the All master's HR_JOB_DEFAULT.
+		private int _defaultJobId()
+		{
+			string master = Path.Combine(m_assetRoot, m_assetInfo.master_version.ToString(), "md_all", "8bit_Param_All.txt");
+			string row = File.Exists(master) ? Array.Find(File.ReadAllLines(master), l => l.StartsWith("HR_JOB_DEFAULT\t")) : null;
+			return row == null ? 0 : int.Parse(row.Split('\t')[1]);
 		}
 
 		/// Moves items (by unique id) out of aFrom (if any) into aTo (if any).
