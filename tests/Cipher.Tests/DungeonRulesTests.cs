@@ -25,8 +25,8 @@ public class DungeonRulesTests : IDisposable
 		Play.Until(() => AcDgInfoManager.GetCurrentDungeonFloorInfo() != null, 1000, "dungeon info");
 	}
 
-	/// The run as the dungeon's setup holds it where the game saves it (NetworkStartStage): the Player's setup
-	/// chain stops before CreateHero, so the hero is made as CreateHero makes it, and the scene's skill gauges and
+	/// The run as the dungeon's setup holds it where the game saves it (NetworkStartStage): the tests save as
+	/// soon as the dungeon's info is there, before CreateHero, so the hero is made as CreateHero makes it, and the scene's skill gauges and
 	/// daily-mission counts are added where the Player's scene lacks them.
 	private static void HoldRunInProgress()
 	{
