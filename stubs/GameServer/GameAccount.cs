@@ -1,9 +1,9 @@
 // Stands in for the game's server: the one account it keeps for a run, and the S2C answers built
 // from it. A request changes the account (character, bag, warehouse, job, profile, facilities,
-// story sequences, quests, message flags, a stage started and not yet given its result, friends, stamina
-// sent, ability, the item box: the day's login reward in, opened into the bag) and the next answers show the
-// change (the accounts made on this server are the other users a search or a friend list finds; an unknown
-// user id or friend code is not found;
+// story sequences, quests, message flags, a stage started and not yet given its result, its result's gold,
+// experience and items, friends, stamina sent, ability, the item box: the day's login reward in, opened into
+// the bag) and the next answers show the change (the accounts made on this server are the other users a
+// search or a friend list finds; an unknown user id or friend code is not found;
 // a login while a started stage has no result reports it interrupted; a stage start takes the stamina
 // and gold that the master data price it at, or is refused when they are short; a pot broken gives gold,
 // gems or stamina as the pot's level says, up to its count a day); every other answer
@@ -154,6 +154,7 @@ namespace StandIn
 				m_user.level = 1;
 				m_user.user_comment = new UserComment();
 				m_user.job_info = new JobInfo();
+				m_user.job_info.job_id = _allValue("HR_JOB_DEFAULT");
 				m_user.job_info.gender_type = create.gender_type;
 				m_user.job_info.level = 1;
 				m_jobs.Clear();
@@ -434,13 +435,21 @@ namespace StandIn
 					m_startedStage = new InterruptStageData { stage_id = start.stage_id, floor_id = start.floor_id, floor_start_date = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
 					((S2C_StartStage)aAnswer).floor_start_date = m_startedStage.floor_start_date;
 					break;
-				case C2S_SetStageResult _:
+				case C2S_SetStageResult result:
 					m_startedStage = null;
-					S2C_SetStageResult stageResult = (S2C_SetStageResult)aAnswer;
-					stageResult.stamina = m_user.stamina;
-					stageResult.stamina_max = m_user.stamina_max;
-					stageResult.gold = m_user.gold;
-					stageResult.gold_art = m_user.gold_art;
+					m_user.gold += result.gold;
+					m_user.job_info.exp += result.job_exp;
+					result.get_item_info.ForEach(i => i.unique_item_id = ++m_lastUniqueItemId);
+					_move(result.get_item_info, null, m_user.bag_item_list);
+					_move(result.use_item_info, m_user.bag_item_list, null);
+					_move(result.trash_item_info, m_user.bag_item_list, null);
+					_move(result.lost_item_info, m_user.bag_item_list, null);
+					S2C_SetStageResult resultAnswer = (S2C_SetStageResult)aAnswer;
+					resultAnswer.gold = m_user.gold;
+					resultAnswer.gold_art = m_user.gold_art;
+					resultAnswer.item_bag_data.AddRange(m_user.bag_item_list);
+					resultAnswer.stamina = m_user.stamina;
+					resultAnswer.stamina_max = m_user.stamina_max;
 					break;
 				case C2S_GetDestroyPotCount _:
 					((S2C_GetDestroyPotCount)aAnswer).today_destroy_count = _todayPots();
