@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -45,6 +47,45 @@ public class DungeonPlayTests : IDisposable
 			Play.NextStartTapped(server);
 			Play.Until(() => (asked |= Play.Titled("TX_UI_RESUME_START_TITLE")()) || Application.loadedLevelName == "Map", 1000, "Map again");
 			Assert.False(asked);
+		}
+	}
+
+	/// The turns run from the hero's line until it waits again, as they went (each turn once).
+	private static List<EDgActionTurn> TurnsUntilTheHeroWaits()
+	{
+		List<EDgActionTurn> turns = new List<EDgActionTurn>();
+		Play.Until(() =>
+		{
+			Player.Command("frames 1");
+			EDgActionTurn turn = AcDgGameController.Instance.GetActionTurn();
+			if (turns.Count == 0 || turns[turns.Count - 1] != turn) turns.Add(turn);
+			return 1 < turns.Count && AcDgGameController.Instance.IsActionTurnHero() && AcDgGameController.Instance.IsProcessState(EDgProcessState.PROCESSING);
+		}, 600, "the hero's next turn");
+		return turns;
+	}
+
+	[Fact]
+	public void RandomStageGeneratesItsFloorAndTheHerosAttackIsFollowedByTheEnemysAndGimmicksTurns()
+	{
+		using (StandIn.GameServer server = Play.StartServer())
+		{
+			Play.NewAccountOnTheMap(server, "Alice");
+			DataHolderNew.Instance.MapData.StageId = 2;
+			DataHolderNew.Instance.MapData.DungeonId = 2;
+			Application.LoadLevel("Dungeon");
+			Play.Until(() => AcDgGameController.Instance != null && AcDgGameController.Instance.IsActionTurnHero()
+				&& AcDgGameController.Instance.IsProcessState(EDgProcessState.PROCESSING), 1000, "the hero's first turn");
+			Assert.False(AcDgInfoManager.IsTutorialDungeon());
+			AcDgFloorObject exit = Assert.Single(AcDgGridManager.GetFloorObjectListByType(EFloorObjectType.EXIT_DOOR));
+			Assert.Equal(AcDgInfoManager.GetFloorHeight() - 1, (uint)exit.GridY);
+
+			// The hero hits a block next to it.
+			AcDgFloorHero hero = AcDgHero.FloorHero;
+			AcDgGrid block = AcDgGridManager.GetGrid8Way(hero.GridX, hero.GridY, 1).First(x => x.HasBreakableBlock());
+			int blocks = AcDgGridManager.GetFloorObjectListByType(EFloorObjectType.BLOCK).Length;
+			Player.Command("drag " + hero.GridX + "," + hero.GridY + " " + block.GridX + "," + block.GridY);
+			Assert.Equal(new[] { EDgActionTurn.HERO, EDgActionTurn.ENEMY, EDgActionTurn.GIMMICK, EDgActionTurn.HERO }, TurnsUntilTheHeroWaits());
+			Assert.Equal(blocks - 1, AcDgGridManager.GetFloorObjectListByType(EFloorObjectType.BLOCK).Length);
 		}
 	}
 }
