@@ -21,15 +21,22 @@ public class DungeonPlayTests : IDisposable
 			&& AcDgDefinedDungeonOperation.IsSelectOperation();
 	}
 
+	/// A new account in the tutorial dungeon, its help read and closed: the hero waits at the step that asks for an
+	/// attack. The board: the hero at 2,4, the exit at 5,4, rows 5 to 7 blocks of one colour, the slime at 3,6.
+	private static void IntoTheTutorialsAttackStep()
+	{
+		Play.NewAccountIntoTheTutorialDungeon("Alice");
+		Play.Until(() => Singleton<AcHelpPanel>.IsValid && Singleton<AcHelpPanel>.Instance.IsOpenComplete, 1000, "the tutorial's help");
+		Player.Command("click m_buttonClose");
+		Play.Until(HeroWaitsForTheStep, 300, "attack step");
+	}
+
 	[Fact]
 	public void TutorialPlayedAsItsStepsAskClearsTheFloorSendsTheResultAndReturnsToTheMap()
 	{
 		using (StandIn.GameServer server = Play.StartServer())
 		{
-			Play.NewAccountIntoTheTutorialDungeon("Alice");
-			Play.Until(() => Singleton<AcHelpPanel>.IsValid && Singleton<AcHelpPanel>.Instance.IsOpenComplete, 1000, "the tutorial's help");
-			Player.Command("click m_buttonClose");
-			Play.Until(HeroWaitsForTheStep, 300, "attack step");
+			IntoTheTutorialsAttackStep();
 			Player.Command("drag 2,4 2,5 1,5 0,5 0,6 1,6 2,6 3,6");
 			Play.Until(() => HeroWaitsForTheStep() && AcDgHero.FloorHero.GridY == 6, 600, "move step");
 			Assert.Empty(AcDgGridManager.GetFloorObjectListByType(EFloorObjectType.ENEMY));
@@ -65,7 +72,7 @@ public class DungeonPlayTests : IDisposable
 	}
 
 	[Fact]
-	public void RandomStageGeneratesItsFloorAndTheHerosAttackIsFollowedByTheEnemysAndGimmicksTurns()
+	public void RandomStageGeneratesItsFloorTheHerosAttackIsFollowedByTheEnemysAndGimmicksTurnsAndItsEscapeShowsTheResult()
 	{
 		using (StandIn.GameServer server = Play.StartServer())
 		{
@@ -86,6 +93,54 @@ public class DungeonPlayTests : IDisposable
 			Player.Command("drag " + hero.GridX + "," + hero.GridY + " " + block.GridX + "," + block.GridY);
 			Assert.Equal(new[] { EDgActionTurn.HERO, EDgActionTurn.ENEMY, EDgActionTurn.GIMMICK, EDgActionTurn.HERO }, TurnsUntilTheHeroWaits());
 			Assert.Equal(blocks - 1, AcDgGridManager.GetFloorObjectListByType(EFloorObjectType.BLOCK).Length);
+
+			// The floor left as the hero's step onto the exit leaves it: its clear offers going on or escaping.
+			AcDgTouchManager.CallExitFloor(true, true, 1);
+			Play.Until(Play.Shown("m_btnEscape"), 300, "floor cleared");
+			Assert.NotNull(GameObject.Find("m_btnForward"));
+			Player.Command("click m_btnEscape");
+			Play.Until(Play.Shown("m_buttonYes"), 100, "escape question");
+			Player.Command("frames 60");
+			Player.Command("click m_buttonYes");
+			Play.Until(Play.Shown("m_btnClose"), 600, "result screen");
+			Assert.Equal(AcGameUtility.GetExitReasonText(Protocol.ResultDungeon.ESCAPE, 0), GameObject.Find("m_lbExitReason").GetComponent<UILabel>().text);
+			Player.Command("click m_btnClose");
+			Play.Until(() => Application.loadedLevelName == "Map", 1000, "Map");
+		}
+	}
+
+	//------------------------------------------------------------------------------------------------
+	// The rules of the hero's line (AcDgTouchManager, AcDgTurnHero, AcDgAttackLine) on the tutorial's board.
+
+	[Fact]
+	public void LineMovesThroughOpenCellsThenChainsBlocksToAnEnemyItsDamageIsThePowerPlusTheChainAndTheScriptRefusesAnotherPath()
+	{
+		using (Play.StartServer())
+		{
+			IntoTheTutorialsAttackStep();
+			AcDgAttackLine line = Singleton<AcDgAttackLine>.Instance;
+			Assert.False(AcDgTouchManager.Press(3, 4));		// only from the hero's cell
+			Assert.True(AcDgTouchManager.Press(2, 4));
+			Assert.False(AcDgTouchManager.DragOver(4, 4));	// not a neighbour
+			Assert.True(AcDgTouchManager.DragOver(3, 4));		// open: a move
+			Assert.True(AcDgTouchManager.DragOver(4, 5));		// a block: the attack begins
+			Assert.False(AcDgTouchManager.DragOver(5, 4));	// no open cell (the exit) once attacking
+			Assert.True(AcDgTouchManager.DragOver(3, 5));		// the chain's colour
+			Assert.True(AcDgTouchManager.DragOver(3, 6));		// the slime ends the line
+			Assert.False(AcDgTouchManager.DragOver(2, 7));
+			Assert.Equal(2, line.GetChainBlockCount());
+			Assert.True(AcDgTouchManager.DragOver(3, 5));		// back one cell: the slime is taken off
+			Assert.Equal(4, line.Count);
+
+			int power = AcDgHero.FloorHero.GetNowTotalAttackPower();
+			Assert.Equal(power + 2, AcDgDamage.CalcCurrentDamage());
+
+			// The tutorial's step asks for another path: the line is dropped and the hero still waits where it was.
+			Assert.False(AcDgTouchManager.Release());
+			Assert.Equal(0, line.Count);
+			Player.Command("frames 30");
+			Assert.True(HeroWaitsForTheStep());
+			Assert.Equal(2, AcDgHero.FloorHero.GridX);
 		}
 	}
 }
