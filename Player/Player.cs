@@ -1,7 +1,7 @@
 // The start: plays the engine's part and no more. It fills the scene table (what each scene's root objects
 // hold and what a scene file would set on them), loads Login, points the network manager at the server
 // address it is given, runs frames, and reads the touch screen's stand-in from standard input:
-//   frames N | click NAME | type NAME TEXT | show | quit
+//   frames N | click NAME | type NAME TEXT | drag X,Y X,Y ... | show | quit
 // Usage: Player SERVER_URL [--plain] [--data DIR] [--frame-ms N] [--scene NAME]
 //   --plain: the sign-in SDK off (AcHspManager.m_useHsp), the plain account path.
 //   --data: where the saved data (PlayerPrefs, save files) live.
@@ -128,18 +128,6 @@ public static class Player
 				break;
 			case "show":
 				Show();
-				break;
-			case "probe": // TEMP
-				{
-					Component gc = Find("AcDgGameController");
-					if (gc != null) Console.WriteLine("[probe] state=" + Get<object>(gc, "m_gameState") + " turn=" + Get<object>(gc, "m_actionTurn") + " proc=" + Get<object>(gc, "m_processState"));
-					Component op = Find("AcDgDefinedDungeonOperation"); if (op != null) Console.WriteLine("[probe] op " + Get<object>(op, "m_currentOperationType") + " " + Get<object>(op, "m_operationState") + " idx " + Get<object>(op, "m_currentOperationIndex"));
-					Component hp = Find("AcHelpPanel"); Console.WriteLine("[probe] helppanel " + (hp == null ? "none" : Get<object>(hp, "m_sequence").ToString()));
-					Component dh = Find("AcDgHelp"); if (dh != null) Console.WriteLine("[probe] dghelp " + Get<object>(dh, "m_helpState"));
-					object hero = s_game.GetType("AcDgHero").GetProperty("FloorHero").GetValue(null);
-					if (gc != null && AcDgGridManager.GetGrid(0, 0) != null) for (int y = 0; y < AcDgInfoManager.GetFloorHeight(); y++) { string row = "[probe] "; for (int x = 0; x < AcDgInfoManager.GetFloorWidth(); x++) { AcDgGrid g = AcDgGridManager.GetGrid(x, y); row += g == null ? "?" : g.HasType(EFloorObjectType.HERO) ? "H" : g.HasType(EFloorObjectType.ENEMY) ? "E" : g.HasType(EFloorObjectType.EXIT_DOOR) ? "X" : g.HasType(EFloorObjectType.BLOCK) ? (g.HasBreakableBlock() ? g.GetBreakableBlockColor().ToString() : "#") : g.HasType(EFloorObjectType.ITEM) ? "i" : "."; } Console.WriteLine(row); }
-					if (hero != null) { Component h = (Component)hero; Console.WriteLine("[probe] hero " + h.GetType().GetProperty("GridX")?.GetValue(h) + "," + h.GetType().GetProperty("GridY")?.GetValue(h) + " pos " + h.transform.position); }
-				}
 				break;
 			case "drag":
 				Drag(words.Skip(1).SelectMany(x => x.Split(' ', StringSplitOptions.RemoveEmptyEntries)).ToArray());
