@@ -71,17 +71,23 @@ public class DungeonPlayTests : IDisposable
 		return turns;
 	}
 
+	/// A new account on the Map, then the Dungeon scene loaded for the map's second stage (a random dungeon), until the hero's first turn.
+	private static void IntoTheRandomStage(StandIn.GameServer aServer)
+	{
+		Play.NewAccountOnTheMap(aServer, "Alice");
+		DataHolderNew.Instance.MapData.StageId = 2;
+		DataHolderNew.Instance.MapData.DungeonId = 2;
+		Application.LoadLevel("Dungeon");
+		Play.Until(() => AcDgGameController.Instance != null && AcDgGameController.Instance.IsActionTurnHero()
+			&& AcDgGameController.Instance.IsProcessState(EDgProcessState.PROCESSING), 1000, "the hero's first turn");
+	}
+
 	[Fact]
 	public void RandomStageGeneratesItsFloorTheHerosAttackIsFollowedByTheEnemysAndGimmicksTurnsAndItsEscapeShowsTheResult()
 	{
 		using (StandIn.GameServer server = Play.StartServer())
 		{
-			Play.NewAccountOnTheMap(server, "Alice");
-			DataHolderNew.Instance.MapData.StageId = 2;
-			DataHolderNew.Instance.MapData.DungeonId = 2;
-			Application.LoadLevel("Dungeon");
-			Play.Until(() => AcDgGameController.Instance != null && AcDgGameController.Instance.IsActionTurnHero()
-				&& AcDgGameController.Instance.IsProcessState(EDgProcessState.PROCESSING), 1000, "the hero's first turn");
+			IntoTheRandomStage(server);
 			Assert.False(AcDgInfoManager.IsTutorialDungeon());
 			AcDgFloorObject exit = Assert.Single(AcDgGridManager.GetFloorObjectListByType(EFloorObjectType.EXIT_DOOR));
 			Assert.Equal(AcDgInfoManager.GetFloorHeight() - 1, (uint)exit.GridY);
@@ -141,6 +147,31 @@ public class DungeonPlayTests : IDisposable
 			Player.Command("frames 30");
 			Assert.True(HeroWaitsForTheStep());
 			Assert.Equal(2, AcDgHero.FloorHero.GridX);
+		}
+	}
+
+	//------------------------------------------------------------------------------------------------
+	// Items used in the dungeon (AcDgItem, as the item window's use button calls it).
+
+	[Fact]
+	public void HerbHealsByItsValueUpToTheMaximumAndIsUsedUp()
+	{
+		using (StandIn.GameServer server = Play.StartServer())
+		{
+			IntoTheRandomStage(server);
+			AcDgFloorHero hero = AcDgHero.FloorHero;
+			AcItemInventory bag = DataHolderNew.Instance.ItemInventory;
+			AcItemOwn herb = bag.AddItemOwn(102u, null);
+			int heal = int.Parse(herb.ItemRecordLink.Arg0);
+			hero.Life = 3;
+			AcDgItem.UseOrEquipOwnItem((int)herb.UniqueId);
+			Assert.Equal(3 + heal, hero.Life);
+			Assert.Null(bag.FindItemOwn(herb.UniqueId));
+
+			herb = bag.AddItemOwn(102u, null);
+			hero.Life = hero.LifeMax - 1;
+			AcDgItem.UseOrEquipOwnItem((int)herb.UniqueId);
+			Assert.Equal(hero.LifeMax, hero.Life);
 		}
 	}
 }
