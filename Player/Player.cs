@@ -32,7 +32,7 @@ public static class Player
 		{ "CharaMake", new[] { "AcCharaMakeController", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer" } },
 		{ "Map", new[] { "AcMapController", "AcMapDataProxy", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer", "AcMapRankingView",
 			"AcMapTreasureView", "AcMapFloorNumberView+UIPanel", "AcHelpPanel", "AcPurchaseMenu", "AcHomeStatusMenu", "AcItemWindowDefault", "AcQuestManager",
-			"AcMapMessagePlayer", "AcBannerImageManager", "AcMapInfoMessageResultWindow", "AcTownMessageWindow" } },
+			"AcMapMessagePlayer", "AcBannerImageManager", "AcMapInfoMessageResultWindow", "AcTownMessageWindow", "AcBlockColorDefineGui" } },
 		{ "Dungeon", new[] { "AcDgGameController", "AcDgDungeonGenerator", "AcDgItem", "AcDgTurnEnemy", "AcDgGridManager",
 			"AcDgTurnGimmick", "AcDgTurnSatanNew", "AcDgSatanManagerNew", "AcDgSkill", "AcDgDamage", "AcDgEffect", "AcDgRecorder",
 			"AcDgCoffinManager", "AcDgRankingManager", "AcDgCameraTarget", "AcDgAttackLine", "AcYesNoWindow", "AcMessageWindow",
@@ -366,6 +366,38 @@ public static class Player
 			foreach (EMapMenu id in new[] { EMapMenu.Menu, EMapMenu.Mission, EMapMenu.Event })
 				Child(x, "m_button" + id).AddComponent<UIButton>().onClick.Add(new EventDelegate(() => x.onClickTownMenu((int)id)));
 		});
+		Fill<AcMapTownMenuSystem>(x =>
+		{
+			// The facility menus' pools of list items hold a list's worth.
+			foreach (FieldInfo f in AllFields(x.GetType()).Where(f => f.Name.StartsWith("m_prefabMenu")))
+				foreach (LcGameObjectPool pool in ((Component)f.GetValue(x)).GetComponentsInChildren<LcGameObjectPool>(true))
+					pool.m_maxCount = 20;
+			// The shop: its lists' items (a skill icon, the button that takes them), its dialogs' skill icons.
+			AcTownFacilityMenuGeneralShop shop = Get<AcTownFacilityMenuGeneralShop>(x, "m_prefabMenuShop");
+			foreach (string pool in new[] { "m_poolListItem", "m_poolCheckListItem" })
+			{
+				AcTownShopListItem item = Prefab<AcTownShopListItem>(Get<LcGameObjectPool>(shop, pool), "m_prefabLink", "m_spriteSkill");
+				Child(item, "m_buttonExec").AddComponent<UIButton>().onClick.Add(new EventDelegate(item, "OnExecButtonClick"));
+			}
+			Prefab<AcTownShopAskDialog>(shop, "m_prefabAskDialog", "m_spriteSkill");
+			// Its sell list: the bag's and the warehouse's panels, its sell button and tabs.
+			AcMultiListMenu sell = Prefab<AcMultiListMenu>(shop, "m_prefabSellListMenu", "m_draggablePanel:2", "m_listGrid:2");
+			AcTownShopSellListMenu sellMenu = sell.gameObject.AddComponent<AcTownShopSellListMenu>();
+			Object.Destroy(Get<AcMultiListMenu>(sellMenu, "m_listMenu").gameObject);
+			Set(sellMenu, "m_listMenu", sell);
+			foreach (string button in new[] { "Sell", "Bag", "Warehouse" })
+				Get<UIButton>(sellMenu, "m_button" + button).onClick.Add(new EventDelegate(sellMenu, "OnClick" + button));
+		});
+	}
+
+	// The prefab that aOwner's aField names: its script T, with T's arrays that the prefab fills (NAME or NAME:COUNT, one element by default).
+	static T Prefab<T>(Component aOwner, string aField, params string[] aArrays) where T : Component
+	{
+		Object prefab = Get<Object>(aOwner, aField);
+		T script = (prefab as GameObject ?? ((Component)prefab).gameObject).GetComponent<T>();
+		foreach (string[] array in aArrays.Select(a => a.Split(':')))
+			Fill(script, array[0], array.Length > 1 ? int.Parse(array[1]) : 1);
+		return script;
 	}
 
 	// Sets on every such script of the scene, active or not yet, what its scene file would.

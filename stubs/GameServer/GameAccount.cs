@@ -34,6 +34,7 @@ namespace StandIn
 		private string m_authTicket = string.Empty;
 		private InterruptStageData m_startedStage;
 		private long m_lastUniqueItemId;
+		private int m_warehouseMax;
 
 		static GameAccount()
 		{
@@ -133,6 +134,10 @@ namespace StandIn
 				m_user.job_info.level = 1;
 				m_jobs.Add(m_user.job_info);
 				m_facilities = new UserFacilities();
+				m_user.gold = _all("INIT_GOLD");
+				m_user.gem = _all("INIT_GEM");
+				m_user.bag_max_size = _all("HERO_BAG_ITEMS00");
+				m_warehouseMax = _all("WAREHOUSE_DEFAULT");
 				return RESULT_SUCCESS;
 			}
 			if (m_user == null)
@@ -142,12 +147,32 @@ namespace StandIn
 			switch (aRequest)
 			{
 				case C2S_BuyUserItem buy:
+					// The shop sells at the Item master's SellPrice; a full bag sends it to the warehouse.
+					string[] bought = _master("md_item", buy.item_info.item_id);
+					buy.item_info.in_bag_flg = m_user.bag_item_list.Count < m_user.bag_max_size;
+					if (!buy.item_info.in_bag_flg && m_warehouse.Count >= m_warehouseMax)
+					{
+						return ResultCode.RESULT_CODE_ERROR_ITEMBAG_LIMIT;
+					}
+					if (bought == null || !_pay("gold", int.Parse(bought[18])))
+					{
+						return bought == null ? ResultCode.RESULT_CODE_ERROR_UNKNOWN : ResultCode.RESULT_CODE_ERROR_SHORT_OF_GOLD;
+					}
 					buy.item_info.unique_item_id = ++m_lastUniqueItemId;
-					m_user.bag_item_list.Add(buy.item_info);
+					(buy.item_info.in_bag_flg ? m_user.bag_item_list : m_warehouse).Add(buy.item_info);
 					((S2C_BuyUserItem)aAnswer).item_info = buy.item_info;
 					break;
 				case C2S_SaleUserItem sale:
-					_move(sale.item_info, m_user.bag_item_list, null);
+					// The shop buys at the Item master's BuyPrice; gold stops at GOLD_MAX.
+					if (!sale.item_info.TrueForAll(i => (i.in_bag_flg ? m_user.bag_item_list : m_warehouse).Exists(x => x.unique_item_id == i.unique_item_id)))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_ITEM;
+					}
+					foreach (ItemInfo sold in sale.item_info)
+					{
+						(sold.in_bag_flg ? m_user.bag_item_list : m_warehouse).RemoveAll(x => x.unique_item_id == sold.unique_item_id);
+						m_user.gold = Math.Min(m_user.gold + int.Parse(_master("md_item", sold.item_id)[19]) * sold.count, _all("GOLD_MAX"));
+					}
 					break;
 				case C2S_UpdateUserItem update:
 					update.add_item_info.ForEach(i => i.unique_item_id = ++m_lastUniqueItemId);
@@ -250,7 +275,69 @@ namespace StandIn
 					m_messageFlags.AddRange(flag.message_flg_ids);
 					break;
 			}
+			_fillMoney(aAnswer);
 			return RESULT_SUCCESS;
+		}
+
+		/// aPrice of aMoney ("gold" or "gem") taken from the free balance first, then from the bought one (aMoney_art);
+		/// false (nothing taken) when both together fall short.
+		private bool _pay(string aMoney, int aPrice)
+		{
+			PropertyInfo free = typeof(UserInfo).GetProperty(aMoney);
+			PropertyInfo bought = typeof(UserInfo).GetProperty(aMoney + "_art");
+			int freeValue = (int)free.GetValue(m_user);
+			int boughtValue = (int)bought.GetValue(m_user);
+			if (freeValue + boughtValue < aPrice)
+			{
+				return false;
+			}
+			free.SetValue(m_user, Math.Max(freeValue - aPrice, 0));
+			bought.SetValue(m_user, boughtValue - Math.Max(aPrice - freeValue, 0));
+			return true;
+		}
+
+		/// The answer's gold and gems (where it has them): the account's balances after the request.
+		private void _fillMoney(object aAnswer)
+		{
+			foreach (string name in new[] { "gold", "gold_art", "gem", "gem_art" })
+			{
+				PropertyInfo property = aAnswer.GetType().GetProperty(name);
+				if (property != null && property.PropertyType == typeof(int))
+				{
+					property.SetValue(aAnswer, typeof(UserInfo).GetProperty(name).GetValue(m_user));
+				}
+			}
+		}
+
+		/// The master table's row (its cells) whose first cell is aId, from the bundle folder aFolder; null if none.
+		private string[] _master(string aFolder, int aId)
+		{
+			string folder = Path.Combine(m_assetRoot, m_assetInfo.master_version.ToString(), aFolder);
+			if (!Directory.Exists(folder))
+			{
+				return null;
+			}
+			foreach (string line in File.ReadAllLines(Directory.GetFiles(folder)[0]))
+			{
+				string[] row = line.Split('\t');
+				if (row[0] == aId.ToString())
+				{
+					return row;
+				}
+			}
+			return null;
+		}
+
+		/// A value of the All master (key, value); 0 if it has none.
+		private int _all(string aKey)
+		{
+			string folder = Path.Combine(m_assetRoot, m_assetInfo.master_version.ToString(), "md_all");
+			if (!Directory.Exists(folder))
+			{
+				return 0;
+			}
+			string row = Array.Find(File.ReadAllLines(Directory.GetFiles(folder)[0]), l => l.StartsWith(aKey + "\t"));
+			return row == null ? 0 : int.Parse(row.Split('\t')[1]);
 		}
 
 		/// The account's stages of a map: the stage master's rows (id, map id, ...) the first time, the map's first stage open.

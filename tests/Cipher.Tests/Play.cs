@@ -129,4 +129,22 @@ public static class Play
 			Until(() => done, 300, "facility level " + type);
 		}
 	}
+
+	/// The account as the server holds it now (its user info).
+	public static Protocol.UserInfo ServerUser()
+	{
+		Protocol.S2C_GetUserInfo info = null;
+		AcNetworkManager.DgNetworkCallbackGetUserInfo callback = (aHeader, aData) => { info = aData; return ENetworkReceiveCallbackResult.SUCCESS; };
+		AcNetworkManager.RegistNetworkCallbackGetUserInfo(callback);
+		try
+		{
+			AcNetworkManager.RequestNetworkGetUserInfo(SingletonDontDestroyGameObject<DataHolderNew>.Instance.UserData.UserId, null);
+			Until(() => info != null, 300, "user info");
+		}
+		finally
+		{
+			AcNetworkManager.UnregistNetworkCallbackGetUserInfo(callback);
+		}
+		return info.user_info;
+	}
 }

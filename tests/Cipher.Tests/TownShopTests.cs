@@ -1,19 +1,50 @@
 using System;
 using System.Linq;
+using Protocol;
 using UnityEngine;
 using Xunit;
 
-// The town's facilities from the Map: each bottom menu button opens its facility's menu.
+// The town's facilities from the Map (each bottom menu button opens its facility's menu), the shop,
+// the blacksmith, the gacha and the purchase menu, against the server stand-in's account.
 [Collection("Engine")]
 public class TownShopTests
 {
+	/// A new account on the Map with the town open, in stage select.
+	private static StandIn.GameServer InTown()
+	{
+		StandIn.GameServer server = Play.StartServer();
+		Play.NewAccountOnTheMap(server, "Alice", true);
+		Play.Until(() => Singleton<AcMapManager>.Instance.IsStageSelectMode(), 1000, "stage select");
+		Player.Command("frames 30");
+		return server;
+	}
+
+	/// The facility's menu opened from the bottom menu and its aAction-th action taken.
+	private static void Take(string aFacility, int aAction)
+	{
+		Player.Command("click m_button" + aFacility);
+		Play.Until(Play.Shown("ShopActionSelectItem000"), 300, aFacility + " action select");
+		Player.Command("frames 5");
+		Player.Command("click m_button#" + aAction);
+		Player.Command("frames 60");
+	}
+
+	private static void Buy(int aItem)
+	{
+		Play.Until(Play.Shown("m_buttonExec"), 100, "list");
+		Player.Command("frames 30");
+		Player.Command("click m_buttonExec#" + aItem);
+		Play.Until(Play.Shown("m_buttonYes"), 100, "buy dialog");
+		Player.Command("frames 10");
+		Player.Command("click m_buttonYes");
+		Player.Command("frames 60");
+	}
+
 	[Fact]
 	public void EachFacilityOpensItsActionSelectFromTheMap()
 	{
-		using (StandIn.GameServer server = Play.StartServer())
+		using (StandIn.GameServer server = InTown())
 		{
-			Play.NewAccountOnTheMap(server, "Alice", true);
-			Player.Command("frames 600");
 			foreach (string facility in new[] { "Item", "Blacksmith", "Gacha", "Rebirth", "Menu", "Friend" })
 			{
 				Player.Command("click m_button" + facility);
@@ -22,6 +53,46 @@ public class TownShopTests
 				Player.Command("click m_buttonBottomBack");
 				Play.Until(() => !Play.Shown("ShopActionSelectItem000")() && Singleton<AcMapManager>.Instance.IsStageSelectMode(), 300, facility + " closed");
 			}
+		}
+	}
+
+	[Fact]
+	public void ShopSellsAnItemIntoTheBagForItsPrice()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			// The copper sword (Item 101) for 100 gold, all a new account has.
+			Take("Item", 0);
+			Buy(0);
+			UserInfo user = Play.ServerUser();
+			Assert.Equal(101, user.bag_item_list.Single().item_id);
+			Assert.Equal(0, user.gold + user.gold_art);
+			Assert.Equal(0, AcMapDataProxy.UserTotalGold);
+		}
+	}
+
+	[Fact]
+	public void ShopBuysBackTheSelectedItemsForTheirPrice()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			Take("Item", 0);
+			Buy(0);
+			Player.Command("click m_buttonBottomBack");
+			Player.Command("frames 30");
+			Player.Command("click m_button#1");
+			Play.Until(Play.Shown("m_buttonExec"), 100, "sell list");
+			Player.Command("frames 30");
+			Player.Command("click m_buttonExec#0");
+			Player.Command("click m_buttonSell");
+			Play.Until(Play.Shown("m_buttonYes"), 100, "sell dialog");
+			Player.Command("frames 10");
+			Player.Command("click m_buttonYes");
+			Player.Command("frames 60");
+			UserInfo user = Play.ServerUser();
+			Assert.Empty(user.bag_item_list);
+			Assert.Equal(10, user.gold + user.gold_art);
+			Assert.Equal(10, AcMapDataProxy.UserTotalGold);
 		}
 	}
 }
