@@ -366,6 +366,17 @@ public static class Player
 			foreach (EMapMenu id in new[] { EMapMenu.Menu, EMapMenu.Mission, EMapMenu.Event })
 				Child(x, "m_button" + id).AddComponent<UIButton>().onClick.Add(new EventDelegate(() => x.onClickTownMenu((int)id)));
 		});
+		// The status bar's buy buttons (stamina, gold, gems) and the purchase menu's items (the button that buys them).
+		Fill<AcHomeStatusMenu>(x =>
+		{
+			foreach (string money in new[] { "Stamina", "Gold", "Gem" })
+				Child(x, "m_buttonBuy" + money).AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "ClickBuy" + money + "Button"));
+		});
+		Fill<AcPurchaseMenu>(x =>
+		{
+			AcPurchaseMenuItem item = Prefab<AcPurchaseMenuItem>(x, "m_prefabListItem");
+			Child(item, "m_buttonBuy").AddComponent<UIButton>().onClick.Add(new EventDelegate(item, "OnClickButton"));
+		});
 		Fill<AcMapTownMenuSystem>(x =>
 		{
 			// The facility menus' pools of list items hold a list's worth.

@@ -162,6 +162,24 @@ namespace StandIn
 					(buy.item_info.in_bag_flg ? m_user.bag_item_list : m_warehouse).Add(buy.item_info);
 					((S2C_BuyUserItem)aAnswer).item_info = buy.item_info;
 					break;
+				case C2S_BuyUserGold buyGold:
+					// The Shop master's row (by its name key): Price gems for Num + FreeNum gold.
+					string[] goldRow = _master("md_shop", buyGold.shop_key_name, 3);
+					if (!_pay("gem", int.Parse(goldRow[7])))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
+					}
+					m_user.gold += int.Parse(goldRow[5]) + int.Parse(goldRow[6]);
+					break;
+				case C2S_RecoverUserStamina recover:
+					// Price gems for Num + FreeNum stamina.
+					string[] staminaRow = _master("md_shop", recover.shop_key_name, 3);
+					if (!_pay("gem", int.Parse(staminaRow[7])))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
+					}
+					m_user.stamina += int.Parse(staminaRow[5]) + int.Parse(staminaRow[6]);
+					break;
 				case C2S_SaleUserItem sale:
 					// The shop buys at the Item master's BuyPrice; gold stops at GOLD_MAX.
 					if (!sale.item_info.TrueForAll(i => (i.in_bag_flg ? m_user.bag_item_list : m_warehouse).Exists(x => x.unique_item_id == i.unique_item_id)))
@@ -309,8 +327,8 @@ namespace StandIn
 			}
 		}
 
-		/// The master table's row (its cells) whose first cell is aId, from the bundle folder aFolder; null if none.
-		private string[] _master(string aFolder, int aId)
+		/// The master table's row (its cells) whose cell aColumn (the id: 0) is aKey, from the bundle folder aFolder; null if none.
+		private string[] _master(string aFolder, object aKey, int aColumn = 0)
 		{
 			string folder = Path.Combine(m_assetRoot, m_assetInfo.master_version.ToString(), aFolder);
 			if (!Directory.Exists(folder))
@@ -320,7 +338,7 @@ namespace StandIn
 			foreach (string line in File.ReadAllLines(Directory.GetFiles(folder)[0]))
 			{
 				string[] row = line.Split('\t');
-				if (row[0] == aId.ToString())
+				if (row.Length > aColumn && row[aColumn] == aKey.ToString())
 				{
 					return row;
 				}

@@ -95,4 +95,58 @@ public class TownShopTests
 			Assert.Equal(10, AcMapDataProxy.UserTotalGold);
 		}
 	}
+
+	/// The status bar's aMoney buy button, the purchase menu's first offer taken and confirmed.
+	private static void Purchase(string aMoney)
+	{
+		Player.Command("click m_buttonBuy" + aMoney);
+		Play.Until(Play.Shown("m_buttonBuy"), 100, aMoney + " offers");
+		Player.Command("frames 30");
+		Player.Command("click m_buttonBuy#0");
+		Play.Until(Play.Shown("m_buttonYes"), 100, "confirm");
+		Player.Command("frames 10");
+		Player.Command("click m_buttonYes");
+		Play.Until(Play.Shown("m_buttonYesOnly"), 300, "purchase result");
+	}
+
+	[Fact]
+	public void GoldIsBoughtWithGems()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			// Shop master: 1000 gold for 10 gems (a new account's 100 gold and 10 gems).
+			Purchase("Gold");
+			UserInfo user = Play.ServerUser();
+			Assert.Equal(1100, user.gold + user.gold_art);
+			Assert.Equal(0, user.gem + user.gem_art);
+			Assert.Equal(1100, AcMapDataProxy.UserTotalGold);
+		}
+	}
+
+	[Fact]
+	public void StaminaIsBoughtWithGems()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			int stamina = Play.ServerUser().stamina;
+			// Shop master: 50 stamina for 10 gems.
+			Purchase("Stamina");
+			UserInfo user = Play.ServerUser();
+			Assert.Equal(stamina + 50, user.stamina);
+			Assert.Equal(0, user.gem + user.gem_art);
+		}
+	}
+
+	[Fact]
+	public void GemsAreNotBoughtWhileTheBillingAnswersUnpaid()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			Purchase("Gem");
+			Assert.Equal(AcGameUtility.ConvertText("TX_SHOP_CANCEL_TITLE"), GameObject.Find("m_labelTitle").GetComponent<UILabel>().text);
+			UserInfo user = Play.ServerUser();
+			Assert.Equal(10, user.gem + user.gem_art);
+			Assert.Equal(10, AcMapDataProxy.UserTotalGem);
+		}
+	}
 }
