@@ -391,13 +391,23 @@ public static class Player
 				Child(item, "m_buttonExec").AddComponent<UIButton>().onClick.Add(new EventDelegate(item, "OnExecButtonClick"));
 			}
 			Prefab<AcTownShopAskDialog>(shop, "m_prefabAskDialog", "m_spriteSkill");
-			// Its sell list: the bag's and the warehouse's panels, its sell button and tabs.
-			AcMultiListMenu sell = Prefab<AcMultiListMenu>(shop, "m_prefabSellListMenu", "m_draggablePanel:2", "m_listGrid:2");
-			AcTownShopSellListMenu sellMenu = sell.gameObject.AddComponent<AcTownShopSellListMenu>();
-			Object.Destroy(Get<AcMultiListMenu>(sellMenu, "m_listMenu").gameObject);
-			Set(sellMenu, "m_listMenu", sell);
-			foreach (string button in new[] { "Sell", "Bag", "Warehouse" })
-				Get<UIButton>(sellMenu, "m_button" + button).onClick.Add(new EventDelegate(sellMenu, "OnClick" + button));
+			// Its sell and cloak lists: the bag's and the warehouse's panels, their buttons (sell; move; tabs; a bigger warehouse).
+			foreach (Type list in new[] { typeof(AcTownShopSellListMenu), typeof(AcTownCloakListMenu) })
+			{
+				AcMultiListMenu lists = Prefab<AcMultiListMenu>(shop, list == typeof(AcTownShopSellListMenu) ? "m_prefabSellListMenu" : "m_prefabCloakListMenu", "m_draggablePanel:2", "m_listGrid:2");
+				MonoBehaviour menu = (MonoBehaviour)lists.gameObject.AddComponent(list);
+				Object.Destroy(Get<AcMultiListMenu>(menu, "m_listMenu").gameObject);
+				Set(menu, "m_listMenu", lists);
+				foreach (string button in new[] { "Sell", "Trans", "Bag", "Warehouse" }.Where(x => AllFields(list).Any(f => f.Name == "m_button" + x)))
+					Get<UIButton>(menu, "m_button" + button).onClick.Add(new EventDelegate(menu, "OnClick" + button));
+				if (list == typeof(AcTownCloakListMenu)) Child(menu, "m_buttonExtendWarehouse").AddComponent<UIButton>().onClick.Add(new EventDelegate(menu, "OnClickExtendWarehouse"));
+			}
+			// Its bag extension's dialogs: yes and no, the result's close.
+			AcTownShopBagAskDialog bagAsk = Prefab<AcTownShopBagAskDialog>(shop, "m_prefabBagAskDialog");
+			foreach (string answer in new[] { "Yes", "No" })
+				Child(Get<GameObject>(bagAsk, "m_contentsObject").transform, "m_buttonBag" + answer).AddComponent<UIButton>().onClick.Add(new EventDelegate(bagAsk, "OnClick" + answer));
+			AcTownShopBagResultDialog bagResult = Prefab<AcTownShopBagResultDialog>(shop, "m_prefabBagResultDialog");
+			Child(Get<GameObject>(bagResult, "m_contentsObject").transform, "m_buttonBagClose").AddComponent<UIButton>().onClick.Add(new EventDelegate(bagResult, "OnClickNo"));
 		});
 	}
 

@@ -35,7 +35,16 @@ public class AcUserData
 	public int BagLevel;
 	public int BagSize;
 	public int WarehouseLevel;
-	public int WarehouseSize;
+	private int m_warehouseSize;
+
+	/// <summary>
+	/// 倉庫の大きさ. サーバーが拡張で知らせるまでは All マスターの WAREHOUSE_DEFAULT (ログインの答えに無い)
+	/// </summary>
+	public int WarehouseSize
+	{
+		get { return m_warehouseSize > 0 || !Singleton<AcMasterDataAll>.IsValid ? m_warehouseSize : Singleton<AcMasterDataAll>.Instance.GetValue("WAREHOUSE_DEFAULT"); }
+		set { m_warehouseSize = value; }
+	}
 
 	public int AreaId;
 	public int FloorId;

@@ -35,6 +35,7 @@ namespace StandIn
 		private InterruptStageData m_startedStage;
 		private long m_lastUniqueItemId;
 		private int m_warehouseMax;
+		private int m_warehouseLevel;
 
 		static GameAccount()
 		{
@@ -180,6 +181,37 @@ namespace StandIn
 					}
 					m_user.stamina += int.Parse(staminaRow[5]) + int.Parse(staminaRow[6]);
 					break;
+				case C2S_ExtendItemBag bag:
+					// The next bag level for HERO_BAG_UPGRADE<level> gems: HERO_BAG_ITEMS<level + 1> items.
+					int bagCost = _all(string.Format("HERO_BAG_UPGRADE{0:D2}", m_user.bag_level));
+					if (bag.extension_level != m_user.bag_level + 1 || bagCost == 0)
+					{
+						return ResultCode.RESULT_CODE_ERROR_OVER_LEVEL;
+					}
+					if (!_pay("gem", bagCost))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
+					}
+					m_user.bag_level = bag.extension_level;
+					m_user.bag_max_size = _all(string.Format("HERO_BAG_ITEMS{0:D2}", m_user.bag_level));
+					((S2C_ExtendItemBag)aAnswer).extension_level = m_user.bag_level;
+					((S2C_ExtendItemBag)aAnswer).item_bag_max = m_user.bag_max_size;
+					break;
+				case C2S_ExtendWarehouse warehouse:
+					// The next warehouse level (up to WAREHOUSE_EXTEND_LV_MAX) for WAREHOUSE_EXTEND_COST gems: WAREHOUSE_EXTEND_COUNT more items.
+					if (warehouse.extension_level != m_warehouseLevel + 1 || warehouse.extension_level > _all("WAREHOUSE_EXTEND_LV_MAX"))
+					{
+						return ResultCode.RESULT_CODE_ERROR_OVER_LEVEL;
+					}
+					if (!_pay("gem", _all("WAREHOUSE_EXTEND_COST")))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
+					}
+					m_warehouseLevel = warehouse.extension_level;
+					m_warehouseMax += _all("WAREHOUSE_EXTEND_COUNT");
+					((S2C_ExtendWarehouse)aAnswer).extension_level = m_warehouseLevel;
+					((S2C_ExtendWarehouse)aAnswer).warehouse_max = m_warehouseMax;
+					break;
 				case C2S_SaleUserItem sale:
 					// The shop buys at the Item master's BuyPrice; gold stops at GOLD_MAX.
 					if (!sale.item_info.TrueForAll(i => (i.in_bag_flg ? m_user.bag_item_list : m_warehouse).Exists(x => x.unique_item_id == i.unique_item_id)))
@@ -198,6 +230,15 @@ namespace StandIn
 					_move(update.del_item_info, m_user.bag_item_list, null);
 					break;
 				case C2S_ChangeUserItemBag bag:
+					// add_item: from the warehouse into the bag; remove_item: from the bag into the warehouse.
+					if (m_user.bag_item_list.Count - bag.remove_item.Count + bag.add_item.Count > m_user.bag_max_size)
+					{
+						return ResultCode.RESULT_CODE_ERROR_ITEMBAG_LIMIT;
+					}
+					if (m_warehouse.Count - bag.add_item.Count + bag.remove_item.Count > m_warehouseMax)
+					{
+						return ResultCode.RESULT_CODE_ERROR_WAREHOUSE_LIMIT;
+					}
 					_move(bag.add_item, m_warehouse, m_user.bag_item_list);
 					_move(bag.remove_item, m_user.bag_item_list, m_warehouse);
 					break;

@@ -149,4 +149,61 @@ public class TownShopTests
 			Assert.Equal(10, AcMapDataProxy.UserTotalGem);
 		}
 	}
+
+	[Fact]
+	public void ShopMakesTheBagBiggerForGems()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			// All master: level 0 to 1 for HERO_BAG_UPGRADE00 (1) gem, HERO_BAG_ITEMS01 (7) items.
+			Take("Item", 3);
+			Play.Until(Play.Shown("m_buttonBagYes"), 100, "bag dialog");
+			Player.Command("click m_buttonBagYes");
+			Play.Until(Play.Shown("m_buttonBagClose"), 300, "bag result");
+			UserInfo user = Play.ServerUser();
+			Assert.Equal(1, user.bag_level);
+			Assert.Equal(7, user.bag_max_size);
+			Assert.Equal(9, user.gem + user.gem_art);
+			Assert.Equal(7, AcMapDataProxy.BagSize);
+		}
+	}
+
+	[Fact]
+	public void CloakTakesItemsFromTheBagIntoTheWarehouse()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			Take("Item", 0);
+			Buy(1);
+			Player.Command("click m_buttonBottomBack");
+			Player.Command("frames 30");
+			Player.Command("click m_button#2");
+			Play.Until(Play.Shown("m_buttonExec"), 100, "cloak list");
+			Player.Command("frames 30");
+			Player.Command("click m_buttonExec#0");
+			Player.Command("click m_buttonTrans");
+			Play.Until(() => AcMapDataProxy.ItemCountInWarehouse == 1, 300, "deposited");
+			Assert.Empty(Play.ServerUser().bag_item_list);
+			Assert.Equal(0, AcMapDataProxy.ItemCountInBag);
+		}
+	}
+
+	[Fact]
+	public void CloakMakesTheWarehouseBiggerForGems()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			// All master: WAREHOUSE_DEFAULT (20) items, WAREHOUSE_EXTEND_COUNT (10) more for WAREHOUSE_EXTEND_COST (10) gems.
+			Take("Item", 2);
+			Play.Until(Play.Shown("m_buttonExtendWarehouse"), 100, "cloak list");
+			Assert.Equal(20, AcMapDataProxy.WarehouseSize);
+			Player.Command("click m_buttonExtendWarehouse");
+			Play.Until(Play.Shown("m_buttonYes"), 100, "extend question");
+			Player.Command("frames 10");
+			Player.Command("click m_buttonYes");
+			Play.Until(Play.Shown("m_buttonYesOnly"), 300, "extended");
+			Assert.Equal(0, Play.ServerUser().gem);
+			Assert.Equal(30, AcMapDataProxy.WarehouseSize);
+		}
+	}
 }
