@@ -206,4 +206,62 @@ public class TownShopTests
 			Assert.Equal(30, AcMapDataProxy.WarehouseSize);
 		}
 	}
+
+	/// The server's answer (result, body) to a buy of aItemId sent the way the shop sends it.
+	private static ResultCode BuyRequest(int aItemId, out S2C_BuyUserItem aAnswer)
+	{
+		ResultCode result = ResultCode.SUCCESS;
+		S2C_BuyUserItem answer = null;
+		AcNetworkManager.DgNetworkCallbackBuyUserItem callback = (aHeader, aData) => { result = aHeader.Header.result_code; answer = aData; return ENetworkReceiveCallbackResult.SUCCESS; };
+		AcNetworkManager.RegistNetworkCallbackBuyUserItem(callback);
+		try
+		{
+			long user = SingletonDontDestroyGameObject<DataHolderNew>.Instance.UserData.UserId;
+			AcNetworkManager.RequestNetworkBuyUserItem(user, user, 1, 0, new ItemInfo { item_id = aItemId, count = 1, item_level = 1, in_bag_flg = true }, 1, true, 1, 0, 0);
+			Play.Until(() => answer != null, 300, "buy answer");
+		}
+		finally
+		{
+			AcNetworkManager.UnregistNetworkCallbackBuyUserItem(callback);
+		}
+		aAnswer = answer;
+		return result;
+	}
+
+	[Fact]
+	public void ServerRefusesABuyTheGoldDoesNotCoverAndOneNoPlaceHolds()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			S2C_BuyUserItem answer;
+			// The herb (50), then the sword (100) with 50 left: short of gold; the account keeps its 50 gold and the herb.
+			Assert.Equal(ResultCode.SUCCESS, BuyRequest(102, out answer));
+			Assert.Equal(ResultCode.RESULT_CODE_ERROR_SHORT_OF_GOLD, BuyRequest(101, out answer));
+			UserInfo user = Play.ServerUser();
+			Assert.Equal(50, user.gold + user.gold_art);
+			Assert.Single(user.bag_item_list);
+			// The free book (201): the bag's other 5 places, then the warehouse's 20, then nowhere.
+			for (int i = 0; i < 5; i++) Assert.True(BuyRequest(201, out answer) == ResultCode.SUCCESS && answer.item_info.in_bag_flg);
+			for (int i = 0; i < 20; i++) Assert.True(BuyRequest(201, out answer) == ResultCode.SUCCESS && !answer.item_info.in_bag_flg);
+			Assert.Equal(ResultCode.RESULT_CODE_ERROR_ITEMBAG_LIMIT, BuyRequest(201, out answer));
+			Assert.Equal(6, Play.ServerUser().bag_item_list.Count);
+		}
+	}
+
+	[Fact]
+	public void ShortOfGoldTheShopOffersTheGoldPurchase()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			// The herb (50), then the sword (100) with 50 left: the notice, then the gold offers.
+			Take("Item", 0);
+			Buy(1);
+			Player.Command("click m_buttonExec#0");
+			Play.Until(Play.Shown("m_buttonYesOnly"), 100, "short of gold notice");
+			Player.Command("frames 10");
+			Player.Command("click m_buttonYesOnly");
+			Play.Until(Play.Titled("TX_SHOP_TITLE_GOLD"), 300, "gold offers");
+			Assert.Equal(50, Play.ServerUser().gold);
+		}
+	}
 }
