@@ -33,7 +33,7 @@ public static class Player
 		{ "Map", new[] { "AcMapController", "AcMapDataProxy", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer", "AcMapRankingView",
 			"AcMapTreasureView", "AcMapFloorNumberView+UIPanel", "AcHelpPanel", "AcPurchaseMenu", "AcHomeStatusMenu", "AcItemWindowDefault", "AcQuestManager",
 			"AcMapMessagePlayer", "AcBannerImageManager", "AcMapInfoMessageResultWindow", "AcTownMessageWindow",
-			"AcMapInfoMessageManager", "AcQuestPanel+UIPanel" } },
+			"AcMapInfoMessageManager", "AcQuestPanel+UIPanel", "AcBlockColorDefineGui" } },
 		{ "Dungeon", new[] { "AcDgGameController", "AcDgDungeonGenerator", "AcDgItem", "AcDgTurnEnemy", "AcDgGridManager",
 			"AcDgTurnGimmick", "AcDgTurnSatanNew", "AcDgSatanManagerNew", "AcDgSkill", "AcDgDamage", "AcDgEffect", "AcDgRecorder",
 			"AcDgCoffinManager", "AcDgRankingManager", "AcDgCameraTarget", "AcDgAttackLine", "AcYesNoWindow", "AcMessageWindow",
@@ -391,6 +391,59 @@ public static class Player
 			foreach (EMapMenu id in new[] { EMapMenu.Menu, EMapMenu.Mission, EMapMenu.Event })
 				Child(x, "m_button" + id).AddComponent<UIButton>().onClick.Add(new EventDelegate(() => x.onClickTownMenu((int)id)));
 		});
+		// The status bar's buy buttons (stamina, gold, gems) and the purchase menu's items (the button that buys them).
+		Fill<AcHomeStatusMenu>(x =>
+		{
+			foreach (string money in new[] { "Stamina", "Gold", "Gem" })
+				Child(x, "m_buttonBuy" + money).AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "ClickBuy" + money + "Button"));
+		});
+		Fill<AcPurchaseMenu>(x =>
+		{
+			AcPurchaseMenuItem item = Prefab<AcPurchaseMenuItem>(x, "m_prefabListItem");
+			Child(item, "m_buttonBuy").AddComponent<UIButton>().onClick.Add(new EventDelegate(item, "OnClickButton"));
+		});
+		Fill<AcMapTownMenuSystem>(x =>
+		{
+			// The facility menus' pools of list items hold a list's worth.
+			foreach (FieldInfo f in AllFields(x.GetType()).Where(f => f.Name.StartsWith("m_prefabMenu")))
+				foreach (LcGameObjectPool pool in ((Component)f.GetValue(x)).GetComponentsInChildren<LcGameObjectPool>(true))
+					pool.m_maxCount = 20;
+			// The shop: its lists' items (a skill icon, the button that takes them), its dialogs' skill icons.
+			AcTownFacilityMenuGeneralShop shop = Get<AcTownFacilityMenuGeneralShop>(x, "m_prefabMenuShop");
+			foreach (string pool in new[] { "m_poolListItem", "m_poolCheckListItem" })
+			{
+				AcTownShopListItem item = Prefab<AcTownShopListItem>(Get<LcGameObjectPool>(shop, pool), "m_prefabLink", "m_spriteSkill");
+				Child(item, "m_buttonExec").AddComponent<UIButton>().onClick.Add(new EventDelegate(item, "OnExecButtonClick"));
+			}
+			Prefab<AcTownShopAskDialog>(shop, "m_prefabAskDialog", "m_spriteSkill");
+			// Its sell and cloak lists: the bag's and the warehouse's panels, their buttons (sell; move; tabs; a bigger warehouse).
+			foreach (Type list in new[] { typeof(AcTownShopSellListMenu), typeof(AcTownCloakListMenu) })
+			{
+				AcMultiListMenu lists = Prefab<AcMultiListMenu>(shop, list == typeof(AcTownShopSellListMenu) ? "m_prefabSellListMenu" : "m_prefabCloakListMenu", "m_draggablePanel:2", "m_listGrid:2");
+				MonoBehaviour menu = (MonoBehaviour)lists.gameObject.AddComponent(list);
+				Object.Destroy(Get<AcMultiListMenu>(menu, "m_listMenu").gameObject);
+				Set(menu, "m_listMenu", lists);
+				foreach (string button in new[] { "Sell", "Trans", "Bag", "Warehouse" }.Where(x => AllFields(list).Any(f => f.Name == "m_button" + x)))
+					Get<UIButton>(menu, "m_button" + button).onClick.Add(new EventDelegate(menu, "OnClick" + button));
+				if (list == typeof(AcTownCloakListMenu)) Child(menu, "m_buttonExtendWarehouse").AddComponent<UIButton>().onClick.Add(new EventDelegate(menu, "OnClickExtendWarehouse"));
+			}
+			// Its bag extension's dialogs: yes and no, the result's close.
+			AcTownShopBagAskDialog bagAsk = Prefab<AcTownShopBagAskDialog>(shop, "m_prefabBagAskDialog");
+			foreach (string answer in new[] { "Yes", "No" })
+				Child(Get<GameObject>(bagAsk, "m_contentsObject").transform, "m_buttonBag" + answer).AddComponent<UIButton>().onClick.Add(new EventDelegate(bagAsk, "OnClick" + answer));
+			AcTownShopBagResultDialog bagResult = Prefab<AcTownShopBagResultDialog>(shop, "m_prefabBagResultDialog");
+			Child(Get<GameObject>(bagResult, "m_contentsObject").transform, "m_buttonBagClose").AddComponent<UIButton>().onClick.Add(new EventDelegate(bagResult, "OnClickNo"));
+		});
+	}
+
+	// The prefab that aOwner's aField names: its script T, with T's arrays that the prefab fills (NAME or NAME:COUNT, one element by default).
+	static T Prefab<T>(Component aOwner, string aField, params string[] aArrays) where T : Component
+	{
+		Object prefab = Get<Object>(aOwner, aField);
+		T script = (prefab as GameObject ?? ((Component)prefab).gameObject).GetComponent<T>();
+		foreach (string[] array in aArrays.Select(a => a.Split(':')))
+			Fill(script, array[0], array.Length > 1 ? int.Parse(array[1]) : 1);
+		return script;
 	}
 
 	// The welcome's menu prefab: a list of news banners, each banner a button with its collider.

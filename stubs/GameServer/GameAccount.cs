@@ -56,6 +56,8 @@ namespace StandIn
 		private readonly List<ItemBoxInfo> m_itemBox = new List<ItemBoxInfo>();
 		private long m_lastItemBoxId;
 		private DateTime m_loginRewardDate;
+		private int m_warehouseMax;
+		private int m_warehouseLevel;
 
 		static GameAccount()
 		{
@@ -163,6 +165,10 @@ namespace StandIn
 				m_facilities = new UserFacilities();
 				m_user.stamina = m_user.stamina_max = _allValue("STAMINA_MAX");
 				m_facilities.pot_level = 1;
+				m_user.gold = _allValue("INIT_GOLD");
+				m_user.gem = _allValue("INIT_GEM");
+				m_user.bag_max_size = _allValue("HERO_BAG_ITEMS00");
+				m_warehouseMax = _allValue("WAREHOUSE_DEFAULT");
 				return RESULT_SUCCESS;
 			}
 			if (m_user == null)
@@ -172,12 +178,81 @@ namespace StandIn
 			switch (aRequest)
 			{
 				case C2S_BuyUserItem buy:
+					// The shop sells at the Item master's SellPrice; a full bag sends it to the warehouse.
+					string[] bought = _master("md_item", buy.item_info.item_id);
+					buy.item_info.in_bag_flg = m_user.bag_item_list.Count < m_user.bag_max_size;
+					if (!buy.item_info.in_bag_flg && m_warehouse.Count >= m_warehouseMax)
+					{
+						return ResultCode.RESULT_CODE_ERROR_ITEMBAG_LIMIT;
+					}
+					if (bought == null || !_pay("gold", int.Parse(bought[18])))
+					{
+						return bought == null ? ResultCode.RESULT_CODE_ERROR_UNKNOWN : ResultCode.RESULT_CODE_ERROR_SHORT_OF_GOLD;
+					}
 					buy.item_info.unique_item_id = ++m_lastUniqueItemId;
-					m_user.bag_item_list.Add(buy.item_info);
+					(buy.item_info.in_bag_flg ? m_user.bag_item_list : m_warehouse).Add(buy.item_info);
 					((S2C_BuyUserItem)aAnswer).item_info = buy.item_info;
 					break;
+				case C2S_BuyUserGold buyGold:
+					// The Shop master's row (by its name key): Price gems for Num + FreeNum gold.
+					string[] goldRow = _master("md_shop", buyGold.shop_key_name, 3);
+					if (!_pay("gem", int.Parse(goldRow[7])))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
+					}
+					m_user.gold += int.Parse(goldRow[5]) + int.Parse(goldRow[6]);
+					break;
+				case C2S_RecoverUserStamina recover:
+					// Price gems for Num + FreeNum stamina.
+					string[] staminaRow = _master("md_shop", recover.shop_key_name, 3);
+					if (!_pay("gem", int.Parse(staminaRow[7])))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
+					}
+					m_user.stamina += int.Parse(staminaRow[5]) + int.Parse(staminaRow[6]);
+					break;
+				case C2S_ExtendItemBag bag:
+					// The next bag level for HERO_BAG_UPGRADE<level> gems: HERO_BAG_ITEMS<level + 1> items.
+					int bagCost = _allValue(string.Format("HERO_BAG_UPGRADE{0:D2}", m_user.bag_level));
+					if (bag.extension_level != m_user.bag_level + 1 || bagCost == 0)
+					{
+						return ResultCode.RESULT_CODE_ERROR_OVER_LEVEL;
+					}
+					if (!_pay("gem", bagCost))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
+					}
+					m_user.bag_level = bag.extension_level;
+					m_user.bag_max_size = _allValue(string.Format("HERO_BAG_ITEMS{0:D2}", m_user.bag_level));
+					((S2C_ExtendItemBag)aAnswer).extension_level = m_user.bag_level;
+					((S2C_ExtendItemBag)aAnswer).item_bag_max = m_user.bag_max_size;
+					break;
+				case C2S_ExtendWarehouse warehouse:
+					// The next warehouse level (up to WAREHOUSE_EXTEND_LV_MAX) for WAREHOUSE_EXTEND_COST gems: WAREHOUSE_EXTEND_COUNT more items.
+					if (warehouse.extension_level != m_warehouseLevel + 1 || warehouse.extension_level > _allValue("WAREHOUSE_EXTEND_LV_MAX"))
+					{
+						return ResultCode.RESULT_CODE_ERROR_OVER_LEVEL;
+					}
+					if (!_pay("gem", _allValue("WAREHOUSE_EXTEND_COST")))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
+					}
+					m_warehouseLevel = warehouse.extension_level;
+					m_warehouseMax += _allValue("WAREHOUSE_EXTEND_COUNT");
+					((S2C_ExtendWarehouse)aAnswer).extension_level = m_warehouseLevel;
+					((S2C_ExtendWarehouse)aAnswer).warehouse_max = m_warehouseMax;
+					break;
 				case C2S_SaleUserItem sale:
-					_move(sale.item_info, m_user.bag_item_list, null);
+					// The shop buys at the Item master's BuyPrice; gold stops at GOLD_MAX.
+					if (!sale.item_info.TrueForAll(i => (i.in_bag_flg ? m_user.bag_item_list : m_warehouse).Exists(x => x.unique_item_id == i.unique_item_id)))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_ITEM;
+					}
+					foreach (ItemInfo sold in sale.item_info)
+					{
+						(sold.in_bag_flg ? m_user.bag_item_list : m_warehouse).RemoveAll(x => x.unique_item_id == sold.unique_item_id);
+						m_user.gold = Math.Min(m_user.gold + int.Parse(_master("md_item", sold.item_id)[19]) * sold.count, _allValue("GOLD_MAX"));
+					}
 					break;
 				case C2S_UpdateUserItem update:
 					update.add_item_info.ForEach(i => i.unique_item_id = ++m_lastUniqueItemId);
@@ -185,6 +260,15 @@ namespace StandIn
 					_move(update.del_item_info, m_user.bag_item_list, null);
 					break;
 				case C2S_ChangeUserItemBag bag:
+					// add_item: from the warehouse into the bag; remove_item: from the bag into the warehouse.
+					if (m_user.bag_item_list.Count - bag.remove_item.Count + bag.add_item.Count > m_user.bag_max_size)
+					{
+						return ResultCode.RESULT_CODE_ERROR_ITEMBAG_LIMIT;
+					}
+					if (m_warehouse.Count - bag.add_item.Count + bag.remove_item.Count > m_warehouseMax)
+					{
+						return ResultCode.RESULT_CODE_ERROR_WAREHOUSE_LIMIT;
+					}
 					_move(bag.add_item, m_warehouse, m_user.bag_item_list);
 					_move(bag.remove_item, m_user.bag_item_list, m_warehouse);
 					break;
@@ -526,7 +610,57 @@ namespace StandIn
 					m_messageFlags.AddRange(flag.message_flg_ids);
 					break;
 			}
+			_fillMoney(aAnswer);
 			return RESULT_SUCCESS;
+		}
+
+		/// aPrice of aMoney ("gold" or "gem") taken from the free balance first, then from the bought one (aMoney_art);
+		/// false (nothing taken) when both together fall short.
+		private bool _pay(string aMoney, int aPrice)
+		{
+			PropertyInfo free = typeof(UserInfo).GetProperty(aMoney);
+			PropertyInfo bought = typeof(UserInfo).GetProperty(aMoney + "_art");
+			int freeValue = (int)free.GetValue(m_user);
+			int boughtValue = (int)bought.GetValue(m_user);
+			if (freeValue + boughtValue < aPrice)
+			{
+				return false;
+			}
+			free.SetValue(m_user, Math.Max(freeValue - aPrice, 0));
+			bought.SetValue(m_user, boughtValue - Math.Max(aPrice - freeValue, 0));
+			return true;
+		}
+
+		/// The answer's gold and gems (where it has them): the account's balances after the request.
+		private void _fillMoney(object aAnswer)
+		{
+			foreach (string name in new[] { "gold", "gold_art", "gem", "gem_art" })
+			{
+				PropertyInfo property = aAnswer.GetType().GetProperty(name);
+				if (property != null && property.PropertyType == typeof(int))
+				{
+					property.SetValue(aAnswer, typeof(UserInfo).GetProperty(name).GetValue(m_user));
+				}
+			}
+		}
+
+		/// The master table's row (its cells) whose cell aColumn (the id: 0) is aKey, from the bundle folder aFolder; null if none.
+		private string[] _master(string aFolder, object aKey, int aColumn = 0)
+		{
+			string folder = Path.Combine(m_assetRoot, m_assetInfo.master_version.ToString(), aFolder);
+			if (!Directory.Exists(folder))
+			{
+				return null;
+			}
+			foreach (string line in File.ReadAllLines(Directory.GetFiles(folder)[0]))
+			{
+				string[] row = line.Split('\t');
+				if (row.Length > aColumn && row[aColumn] == aKey.ToString())
+				{
+					return row;
+				}
+			}
+			return null;
 		}
 
 		/// The account's stages of a map: the stage master's rows (id, map id, ...) the first time, the map's first stage open.

@@ -1,19 +1,50 @@
 using System;
 using System.Linq;
+using Protocol;
 using UnityEngine;
 using Xunit;
 
-// The town's facilities from the Map: each bottom menu button opens its facility's menu.
+// The town's facilities from the Map (each bottom menu button opens its facility's menu), the shop,
+// the blacksmith, the gacha and the purchase menu, against the server stand-in's account.
 [Collection("Engine")]
 public class TownShopTests
 {
+	/// A new account on the Map with the town open, in stage select.
+	private static StandIn.GameServer InTown()
+	{
+		StandIn.GameServer server = Play.StartServer();
+		Play.NewAccountOnTheMap(server, "Alice", true);
+		Play.Until(() => Singleton<AcMapManager>.Instance.IsStageSelectMode(), 1000, "stage select");
+		Player.Command("frames 30");
+		return server;
+	}
+
+	/// The facility's menu opened from the bottom menu and its aAction-th action taken.
+	private static void Take(string aFacility, int aAction)
+	{
+		Player.Command("click m_button" + aFacility);
+		Play.Until(Play.Shown("ShopActionSelectItem000"), 300, aFacility + " action select");
+		Player.Command("frames 5");
+		Player.Command("click m_button#" + aAction);
+		Player.Command("frames 60");
+	}
+
+	private static void Buy(int aItem)
+	{
+		Play.Until(Play.Shown("m_buttonExec"), 100, "list");
+		Player.Command("frames 30");
+		Player.Command("click m_buttonExec#" + aItem);
+		Play.Until(Play.Shown("m_buttonYes"), 100, "buy dialog");
+		Player.Command("frames 10");
+		Player.Command("click m_buttonYes");
+		Player.Command("frames 60");
+	}
+
 	[Fact]
 	public void EachFacilityOpensItsActionSelectFromTheMap()
 	{
-		using (StandIn.GameServer server = Play.StartServer())
+		using (StandIn.GameServer server = InTown())
 		{
-			Play.NewAccountOnTheMap(server, "Alice", true);
-			Player.Command("frames 600");
 			foreach (string facility in new[] { "Item", "Blacksmith", "Gacha", "Rebirth", "Menu", "Friend" })
 			{
 				Player.Command("click m_button" + facility);
@@ -22,6 +53,215 @@ public class TownShopTests
 				Player.Command("click m_buttonBottomBack");
 				Play.Until(() => !Play.Shown("ShopActionSelectItem000")() && Singleton<AcMapManager>.Instance.IsStageSelectMode(), 300, facility + " closed");
 			}
+		}
+	}
+
+	[Fact]
+	public void ShopSellsAnItemIntoTheBagForItsPrice()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			// The copper sword (Item 101) for 100 gold, all a new account has.
+			Take("Item", 0);
+			Buy(0);
+			UserInfo user = Play.ServerUser();
+			Assert.Equal(101, user.bag_item_list.Single().item_id);
+			Assert.Equal(0, user.gold + user.gold_art);
+			Assert.Equal(0, AcMapDataProxy.UserTotalGold);
+		}
+	}
+
+	[Fact]
+	public void ShopBuysBackTheSelectedItemsForTheirPrice()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			Take("Item", 0);
+			Buy(0);
+			Player.Command("click m_buttonBottomBack");
+			Player.Command("frames 30");
+			Player.Command("click m_button#1");
+			Play.Until(Play.Shown("m_buttonExec"), 100, "sell list");
+			Player.Command("frames 30");
+			Player.Command("click m_buttonExec#0");
+			Player.Command("click m_buttonSell");
+			Play.Until(Play.Shown("m_buttonYes"), 100, "sell dialog");
+			Player.Command("frames 10");
+			Player.Command("click m_buttonYes");
+			Player.Command("frames 60");
+			UserInfo user = Play.ServerUser();
+			Assert.Empty(user.bag_item_list);
+			Assert.Equal(10, user.gold + user.gold_art);
+			Assert.Equal(10, AcMapDataProxy.UserTotalGold);
+		}
+	}
+
+	/// The status bar's aMoney buy button, the purchase menu's first offer taken and confirmed.
+	private static void Purchase(string aMoney)
+	{
+		Player.Command("click m_buttonBuy" + aMoney);
+		Play.Until(Play.Shown("m_buttonBuy"), 100, aMoney + " offers");
+		Player.Command("frames 30");
+		Player.Command("click m_buttonBuy#0");
+		Play.Until(Play.Shown("m_buttonYes"), 100, "confirm");
+		Player.Command("frames 10");
+		Player.Command("click m_buttonYes");
+		Play.Until(Play.Shown("m_buttonYesOnly"), 300, "purchase result");
+	}
+
+	[Fact]
+	public void GoldIsBoughtWithGems()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			// Shop master: 1000 gold for 10 gems (a new account's 100 gold and 10 gems).
+			Purchase("Gold");
+			UserInfo user = Play.ServerUser();
+			Assert.Equal(1100, user.gold + user.gold_art);
+			Assert.Equal(0, user.gem + user.gem_art);
+			Assert.Equal(1100, AcMapDataProxy.UserTotalGold);
+		}
+	}
+
+	[Fact]
+	public void StaminaIsBoughtWithGems()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			int stamina = Play.ServerUser().stamina;
+			// Shop master: 50 stamina for 10 gems.
+			Purchase("Stamina");
+			UserInfo user = Play.ServerUser();
+			Assert.Equal(stamina + 50, user.stamina);
+			Assert.Equal(0, user.gem + user.gem_art);
+		}
+	}
+
+	[Fact]
+	public void GemsAreNotBoughtWhileTheBillingAnswersUnpaid()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			Purchase("Gem");
+			Assert.Equal(AcGameUtility.ConvertText("TX_SHOP_CANCEL_TITLE"), GameObject.Find("m_labelTitle").GetComponent<UILabel>().text);
+			UserInfo user = Play.ServerUser();
+			Assert.Equal(10, user.gem + user.gem_art);
+			Assert.Equal(10, AcMapDataProxy.UserTotalGem);
+		}
+	}
+
+	[Fact]
+	public void ShopMakesTheBagBiggerForGems()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			// All master: level 0 to 1 for HERO_BAG_UPGRADE00 (1) gem, HERO_BAG_ITEMS01 (7) items.
+			Take("Item", 3);
+			Play.Until(Play.Shown("m_buttonBagYes"), 100, "bag dialog");
+			Player.Command("click m_buttonBagYes");
+			Play.Until(Play.Shown("m_buttonBagClose"), 300, "bag result");
+			UserInfo user = Play.ServerUser();
+			Assert.Equal(1, user.bag_level);
+			Assert.Equal(7, user.bag_max_size);
+			Assert.Equal(9, user.gem + user.gem_art);
+			Assert.Equal(7, AcMapDataProxy.BagSize);
+		}
+	}
+
+	[Fact]
+	public void CloakTakesItemsFromTheBagIntoTheWarehouse()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			Take("Item", 0);
+			Buy(1);
+			Player.Command("click m_buttonBottomBack");
+			Player.Command("frames 30");
+			Player.Command("click m_button#2");
+			Play.Until(Play.Shown("m_buttonExec"), 100, "cloak list");
+			Player.Command("frames 30");
+			Player.Command("click m_buttonExec#0");
+			Player.Command("click m_buttonTrans");
+			Play.Until(() => AcMapDataProxy.ItemCountInWarehouse == 1, 300, "deposited");
+			Assert.Empty(Play.ServerUser().bag_item_list);
+			Assert.Equal(0, AcMapDataProxy.ItemCountInBag);
+		}
+	}
+
+	[Fact]
+	public void CloakMakesTheWarehouseBiggerForGems()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			// All master: WAREHOUSE_DEFAULT (20) items, WAREHOUSE_EXTEND_COUNT (10) more for WAREHOUSE_EXTEND_COST (10) gems.
+			Take("Item", 2);
+			Play.Until(Play.Shown("m_buttonExtendWarehouse"), 100, "cloak list");
+			Assert.Equal(20, AcMapDataProxy.WarehouseSize);
+			Player.Command("click m_buttonExtendWarehouse");
+			Play.Until(Play.Shown("m_buttonYes"), 100, "extend question");
+			Player.Command("frames 10");
+			Player.Command("click m_buttonYes");
+			Play.Until(Play.Shown("m_buttonYesOnly"), 300, "extended");
+			Assert.Equal(0, Play.ServerUser().gem);
+			Assert.Equal(30, AcMapDataProxy.WarehouseSize);
+		}
+	}
+
+	/// The server's answer (result, body) to a buy of aItemId sent the way the shop sends it.
+	private static ResultCode BuyRequest(int aItemId, out S2C_BuyUserItem aAnswer)
+	{
+		ResultCode result = ResultCode.SUCCESS;
+		S2C_BuyUserItem answer = null;
+		AcNetworkManager.DgNetworkCallbackBuyUserItem callback = (aHeader, aData) => { result = aHeader.Header.result_code; answer = aData; return ENetworkReceiveCallbackResult.SUCCESS; };
+		AcNetworkManager.RegistNetworkCallbackBuyUserItem(callback);
+		try
+		{
+			long user = SingletonDontDestroyGameObject<DataHolderNew>.Instance.UserData.UserId;
+			AcNetworkManager.RequestNetworkBuyUserItem(user, user, 1, 0, new ItemInfo { item_id = aItemId, count = 1, item_level = 1, in_bag_flg = true }, 1, true, 1, 0, 0);
+			Play.Until(() => answer != null, 300, "buy answer");
+		}
+		finally
+		{
+			AcNetworkManager.UnregistNetworkCallbackBuyUserItem(callback);
+		}
+		aAnswer = answer;
+		return result;
+	}
+
+	[Fact]
+	public void ServerRefusesABuyTheGoldDoesNotCoverAndOneNoPlaceHolds()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			S2C_BuyUserItem answer;
+			// The herb (50), then the sword (100) with 50 left: short of gold; the account keeps its 50 gold and the herb.
+			Assert.Equal(ResultCode.SUCCESS, BuyRequest(102, out answer));
+			Assert.Equal(ResultCode.RESULT_CODE_ERROR_SHORT_OF_GOLD, BuyRequest(101, out answer));
+			UserInfo user = Play.ServerUser();
+			Assert.Equal(50, user.gold + user.gold_art);
+			Assert.Single(user.bag_item_list);
+			// The free book (201): the bag's other 5 places, then the warehouse's 20, then nowhere.
+			for (int i = 0; i < 5; i++) Assert.True(BuyRequest(201, out answer) == ResultCode.SUCCESS && answer.item_info.in_bag_flg);
+			for (int i = 0; i < 20; i++) Assert.True(BuyRequest(201, out answer) == ResultCode.SUCCESS && !answer.item_info.in_bag_flg);
+			Assert.Equal(ResultCode.RESULT_CODE_ERROR_ITEMBAG_LIMIT, BuyRequest(201, out answer));
+			Assert.Equal(6, Play.ServerUser().bag_item_list.Count);
+		}
+	}
+
+	[Fact]
+	public void ShortOfGoldTheShopOffersTheGoldPurchase()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			// The herb (50), then the sword (100) with 50 left: the notice, then the gold offers.
+			Take("Item", 0);
+			Buy(1);
+			Player.Command("click m_buttonExec#0");
+			Play.Until(Play.Shown("m_buttonYesOnly"), 100, "short of gold notice");
+			Player.Command("frames 10");
+			Player.Command("click m_buttonYesOnly");
+			Play.Until(Play.Titled("TX_SHOP_TITLE_GOLD"), 300, "gold offers");
+			Assert.Equal(50, Play.ServerUser().gold);
 		}
 	}
 }
