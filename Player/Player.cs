@@ -473,6 +473,8 @@ public static class Player
 		string folder = aPath.Substring(0, aPath.LastIndexOf('/') + 1);
 		string name = aPath.Substring(folder.Length);
 		if (folder.Length == 0) return null;
+		// The sounds (BGM, jingles, SE, voices) are clips.
+		if (folder.StartsWith("Sound/")) return new AudioClip { name = name };
 		if (folder == AcMasterDataText.GetText("PATH_D_MAP_WORLD")) return WorldMap(name);
 		if (folder == AcMasterDataText.GetText("PATH_D_HERO_EQUIP")) return new Material((Shader)null) { name = name };
 		if (folder == AcMasterDataText.GetText("PATH_D_HERO_PREFAB"))

@@ -468,7 +468,7 @@ public class AcTownFacilityMenuRebirth : AcTownFacilityMenuBase
         Singleton<AcTownMessageWindow>.Instance.SetMessage(resultText, false, m_shopMasterName, m_shopMasterVoiceType);
         Singleton<AcTownMessageWindow>.Instance.SetMinimumSize();
         yield return new WaitForSeconds(1.0f);
-        while (!Singleton<AcTownMessageWindow>.Instance.IsDrawMessage)
+        while (Singleton<AcTownMessageWindow>.Instance.IsDrawMessage)
         {
             yield return null;
         }

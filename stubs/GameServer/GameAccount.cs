@@ -146,6 +146,7 @@ namespace StandIn
 				m_user.level = 1;
 				m_user.user_comment = new UserComment();
 				m_user.job_info = new JobInfo();
+				m_user.job_info.job_id = _allValue("HR_JOB_DEFAULT");
 				m_user.job_info.gender_type = create.gender_type;
 				m_user.job_info.level = 1;
 				m_jobs.Clear();
