@@ -17,10 +17,6 @@ namespace StandIn
 	{
 		private const ResultCode RESULT_SUCCESS = (ResultCode)0;
 		private const ResultCode RESULT_NOT_EXIST_USER = (ResultCode)10;
-		private const ResultCode RESULT_TOO_MANY_FRIEND = (ResultCode)14;
-		private const ResultCode RESULT_ALREADY_FRIEND = (ResultCode)53;
-		private const ResultCode RESULT_JOB_LEVEL_LIMIT = (ResultCode)59;
-		private const ResultCode RESULT_NOT_UPDATE_DATA = (ResultCode)62;
 
 		private static readonly Dictionary<PrpgMessageID, PropertyInfo> m_bodyProperty = new Dictionary<PrpgMessageID, PropertyInfo>();
 
@@ -147,7 +143,7 @@ namespace StandIn
 				m_user.level = 1;
 				m_user.user_comment = new UserComment();
 				m_user.job_info = new JobInfo();
-				m_user.job_info.job_id = _allValue("HR_JOB_DEFAULT");
+				m_user.job_info.job_id = _all("HR_JOB_DEFAULT");
 				m_user.job_info.gender_type = create.gender_type;
 				m_user.job_info.level = 1;
 				m_jobs.Clear();
@@ -214,7 +210,7 @@ namespace StandIn
 					// only a job the account has (from the job gacha)
 					if (m_jobs.Find(j => j.job_id == job.job_id) == null)
 					{
-						return RESULT_NOT_UPDATE_DATA;
+						return ResultCode.NOT_UPDATE_DATA;
 					}
 					m_user.job_info = m_jobs.Find(j => j.job_id == job.job_id);
 					((S2C_ChangeJob)aAnswer).job_info = m_user.job_info;
@@ -224,9 +220,9 @@ namespace StandIn
 					foreach (JobInfo change in color.job_info)
 					{
 						JobInfo owned = m_jobs.Find(j => j.job_id == change.job_id);
-						if (owned == null || (change.color_no > 0 && owned.level < _allValue("HR_COLOR_OPEN" + change.color_no)))
+						if (owned == null || (change.color_no > 0 && owned.level < _all("HR_COLOR_OPEN" + change.color_no)))
 						{
-							return RESULT_NOT_UPDATE_DATA;
+							return ResultCode.NOT_UPDATE_DATA;
 						}
 					}
 					color.job_info.ForEach(c => m_jobs.Find(j => j.job_id == c.job_id).color_no = c.color_no);
@@ -235,14 +231,14 @@ namespace StandIn
 					// a book (All: EX_BOOK_000_ID) from the bag or the warehouse: the job one level up, up to HR_JOB_LV_MAX
 					JobInfo learner = m_jobs.Find(j => j.job_id == satori.job_id);
 					List<ItemInfo> store = satori.in_bag ? m_user.bag_item_list : m_warehouse;
-					ItemInfo book = store.Find(i => i.unique_item_id == satori.unique_item_id && i.item_id == _allValue("EX_BOOK_000_ID"));
+					ItemInfo book = store.Find(i => i.unique_item_id == satori.unique_item_id && i.item_id == _all("EX_BOOK_000_ID"));
 					if (learner == null || book == null)
 					{
-						return RESULT_NOT_UPDATE_DATA;
+						return ResultCode.NOT_UPDATE_DATA;
 					}
-					if (learner.level >= _allValue("HR_JOB_LV_MAX"))
+					if (learner.level >= _all("HR_JOB_LV_MAX"))
 					{
-						return RESULT_JOB_LEVEL_LIMIT;
+						return ResultCode.RESULT_CODE_ERROR_JOB_LEVEL_LIMIT;
 					}
 					store.Remove(book);
 					learner.level++;
@@ -258,14 +254,10 @@ namespace StandIn
 				case C2S_PlayAbilityGacha _:
 					// for ADD_ABILITY_GEM gems (free ones first): one of the account's jobs at its level, taken at once
 					// when none is held, else offered until C2S_SetUserAbility
-					int cost = _allValue("ADD_ABILITY_GEM");
-					if (m_user.gem + m_user.gem_art < cost)
+					if (!_pay("gem", _all("ADD_ABILITY_GEM")))
 					{
-						return RESULT_NOT_UPDATE_DATA;
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
 					}
-					int fromFree = Math.Min(cost, m_user.gem);
-					m_user.gem -= fromFree;
-					m_user.gem_art -= cost - fromFree;
 					JobInfo drawn = m_jobs[m_random.Next(m_jobs.Count)];
 					if (m_ability.job_id == 0)
 					{
@@ -280,13 +272,11 @@ namespace StandIn
 						m_ability.tmp_ability_id = drawn.job_id;
 						m_ability.tmp_ability_level = drawn.level;
 					}
-					((S2C_PlayAbilityGacha)aAnswer).gem = m_user.gem;
-					((S2C_PlayAbilityGacha)aAnswer).gem_art = m_user.gem_art;
 					break;
 				case C2S_SetUserAbility keep:
 					if (m_ability.tmp_job_id == 0)
 					{
-						return RESULT_NOT_UPDATE_DATA;
+						return ResultCode.NOT_UPDATE_DATA;
 					}
 					if (keep.overwrite)
 					{
@@ -308,7 +298,7 @@ namespace StandIn
 					}
 					if (_isFriend(m_user.user_id, found.user_id))
 					{
-						return RESULT_ALREADY_FRIEND;
+						return ResultCode.RESULT_CODE_ERROR_ALREADY_FRIEND;
 					}
 					((S2C_SearchUserData)aAnswer).user_simple_info.Add(_simpleInfo(found));
 					break;
@@ -321,11 +311,11 @@ namespace StandIn
 					((S2C_AddFriend)aAnswer).info = _simpleInfo(friend);
 					if (_isFriend(m_user.user_id, friend.user_id))
 					{
-						return RESULT_ALREADY_FRIEND;
+						return ResultCode.RESULT_CODE_ERROR_ALREADY_FRIEND;
 					}
-					if (m_friends.FindAll(f => f[0] == m_user.user_id).Count >= _allValue("NET_FRIEND_MAX"))
+					if (m_friends.FindAll(f => f[0] == m_user.user_id).Count >= _all("NET_FRIEND_MAX"))
 					{
-						return RESULT_TOO_MANY_FRIEND;
+						return ResultCode.RESULT_CODE_ERROR_TOO_MANY_FRIEND;
 					}
 					m_friends.Add(new long[] { m_user.user_id, friend.user_id });
 					break;
@@ -349,7 +339,7 @@ namespace StandIn
 					break;
 				case C2S_CheckFollower _:
 					((S2C_CheckFollower)aAnswer).follower_num = m_friends.FindAll(f => f[1] == m_user.user_id).Count;
-					((S2C_CheckFollower)aAnswer).friend_num_max = _allValue("NET_FRIEND_MAX");
+					((S2C_CheckFollower)aAnswer).friend_num_max = _all("NET_FRIEND_MAX");
 					break;
 				case C2S_GetUserFollowerList _:
 					// the users who made this account their friend and are not yet its friends
@@ -552,26 +542,17 @@ namespace StandIn
 			return m_friends.Exists(f => f[0] == aUserId && f[1] == aFriendId);
 		}
 
-		/// Stamina to a friend: the seconds until the account may send again; ready when the friend has sent to the account within the wait.
+		/// Stamina to a friend: the seconds until the account may send again (NET_SEND_STAMINA_INTERVAL hours after a send); ready when none.
 		private UserReceiveStaminaStatus _staminaStatus(long aFriendId)
 		{
-			TimeSpan interval = TimeSpan.FromHours(_allValue("NET_SEND_STAMINA_INTERVAL"));
 			DateTime sent;
 			UserReceiveStaminaStatus status = new UserReceiveStaminaStatus { user_id = aFriendId };
 			if (m_staminaSent.TryGetValue((m_user.user_id, aFriendId), out sent))
 			{
-				status.stamina_wait_sec = Math.Max(0, (int)(sent + interval - DateTime.UtcNow).TotalSeconds);
+				status.stamina_wait_sec = Math.Max(0, (int)(sent.AddHours(_all("NET_SEND_STAMINA_INTERVAL")) - DateTime.UtcNow).TotalSeconds);
 			}
-			status.stamina_ready = m_staminaSent.TryGetValue((aFriendId, m_user.user_id), out sent) && DateTime.UtcNow < sent + interval;
+			status.stamina_ready = status.stamina_wait_sec == 0;
 			return status;
-		}
-
-		/// A value of the All master (a key and its value a line); 0 for a key it lacks.
-		private int _allValue(string aKey)
-		{
-			string master = Path.Combine(m_assetRoot, m_assetInfo.master_version.ToString(), "md_all", "8bit_Param_All.txt");
-			string row = Array.Find(File.Exists(master) ? File.ReadAllLines(master) : new string[0], l => l.Split('\t')[0] == aKey);
-			return row == null ? 0 : int.Parse(row.Split('\t')[1]);
 		}
 
 		/// Moves items (by unique id) out of aFrom (if any) into aTo (if any).
