@@ -21,10 +21,6 @@ namespace StandIn
 	{
 		private const ResultCode RESULT_SUCCESS = (ResultCode)0;
 		private const ResultCode RESULT_NOT_EXIST_USER = (ResultCode)10;
-		private const ResultCode RESULT_TOO_MANY_FRIEND = (ResultCode)14;
-		private const ResultCode RESULT_ALREADY_FRIEND = (ResultCode)53;
-		private const ResultCode RESULT_JOB_LEVEL_LIMIT = (ResultCode)59;
-		private const ResultCode RESULT_NOT_UPDATE_DATA = (ResultCode)62;
 
 		private static readonly Dictionary<PrpgMessageID, PropertyInfo> m_bodyProperty = new Dictionary<PrpgMessageID, PropertyInfo>();
 
@@ -283,7 +279,7 @@ namespace StandIn
 					// only a job the account has (from the job gacha)
 					if (m_jobs.Find(j => j.job_id == job.job_id) == null)
 					{
-						return RESULT_NOT_UPDATE_DATA;
+						return ResultCode.NOT_UPDATE_DATA;
 					}
 					m_user.job_info = m_jobs.Find(j => j.job_id == job.job_id);
 					((S2C_ChangeJob)aAnswer).job_info = m_user.job_info;
@@ -295,7 +291,7 @@ namespace StandIn
 						JobInfo owned = m_jobs.Find(j => j.job_id == change.job_id);
 						if (owned == null || (change.color_no > 0 && owned.level < _allValue("HR_COLOR_OPEN" + change.color_no)))
 						{
-							return RESULT_NOT_UPDATE_DATA;
+							return ResultCode.NOT_UPDATE_DATA;
 						}
 					}
 					color.job_info.ForEach(c => m_jobs.Find(j => j.job_id == c.job_id).color_no = c.color_no);
@@ -307,11 +303,11 @@ namespace StandIn
 					ItemInfo book = store.Find(i => i.unique_item_id == satori.unique_item_id && i.item_id == _allValue("EX_BOOK_000_ID"));
 					if (learner == null || book == null)
 					{
-						return RESULT_NOT_UPDATE_DATA;
+						return ResultCode.NOT_UPDATE_DATA;
 					}
 					if (learner.level >= _allValue("HR_JOB_LV_MAX"))
 					{
-						return RESULT_JOB_LEVEL_LIMIT;
+						return ResultCode.RESULT_CODE_ERROR_JOB_LEVEL_LIMIT;
 					}
 					store.Remove(book);
 					learner.level++;
@@ -327,14 +323,10 @@ namespace StandIn
 				case C2S_PlayAbilityGacha _:
 					// for ADD_ABILITY_GEM gems (free ones first): one of the account's jobs at its level, taken at once
 					// when none is held, else offered until C2S_SetUserAbility
-					int cost = _allValue("ADD_ABILITY_GEM");
-					if (m_user.gem + m_user.gem_art < cost)
+					if (!_pay("gem", _allValue("ADD_ABILITY_GEM")))
 					{
-						return RESULT_NOT_UPDATE_DATA;
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
 					}
-					int fromFree = Math.Min(cost, m_user.gem);
-					m_user.gem -= fromFree;
-					m_user.gem_art -= cost - fromFree;
 					JobInfo drawn = m_jobs[m_random.Next(m_jobs.Count)];
 					if (m_ability.job_id == 0)
 					{
@@ -349,13 +341,11 @@ namespace StandIn
 						m_ability.tmp_ability_id = drawn.job_id;
 						m_ability.tmp_ability_level = drawn.level;
 					}
-					((S2C_PlayAbilityGacha)aAnswer).gem = m_user.gem;
-					((S2C_PlayAbilityGacha)aAnswer).gem_art = m_user.gem_art;
 					break;
 				case C2S_SetUserAbility keep:
 					if (m_ability.tmp_job_id == 0)
 					{
-						return RESULT_NOT_UPDATE_DATA;
+						return ResultCode.NOT_UPDATE_DATA;
 					}
 					if (keep.overwrite)
 					{
@@ -377,7 +367,7 @@ namespace StandIn
 					}
 					if (_isFriend(m_user.user_id, found.user_id))
 					{
-						return RESULT_ALREADY_FRIEND;
+						return ResultCode.RESULT_CODE_ERROR_ALREADY_FRIEND;
 					}
 					((S2C_SearchUserData)aAnswer).user_simple_info.Add(_simpleInfo(found));
 					break;
@@ -390,11 +380,11 @@ namespace StandIn
 					((S2C_AddFriend)aAnswer).info = _simpleInfo(friend);
 					if (_isFriend(m_user.user_id, friend.user_id))
 					{
-						return RESULT_ALREADY_FRIEND;
+						return ResultCode.RESULT_CODE_ERROR_ALREADY_FRIEND;
 					}
 					if (m_friends.FindAll(f => f[0] == m_user.user_id).Count >= _allValue("NET_FRIEND_MAX"))
 					{
-						return RESULT_TOO_MANY_FRIEND;
+						return ResultCode.RESULT_CODE_ERROR_TOO_MANY_FRIEND;
 					}
 					m_friends.Add(new long[] { m_user.user_id, friend.user_id });
 					break;
@@ -750,17 +740,16 @@ namespace StandIn
 			return m_friends.Exists(f => f[0] == aUserId && f[1] == aFriendId);
 		}
 
-		/// Stamina to a friend: the seconds until the account may send again; ready when the friend has sent to the account within the wait.
+		/// Stamina to a friend: the seconds until the account may send again (NET_SEND_STAMINA_INTERVAL hours after a send); ready when none.
 		private UserReceiveStaminaStatus _staminaStatus(long aFriendId)
 		{
-			TimeSpan interval = TimeSpan.FromHours(_allValue("NET_SEND_STAMINA_INTERVAL"));
 			DateTime sent;
 			UserReceiveStaminaStatus status = new UserReceiveStaminaStatus { user_id = aFriendId };
 			if (m_staminaSent.TryGetValue((m_user.user_id, aFriendId), out sent))
 			{
-				status.stamina_wait_sec = Math.Max(0, (int)(sent + interval - DateTime.UtcNow).TotalSeconds);
+				status.stamina_wait_sec = Math.Max(0, (int)(sent.AddHours(_allValue("NET_SEND_STAMINA_INTERVAL")) - DateTime.UtcNow).TotalSeconds);
 			}
-			status.stamina_ready = m_staminaSent.TryGetValue((aFriendId, m_user.user_id), out sent) && DateTime.UtcNow < sent + interval;
+			status.stamina_ready = status.stamina_wait_sec == 0;
 			return status;
 		}
 
