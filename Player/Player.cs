@@ -374,8 +374,34 @@ public static class Player
 	static void WireMenuFacility()
 	{
 		Fill<AcMapInfoMessageResultWindow>(x => Child(x, "m_buttonResultClose").AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "WindowClose")));
-		// The help panel is a panel (its list and views go above it).
-		Fill<AcHelpPanel>(x => x.gameObject.AddComponent<UIPanel>());
+		// The help panel is a panel (its list and views go above it), its fade's end told; its list's prefab: a window with its two lists (index, helps; each a panel that its root moves) and its close button.
+		Fill<AcHelpPanel>(x =>
+		{
+			x.gameObject.AddComponent<UIPanel>();
+			Get<UISprite>(x, "m_spriteBg").GetComponent<TweenColor>().onFinished.Add(new EventDelegate(x, "OnFadeFinished"));
+			GameObject prefab = Get<GameObject>(x, "m_prefabHelpList");
+			prefab.AddComponent<UIPanel>();
+			prefab.AddComponent<AcWindowTweener>();
+			AcHelpList list = prefab.AddComponent<AcHelpList>();
+			Set(list, "m_listController", new[] { "m_listIndex", "m_listHelp" }.Select(n => Child<UIPanel>(Child(list, n + "Root"), n).gameObject.AddComponent<AcHelpListController>()).ToArray());
+			UIButton close = Get<UIButton>(list, "m_buttonClose");
+			Child<UILabel>(close.gameObject, "m_labelCloseButton");
+			close.onClick.Add(new EventDelegate(list, "OnClickCloseButton"));
+			// The index's titles: the Help master's category 1.
+			Set(list, "m_helpParamList", new List<AcHelpList.AcHelpParam> { new AcHelpList.AcHelpParam { CategoryId = 1, TitleKey = "TX_HELP_001_IDX" } });
+		});
+		// The menu facility's prefab: the options' language menu has a toggle for each language.
+		Fill<AcMapTownMenuSystem>(x =>
+		{
+			GameObject option = Get<GameObject>(Get<AcTownFacilityMenuMenu>(x, "m_prefabMenuMenu"), "m_prefabOptionMenu");
+			AcTownLanguageMenu language = Get<GameObject>(option.AddComponent<AcTownOptionMenu>(), "m_prefabLanguageMenu").AddComponent<AcTownLanguageMenu>();
+			Set(language, "m_toggleLanguage", Enum.GetValues(typeof(Protocol.LanguageType)).Cast<Protocol.LanguageType>().Select(l =>
+			{
+				UIToggle toggle = Child(language, "m_toggle" + l).AddComponent<UIToggle>();
+				toggle.onChange.Add(new EventDelegate(language, "OnChangeLanguage"));
+				return toggle;
+			}).ToArray());
+		});
 		// The quest window's prefab: its tabs scroll, its OK button.
 		Fill<AcQuestPanel>(x =>
 		{

@@ -42,8 +42,8 @@ public class AcTownLanguageMenu : AcWindowBase<AcTownLanguageMenu>
 		{
 			if (m_toggleLanguage[i].value && (int)data.LanguageId != i)
 			{
-				data.LanguageId = (Protocol.LanguageType)i;
-				data.Save();
+				// 表示言語 (ローカライズ) とオプションを合わせて保存
+				AcLoginDataProxy.LanguageId = (Protocol.LanguageType)i;
 				Singleton<AcMasterDataText>.Instance.ReloadAcync();
 				break;
 			}

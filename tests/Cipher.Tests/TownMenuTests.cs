@@ -97,4 +97,26 @@ public class TownMenuTests
 			Play.Until(Play.Titled("TX_MP_MN_670500"), 300, "invalid code");
 		}
 	}
+
+	[Fact]
+	public void TheHelpListShowsTheHelpCategoriesAndClosesToTheMenu()
+	{
+		using (StandIn.GameServer server = OnTheMenu(HELP))
+		{
+			Play.Until(() => Play.Shown("m_labelTitle")() && GameObject.Find("m_labelTitle").GetComponent<UILabel>().text == AcMasterDataText.GetText("TX_HELP_001_IDX"), 300, "help index");
+			Player.Command("click m_buttonClose");
+			Play.Until(Play.Shown("ShopActionSelectItem000"), 300, "menu again");
+		}
+	}
+
+	[Fact]
+	public void TheTutorialIsPlayedAgainInTheDungeon()
+	{
+		using (StandIn.GameServer server = OnTheMenu(TUTORIAL))
+		{
+			Player.Command("click m_button#0");
+			Play.Until(() => Application.loadedLevelName == "Dungeon", 600, "tutorial dungeon");
+			Assert.Equal(Singleton<AcMasterDataAll>.Instance.GetValue("DG_TUTORIAL_ID"), DataHolderNew.Instance.MapData.DungeonId);
+		}
+	}
 }
