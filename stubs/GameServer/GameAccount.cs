@@ -1,7 +1,7 @@
 // Stands in for the game's server: the one account it keeps for a run, and the S2C answers built
 // from it. A request changes the account (character, bag, warehouse, job, profile, facilities,
 // story sequences, quests, message flags, a stage started and not yet given its result, the item box:
-// the day's login reward in, opened into the bag) and the next
+// the day's login reward and a cleared quest's reward in, opened into the bag) and the next
 // answers show the change (the user's simple data is the account's own; another user id is not found;
 // a login while a started stage has no result reports it interrupted); every other answer
 // is the blank S2C body with the account's shared parts.
@@ -209,6 +209,12 @@ namespace StandIn
 					((S2C_GetUserEndSequenceList)aAnswer).sequence_data.AddRange(m_endSequences);
 					break;
 				case C2S_ChangeUserQuestStatus quest:
+					// A quest's first clear sends its reward (the Quest master's RewardId) to the item box.
+					if (quest.quest_data.quest_status_type == QuestStatusType.QUEST_STATUS_TYPE_END && !m_quests.Exists(q => q.quest_id == quest.quest_data.quest_id && q.quest_status_type == QuestStatusType.QUEST_STATUS_TYPE_END))
+					{
+						string[] questRow = _masterRows("md_quest", "8bit_Param_Quest.txt").Find(r => r[0] == quest.quest_data.quest_id.ToString());
+						_sendReward(questRow == null ? null : questRow[8]);
+					}
 					m_quests.RemoveAll(q => q.quest_id == quest.quest_data.quest_id);
 					m_quests.Add(quest.quest_data);
 					break;
@@ -256,7 +262,8 @@ namespace StandIn
 					if (m_loginRewardDate != DateTime.UtcNow.Date)
 					{
 						m_loginRewardDate = DateTime.UtcNow.Date;
-						_sendReward(_masterRows("md_all", "8bit_Param_All.txt").Find(r => r[0] == "LOGIN_REWARD_ID"));
+						string[] rewardRow = _masterRows("md_all", "8bit_Param_All.txt").Find(r => r[0] == "LOGIN_REWARD_ID");
+						_sendReward(rewardRow == null ? null : rewardRow[1]);
 					}
 					((S2C_CheckUserLoginReward)aAnswer).new_mail_count = m_itemBox.Count;
 					break;
@@ -330,10 +337,10 @@ namespace StandIn
 			return m_stages.FindAll(d => d.map_id == aMapId);
 		}
 
-		/// A Reward master row (by the id in aKeyRow's second column) put in the item box as a message from the game.
-		private void _sendReward(string[] aKeyRow)
+		/// A Reward master row (by its id) put in the item box as a message from the game.
+		private void _sendReward(string aRewardId)
 		{
-			string[] reward = aKeyRow == null ? null : _masterRows("md_reward", "8bit_Param_Reward.txt").Find(r => r[0] == aKeyRow[1]);
+			string[] reward = _masterRows("md_reward", "8bit_Param_Reward.txt").Find(r => r[0] == aRewardId);
 			if (reward == null)
 			{
 				return;

@@ -119,4 +119,33 @@ public class TownMenuTests
 			Assert.Equal(Singleton<AcMasterDataAll>.Instance.GetValue("DG_TUTORIAL_ID"), DataHolderNew.Instance.MapData.DungeonId);
 		}
 	}
+
+	[Fact]
+	public void AClearedQuestsRewardArrivesInTheMessages()
+	{
+		using (StandIn.GameServer server = Play.StartServer())
+		{
+			Play.NewAccountOnTheMap(server, "Menu");
+			bool done = false;
+			AcSequenceNetworkManager network = SingletonDontDestroyGameObject<AcSequenceNetworkManager>.Instance;
+			Protocol.QuestData quest = new Protocol.QuestData { quest_id = 1, quest_status_type = Protocol.QuestStatusType.QUEST_STATUS_TYPE_END };
+			network.StartCoroutine(network.RequestNetworkChangeUserQuestStatus(quest, x => done = true));
+			Play.Until(() => done, 300, "quest cleared");
+			// Cleared again: no second reward.
+			done = false;
+			network.StartCoroutine(network.RequestNetworkChangeUserQuestStatus(quest, x => done = true));
+			Play.Until(() => done, 300, "quest cleared again");
+			Play.Until(() => Play.Shown("m_buttonMenu")() && Singleton<AcMapManager>.Instance.IsStageSelectMode(), 600, "stage select");
+			Player.Command("click m_buttonMenu");
+			Play.Until(Play.Shown("ShopActionSelectItem000"), 300, "menu");
+			Player.Command("click m_button#" + MESSAGE);
+			Play.Until(Play.Shown("m_labelContents"), 300, "message list");
+			string gold = AcGameUtility.ConvertText("TX_UI_COMMON_GOLD") + " 100";
+			Assert.Single(Object.FindObjectsOfType<UILabel>(), x => x.name == "m_labelContents" && x.text == gold);
+			int before = DataHolderNew.Instance.UserData.Gold;
+			Player.Command("click m_buttonReceiveAll");
+			Play.Until(Play.Shown("m_buttonResultClose"), 300, "result");
+			Assert.Equal(before + 100, DataHolderNew.Instance.UserData.Gold);
+		}
+	}
 }
