@@ -1,7 +1,7 @@
 // Stands in for the game's server: the one account it keeps for a run, and the S2C answers built
 // from it. A request changes the account (character, bag, warehouse, job, profile, facilities,
 // story sequences, quests, message flags, a stage started and not yet given its result, the item box:
-// the day's login reward and a cleared quest's reward in, opened into the bag) and the next
+// the day's login reward and a cleared quest's reward in, opened into the bag, or the warehouse when the bag is full) and the next
 // answers show the change (the user's simple data is the account's own; another user id is not found;
 // a login while a started stage has no result reports it interrupted); every other answer
 // is the blank S2C body with the account's shared parts.
@@ -36,6 +36,7 @@ namespace StandIn
 		private string m_authTicket = string.Empty;
 		private InterruptStageData m_startedStage;
 		private long m_lastUniqueItemId;
+		private int m_warehouseMax;
 		private readonly List<ItemBoxInfo> m_itemBox = new List<ItemBoxInfo>();
 		private long m_lastItemBoxId;
 		private DateTime m_loginRewardDate;
@@ -138,6 +139,10 @@ namespace StandIn
 				m_user.job_info.level = 1;
 				m_jobs.Add(m_user.job_info);
 				m_facilities = new UserFacilities();
+				m_user.gold = _all("INIT_GOLD");
+				m_user.gem = _all("INIT_GEM");
+				m_user.bag_max_size = _all("HERO_BAG_ITEMS00");
+				m_warehouseMax = _all("WAREHOUSE_DEFAULT");
 				return RESULT_SUCCESS;
 			}
 			if (m_user == null)
@@ -147,12 +152,50 @@ namespace StandIn
 			switch (aRequest)
 			{
 				case C2S_BuyUserItem buy:
+					// The shop sells at the Item master's SellPrice; a full bag sends it to the warehouse.
+					string[] bought = _master("md_item", buy.item_info.item_id);
+					buy.item_info.in_bag_flg = m_user.bag_item_list.Count < m_user.bag_max_size;
+					if (!buy.item_info.in_bag_flg && m_warehouse.Count >= m_warehouseMax)
+					{
+						return ResultCode.RESULT_CODE_ERROR_ITEMBAG_LIMIT;
+					}
+					if (bought == null || !_pay("gold", int.Parse(bought[18])))
+					{
+						return bought == null ? ResultCode.RESULT_CODE_ERROR_UNKNOWN : ResultCode.RESULT_CODE_ERROR_SHORT_OF_GOLD;
+					}
 					buy.item_info.unique_item_id = ++m_lastUniqueItemId;
-					m_user.bag_item_list.Add(buy.item_info);
+					(buy.item_info.in_bag_flg ? m_user.bag_item_list : m_warehouse).Add(buy.item_info);
 					((S2C_BuyUserItem)aAnswer).item_info = buy.item_info;
 					break;
+				case C2S_BuyUserGold buyGold:
+					// The Shop master's row (by its name key): Price gems for Num + FreeNum gold.
+					string[] goldRow = _master("md_shop", buyGold.shop_key_name, 3);
+					if (!_pay("gem", int.Parse(goldRow[7])))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
+					}
+					m_user.gold += int.Parse(goldRow[5]) + int.Parse(goldRow[6]);
+					break;
+				case C2S_RecoverUserStamina recover:
+					// Price gems for Num + FreeNum stamina.
+					string[] staminaRow = _master("md_shop", recover.shop_key_name, 3);
+					if (!_pay("gem", int.Parse(staminaRow[7])))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
+					}
+					m_user.stamina += int.Parse(staminaRow[5]) + int.Parse(staminaRow[6]);
+					break;
 				case C2S_SaleUserItem sale:
-					_move(sale.item_info, m_user.bag_item_list, null);
+					// The shop buys at the Item master's BuyPrice; gold stops at GOLD_MAX.
+					if (!sale.item_info.TrueForAll(i => (i.in_bag_flg ? m_user.bag_item_list : m_warehouse).Exists(x => x.unique_item_id == i.unique_item_id)))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_ITEM;
+					}
+					foreach (ItemInfo sold in sale.item_info)
+					{
+						(sold.in_bag_flg ? m_user.bag_item_list : m_warehouse).RemoveAll(x => x.unique_item_id == sold.unique_item_id);
+						m_user.gold = Math.Min(m_user.gold + int.Parse(_master("md_item", sold.item_id)[19]) * sold.count, _all("GOLD_MAX"));
+					}
 					break;
 				case C2S_UpdateUserItem update:
 					update.add_item_info.ForEach(i => i.unique_item_id = ++m_lastUniqueItemId);
@@ -212,8 +255,8 @@ namespace StandIn
 					// A quest's first clear sends its reward (the Quest master's RewardId) to the item box.
 					if (quest.quest_data.quest_status_type == QuestStatusType.QUEST_STATUS_TYPE_END && !m_quests.Exists(q => q.quest_id == quest.quest_data.quest_id && q.quest_status_type == QuestStatusType.QUEST_STATUS_TYPE_END))
 					{
-						string[] questRow = _masterRows("md_quest", "8bit_Param_Quest.txt").Find(r => r[0] == quest.quest_data.quest_id.ToString());
-						_sendReward(questRow == null ? null : questRow[8]);
+						string[] questRow = _master("md_quest", quest.quest_data.quest_id);
+						_sendReward(questRow == null ? 0 : int.Parse(questRow[8]));
 					}
 					m_quests.RemoveAll(q => q.quest_id == quest.quest_data.quest_id);
 					m_quests.Add(quest.quest_data);
@@ -262,8 +305,7 @@ namespace StandIn
 					if (m_loginRewardDate != DateTime.UtcNow.Date)
 					{
 						m_loginRewardDate = DateTime.UtcNow.Date;
-						string[] rewardRow = _masterRows("md_all", "8bit_Param_All.txt").Find(r => r[0] == "LOGIN_REWARD_ID");
-						_sendReward(rewardRow == null ? null : rewardRow[1]);
+						_sendReward(_all("LOGIN_REWARD_ID"));
 					}
 					((S2C_CheckUserLoginReward)aAnswer).new_mail_count = m_itemBox.Count;
 					break;
@@ -284,8 +326,8 @@ namespace StandIn
 						if (box.item_info != null)
 						{
 							box.item_info.unique_item_id = ++m_lastUniqueItemId;
-							box.item_info.in_bag_flg = true;
-							m_user.bag_item_list.Add(box.item_info);
+							box.item_info.in_bag_flg = m_user.bag_item_list.Count < m_user.bag_max_size;
+							(box.item_info.in_bag_flg ? m_user.bag_item_list : m_warehouse).Add(box.item_info);
 							opened.item_info.Add(box.item_info);
 						}
 						m_itemBox.Remove(box);
@@ -310,7 +352,69 @@ namespace StandIn
 					m_messageFlags.AddRange(flag.message_flg_ids);
 					break;
 			}
+			_fillMoney(aAnswer);
 			return RESULT_SUCCESS;
+		}
+
+		/// aPrice of aMoney ("gold" or "gem") taken from the free balance first, then from the bought one (aMoney_art);
+		/// false (nothing taken) when both together fall short.
+		private bool _pay(string aMoney, int aPrice)
+		{
+			PropertyInfo free = typeof(UserInfo).GetProperty(aMoney);
+			PropertyInfo bought = typeof(UserInfo).GetProperty(aMoney + "_art");
+			int freeValue = (int)free.GetValue(m_user);
+			int boughtValue = (int)bought.GetValue(m_user);
+			if (freeValue + boughtValue < aPrice)
+			{
+				return false;
+			}
+			free.SetValue(m_user, Math.Max(freeValue - aPrice, 0));
+			bought.SetValue(m_user, boughtValue - Math.Max(aPrice - freeValue, 0));
+			return true;
+		}
+
+		/// The answer's gold and gems (where it has them): the account's balances after the request.
+		private void _fillMoney(object aAnswer)
+		{
+			foreach (string name in new[] { "gold", "gold_art", "gem", "gem_art" })
+			{
+				PropertyInfo property = aAnswer.GetType().GetProperty(name);
+				if (property != null && property.PropertyType == typeof(int))
+				{
+					property.SetValue(aAnswer, typeof(UserInfo).GetProperty(name).GetValue(m_user));
+				}
+			}
+		}
+
+		/// The master table's row (its cells) whose cell aColumn (the id: 0) is aKey, from the bundle folder aFolder; null if none.
+		private string[] _master(string aFolder, object aKey, int aColumn = 0)
+		{
+			string folder = Path.Combine(m_assetRoot, m_assetInfo.master_version.ToString(), aFolder);
+			if (!Directory.Exists(folder))
+			{
+				return null;
+			}
+			foreach (string line in File.ReadAllLines(Directory.GetFiles(folder)[0]))
+			{
+				string[] row = line.Split('\t');
+				if (row.Length > aColumn && row[aColumn] == aKey.ToString())
+				{
+					return row;
+				}
+			}
+			return null;
+		}
+
+		/// A value of the All master (key, value); 0 if it has none.
+		private int _all(string aKey)
+		{
+			string folder = Path.Combine(m_assetRoot, m_assetInfo.master_version.ToString(), "md_all");
+			if (!Directory.Exists(folder))
+			{
+				return 0;
+			}
+			string row = Array.Find(File.ReadAllLines(Directory.GetFiles(folder)[0]), l => l.StartsWith(aKey + "\t"));
+			return row == null ? 0 : int.Parse(row.Split('\t')[1]);
 		}
 
 		/// The account's stages of a map: the stage master's rows (id, map id, ...) the first time, the map's first stage open.
@@ -338,9 +442,9 @@ namespace StandIn
 		}
 
 		/// A Reward master row (by its id) put in the item box as a message from the game.
-		private void _sendReward(string aRewardId)
+		private void _sendReward(int aRewardId)
 		{
-			string[] reward = _masterRows("md_reward", "8bit_Param_Reward.txt").Find(r => r[0] == aRewardId);
+			string[] reward = _master("md_reward", aRewardId);
 			if (reward == null)
 			{
 				return;
@@ -356,13 +460,6 @@ namespace StandIn
 				box.item_info = new ItemInfo { item_id = value[2], item_level = 1, count = value[3] };
 			}
 			m_itemBox.Add(box);
-		}
-
-		/// The tab-separated rows of a master file of the served bundles.
-		private List<string[]> _masterRows(string aBundle, string aFile)
-		{
-			string master = Path.Combine(m_assetRoot, m_assetInfo.master_version.ToString(), aBundle, aFile);
-			return File.Exists(master) ? new List<string>(File.ReadAllLines(master)).ConvertAll(l => l.Split('\t')) : new List<string[]>();
 		}
 
 		/// Moves items (by unique id) out of aFrom (if any) into aTo (if any).
