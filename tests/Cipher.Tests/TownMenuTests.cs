@@ -148,4 +148,34 @@ public class TownMenuTests
 			Assert.Equal(before + 100, DataHolderNew.Instance.UserData.Gold);
 		}
 	}
+
+	[Fact]
+	public void TheBillingDataShowTheAccountsGemsAndGold()
+	{
+		using (StandIn.GameServer server = OnTheMenu(OPTION))
+		{
+			Player.Command("click m_buttonBillingData");
+			Play.Until(Play.Shown("m_labelGoldArt"), 300, "billing data");
+			Player.Command("frames 30");
+			AcUserData user = DataHolderNew.Instance.UserData;
+			Assert.NotEqual(0, user.Gold);
+			Assert.Equal(new[] { user.Gem, user.GemArt, user.Gold, user.GoldArt }.Select(x => x.ToString()),
+				new[] { "m_labelGem", "m_labelGemArt", "m_labelGold", "m_labelGoldArt" }.Select(n => Object.FindObjectOfType<AcTownBillingDataMenu>().GetComponentsInChildren<UILabel>(true).First(x => x.name == n).text));
+		}
+	}
+
+	[Fact]
+	public void MappingToAGoogleAccountFailsWithoutTheSignInSdkAndKeepsTheGuestLogin()
+	{
+		using (StandIn.GameServer server = OnTheMenu(OPTION))
+		{
+			Player.Command("click m_buttonMappingToAccount");
+			Play.Until(Play.Titled("TX_HSP_MAPPING_NOTICE_TITLE"), 300, "mapping notice");
+			Player.Command("frames 60");
+			Player.Command("click m_buttonYes");
+			Play.Until(Play.Shown("m_buttonYesOnly"), 300, "mapping answered");
+			Assert.Contains(Singleton<AcYesNoWindow>.Instance.GetComponentsInChildren<UILabel>(), x => x.text == AcGameUtility.ConvertText("TX_HSP_MAPPING_ERROR_TEXT"));
+			Assert.Equal(ELOGIN_TYPE.GUEST, AcTownDataProxy.GetLoginType());
+		}
+	}
 }
