@@ -178,4 +178,19 @@ public class TownMenuTests
 			Assert.Equal(ELOGIN_TYPE.GUEST, AcTownDataProxy.GetLoginType());
 		}
 	}
+
+	[Fact]
+	public void TheLanguageChosenInTheOptionsIsSavedAndTheTextsReloadInIt()
+	{
+		using (StandIn.GameServer server = OnTheMenu(OPTION))
+		{
+			AcLoginDataProxy.LanguageId = Protocol.LanguageType.LANGUAGE_TYPE_JAPANESE;
+			Player.Command("click m_buttonChangeLanguage");
+			Player.Command("frames 60");
+			Player.Command("click m_toggleLANGUAGE_TYPE_ENGLISH");
+			Play.Until(() => AcMasterDataText.GetText("TX_IT_102_NAME") == "Herb", 600, "English texts");
+			DataHolderNew.Instance.OptionData.Load();
+			Assert.Equal(Protocol.LanguageType.LANGUAGE_TYPE_ENGLISH, DataHolderNew.Instance.OptionData.LanguageId);
+		}
+	}
 }
