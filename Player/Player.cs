@@ -1,7 +1,7 @@
 // The start: plays the engine's part and no more. It fills the scene table (what each scene's root objects
 // hold and what a scene file would set on them), loads Login, points the network manager at the server
 // address it is given, runs frames, and reads the touch screen's stand-in from standard input:
-//   frames N | click NAME (NAME#N: the Nth of that name) | type NAME TEXT | show | quit
+//   frames N | click NAME (NAME#N: the Nth of that name) | type NAME TEXT | drag X,Y X,Y ... | show | quit
 // Usage: Player SERVER_URL [--plain] [--data DIR] [--frame-ms N] [--scene NAME]
 //   --plain: the sign-in SDK off (AcHspManager.m_useHsp), the plain account path.
 //   --data: where the saved data (PlayerPrefs, save files) live.
@@ -32,8 +32,8 @@ public static class Player
 		{ "CharaMake", new[] { "AcCharaMakeController", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer" } },
 		{ "Map", new[] { "AcMapController", "AcMapDataProxy", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer", "AcMapRankingView",
 			"AcMapTreasureView", "AcMapFloorNumberView+UIPanel", "AcHelpPanel", "AcPurchaseMenu", "AcHomeStatusMenu", "AcItemWindowDefault", "AcQuestManager",
-			"AcMapMessagePlayer", "AcBannerImageManager", "AcMapInfoMessageResultWindow", "AcTownMessageWindow", "AcBlockColorDefineGui",
-			"AcMapInfoMessageManager", "AcQuestPanel+UIPanel" } },
+			"AcMapMessagePlayer", "AcBannerImageManager", "AcMapInfoMessageResultWindow", "AcTownMessageWindow",
+			"AcMapInfoMessageManager", "AcQuestPanel+UIPanel", "AcBlockColorDefineGui" } },
 		{ "Dungeon", new[] { "AcDgGameController", "AcDgDungeonGenerator", "AcDgItem", "AcDgTurnEnemy", "AcDgGridManager",
 			"AcDgTurnGimmick", "AcDgTurnSatanNew", "AcDgSatanManagerNew", "AcDgSkill", "AcDgDamage", "AcDgEffect", "AcDgRecorder",
 			"AcDgCoffinManager", "AcDgRankingManager", "AcDgCameraTarget", "AcDgAttackLine", "AcYesNoWindow", "AcMessageWindow",
@@ -120,12 +120,19 @@ public static class Player
 			case "click":
 				string target = aLine.Trim().Substring(5).Trim();
 				GameObject nth = Nth(target);
+				GameObject tapped = GameObject.Find(target);
 				bool clicked = UICamera.Click(target);
 				if (nth != null) nth.name = target.Split('#')[0];
 				if (!clicked)
 				{
 					if (Engine.GuiShown.Any(x => x == "button: " + target)) Engine.Click(target);
 					else Console.WriteLine("no active button " + target);
+				}
+				else if (tapped != null && tapped.GetComponent<Collider>() != null)
+				{
+					// The engine's own mouse events on a tapped object with a collider (a pot on the map).
+					tapped.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
+					tapped.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
 				}
 				break;
 			case "type":
@@ -134,17 +141,6 @@ public static class Player
 				break;
 			case "show":
 				Show();
-				break;
-			case "probe": // TEMP
-				{
-					Component gc = Find("AcDgGameController");
-					if (gc != null) Console.WriteLine("[probe] state=" + Get<object>(gc, "m_gameState") + " turn=" + Get<object>(gc, "m_actionTurn") + " proc=" + Get<object>(gc, "m_processState"));
-					Component op = Find("AcDgDefinedDungeonOperation"); if (op != null) Console.WriteLine("[probe] op " + Get<object>(op, "m_currentOperationType") + " " + Get<object>(op, "m_operationState") + " idx " + Get<object>(op, "m_currentOperationIndex"));
-					Component hp = Find("AcHelpPanel"); Console.WriteLine("[probe] helppanel " + (hp == null ? "none" : Get<object>(hp, "m_sequence").ToString()));
-					Component dh = Find("AcDgHelp"); if (dh != null) Console.WriteLine("[probe] dghelp " + Get<object>(dh, "m_helpState"));
-					object hero = s_game.GetType("AcDgHero").GetProperty("FloorHero").GetValue(null);
-					if (hero != null) { Component h = (Component)hero; Console.WriteLine("[probe] hero " + h.GetType().GetProperty("GridX")?.GetValue(h) + "," + h.GetType().GetProperty("GridY")?.GetValue(h) + " pos " + h.transform.position); }
-				}
 				break;
 			case "drag":
 				Drag(words.Skip(1).SelectMany(x => x.Split(' ', StringSplitOptions.RemoveEmptyEntries)).ToArray());
@@ -227,7 +223,7 @@ public static class Player
 		help.AddComponent<UIPanel>();
 		help.AddComponent<BoxCollider>();
 		AcHelpPanel panel = help.AddComponent<AcHelpPanel>();
-		Get<UISprite>(panel, "m_spriteBg").gameObject.AddComponent<TweenColor>();
+		Get<UISprite>(panel, "m_spriteBg").gameObject.AddComponent<TweenColor>().onFinished.Add(new EventDelegate(panel, "OnFadeFinished"));
 		// Its view (a window that opens with a tween; the close button, labelled, closes it).
 		GameObject view = Resources.Load<GameObject>("HelpViewLwf");
 		view.AddComponent<UIPanel>();
@@ -252,6 +248,14 @@ public static class Player
 		// The attack line's grid select effect: a sprite under its root.
 		Component line = Find("AcDgAttackLine");
 		Set(line, "m_spSelectGridEffect", Child<UISprite>(Get<GameObject>(line, "m_goSelectGridEffectRoot"), "m_spSelectGridEffect"));
+		// The floor clear effect: its animation tells the effect its end; its buttons go on and escape, each with its collider.
+		GameObject star = Get<GameObject>(Find("AcDgGuiFloorStarGet"), "m_pfbFloorStarGetClearEffect");
+		star.AddComponent<AcLwfPlayer>().m_eventReceiver = star;
+		AcDgGuiFloorStarGetEffect effect = star.AddComponent<AcDgGuiFloorStarGetEffect>();
+		UIButton[] starButtons = new[] { "OnButtonForward", "OnButtonEscape" }.Select(x => Child(effect, "m_btn" + x.Substring(8)).AddComponent<UIButton>()).ToArray();
+		for (int i = 0; i < starButtons.Length; i++) starButtons[i].onClick.Add(new EventDelegate(effect, i == 0 ? "OnButtonForward" : "OnButtonEscape"));
+		Set(effect, "m_btnList", starButtons);
+		Set(effect, "m_colButtonList", starButtons.Select(x => (Collider)x.gameObject.AddComponent<BoxCollider>()).ToArray());
 		// A progress bar sits on its slider.
 		foreach (ProgressBar bar in Object.FindObjectsOfType<ProgressBar>())
 			if (bar.GetComponent<UISlider>() == null) Set(bar, "slider", bar.gameObject.AddComponent<UISlider>());
@@ -331,10 +335,22 @@ public static class Player
 			Get<UISprite>(x, "m_spriteBg").gameObject.AddComponent<TweenColor>();
 		});
 		Fill<AcMapCamera>(x => x.gameObject.AddComponent<Animation>());
-		Fill<AcMapBottomMenu>(x => x.gameObject.AddComponent<UIPanel>());
+		Fill<AcMapBottomMenu>(x =>
+		{
+			x.gameObject.AddComponent<UIPanel>();
+			Get<UIButton>(x, "m_buttonBag").gameObject.AddComponent<BoxCollider>();
+		});
 		// The stage in the middle of the stage select scroll is tapped.
 		Fill<AcMapMenuSystem>(x =>
 			Child(Get<AcMapStageSelectMenu>(x, "m_stageSelectMenu"), "m_buttonStage").AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "ClickSelectedItem")));
+		// The floor select's item prefab: its button picks its floor.
+		Fill<AcMapFloorSelectMenu>(x =>
+		{
+			AcMapFloorSelectMenuItem item = Get<GameObject>(x, "m_prefabListItem").AddComponent<AcMapFloorSelectMenuItem>();
+			Get<UIButton>(item, "m_button").onClick.Add(new EventDelegate(item, "OnClickButton"));
+		});
+		// The status bar's stamina pips.
+		Fill<AcHomeStatusMenu>(x => Fill(x, "m_spriteStaminaList", 5));
 		// The stage info window's yes and no.
 		Fill<AcStageInfoWindow>(x =>
 		{
@@ -350,6 +366,13 @@ public static class Player
 			Set(ranking, "m_spriteTabsBg", Enumerable.Range(0, 3).Select(i => Child(ranking, "m_spriteTabBg" + i).AddComponent<UISprite>()).ToArray());
 		});
 		WireTown();
+		Fill<AcMapTownMenuSystem>(x =>
+		{
+			WirePub(Get<AcTownFacilityMenuPub>(x, "m_prefabMenuPub"));
+			WireRebirth(Get<AcTownFacilityMenuRebirth>(x, "m_prefabMenuRebirth"));
+			WireDailyMission(Get<AcTownFacilityMenuDailyMission>(x, "m_prefabMenuMission"));
+			WireWelcome(Get<AcTownFacilityMenuWelcome>(x, "m_prefabMenuWelcome"));
+		});
 		WireMenuFacility();
 	}
 
@@ -393,13 +416,23 @@ public static class Player
 				Child(item, "m_buttonExec").AddComponent<UIButton>().onClick.Add(new EventDelegate(item, "OnExecButtonClick"));
 			}
 			Prefab<AcTownShopAskDialog>(shop, "m_prefabAskDialog", "m_spriteSkill");
-			// Its sell list: the bag's and the warehouse's panels, its sell button and tabs.
-			AcMultiListMenu sell = Prefab<AcMultiListMenu>(shop, "m_prefabSellListMenu", "m_draggablePanel:2", "m_listGrid:2");
-			AcTownShopSellListMenu sellMenu = sell.gameObject.AddComponent<AcTownShopSellListMenu>();
-			Object.Destroy(Get<AcMultiListMenu>(sellMenu, "m_listMenu").gameObject);
-			Set(sellMenu, "m_listMenu", sell);
-			foreach (string button in new[] { "Sell", "Bag", "Warehouse" })
-				Get<UIButton>(sellMenu, "m_button" + button).onClick.Add(new EventDelegate(sellMenu, "OnClick" + button));
+			// Its sell and cloak lists: the bag's and the warehouse's panels, their buttons (sell; move; tabs; a bigger warehouse).
+			foreach (Type list in new[] { typeof(AcTownShopSellListMenu), typeof(AcTownCloakListMenu) })
+			{
+				AcMultiListMenu lists = Prefab<AcMultiListMenu>(shop, list == typeof(AcTownShopSellListMenu) ? "m_prefabSellListMenu" : "m_prefabCloakListMenu", "m_draggablePanel:2", "m_listGrid:2");
+				MonoBehaviour menu = (MonoBehaviour)lists.gameObject.AddComponent(list);
+				Object.Destroy(Get<AcMultiListMenu>(menu, "m_listMenu").gameObject);
+				Set(menu, "m_listMenu", lists);
+				foreach (string button in new[] { "Sell", "Trans", "Bag", "Warehouse" }.Where(x => AllFields(list).Any(f => f.Name == "m_button" + x)))
+					Get<UIButton>(menu, "m_button" + button).onClick.Add(new EventDelegate(menu, "OnClick" + button));
+				if (list == typeof(AcTownCloakListMenu)) Child(menu, "m_buttonExtendWarehouse").AddComponent<UIButton>().onClick.Add(new EventDelegate(menu, "OnClickExtendWarehouse"));
+			}
+			// Its bag extension's dialogs: yes and no, the result's close.
+			AcTownShopBagAskDialog bagAsk = Prefab<AcTownShopBagAskDialog>(shop, "m_prefabBagAskDialog");
+			foreach (string answer in new[] { "Yes", "No" })
+				Child(Get<GameObject>(bagAsk, "m_contentsObject").transform, "m_buttonBag" + answer).AddComponent<UIButton>().onClick.Add(new EventDelegate(bagAsk, "OnClick" + answer));
+			AcTownShopBagResultDialog bagResult = Prefab<AcTownShopBagResultDialog>(shop, "m_prefabBagResultDialog");
+			Child(Get<GameObject>(bagResult, "m_contentsObject").transform, "m_buttonBagClose").AddComponent<UIButton>().onClick.Add(new EventDelegate(bagResult, "OnClickNo"));
 		});
 	}
 
@@ -411,6 +444,60 @@ public static class Player
 		foreach (string[] array in aArrays.Select(a => a.Split(':')))
 			Fill(script, array[0], array.Length > 1 ? int.Parse(array[1]) : 1);
 		return script;
+	}
+
+	// The welcome's menu prefab: a list of news banners, each banner a button with its collider.
+	static void WireWelcome(AcTownFacilityMenuWelcome aWelcome)
+	{
+		AcTownWelcomeActionSelectMenu menu = Get<GameObject>(aWelcome, "m_prefabActionSelectMenu").AddComponent<AcTownWelcomeActionSelectMenu>();
+		AcTownWelcomeActionSelectItem item = Get<GameObject>(menu, "m_prefabItem").AddComponent<AcTownWelcomeActionSelectItem>();
+		Get<UIButton>(item, "m_button").gameObject.AddComponent<BoxCollider>();
+	}
+
+	// The daily missions' menu prefab: two tabs (the days' missions, the week's friends), each a list.
+	static void WireDailyMission(AcTownFacilityMenuDailyMission aMission)
+	{
+		AcTownDailyMissionActionSelectMenu menu = Get<GameObject>(aMission, "m_prefabActionSelectMenu").AddComponent<AcTownDailyMissionActionSelectMenu>();
+		AcMultiListMenu lists = Get<AcMultiListMenu>(menu, "m_listMenu");
+		Fill(lists, "m_draggablePanel", 2);
+		Fill(lists, "m_listGrid", 2);
+		Fill(menu, "m_buttonTabs", 2);
+		Fill(menu, "m_spriteTabsBg", 2);
+	}
+
+	// The rebirth's job window prefab: four rows of one job icon (the job master's jobs scroll through them); its yes
+	// (change job, or read the book) and colour buttons.
+	static void WireRebirth(AcTownFacilityMenuRebirth aRebirth)
+	{
+		GameObject window = Get<GameObject>(aRebirth, "m_prefabRebirthMenu");
+		AcTownRebirthMenu menu = window.AddComponent<AcTownRebirthMenu>();
+		for (int i = 1; i <= 4; i++) Fill(menu, "m_iconList" + i, 1);
+		Get<UIButton>(menu, "m_buttonYes").onClick.Add(new EventDelegate(menu, "OnClickYes"));
+		Get<UIButton>(menu, "m_buttonColorChange").onClick.Add(new EventDelegate(menu, "OnClickColorChange"));
+		PlaceWindowContents(window);
+	}
+
+	// The pub's friend search prefab: a list menu of two tabs (Facebook, followers), each a list, and the friend code field;
+	// its friend window's widgets under the window's contents.
+	static void WirePub(AcTownFacilityMenuPub aPub)
+	{
+		GameObject info = Get<GameObject>(aPub, "m_prefabFriendInfoWindow");
+		info.AddComponent<AcTownFriendInfoWindow>();
+		PlaceWindowContents(info);
+		GameObject search = Get<GameObject>(aPub, "m_prefabFriendSearchMenu");
+		AcMultiListMenu lists = search.AddComponent<AcMultiListMenu>();
+		Fill(lists, "m_draggablePanel", 2);
+		Fill(lists, "m_listGrid", 2);
+		AcTownFriendSearchMenu menu = search.AddComponent<AcTownFriendSearchMenu>();
+		Set(menu, "m_listMenu", lists);
+		Fill(menu, "m_buttonTabs", 2);
+		Set(menu, "m_spriteTabsBg", Enumerable.Range(0, 2).Select(i => Child(menu, "m_spriteTabBg" + i).AddComponent<UISprite>()).ToArray());
+		UILabel code = Get<UILabel>(menu, "m_labelSerial");
+		code.gameObject.AddComponent<UIInput>().label = code;
+		// Its list rows (friends, candidates) come from its pool: as many as the most friends (All: NET_FRIEND_MAX).
+		LcGameObjectPool pool = Get<LcGameObjectPool>(aPub, "m_poolListItem");
+		pool.m_prefabLink.AddComponent<AcTownFriendListMenuItem>();
+		pool.m_maxCount = 20;
 	}
 
 	// The messages' result window closes with its button; the menu facility's windows.
@@ -500,10 +587,14 @@ public static class Player
 		if (folder.Length == 0) return null;
 		if (folder == AcMasterDataText.GetText("PATH_D_MAP_WORLD")) return WorldMap(name);
 		if (folder == AcMasterDataText.GetText("PATH_D_HERO_EQUIP")) return new Material((Shader)null) { name = name };
+		if (folder == AcMasterDataText.GetText("PATH_D_TOWN_FACILITY") && name.StartsWith("tw_vase")) return Vase(aPath, name);
+		// The hero's base prefab: the animation that the bodies' clips come from.
+		if (folder == AcMasterDataText.GetText("PATH_D_HERO")) return Engine.Prefab(name).AddComponent<Animation>().gameObject;
 		if (folder == AcMasterDataText.GetText("PATH_D_HERO_PREFAB"))
 		{
-			// The avatar's body: one part a material slot that the equipment is copied into.
+			// The avatar's body (its list of animations): one part a material slot that the equipment is copied into.
 			GameObject avatar = Engine.Prefab(name);
+			avatar.AddComponent<AcHeroAnimType>();
 			foreach (string slot in new[] { "avatar__uvpos_png", "weapon__uvpos_png", "shield__uvpos_png", "mask__uvpos_png" })
 			{
 				GameObject part = new GameObject(slot);
@@ -513,6 +604,22 @@ public static class Player
 			return avatar;
 		}
 		return null;
+	}
+
+	// A pot that breaks when tapped: a collider and the model it links to (the break's animation and particles).
+	static Object Vase(string aPath, string aName)
+	{
+		GameObject vase = Engine.Prefab(aName);
+		if (aName.EndsWith("_model"))
+		{
+			Child(vase.transform, "Animation").AddComponent<Animation>();
+			Child(vase.transform, "Particle").AddComponent<ParticleSystem>();
+			return vase;
+		}
+		vase.AddComponent<BoxCollider>();
+		Set(vase.AddComponent<LcLinkModel>(), "m_modelPath", aPath + "_model");
+		vase.AddComponent<AcMapVase>();
+		return vase;
 	}
 
 	// A world map: its stages (the Stage master's rows of the map) in a line, each linked to the next for the hero's walk.
@@ -543,6 +650,9 @@ public static class Player
 			}
 			nodes.Add(node);
 		}
+		// The pots' places, beside the stages.
+		foreach (AcMapStageNode node in nodes)
+			Get<List<Transform>>(manager, "m_vasePoints").Add(Child(node.transform, "VasePoint").transform);
 		return map;
 	}
 
