@@ -1,13 +1,13 @@
 // Stands in for the game's server: the one account it keeps for a run, and the S2C answers built
 // from it. A request changes the account (character, bag, warehouse, job, profile, facilities,
 // story sequences, quests, message flags, a stage started and not yet given its result, its result's gold,
-// experience and items, friends, stamina sent, ability, the item box: the day's login reward in, opened into
-// the bag) and the next answers show the change (the accounts made on this server are the other users a
-// search or a friend list finds; an unknown user id or friend code is not found;
-// a login while a started stage has no result reports it interrupted; a stage start takes the stamina
-// and gold that the master data price it at, or is refused when they are short; a pot broken gives gold,
-// gems or stamina as the pot's level says, up to its count a day); every other answer
-// is the blank S2C body with the account's shared parts.
+// experience and items, friends, stamina sent, ability, the item box: the day's login reward and a cleared
+// quest's reward in, opened into the bag, or the warehouse when the bag is full) and the next answers show
+// the change (the accounts made on this server are the other users a search or a friend list finds; an
+// unknown user id or friend code is not found; a login while a started stage has no result reports it
+// interrupted; a stage start takes the stamina and gold that the master data price it at, or is refused
+// when they are short; a pot broken gives gold, gems or stamina as the pot's level says, up to its count a
+// day); every other answer is the blank S2C body with the account's shared parts.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -459,6 +459,12 @@ namespace StandIn
 					((S2C_GetUserEndSequenceList)aAnswer).sequence_data.AddRange(m_endSequences);
 					break;
 				case C2S_ChangeUserQuestStatus quest:
+					// A quest's first clear sends its reward (the Quest master's RewardId) to the item box.
+					if (quest.quest_data.quest_status_type == QuestStatusType.QUEST_STATUS_TYPE_END && !m_quests.Exists(q => q.quest_id == quest.quest_data.quest_id && q.quest_status_type == QuestStatusType.QUEST_STATUS_TYPE_END))
+					{
+						string[] questRow = _master("Quest").Find(r => r[0] == quest.quest_data.quest_id.ToString());
+						_sendReward(questRow == null ? null : questRow[8]);
+					}
 					m_quests.RemoveAll(q => q.quest_id == quest.quest_data.quest_id);
 					m_quests.Add(quest.quest_data);
 					break;
@@ -553,7 +559,7 @@ namespace StandIn
 					if (m_loginRewardDate != DateTime.UtcNow.Date)
 					{
 						m_loginRewardDate = DateTime.UtcNow.Date;
-						_sendReward(_master("All").Find(r => r[0] == "LOGIN_REWARD_ID"));
+						_sendReward(_allValue("LOGIN_REWARD_ID").ToString());
 					}
 					((S2C_CheckUserLoginReward)aAnswer).new_mail_count = m_itemBox.Count;
 					break;
@@ -574,8 +580,8 @@ namespace StandIn
 						if (box.item_info != null)
 						{
 							box.item_info.unique_item_id = ++m_lastUniqueItemId;
-							box.item_info.in_bag_flg = true;
-							m_user.bag_item_list.Add(box.item_info);
+							box.item_info.in_bag_flg = m_user.bag_item_list.Count < m_user.bag_max_size;
+							(box.item_info.in_bag_flg ? m_user.bag_item_list : m_warehouse).Add(box.item_info);
 							opened.item_info.Add(box.item_info);
 						}
 						m_itemBox.Remove(box);
@@ -753,10 +759,10 @@ namespace StandIn
 			return status;
 		}
 
-		/// A Reward master row (by the id in aKeyRow's second column) put in the item box as a message from the game.
-		private void _sendReward(string[] aKeyRow)
+		/// A Reward master row (by its id) put in the item box as a message from the game.
+		private void _sendReward(string aRewardId)
 		{
-			string[] reward = aKeyRow == null ? null : _master("Reward").Find(r => r[0] == aKeyRow[1]);
+			string[] reward = _master("Reward").Find(r => r[0] == aRewardId);
 			if (reward == null)
 			{
 				return;

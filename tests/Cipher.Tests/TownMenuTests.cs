@@ -97,4 +97,100 @@ public class TownMenuTests
 			Play.Until(Play.Titled("TX_MP_MN_670500"), 300, "invalid code");
 		}
 	}
+
+	[Fact]
+	public void TheHelpListShowsTheHelpCategoriesAndClosesToTheMenu()
+	{
+		using (StandIn.GameServer server = OnTheMenu(HELP))
+		{
+			Play.Until(() => Play.Shown("m_labelTitle")() && GameObject.Find("m_labelTitle").GetComponent<UILabel>().text == AcMasterDataText.GetText("TX_HELP_001_IDX"), 300, "help index");
+			Player.Command("click m_buttonClose");
+			Play.Until(Play.Shown("ShopActionSelectItem000"), 300, "menu again");
+		}
+	}
+
+	[Fact]
+	public void TheTutorialIsPlayedAgainInTheDungeon()
+	{
+		using (StandIn.GameServer server = OnTheMenu(TUTORIAL))
+		{
+			Player.Command("click m_button#0");
+			Play.Until(() => Application.loadedLevelName == "Dungeon", 600, "tutorial dungeon");
+			Assert.Equal(Singleton<AcMasterDataAll>.Instance.GetValue("DG_TUTORIAL_ID"), DataHolderNew.Instance.MapData.DungeonId);
+		}
+	}
+
+	[Fact]
+	public void AClearedQuestsRewardArrivesInTheMessages()
+	{
+		using (StandIn.GameServer server = Play.StartServer())
+		{
+			Play.NewAccountOnTheMap(server, "Menu");
+			bool done = false;
+			AcSequenceNetworkManager network = SingletonDontDestroyGameObject<AcSequenceNetworkManager>.Instance;
+			Protocol.QuestData quest = new Protocol.QuestData { quest_id = 1, quest_status_type = Protocol.QuestStatusType.QUEST_STATUS_TYPE_END };
+			network.StartCoroutine(network.RequestNetworkChangeUserQuestStatus(quest, x => done = true));
+			Play.Until(() => done, 300, "quest cleared");
+			// Cleared again: no second reward.
+			done = false;
+			network.StartCoroutine(network.RequestNetworkChangeUserQuestStatus(quest, x => done = true));
+			Play.Until(() => done, 300, "quest cleared again");
+			Play.Until(() => Play.Shown("m_buttonMenu")() && Singleton<AcMapManager>.Instance.IsStageSelectMode(), 600, "stage select");
+			Player.Command("click m_buttonMenu");
+			Play.Until(Play.Shown("ShopActionSelectItem000"), 300, "menu");
+			Player.Command("click m_button#" + MESSAGE);
+			Play.Until(Play.Shown("m_labelContents"), 300, "message list");
+			string gold = AcGameUtility.ConvertText("TX_UI_COMMON_GOLD") + " 100";
+			Assert.Single(Object.FindObjectsOfType<UILabel>(), x => x.name == "m_labelContents" && x.text == gold);
+			int before = DataHolderNew.Instance.UserData.Gold;
+			Player.Command("click m_buttonReceiveAll");
+			Play.Until(Play.Shown("m_buttonResultClose"), 300, "result");
+			Assert.Equal(before + 100, DataHolderNew.Instance.UserData.Gold);
+		}
+	}
+
+	[Fact]
+	public void TheBillingDataShowTheAccountsGemsAndGold()
+	{
+		using (StandIn.GameServer server = OnTheMenu(OPTION))
+		{
+			Player.Command("click m_buttonBillingData");
+			Play.Until(Play.Shown("m_labelGoldArt"), 300, "billing data");
+			Player.Command("frames 30");
+			AcUserData user = DataHolderNew.Instance.UserData;
+			Assert.NotEqual(0, user.Gold);
+			Assert.Equal(new[] { user.Gem, user.GemArt, user.Gold, user.GoldArt }.Select(x => x.ToString()),
+				new[] { "m_labelGem", "m_labelGemArt", "m_labelGold", "m_labelGoldArt" }.Select(n => Object.FindObjectOfType<AcTownBillingDataMenu>().GetComponentsInChildren<UILabel>(true).First(x => x.name == n).text));
+		}
+	}
+
+	[Fact]
+	public void MappingToAGoogleAccountFailsWithoutTheSignInSdkAndKeepsTheGuestLogin()
+	{
+		using (StandIn.GameServer server = OnTheMenu(OPTION))
+		{
+			Player.Command("click m_buttonMappingToAccount");
+			Play.Until(Play.Titled("TX_HSP_MAPPING_NOTICE_TITLE"), 300, "mapping notice");
+			Player.Command("frames 60");
+			Player.Command("click m_buttonYes");
+			Play.Until(Play.Shown("m_buttonYesOnly"), 300, "mapping answered");
+			Assert.Contains(Singleton<AcYesNoWindow>.Instance.GetComponentsInChildren<UILabel>(), x => x.text == AcGameUtility.ConvertText("TX_HSP_MAPPING_ERROR_TEXT"));
+			Assert.Equal(ELOGIN_TYPE.GUEST, AcTownDataProxy.GetLoginType());
+		}
+	}
+
+	[Fact]
+	public void TheLanguageChosenInTheOptionsIsSavedAndTheTextsReloadInIt()
+	{
+		using (StandIn.GameServer server = OnTheMenu(OPTION))
+		{
+			AcLoginDataProxy.LanguageId = Protocol.LanguageType.LANGUAGE_TYPE_JAPANESE;
+			Player.Command("click m_buttonChangeLanguage");
+			Player.Command("frames 60");
+			Player.Command("click m_toggleLANGUAGE_TYPE_ENGLISH");
+			Play.Until(() => AcMasterDataText.GetText("TX_IT_102_NAME") == "Herb", 600, "English texts");
+			DataHolderNew.Instance.OptionData.Load();
+			Assert.Equal(Protocol.LanguageType.LANGUAGE_TYPE_ENGLISH, DataHolderNew.Instance.OptionData.LanguageId);
+		}
+	}
 }
