@@ -39,7 +39,7 @@ public class AcDgInfoManager : LcSingleton<AcDgInfoManager>
 		return AcMasterDataText.GetText( _info.OriginalRecordLink.NameKey );
 	}
 
-	public static uint GetCurrentFloorType()							{ return _info.OriginalRecordFloorLink != null ? _info.OriginalRecordFloorLink.FloorType : 0u; }
+	public static uint GetCurrentFloorType()							{ return _info != null && _info.OriginalRecordFloorLink != null ? _info.OriginalRecordFloorLink.FloorType : 0u; }
 	public static uint GetFloorBgmId()									{ return _info.OriginalRecordFloorLink != null ? _info.OriginalRecordFloorLink.BgmId : 0u; }
 	public static int GetFloorFormIndex()								{ return _info.BaseRecordFormIndex; }
 	public static uint GetFloorWidth()									{ return (uint)_info.GetFloorWidth(); }
