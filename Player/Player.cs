@@ -392,23 +392,43 @@ public static class Player
 			}
 			Prefab<AcTownShopAskDialog>(shop, "m_prefabAskDialog", "m_spriteSkill");
 			// Its sell and cloak lists: the bag's and the warehouse's panels, their buttons (sell; move; tabs; a bigger warehouse).
-			foreach (Type list in new[] { typeof(AcTownShopSellListMenu), typeof(AcTownCloakListMenu) })
-			{
-				AcMultiListMenu lists = Prefab<AcMultiListMenu>(shop, list == typeof(AcTownShopSellListMenu) ? "m_prefabSellListMenu" : "m_prefabCloakListMenu", "m_draggablePanel:2", "m_listGrid:2");
-				MonoBehaviour menu = (MonoBehaviour)lists.gameObject.AddComponent(list);
-				Object.Destroy(Get<AcMultiListMenu>(menu, "m_listMenu").gameObject);
-				Set(menu, "m_listMenu", lists);
-				foreach (string button in new[] { "Sell", "Trans", "Bag", "Warehouse" }.Where(x => AllFields(list).Any(f => f.Name == "m_button" + x)))
-					Get<UIButton>(menu, "m_button" + button).onClick.Add(new EventDelegate(menu, "OnClick" + button));
-				if (list == typeof(AcTownCloakListMenu)) Child(menu, "m_buttonExtendWarehouse").AddComponent<UIButton>().onClick.Add(new EventDelegate(menu, "OnClickExtendWarehouse"));
-			}
+			MultiList(shop, "m_prefabSellListMenu", typeof(AcTownShopSellListMenu), 2);
+			MonoBehaviour cloak = MultiList(shop, "m_prefabCloakListMenu", typeof(AcTownCloakListMenu), 2);
+			Child(cloak, "m_buttonExtendWarehouse").AddComponent<UIButton>().onClick.Add(new EventDelegate(cloak, "OnClickExtendWarehouse"));
 			// Its bag extension's dialogs: yes and no, the result's close.
 			AcTownShopBagAskDialog bagAsk = Prefab<AcTownShopBagAskDialog>(shop, "m_prefabBagAskDialog");
 			foreach (string answer in new[] { "Yes", "No" })
 				Child(Get<GameObject>(bagAsk, "m_contentsObject").transform, "m_buttonBag" + answer).AddComponent<UIButton>().onClick.Add(new EventDelegate(bagAsk, "OnClick" + answer));
 			AcTownShopBagResultDialog bagResult = Prefab<AcTownShopBagResultDialog>(shop, "m_prefabBagResultDialog");
 			Child(Get<GameObject>(bagResult, "m_contentsObject").transform, "m_buttonBagClose").AddComponent<UIButton>().onClick.Add(new EventDelegate(bagResult, "OnClickNo"));
+			// The blacksmith: its list (recommended, favourites, eight item categories), its items, the combine dialog's materials.
+			AcTownFacilityMenuBlacksmith smith = Get<AcTownFacilityMenuBlacksmith>(x, "m_prefabMenuBlacksmith");
+			MonoBehaviour smithList = MultiList(smith, "m_prefabListMenu", typeof(AcTownBlacksmithListMenu), 10);
+			Fill(smithList, "m_buttonTabs", 10);
+			Fill(smithList, "m_spriteTabsBg", 10);
+			Set(smithList, "m_strTabInfoKeyList", Enumerable.Repeat(string.Empty, 10).ToArray());
+			BlacksmithItem(Get<LcGameObjectPool>(smith, "m_poolListItem"), "m_prefabLink");
+			BlacksmithItem(Prefab<AcTownBlacksmithCombineAskDialog>(smith, "m_prefabCombineAskDialog"), "m_prefabListItem");
 		});
+	}
+
+	// A list menu of tabbed panels (bag and warehouse; the blacksmith's tabs) with its script aMenu, whose list it is, and that script's buttons.
+	static MonoBehaviour MultiList(Component aOwner, string aField, Type aMenu, int aPanels)
+	{
+		AcMultiListMenu lists = Prefab<AcMultiListMenu>(aOwner, aField, "m_draggablePanel:" + aPanels, "m_listGrid:" + aPanels);
+		MonoBehaviour menu = (MonoBehaviour)lists.gameObject.AddComponent(aMenu);
+		Object.Destroy(Get<AcMultiListMenu>(menu, "m_listMenu").gameObject);
+		Set(menu, "m_listMenu", lists);
+		foreach (string button in new[] { "Sell", "Trans", "Bag", "Warehouse", "Combine" }.Where(x => AllFields(aMenu).Any(f => f.Name == "m_button" + x)))
+			Get<UIButton>(menu, "m_button" + button).onClick.Add(new EventDelegate(menu, "OnClick" + button));
+		return menu;
+	}
+
+	// The blacksmith's list item: its skill and material icons, the button that takes it.
+	static void BlacksmithItem(Component aOwner, string aField)
+	{
+		AcTownBlacksmithListItem item = Prefab<AcTownBlacksmithListItem>(aOwner, aField, "m_spriteSkill", "m_spriteResourceIcons:5", "m_spriteResourceIconBgs:5");
+		Get<UIButton>(item, "m_buttonExec").onClick.Add(new EventDelegate(item, "OnExecButtonClick"));
 	}
 
 	// The prefab that aOwner's aField names: its script T, with T's arrays that the prefab fills (NAME or NAME:COUNT, one element by default).

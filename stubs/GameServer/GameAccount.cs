@@ -212,6 +212,34 @@ namespace StandIn
 					((S2C_ExtendWarehouse)aAnswer).extension_level = m_warehouseLevel;
 					((S2C_ExtendWarehouse)aAnswer).warehouse_max = m_warehouseMax;
 					break;
+				case C2S_SynthesisUserEquip synthesis:
+					// The Blacksmith master's recipe (materials and counts from its 5th cell): the materials held in bag or
+					// warehouse are used up; each one missing (sent as a stand-in or not at all) costs the material's Rarity in gems.
+					string[] recipe = _master("md_blacksmith", synthesis.create_item_info.item_id);
+					if (recipe == null)
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_ITEM;
+					}
+					List<ItemInfo> held = synthesis.material_item_info.FindAll(i => i.unique_item_id != 0 && (i.in_bag_flg ? m_user.bag_item_list : m_warehouse).Exists(x => x.unique_item_id == i.unique_item_id));
+					int synthesisGem = 0;
+					for (int i = 4; i + 1 < recipe.Length; i += 2)
+					{
+						int missing = int.Parse(recipe[i + 1]) - held.FindAll(m => m.item_id.ToString() == recipe[i]).Count;
+						synthesisGem += recipe[i] == "0" || missing <= 0 ? 0 : missing * int.Parse(_master("md_item", recipe[i])[17]);
+					}
+					if (!_pay("gem", synthesisGem))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
+					}
+					foreach (ItemInfo material in held)
+					{
+						(material.in_bag_flg ? m_user.bag_item_list : m_warehouse).RemoveAll(x => x.unique_item_id == material.unique_item_id);
+					}
+					synthesis.create_item_info.unique_item_id = ++m_lastUniqueItemId;
+					synthesis.create_item_info.in_bag_flg = m_user.bag_item_list.Count < m_user.bag_max_size;
+					(synthesis.create_item_info.in_bag_flg ? m_user.bag_item_list : m_warehouse).Add(synthesis.create_item_info);
+					((S2C_SynthesisUserEquip)aAnswer).item_info = synthesis.create_item_info;
+					break;
 				case C2S_SaleUserItem sale:
 					// The shop buys at the Item master's BuyPrice; gold stops at GOLD_MAX.
 					if (!sale.item_info.TrueForAll(i => (i.in_bag_flg ? m_user.bag_item_list : m_warehouse).Exists(x => x.unique_item_id == i.unique_item_id)))

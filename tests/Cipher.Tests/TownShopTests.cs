@@ -264,4 +264,49 @@ public class TownShopTests
 			Assert.Equal(50, Play.ServerUser().gold);
 		}
 	}
+
+	/// The blacksmith's first recipe (Blacksmith master: the iron sword from a copper sword) asked for and confirmed.
+	private static void Combine()
+	{
+		Take("Blacksmith", 0);
+		Play.Until(Play.Shown("m_buttonExec"), 100, "recipes");
+		Player.Command("frames 30");
+		Player.Command("click m_buttonExec#0");
+		Play.Until(Play.Shown("m_buttonYes"), 100, "combine dialog");
+		Player.Command("frames 10");
+		Player.Command("click m_buttonYes");
+	}
+
+	[Fact]
+	public void BlacksmithCombinesTheRecipesMaterials()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			Take("Item", 0);
+			Buy(0);
+			Player.Command("click m_buttonBottomBack");
+			Player.Command("frames 30");
+			Player.Command("click m_buttonBottomBack");
+			Play.Until(() => Singleton<AcMapManager>.Instance.IsStageSelectMode(), 300, "shop closed");
+			Combine();
+			Play.Until(() => Play.ServerUser().bag_item_list.Exists(x => x.item_id == 103), 300, "iron sword");
+			Assert.Equal(new[] { 103 }, Play.ServerUser().bag_item_list.Select(x => x.item_id));
+			Assert.Equal(10, Play.ServerUser().gem);
+		}
+	}
+
+	[Fact]
+	public void BlacksmithTakesGemsForMissingMaterials()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			// No copper sword: it costs its Rarity (1) in gems, asked first.
+			Combine();
+			Play.Until(Play.Shown("m_buttonYes"), 100, "gems question");
+			Player.Command("frames 10");
+			Player.Command("click m_buttonYes");
+			Play.Until(() => Play.ServerUser().bag_item_list.Exists(x => x.item_id == 103), 300, "iron sword");
+			Assert.Equal(9, Play.ServerUser().gem);
+		}
+	}
 }
