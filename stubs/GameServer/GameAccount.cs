@@ -36,6 +36,7 @@ namespace StandIn
 		private long m_lastUniqueItemId;
 		private int m_warehouseMax;
 		private int m_warehouseLevel;
+		private readonly Random m_random = new Random();
 
 		static GameAccount()
 		{
@@ -239,6 +240,29 @@ namespace StandIn
 					synthesis.create_item_info.in_bag_flg = m_user.bag_item_list.Count < m_user.bag_max_size;
 					(synthesis.create_item_info.in_bag_flg ? m_user.bag_item_list : m_warehouse).Add(synthesis.create_item_info);
 					((S2C_SynthesisUserEquip)aAnswer).item_info = synthesis.create_item_info;
+					break;
+				case C2S_PlayJobGacha gacha:
+					// The HeroJobGacha master's row: PriceType 1 free, 2 gold, 3 gems, at Price; one job of the HeroJob master
+					// drawn, new at level 1 or one level up.
+					string[] gachaRow = _master("md_herojobgacha", gacha.job_gacha_id);
+					if (gachaRow == null || !(gachaRow[1] == "2" ? _pay("gold", int.Parse(gachaRow[2])) : _pay("gem", gachaRow[1] == "3" ? int.Parse(gachaRow[2]) : 0)))
+					{
+						return gachaRow == null ? ResultCode.RESULT_CODE_ERROR_UNKNOWN : gachaRow[1] == "2" ? ResultCode.RESULT_CODE_ERROR_SHORT_OF_GOLD : ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
+					}
+					string[] jobs = File.ReadAllLines(Directory.GetFiles(Path.Combine(m_assetRoot, m_assetInfo.master_version.ToString(), "md_herojob"))[0]);
+					int jobId = int.Parse(jobs[m_random.Next(jobs.Length)].Split('\t')[0]);
+					JobInfo drawn = m_jobs.Find(j => j.job_id == jobId);
+					if (drawn == null)
+					{
+						drawn = new JobInfo { job_id = jobId, gender_type = m_jobs[0].gender_type };
+						m_jobs.Add(drawn);
+					}
+					drawn.level++;
+					S2C_PlayJobGacha played = (S2C_PlayJobGacha)aAnswer;
+					played.acquired_job_id = jobId;
+					played.level = drawn.level;
+					played.data_list.Add(new S2C_PlayJobGacha.GachaData { job_info = drawn });
+					played.job_info_list.Add(drawn);
 					break;
 				case C2S_SaleUserItem sale:
 					// The shop buys at the Item master's BuyPrice; gold stops at GOLD_MAX.
@@ -472,7 +496,7 @@ namespace StandIn
 		{
 			foreach (PropertyInfo property in aAnswer.GetType().GetProperties())
 			{
-				if (property.PropertyType == typeof(List<JobInfo>))
+				if (property.PropertyType == typeof(List<JobInfo>) && ((List<JobInfo>)property.GetValue(aAnswer)).Count == 0)
 				{
 					((List<JobInfo>)property.GetValue(aAnswer)).AddRange(m_jobs);
 				}

@@ -309,4 +309,42 @@ public class TownShopTests
 			Assert.Equal(9, Play.ServerUser().gem);
 		}
 	}
+
+	/// The account's jobs as the server holds them.
+	private static System.Collections.Generic.List<JobInfo> ServerJobs()
+	{
+		S2C_GetUserJobList jobs = null;
+		AcNetworkManager.DgNetworkCallbackGetUserJobList callback = (aHeader, aData) => { jobs = aData; return ENetworkReceiveCallbackResult.SUCCESS; };
+		AcNetworkManager.RegistNetworkCallbackGetUserJobList(callback);
+		try
+		{
+			AcNetworkManager.RequestNetworkGetUserJobList();
+			Play.Until(() => jobs != null, 300, "job list");
+		}
+		finally
+		{
+			AcNetworkManager.UnregistNetworkCallbackGetUserJobList(callback);
+		}
+		return jobs.job_info_list;
+	}
+
+	[Fact]
+	public void GachaGivesAJobOfTheHeroJobMaster()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			int jobs = ServerJobs().Count;
+			// HeroJobGacha master: the first is free.
+			Take("Gacha", 0);
+			Play.Until(Play.Shown("m_buttonYes"), 300, "gacha dialog");
+			Player.Command("frames 10");
+			Player.Command("click m_buttonYes");
+			Play.Until(Play.Shown("m_buttonContinue"), 600, "gacha result");
+			JobInfo drawn = ServerJobs().Last();
+			Assert.Equal(jobs + 1, ServerJobs().Count);
+			Assert.NotNull(AcMasterDataHeroJob.GetRecord((uint)drawn.job_id));
+			Assert.Equal(1, AcMapDataProxy.GetJobInfo((uint)drawn.job_id).Level);
+			Assert.Equal(100, Play.ServerUser().gold);
+		}
+	}
 }
