@@ -401,6 +401,16 @@ public static class Player
 				Child(Get<GameObject>(bagAsk, "m_contentsObject").transform, "m_buttonBag" + answer).AddComponent<UIButton>().onClick.Add(new EventDelegate(bagAsk, "OnClick" + answer));
 			AcTownShopBagResultDialog bagResult = Prefab<AcTownShopBagResultDialog>(shop, "m_prefabBagResultDialog");
 			Child(Get<GameObject>(bagResult, "m_contentsObject").transform, "m_buttonBagClose").AddComponent<UIButton>().onClick.Add(new EventDelegate(bagResult, "OnClickNo"));
+			// The daily missions' and the events' menus: two tabs over a list of two panels.
+			foreach (string facility in new[] { "m_prefabMenuMission", "m_prefabMenuEvent" })
+			{
+				Component tabbed = Get<GameObject>(Get<Component>(x, facility), "m_prefabActionSelectMenu")
+					.GetComponent(facility == "m_prefabMenuMission" ? typeof(AcTownDailyMissionActionSelectMenu) : typeof(AcTownEventActionSelectMenu));
+				Fill(tabbed, "m_buttonTabs", 2);
+				Fill(tabbed, "m_spriteTabsBg", 2);
+				Fill(Get<AcMultiListMenu>(tabbed, "m_listMenu"), "m_draggablePanel", 2);
+				Fill(Get<AcMultiListMenu>(tabbed, "m_listMenu"), "m_listGrid", 2);
+			}
 			// The blacksmith: its list (recommended, favourites, eight item categories), its items, the combine dialog's materials.
 			AcTownFacilityMenuBlacksmith smith = Get<AcTownFacilityMenuBlacksmith>(x, "m_prefabMenuBlacksmith");
 			MonoBehaviour smithList = MultiList(smith, "m_prefabListMenu", typeof(AcTownBlacksmithListMenu), 10);

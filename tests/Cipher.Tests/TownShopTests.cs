@@ -45,13 +45,16 @@ public class TownShopTests
 	{
 		using (StandIn.GameServer server = InTown())
 		{
-			foreach (string facility in new[] { "Item", "Blacksmith", "Gacha", "Rebirth", "Menu", "Friend" })
+			// The daily missions' and the events' menus are tabbed lists (empty: no missions, no events).
+			foreach (string facility in new[] { "Item", "Blacksmith", "Gacha", "Rebirth", "Menu", "Mission", "Event", "Friend" })
 			{
+				string menu = facility == "Mission" || facility == "Event" ? "m_buttonTabs1" : "ShopActionSelectItem000";
 				Player.Command("click m_button" + facility);
-				Play.Until(Play.Shown("ShopActionSelectItem000"), 300, facility + " action select");
+				Play.Until(Play.Shown(menu), 300, facility + " action select");
 				if (facility == "Friend") break; // the pub opens with a window over its menu
+				Player.Command("frames 30");
 				Player.Command("click m_buttonBottomBack");
-				Play.Until(() => !Play.Shown("ShopActionSelectItem000")() && Singleton<AcMapManager>.Instance.IsStageSelectMode(), 300, facility + " closed");
+				Play.Until(() => !Play.Shown(menu)() && Singleton<AcMapManager>.Instance.IsStageSelectMode(), 300, facility + " closed");
 			}
 		}
 	}
