@@ -165,22 +165,16 @@ namespace StandIn
 					((S2C_BuyUserItem)aAnswer).item_info = buy.item_info;
 					break;
 				case C2S_BuyUserGold buyGold:
-					// The Shop master's row (by its name key): Price gems for Num + FreeNum gold.
-					string[] goldRow = _master("md_shop", buyGold.shop_key_name, 3);
-					if (!_pay("gem", int.Parse(goldRow[7])))
+					if (!_exchange(buyGold.shop_key_name, "gold"))
 					{
 						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
 					}
-					m_user.gold += int.Parse(goldRow[5]) + int.Parse(goldRow[6]);
 					break;
 				case C2S_RecoverUserStamina recover:
-					// Price gems for Num + FreeNum stamina.
-					string[] staminaRow = _master("md_shop", recover.shop_key_name, 3);
-					if (!_pay("gem", int.Parse(staminaRow[7])))
+					if (!_exchange(recover.shop_key_name, "stamina"))
 					{
 						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
 					}
-					m_user.stamina += int.Parse(staminaRow[5]) + int.Parse(staminaRow[6]);
 					break;
 				case C2S_ExtendItemBag bag:
 					// The next bag level for HERO_BAG_UPGRADE<level> gems: HERO_BAG_ITEMS<level + 1> items.
@@ -404,6 +398,20 @@ namespace StandIn
 			}
 			free.SetValue(m_user, Math.Max(freeValue - aPrice, 0));
 			bought.SetValue(m_user, boughtValue - Math.Max(aPrice - freeValue, 0));
+			return true;
+		}
+
+		/// The Shop master's row named aKey: its Price in gems for Num + FreeNum of the account's aField (gold, stamina);
+		/// false (nothing taken) when the gems fall short.
+		private bool _exchange(string aKey, string aField)
+		{
+			string[] row = _master("md_shop", aKey, 3);
+			if (!_pay("gem", int.Parse(row[7])))
+			{
+				return false;
+			}
+			PropertyInfo field = typeof(UserInfo).GetProperty(aField);
+			field.SetValue(m_user, (int)field.GetValue(m_user) + int.Parse(row[5]) + int.Parse(row[6]));
 			return true;
 		}
 

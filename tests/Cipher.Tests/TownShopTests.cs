@@ -40,6 +40,16 @@ public class TownShopTests
 		Player.Command("frames 60");
 	}
 
+	/// Back from a list to the shop's actions and its aAction-th taken, until its list shows.
+	private static void BackTo(int aAction)
+	{
+		Player.Command("click m_buttonBottomBack");
+		Player.Command("frames 30");
+		Player.Command("click m_button#" + aAction);
+		Play.Until(Play.Shown("m_buttonExec"), 100, "list");
+		Player.Command("frames 30");
+	}
+
 	[Fact]
 	public void EachFacilityOpensItsActionSelectFromTheMap()
 	{
@@ -81,11 +91,7 @@ public class TownShopTests
 		{
 			Take("Item", 0);
 			Buy(0);
-			Player.Command("click m_buttonBottomBack");
-			Player.Command("frames 30");
-			Player.Command("click m_button#1");
-			Play.Until(Play.Shown("m_buttonExec"), 100, "sell list");
-			Player.Command("frames 30");
+			BackTo(1);
 			Player.Command("click m_buttonExec#0");
 			Player.Command("click m_buttonSell");
 			Play.Until(Play.Shown("m_buttonYes"), 100, "sell dialog");
@@ -178,11 +184,7 @@ public class TownShopTests
 		{
 			Take("Item", 0);
 			Buy(1);
-			Player.Command("click m_buttonBottomBack");
-			Player.Command("frames 30");
-			Player.Command("click m_button#2");
-			Play.Until(Play.Shown("m_buttonExec"), 100, "cloak list");
-			Player.Command("frames 30");
+			BackTo(2);
 			Player.Command("click m_buttonExec#0");
 			Player.Command("click m_buttonTrans");
 			Play.Until(() => AcMapDataProxy.ItemCountInWarehouse == 1, 300, "deposited");
