@@ -190,22 +190,16 @@ namespace StandIn
 					((S2C_BuyUserItem)aAnswer).item_info = buy.item_info;
 					break;
 				case C2S_BuyUserGold buyGold:
-					// The Shop master's row (by its name key): Price gems for Num + FreeNum gold.
-					string[] goldRow = _master("md_shop", buyGold.shop_key_name, 3);
-					if (!_pay("gem", int.Parse(goldRow[7])))
+					if (!_exchange(buyGold.shop_key_name, "gold"))
 					{
 						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
 					}
-					m_user.gold += int.Parse(goldRow[5]) + int.Parse(goldRow[6]);
 					break;
 				case C2S_RecoverUserStamina recover:
-					// Price gems for Num + FreeNum stamina.
-					string[] staminaRow = _master("md_shop", recover.shop_key_name, 3);
-					if (!_pay("gem", int.Parse(staminaRow[7])))
+					if (!_exchange(recover.shop_key_name, "stamina"))
 					{
 						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
 					}
-					m_user.stamina += int.Parse(staminaRow[5]) + int.Parse(staminaRow[6]);
 					break;
 				case C2S_ExtendItemBag bag:
 					// The next bag level for HERO_BAG_UPGRADE<level> gems: HERO_BAG_ITEMS<level + 1> items.
@@ -237,6 +231,57 @@ namespace StandIn
 					m_warehouseMax += _allValue("WAREHOUSE_EXTEND_COUNT");
 					((S2C_ExtendWarehouse)aAnswer).extension_level = m_warehouseLevel;
 					((S2C_ExtendWarehouse)aAnswer).warehouse_max = m_warehouseMax;
+					break;
+				case C2S_SynthesisUserEquip synthesis:
+					// The Blacksmith master's recipe (materials and counts from its 5th cell): the materials held in bag or
+					// warehouse are used up; each one missing (sent as a stand-in or not at all) costs the material's Rarity in gems.
+					string[] recipe = _master("md_blacksmith", synthesis.create_item_info.item_id);
+					if (recipe == null)
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_ITEM;
+					}
+					List<ItemInfo> held = synthesis.material_item_info.FindAll(i => i.unique_item_id != 0 && (i.in_bag_flg ? m_user.bag_item_list : m_warehouse).Exists(x => x.unique_item_id == i.unique_item_id));
+					int synthesisGem = 0;
+					for (int i = 4; i + 1 < recipe.Length; i += 2)
+					{
+						int missing = int.Parse(recipe[i + 1]) - held.FindAll(m => m.item_id.ToString() == recipe[i]).Count;
+						synthesisGem += recipe[i] == "0" || missing <= 0 ? 0 : missing * int.Parse(_master("md_item", recipe[i])[17]);
+					}
+					if (!_pay("gem", synthesisGem))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
+					}
+					foreach (ItemInfo material in held)
+					{
+						(material.in_bag_flg ? m_user.bag_item_list : m_warehouse).RemoveAll(x => x.unique_item_id == material.unique_item_id);
+					}
+					synthesis.create_item_info.unique_item_id = ++m_lastUniqueItemId;
+					synthesis.create_item_info.in_bag_flg = m_user.bag_item_list.Count < m_user.bag_max_size;
+					(synthesis.create_item_info.in_bag_flg ? m_user.bag_item_list : m_warehouse).Add(synthesis.create_item_info);
+					((S2C_SynthesisUserEquip)aAnswer).item_info = synthesis.create_item_info;
+					break;
+				case C2S_PlayJobGacha gacha:
+					// The HeroJobGacha master's row: PriceType 1 free, 2 gold, 3 gems, at Price; one job of the HeroJob master
+					// drawn, new at level 1 or one level up.
+					string[] gachaRow = _master("md_herojobgacha", gacha.job_gacha_id);
+					if (gachaRow == null || !(gachaRow[1] == "2" ? _pay("gold", int.Parse(gachaRow[2])) : _pay("gem", gachaRow[1] == "3" ? int.Parse(gachaRow[2]) : 0)))
+					{
+						return gachaRow == null ? ResultCode.RESULT_CODE_ERROR_UNKNOWN : gachaRow[1] == "2" ? ResultCode.RESULT_CODE_ERROR_SHORT_OF_GOLD : ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
+					}
+					string[] jobs = File.ReadAllLines(Directory.GetFiles(Path.Combine(m_assetRoot, m_assetInfo.master_version.ToString(), "md_herojob"))[0]);
+					int jobId = int.Parse(jobs[m_random.Next(jobs.Length)].Split('\t')[0]);
+					JobInfo drawn = m_jobs.Find(j => j.job_id == jobId);
+					if (drawn == null)
+					{
+						drawn = new JobInfo { job_id = jobId, gender_type = m_jobs[0].gender_type };
+						m_jobs.Add(drawn);
+					}
+					drawn.level++;
+					S2C_PlayJobGacha played = (S2C_PlayJobGacha)aAnswer;
+					played.acquired_job_id = jobId;
+					played.level = drawn.level;
+					played.data_list.Add(new S2C_PlayJobGacha.GachaData { job_info = drawn });
+					played.job_info_list.Add(drawn);
 					break;
 				case C2S_SaleUserItem sale:
 					// The shop buys at the Item master's BuyPrice; gold stops at GOLD_MAX.
@@ -327,19 +372,19 @@ namespace StandIn
 					{
 						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
 					}
-					JobInfo drawn = m_jobs[m_random.Next(m_jobs.Count)];
+					JobInfo abilityJob = m_jobs[m_random.Next(m_jobs.Count)];
 					if (m_ability.job_id == 0)
 					{
-						m_ability.job_id = drawn.job_id;
-						m_ability.ability_id = drawn.job_id;
-						m_ability.ability_level = drawn.level;
+						m_ability.job_id = abilityJob.job_id;
+						m_ability.ability_id = abilityJob.job_id;
+						m_ability.ability_level = abilityJob.level;
 						m_ability.remaining = 1;
 					}
 					else
 					{
-						m_ability.tmp_job_id = drawn.job_id;
-						m_ability.tmp_ability_id = drawn.job_id;
-						m_ability.tmp_ability_level = drawn.level;
+						m_ability.tmp_job_id = abilityJob.job_id;
+						m_ability.tmp_ability_id = abilityJob.job_id;
+						m_ability.tmp_ability_level = abilityJob.level;
 					}
 					break;
 				case C2S_SetUserAbility keep:
@@ -627,6 +672,20 @@ namespace StandIn
 			return true;
 		}
 
+		/// The Shop master's row named aKey: its Price in gems for Num + FreeNum of the account's aField (gold, stamina);
+		/// false (nothing taken) when the gems fall short.
+		private bool _exchange(string aKey, string aField)
+		{
+			string[] row = _master("md_shop", aKey, 3);
+			if (!_pay("gem", int.Parse(row[7])))
+			{
+				return false;
+			}
+			PropertyInfo field = typeof(UserInfo).GetProperty(aField);
+			field.SetValue(m_user, (int)field.GetValue(m_user) + int.Parse(row[5]) + int.Parse(row[6]));
+			return true;
+		}
+
 		/// The answer's gold and gems (where it has them): the account's balances after the request.
 		private void _fillMoney(object aAnswer)
 		{
@@ -801,7 +860,7 @@ namespace StandIn
 		{
 			foreach (PropertyInfo property in aAnswer.GetType().GetProperties())
 			{
-				if (property.PropertyType == typeof(List<JobInfo>))
+				if (property.PropertyType == typeof(List<JobInfo>) && ((List<JobInfo>)property.GetValue(aAnswer)).Count == 0)
 				{
 					((List<JobInfo>)property.GetValue(aAnswer)).AddRange(m_jobs);
 				}

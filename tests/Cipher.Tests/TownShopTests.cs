@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Protocol;
 using UnityEngine;
@@ -40,18 +41,31 @@ public class TownShopTests
 		Player.Command("frames 60");
 	}
 
+	/// Back from a list to the shop's actions and its aAction-th taken, until its list shows.
+	private static void BackTo(int aAction)
+	{
+		Player.Command("click m_buttonBottomBack");
+		Player.Command("frames 30");
+		Player.Command("click m_button#" + aAction);
+		Play.Until(Play.Shown("m_buttonExec"), 100, "list");
+		Player.Command("frames 30");
+	}
+
 	[Fact]
 	public void EachFacilityOpensItsActionSelectFromTheMap()
 	{
 		using (StandIn.GameServer server = InTown())
 		{
-			foreach (string facility in new[] { "Item", "Blacksmith", "Gacha", "Rebirth", "Menu", "Friend" })
+			// The daily missions' and the events' menus are tabbed lists (empty: no missions, no events).
+			foreach (string facility in new[] { "Item", "Blacksmith", "Gacha", "Rebirth", "Menu", "Mission", "Event", "Friend" })
 			{
+				string menu = facility == "Mission" || facility == "Event" ? "m_buttonTabs1" : "ShopActionSelectItem000";
 				Player.Command("click m_button" + facility);
-				Play.Until(Play.Shown("ShopActionSelectItem000"), 300, facility + " action select");
+				Play.Until(Play.Shown(menu), 300, facility + " action select");
 				if (facility == "Friend") break; // the pub opens with a window over its menu
+				Player.Command("frames 30");
 				Player.Command("click m_buttonBottomBack");
-				Play.Until(() => !Play.Shown("ShopActionSelectItem000")() && Singleton<AcMapManager>.Instance.IsStageSelectMode(), 300, facility + " closed");
+				Play.Until(() => !Play.Shown(menu)() && Singleton<AcMapManager>.Instance.IsStageSelectMode(), 300, facility + " closed");
 			}
 		}
 	}
@@ -78,11 +92,7 @@ public class TownShopTests
 		{
 			Take("Item", 0);
 			Buy(0);
-			Player.Command("click m_buttonBottomBack");
-			Player.Command("frames 30");
-			Player.Command("click m_button#1");
-			Play.Until(Play.Shown("m_buttonExec"), 100, "sell list");
-			Player.Command("frames 30");
+			BackTo(1);
 			Player.Command("click m_buttonExec#0");
 			Player.Command("click m_buttonSell");
 			Play.Until(Play.Shown("m_buttonYes"), 100, "sell dialog");
@@ -175,11 +185,7 @@ public class TownShopTests
 		{
 			Take("Item", 0);
 			Buy(1);
-			Player.Command("click m_buttonBottomBack");
-			Player.Command("frames 30");
-			Player.Command("click m_button#2");
-			Play.Until(Play.Shown("m_buttonExec"), 100, "cloak list");
-			Player.Command("frames 30");
+			BackTo(2);
 			Player.Command("click m_buttonExec#0");
 			Player.Command("click m_buttonTrans");
 			Play.Until(() => AcMapDataProxy.ItemCountInWarehouse == 1, 300, "deposited");
@@ -262,6 +268,91 @@ public class TownShopTests
 			Player.Command("click m_buttonYesOnly");
 			Play.Until(Play.Titled("TX_SHOP_TITLE_GOLD"), 300, "gold offers");
 			Assert.Equal(50, Play.ServerUser().gold);
+		}
+	}
+
+	/// The blacksmith's first recipe (Blacksmith master: the iron sword from a copper sword) asked for and confirmed.
+	private static void Combine()
+	{
+		Take("Blacksmith", 0);
+		Play.Until(Play.Shown("m_buttonExec"), 100, "recipes");
+		Player.Command("frames 30");
+		Player.Command("click m_buttonExec#0");
+		Play.Until(Play.Shown("m_buttonYes"), 100, "combine dialog");
+		Player.Command("frames 10");
+		Player.Command("click m_buttonYes");
+	}
+
+	[Fact]
+	public void BlacksmithCombinesTheRecipesMaterials()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			Take("Item", 0);
+			Buy(0);
+			Player.Command("click m_buttonBottomBack");
+			Player.Command("frames 30");
+			Player.Command("click m_buttonBottomBack");
+			Play.Until(() => Singleton<AcMapManager>.Instance.IsStageSelectMode(), 300, "shop closed");
+			Combine();
+			Play.Until(() => Play.ServerUser().bag_item_list.Exists(x => x.item_id == 103), 300, "iron sword");
+			Assert.Equal(new[] { 103 }, Play.ServerUser().bag_item_list.Select(x => x.item_id));
+			Assert.Equal(10, Play.ServerUser().gem);
+		}
+	}
+
+	[Fact]
+	public void BlacksmithTakesGemsForMissingMaterials()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			// No copper sword: it costs its Rarity (1) in gems, asked first.
+			Combine();
+			Play.Until(Play.Shown("m_buttonYes"), 100, "gems question");
+			Player.Command("frames 10");
+			Player.Command("click m_buttonYes");
+			Play.Until(() => Play.ServerUser().bag_item_list.Exists(x => x.item_id == 103), 300, "iron sword");
+			Assert.Equal(9, Play.ServerUser().gem);
+		}
+	}
+
+	/// The account's jobs as the server holds them.
+	private static List<JobInfo> ServerJobs()
+	{
+		S2C_GetUserJobList jobs = null;
+		AcNetworkManager.DgNetworkCallbackGetUserJobList callback = (aHeader, aData) => { jobs = aData; return ENetworkReceiveCallbackResult.SUCCESS; };
+		AcNetworkManager.RegistNetworkCallbackGetUserJobList(callback);
+		try
+		{
+			AcNetworkManager.RequestNetworkGetUserJobList();
+			Play.Until(() => jobs != null, 300, "job list");
+		}
+		finally
+		{
+			AcNetworkManager.UnregistNetworkCallbackGetUserJobList(callback);
+		}
+		return jobs.job_info_list;
+	}
+
+	[Fact]
+	public void GachaGivesAJobOfTheHeroJobMaster()
+	{
+		using (StandIn.GameServer server = InTown())
+		{
+			List<JobInfo> before = ServerJobs();
+			// HeroJobGacha master: the first is free.
+			Take("Gacha", 0);
+			Play.Until(Play.Shown("m_buttonYes"), 300, "gacha dialog");
+			Player.Command("frames 10");
+			Player.Command("click m_buttonYes");
+			Play.Until(Play.Shown("m_buttonContinue"), 600, "gacha result");
+			// One job drawn: new at level 1, or one already held a level up.
+			List<JobInfo> after = ServerJobs();
+			Assert.Equal(before.Sum(j => j.level) + 1, after.Sum(j => j.level));
+			JobInfo drawn = after.Single(j => !before.Exists(b => b.job_id == j.job_id && b.level == j.level));
+			Assert.NotNull(AcMasterDataHeroJob.GetRecord((uint)drawn.job_id));
+			Assert.Equal(drawn.level, AcMapDataProxy.GetJobInfo((uint)drawn.job_id).Level);
+			Assert.Equal(100, Play.ServerUser().gold);
 		}
 	}
 }
