@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Protocol;
 using UnityEngine;
 using Xunit;
@@ -175,6 +176,33 @@ public class TownPubTests : IDisposable
 			Player.Command("click m_buttonYes");
 			Play.Until(() => AcMapDataProxy.Sex == GenderType.GENDER_TYPE_FEMALE, 600, "changed");
 			Assert.Equal(GenderType.GENDER_TYPE_FEMALE, Play.ServerUser().job_info.gender_type);
+		}
+	}
+
+	[Fact]
+	public void RebirthOffersOnlyAJobHeldAndNoSatoriWithoutABook()
+	{
+		using (StandIn.GameServer server = Play.StartServer())
+		{
+			Play.NewAccountOnTheMap(server, "Alice", true);
+			Player.Command("frames 600");
+			// The job window: the thief (the second job) is not held, so it cannot be taken.
+			Open("Rebirth", 0);
+			Play.Until(Play.Shown("m_labelYes"), 300, "job window");
+			Player.Command("click m_button#2");
+			Play.Until(() => Engine.AllObjects().Any(x => x.name == "m_labelName" && x.activeInHierarchy && x.GetComponent<UILabel>().text == AcGameUtility.ConvertText("TX_JOB_002_NAME")), 60, "the thief chosen");
+			Assert.False(GameObject.Find("m_buttonYes").GetComponent<UIButton>().enabled);
+			Player.Command("click m_buttonBottomBack");
+			Player.Command("frames 100");
+			// Satori for the job held, with no book in the bag or the warehouse.
+			Player.Command("click m_button#1");
+			Play.Until(Play.Shown("m_labelYes"), 300, "satori window");
+			Player.Command("frames 30");
+			Player.Command("click m_button#0");
+			Player.Command("frames 10");
+			Player.Command("click m_buttonYes");
+			Play.Until(Play.Titled("TX_MP_SY_000011_TITLE"), 300, "no book");
+			Assert.Equal(1, Play.ServerUser().job_info.level);
 		}
 	}
 
