@@ -31,7 +31,6 @@ namespace StandIn
 		// when stamina was last sent, from user to user
 		private readonly Dictionary<(long, long), DateTime> m_staminaSent = new Dictionary<(long, long), DateTime>();
 		private UserAbilityInfo m_ability = new UserAbilityInfo();
-		private readonly Random m_random = new Random();
 		private readonly List<ItemInfo> m_warehouse = new List<ItemInfo>();
 		private readonly List<JobInfo> m_jobs = new List<JobInfo>();
 		private UserFacilities m_facilities;
@@ -45,6 +44,8 @@ namespace StandIn
 		private InterruptStageData m_startedStage;
 		private long m_lastUniqueItemId;
 		private int m_warehouseMax;
+		private int m_warehouseLevel;
+		private readonly Random m_random = new Random();
 
 		static GameAccount()
 		{
@@ -178,6 +179,106 @@ namespace StandIn
 					(buy.item_info.in_bag_flg ? m_user.bag_item_list : m_warehouse).Add(buy.item_info);
 					((S2C_BuyUserItem)aAnswer).item_info = buy.item_info;
 					break;
+				case C2S_BuyUserGold buyGold:
+					// The Shop master's row (by its name key): Price gems for Num + FreeNum gold.
+					string[] goldRow = _master("md_shop", buyGold.shop_key_name, 3);
+					if (!_pay("gem", int.Parse(goldRow[7])))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
+					}
+					m_user.gold += int.Parse(goldRow[5]) + int.Parse(goldRow[6]);
+					break;
+				case C2S_RecoverUserStamina recover:
+					// Price gems for Num + FreeNum stamina.
+					string[] staminaRow = _master("md_shop", recover.shop_key_name, 3);
+					if (!_pay("gem", int.Parse(staminaRow[7])))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
+					}
+					m_user.stamina += int.Parse(staminaRow[5]) + int.Parse(staminaRow[6]);
+					break;
+				case C2S_ExtendItemBag bag:
+					// The next bag level for HERO_BAG_UPGRADE<level> gems: HERO_BAG_ITEMS<level + 1> items.
+					int bagCost = _all(string.Format("HERO_BAG_UPGRADE{0:D2}", m_user.bag_level));
+					if (bag.extension_level != m_user.bag_level + 1 || bagCost == 0)
+					{
+						return ResultCode.RESULT_CODE_ERROR_OVER_LEVEL;
+					}
+					if (!_pay("gem", bagCost))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
+					}
+					m_user.bag_level = bag.extension_level;
+					m_user.bag_max_size = _all(string.Format("HERO_BAG_ITEMS{0:D2}", m_user.bag_level));
+					((S2C_ExtendItemBag)aAnswer).extension_level = m_user.bag_level;
+					((S2C_ExtendItemBag)aAnswer).item_bag_max = m_user.bag_max_size;
+					break;
+				case C2S_ExtendWarehouse warehouse:
+					// The next warehouse level (up to WAREHOUSE_EXTEND_LV_MAX) for WAREHOUSE_EXTEND_COST gems: WAREHOUSE_EXTEND_COUNT more items.
+					if (warehouse.extension_level != m_warehouseLevel + 1 || warehouse.extension_level > _all("WAREHOUSE_EXTEND_LV_MAX"))
+					{
+						return ResultCode.RESULT_CODE_ERROR_OVER_LEVEL;
+					}
+					if (!_pay("gem", _all("WAREHOUSE_EXTEND_COST")))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
+					}
+					m_warehouseLevel = warehouse.extension_level;
+					m_warehouseMax += _all("WAREHOUSE_EXTEND_COUNT");
+					((S2C_ExtendWarehouse)aAnswer).extension_level = m_warehouseLevel;
+					((S2C_ExtendWarehouse)aAnswer).warehouse_max = m_warehouseMax;
+					break;
+				case C2S_SynthesisUserEquip synthesis:
+					// The Blacksmith master's recipe (materials and counts from its 5th cell): the materials held in bag or
+					// warehouse are used up; each one missing (sent as a stand-in or not at all) costs the material's Rarity in gems.
+					string[] recipe = _master("md_blacksmith", synthesis.create_item_info.item_id);
+					if (recipe == null)
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_ITEM;
+					}
+					List<ItemInfo> held = synthesis.material_item_info.FindAll(i => i.unique_item_id != 0 && (i.in_bag_flg ? m_user.bag_item_list : m_warehouse).Exists(x => x.unique_item_id == i.unique_item_id));
+					int synthesisGem = 0;
+					for (int i = 4; i + 1 < recipe.Length; i += 2)
+					{
+						int missing = int.Parse(recipe[i + 1]) - held.FindAll(m => m.item_id.ToString() == recipe[i]).Count;
+						synthesisGem += recipe[i] == "0" || missing <= 0 ? 0 : missing * int.Parse(_master("md_item", recipe[i])[17]);
+					}
+					if (!_pay("gem", synthesisGem))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
+					}
+					foreach (ItemInfo material in held)
+					{
+						(material.in_bag_flg ? m_user.bag_item_list : m_warehouse).RemoveAll(x => x.unique_item_id == material.unique_item_id);
+					}
+					synthesis.create_item_info.unique_item_id = ++m_lastUniqueItemId;
+					synthesis.create_item_info.in_bag_flg = m_user.bag_item_list.Count < m_user.bag_max_size;
+					(synthesis.create_item_info.in_bag_flg ? m_user.bag_item_list : m_warehouse).Add(synthesis.create_item_info);
+					((S2C_SynthesisUserEquip)aAnswer).item_info = synthesis.create_item_info;
+					break;
+				case C2S_PlayJobGacha gacha:
+					// The HeroJobGacha master's row: PriceType 1 free, 2 gold, 3 gems, at Price; one job of the HeroJob master
+					// drawn, new at level 1 or one level up.
+					string[] gachaRow = _master("md_herojobgacha", gacha.job_gacha_id);
+					if (gachaRow == null || !(gachaRow[1] == "2" ? _pay("gold", int.Parse(gachaRow[2])) : _pay("gem", gachaRow[1] == "3" ? int.Parse(gachaRow[2]) : 0)))
+					{
+						return gachaRow == null ? ResultCode.RESULT_CODE_ERROR_UNKNOWN : gachaRow[1] == "2" ? ResultCode.RESULT_CODE_ERROR_SHORT_OF_GOLD : ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
+					}
+					string[] jobs = File.ReadAllLines(Directory.GetFiles(Path.Combine(m_assetRoot, m_assetInfo.master_version.ToString(), "md_herojob"))[0]);
+					int jobId = int.Parse(jobs[m_random.Next(jobs.Length)].Split('\t')[0]);
+					JobInfo drawn = m_jobs.Find(j => j.job_id == jobId);
+					if (drawn == null)
+					{
+						drawn = new JobInfo { job_id = jobId, gender_type = m_jobs[0].gender_type };
+						m_jobs.Add(drawn);
+					}
+					drawn.level++;
+					S2C_PlayJobGacha played = (S2C_PlayJobGacha)aAnswer;
+					played.acquired_job_id = jobId;
+					played.level = drawn.level;
+					played.data_list.Add(new S2C_PlayJobGacha.GachaData { job_info = drawn });
+					played.job_info_list.Add(drawn);
+					break;
 				case C2S_SaleUserItem sale:
 					// The shop buys at the Item master's BuyPrice; gold stops at GOLD_MAX.
 					if (!sale.item_info.TrueForAll(i => (i.in_bag_flg ? m_user.bag_item_list : m_warehouse).Exists(x => x.unique_item_id == i.unique_item_id)))
@@ -196,6 +297,15 @@ namespace StandIn
 					_move(update.del_item_info, m_user.bag_item_list, null);
 					break;
 				case C2S_ChangeUserItemBag bag:
+					// add_item: from the warehouse into the bag; remove_item: from the bag into the warehouse.
+					if (m_user.bag_item_list.Count - bag.remove_item.Count + bag.add_item.Count > m_user.bag_max_size)
+					{
+						return ResultCode.RESULT_CODE_ERROR_ITEMBAG_LIMIT;
+					}
+					if (m_warehouse.Count - bag.add_item.Count + bag.remove_item.Count > m_warehouseMax)
+					{
+						return ResultCode.RESULT_CODE_ERROR_WAREHOUSE_LIMIT;
+					}
 					_move(bag.add_item, m_warehouse, m_user.bag_item_list);
 					_move(bag.remove_item, m_user.bag_item_list, m_warehouse);
 					break;
@@ -258,19 +368,19 @@ namespace StandIn
 					{
 						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
 					}
-					JobInfo drawn = m_jobs[m_random.Next(m_jobs.Count)];
+					JobInfo abilityJob = m_jobs[m_random.Next(m_jobs.Count)];
 					if (m_ability.job_id == 0)
 					{
-						m_ability.job_id = drawn.job_id;
-						m_ability.ability_id = drawn.job_id;
-						m_ability.ability_level = drawn.level;
+						m_ability.job_id = abilityJob.job_id;
+						m_ability.ability_id = abilityJob.job_id;
+						m_ability.ability_level = abilityJob.level;
 						m_ability.remaining = 1;
 					}
 					else
 					{
-						m_ability.tmp_job_id = drawn.job_id;
-						m_ability.tmp_ability_id = drawn.job_id;
-						m_ability.tmp_ability_level = drawn.level;
+						m_ability.tmp_job_id = abilityJob.job_id;
+						m_ability.tmp_ability_id = abilityJob.job_id;
+						m_ability.tmp_ability_level = abilityJob.level;
 					}
 					break;
 				case C2S_SetUserAbility keep:
@@ -464,8 +574,8 @@ namespace StandIn
 			}
 		}
 
-		/// The master table's row (its cells) whose first cell is aId, from the bundle folder aFolder; null if none.
-		private string[] _master(string aFolder, int aId)
+		/// The master table's row (its cells) whose cell aColumn (the id: 0) is aKey, from the bundle folder aFolder; null if none.
+		private string[] _master(string aFolder, object aKey, int aColumn = 0)
 		{
 			string folder = Path.Combine(m_assetRoot, m_assetInfo.master_version.ToString(), aFolder);
 			if (!Directory.Exists(folder))
@@ -475,7 +585,7 @@ namespace StandIn
 			foreach (string line in File.ReadAllLines(Directory.GetFiles(folder)[0]))
 			{
 				string[] row = line.Split('\t');
-				if (row[0] == aId.ToString())
+				if (row.Length > aColumn && row[aColumn] == aKey.ToString())
 				{
 					return row;
 				}
@@ -576,7 +686,7 @@ namespace StandIn
 		{
 			foreach (PropertyInfo property in aAnswer.GetType().GetProperties())
 			{
-				if (property.PropertyType == typeof(List<JobInfo>))
+				if (property.PropertyType == typeof(List<JobInfo>) && ((List<JobInfo>)property.GetValue(aAnswer)).Count == 0)
 				{
 					((List<JobInfo>)property.GetValue(aAnswer)).AddRange(m_jobs);
 				}
