@@ -35,7 +35,6 @@ namespace StandIn
 		// when stamina was last sent, from user to user
 		private readonly Dictionary<(long, long), DateTime> m_staminaSent = new Dictionary<(long, long), DateTime>();
 		private UserAbilityInfo m_ability = new UserAbilityInfo();
-		private readonly Random m_random = new Random();
 		private readonly List<ItemInfo> m_warehouse = new List<ItemInfo>();
 		private readonly List<JobInfo> m_jobs = new List<JobInfo>();
 		private UserFacilities m_facilities;
