@@ -174,4 +174,31 @@ public class DungeonPlayTests : IDisposable
 			Assert.Equal(hero.LifeMax, hero.Life);
 		}
 	}
+
+	/// A sword equipped brings its skill, whose gauge fills from the broken blocks of the skill's colour only, up to
+	/// the gauge's maximum (All: SKILL_PRICE_RANK of the sword's rarity).
+	[Fact]
+	public void SwordEquippedBringsItsSkillWhoseGaugeFillsFromBlocksOfItsColourUpToTheMaximum()
+	{
+		using (StandIn.GameServer server = Play.StartServer())
+		{
+			IntoTheRandomStage(server);
+			AcItemOwn sword = DataHolderNew.Instance.ItemInventory.AddItemOwn(101u, null);
+			AcDgItem.UseOrEquipOwnItem((int)sword.UniqueId);
+			Assert.Same(sword, AcDgHero.FloorHero.EquipWeaponItemOwnLink);
+			AcDgSkillInfo skill = AcDgSkillManager.GetSkillInfo(ESkillOwner.WEAPON);
+			Assert.Equal(sword.ItemRecordLink.SkillId, skill.SkillRecordLink.Id);
+			Assert.Equal(Singleton<AcMasterDataAll>.Instance.GetValue("SKILL_PRICE_RANK" + sword.ItemRecordLink.Rarity), skill.GaugeValueMax);
+
+			int colour = (int)skill.SkillRecordLink.TargetColorNo;
+			float before = skill.GaugeValueCurrent;
+			AcDgSkillManager.AddBlockBreakCount(3, colour % 5 + 1);
+			Assert.Equal(before, skill.GaugeValueCurrent);
+			AcDgSkillManager.AddBlockBreakCount(1, colour);
+			Assert.Equal(Math.Min(before + 1, skill.GaugeValueMax), skill.GaugeValueCurrent);
+			AcDgSkillManager.AddBlockBreakCount(100, colour);
+			Assert.Equal(skill.GaugeValueMax, skill.GaugeValueCurrent);
+			Assert.True(skill.IsGaugeMax());
+		}
+	}
 }
