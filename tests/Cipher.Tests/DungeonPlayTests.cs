@@ -176,9 +176,9 @@ public class DungeonPlayTests : IDisposable
 	}
 
 	/// A sword equipped brings its skill, whose gauge fills from the broken blocks of the skill's colour only, up to
-	/// the gauge's maximum (All: SKILL_PRICE_RANK of the sword's rarity).
+	/// the gauge's maximum (All: SKILL_PRICE_RANK of the sword's rarity); used, it recolours the blocks it targets.
 	[Fact]
-	public void SwordEquippedBringsItsSkillWhoseGaugeFillsFromBlocksOfItsColourUpToTheMaximum()
+	public void SwordEquippedBringsItsSkillWhoseGaugeFillsFromBlocksOfItsColourAndWhichRecoloursTheBlocksAround()
 	{
 		using (StandIn.GameServer server = Play.StartServer())
 		{
@@ -199,6 +199,12 @@ public class DungeonPlayTests : IDisposable
 			AcDgSkillManager.AddBlockBreakCount(100, colour);
 			Assert.Equal(skill.GaugeValueMax, skill.GaugeValueCurrent);
 			Assert.True(skill.IsGaugeMax());
+
+			// Used as the skill button's confirm uses it: the sword's skill gives the blocks around the hero its colour.
+			List<AcDgGrid> blocks = AcDgGridManager.GetGrid8Way(AcDgHero.FloorHero.GridX, AcDgHero.FloorHero.GridY, 1).Where(x => x.HasBreakableBlock()).ToList();
+			Assert.Equal(EResultCodeGame.SUCCESS, AcDgSkill.ExecSkill(skill.SkillRecordLink.Id, ESkillOwner.WEAPON, blocks));
+			Play.Until(() => !AcDgSkill.IsSkillRunning(), 300, "the skill's end");
+			Assert.All(blocks, x => Assert.Equal(int.Parse(skill.SkillRecordLink.Param00), x.GetBreakableBlockColor()));
 		}
 	}
 }
