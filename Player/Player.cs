@@ -233,6 +233,14 @@ public static class Player
 		for (int i = 0; i < starButtons.Length; i++) starButtons[i].onClick.Add(new EventDelegate(effect, i == 0 ? "OnButtonForward" : "OnButtonEscape"));
 		Set(effect, "m_btnList", starButtons);
 		Set(effect, "m_colButtonList", starButtons.Select(x => (Collider)x.gameObject.AddComponent<BoxCollider>()).ToArray());
+		// The bag button opens the item window, whose rows (its prefab) use their item by their select button and show one skill icon.
+		Component bag = Find("AcDgGuiItemWindowButton");
+		Get<UIButton>(bag, "m_btnOpen").onClick.Add(new EventDelegate((MonoBehaviour)bag, "OnButtonClick"));
+		AcItemRecord row = Get<GameObject>(Find("AcDgGuiWindowItemNew"), "m_prefabContentsObject").AddComponent<AcItemRecord>();
+		UIButton select = Get<UIButton>(row, "m_btnSelect");
+		select.gameObject.AddComponent<BoxCollider>();
+		select.onClick.Add(new EventDelegate(row, "OnButtonSelect"));
+		Fill(row, "m_spSkillIconList", 1);
 		// A progress bar sits on its slider.
 		foreach (ProgressBar bar in Object.FindObjectsOfType<ProgressBar>())
 			if (bar.GetComponent<UISlider>() == null) Set(bar, "slider", bar.gameObject.AddComponent<UISlider>());

@@ -111,7 +111,7 @@ public static class AcDgUtility
 		AcDgGameController controller = Singleton<AcDgGameController>.Instance;
 		return controller.IsReady()
 			&& controller.IsActionTurnHero()
-			&& controller.IsProcessState( EDgProcessState.BEGIN )
+			&& controller.IsProcessState( EDgProcessState.PROCESSING )
 			&& controller.IsActive3dScene()
 			&& !AcDgSkill.IsSkillRunning();
 	}

@@ -151,10 +151,20 @@ public class DungeonPlayTests : IDisposable
 	}
 
 	//------------------------------------------------------------------------------------------------
-	// Items used in the dungeon (AcDgItem, as the item window's use button calls it).
+	// Items used in the dungeon.
+
+	/// At the hero's turn, the bag button opens the item window; the herb's row uses it.
+	private static void UseTheHerbFromTheBag()
+	{
+		Play.Until(() => AcDgGameController.Instance.IsActionTurnHero() && AcDgGameController.Instance.IsProcessState(EDgProcessState.PROCESSING), 600, "the hero's turn");
+		Player.Command("click m_btnOpen");
+		Play.Until(() => Singleton<AcDgGuiWindowItemNew>.Instance.GetItemRecord(102u) != null, 300, "the herb's row");
+		Player.Command("click m_btnSelect");
+		Play.Until(() => !Singleton<AcDgGuiWindowItemNew>.Instance.IsOpen(), 300, "item window closed");
+	}
 
 	[Fact]
-	public void HerbHealsByItsValueUpToTheMaximumAndIsUsedUp()
+	public void HerbUsedFromTheBagHealsByItsValueUpToTheMaximumAndIsUsedUp()
 	{
 		using (StandIn.GameServer server = Play.StartServer())
 		{
@@ -164,13 +174,13 @@ public class DungeonPlayTests : IDisposable
 			AcItemOwn herb = bag.AddItemOwn(102u, null);
 			int heal = int.Parse(herb.ItemRecordLink.Arg0);
 			hero.Life = 3;
-			AcDgItem.UseOrEquipOwnItem((int)herb.UniqueId);
+			UseTheHerbFromTheBag();
 			Assert.Equal(3 + heal, hero.Life);
 			Assert.Null(bag.FindItemOwn(herb.UniqueId));
 
-			herb = bag.AddItemOwn(102u, null);
+			bag.AddItemOwn(102u, null);
 			hero.Life = hero.LifeMax - 1;
-			AcDgItem.UseOrEquipOwnItem((int)herb.UniqueId);
+			UseTheHerbFromTheBag();
 			Assert.Equal(hero.LifeMax, hero.Life);
 		}
 	}
