@@ -241,6 +241,33 @@ public static class Player
 		select.gameObject.AddComponent<BoxCollider>();
 		select.onClick.Add(new EventDelegate(row, "OnButtonSelect"));
 		Fill(row, "m_spSkillIconList", 1);
+		// The skill gauges: a button each for the weapon's, the shield's and the friend's skill, opening the confirm window
+		// (its opening and closing fades tell it their end), whose use and cancel buttons (each with its collider) answer it.
+		Component skillGui = Find("AcDgGuiSkill");
+		AcDgGuiSkillButton[] skillButtons = new[] { ESkillOwner.WEAPON, ESkillOwner.SHIELD, ESkillOwner.FRIEND }.Select(x =>
+		{
+			AcDgGuiSkillButton button = Child(skillGui, "m_guiSkillButton" + x).AddComponent<AcDgGuiSkillButton>();
+			button.SkillOwner = x;
+			UIButton use = Get<UIButton>(button, "m_btnUse");
+			use.name = "m_btnSkill" + x;
+			use.onClick.Add(new EventDelegate(button, "OnButtonUse"));
+			return button;
+		}).ToArray();
+		Set(skillGui, "m_guiSkillButtonList", skillButtons);
+		Component confirm = Find("AcDgGuiSkillConfirmWindow");
+		foreach (string tweens in new[] { "m_multiTweenOpen", "m_multiTweenClose" })
+		{
+			TweenAlpha fade = Get<AcNguiMultiTween>(confirm, tweens).gameObject.AddComponent<TweenAlpha>();
+			fade.enabled = false;
+			fade.onFinished.Add(new EventDelegate((MonoBehaviour)confirm, "FinishedTween"));
+			Get<AcNguiMultiTween>(confirm, tweens).AddTween(fade);
+		}
+		foreach (string answer in new[] { "m_btnUse:OnButtonYes", "m_btnCancel:OnButtonNo" })
+		{
+			UIButton button = Get<UIButton>(confirm, answer.Split(':')[0]);
+			button.gameObject.AddComponent<BoxCollider>();
+			button.onClick.Add(new EventDelegate((MonoBehaviour)confirm, answer.Split(':')[1]));
+		}
 		// A progress bar sits on its slider.
 		foreach (ProgressBar bar in Object.FindObjectsOfType<ProgressBar>())
 			if (bar.GetComponent<UISlider>() == null) Set(bar, "slider", bar.gameObject.AddComponent<UISlider>());

@@ -186,7 +186,7 @@ public class DungeonPlayTests : IDisposable
 	}
 
 	/// A sword equipped brings its skill, whose gauge fills from the broken blocks of the skill's colour only, up to
-	/// the gauge's maximum (All: SKILL_PRICE_RANK of the sword's rarity); used, it recolours the blocks it targets.
+	/// the gauge's maximum (All: SKILL_PRICE_RANK of the sword's rarity); used from its button, it recolours the blocks around.
 	[Fact]
 	public void SwordEquippedBringsItsSkillWhoseGaugeFillsFromBlocksOfItsColourAndWhichRecoloursTheBlocksAround()
 	{
@@ -210,10 +210,14 @@ public class DungeonPlayTests : IDisposable
 			Assert.Equal(skill.GaugeValueMax, skill.GaugeValueCurrent);
 			Assert.True(skill.IsGaugeMax());
 
-			// Used as the skill button's confirm uses it: the sword's skill gives the blocks around the hero its colour.
-			List<AcDgGrid> blocks = AcDgGridManager.GetGrid8Way(AcDgHero.FloorHero.GridX, AcDgHero.FloorHero.GridY, 1).Where(x => x.HasBreakableBlock()).ToList();
-			Assert.Equal(EResultCodeGame.SUCCESS, AcDgSkill.ExecSkill(skill.SkillRecordLink.Id, ESkillOwner.WEAPON, blocks));
-			Play.Until(() => !AcDgSkill.IsSkillRunning(), 300, "the skill's end");
+			// Used from its button and the confirm window: it gives the blocks in its range around the hero its colour.
+			List<AcDgGrid> blocks = AcDgGridManager.GetGridArea(AcDgHero.FloorHero.GridX, AcDgHero.FloorHero.GridY, 1).Where(x => x.HasBreakableBlock()).ToList();
+			Player.Command("frames 1");
+			Player.Command("click m_btnSkillWEAPON");
+			Play.Until(() => Singleton<AcDgGuiSkillConfirmWindow>.Instance.IsOpen() && GameObject.Find("m_btnUse").GetComponent<Collider>().enabled, 300, "skill confirm");
+			Player.Command("click m_btnUse");
+			Play.Until(() => skill.GaugeValueCurrent == 0 && !AcDgSkill.IsSkillRunning(), 300, "the skill's end");
+			Assert.NotEmpty(blocks);
 			Assert.All(blocks, x => Assert.Equal(int.Parse(skill.SkillRecordLink.Param00), x.GetBreakableBlockColor()));
 		}
 	}
