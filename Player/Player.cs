@@ -1,7 +1,7 @@
 // The start: plays the engine's part and no more. It fills the scene table (what each scene's root objects
 // hold and what a scene file would set on them), loads Login, points the network manager at the server
 // address it is given, runs frames, and reads the touch screen's stand-in from standard input:
-//   frames N | click NAME | type NAME TEXT | drag X,Y X,Y ... | show | quit
+//   frames N | click NAME (NAME#N: the Nth of that name) | type NAME TEXT | drag X,Y X,Y ... | show | quit
 // Usage: Player SERVER_URL [--plain] [--data DIR] [--frame-ms N] [--scene NAME]
 //   --plain: the sign-in SDK off (AcHspManager.m_useHsp), the plain account path.
 //   --data: where the saved data (PlayerPrefs, save files) live.
@@ -32,7 +32,8 @@ public static class Player
 		{ "CharaMake", new[] { "AcCharaMakeController", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer" } },
 		{ "Map", new[] { "AcMapController", "AcMapDataProxy", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer", "AcMapRankingView",
 			"AcMapTreasureView", "AcMapFloorNumberView+UIPanel", "AcHelpPanel", "AcPurchaseMenu", "AcHomeStatusMenu", "AcItemWindowDefault", "AcQuestManager",
-			"AcMapMessagePlayer", "AcBannerImageManager", "AcMapInfoMessageResultWindow" } },
+			"AcMapMessagePlayer", "AcBannerImageManager", "AcMapInfoMessageResultWindow", "AcTownMessageWindow",
+			"AcMapInfoMessageManager", "AcQuestPanel+UIPanel", "AcBlockColorDefineGui" } },
 		{ "Dungeon", new[] { "AcDgGameController", "AcDgDungeonGenerator", "AcDgItem", "AcDgTurnEnemy", "AcDgGridManager",
 			"AcDgTurnGimmick", "AcDgTurnSatanNew", "AcDgSatanManagerNew", "AcDgSkill", "AcDgDamage", "AcDgEffect", "AcDgRecorder",
 			"AcDgCoffinManager", "AcDgRankingManager", "AcDgCameraTarget", "AcDgAttackLine", "AcYesNoWindow", "AcMessageWindow",
@@ -89,6 +90,8 @@ public static class Player
 	{
 		s_serverUrl = aServerUrl;
 		s_plain = aPlain;
+		// The project's sign-in SDK settings (written by its editor into the plug-in): the game's version.
+		NE.Hsp.HSPUnityPlugin.GameVersion = "1.0.0";
 		foreach (var scene in s_scenes)
 		{
 			string[] roots = scene.Value;
@@ -116,10 +119,20 @@ public static class Player
 				break;
 			case "click":
 				string target = aLine.Trim().Substring(5).Trim();
-				if (!UICamera.Click(target))
+				GameObject nth = Nth(target);
+				GameObject tapped = GameObject.Find(target);
+				bool clicked = UICamera.Click(target);
+				if (nth != null) nth.name = target.Split('#')[0];
+				if (!clicked)
 				{
 					if (Engine.GuiShown.Any(x => x == "button: " + target)) Engine.Click(target);
 					else Console.WriteLine("no active button " + target);
+				}
+				else if (tapped != null && tapped.GetComponent<Collider>() != null)
+				{
+					// The engine's own mouse events on a tapped object with a collider (a pot on the map).
+					tapped.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
+					tapped.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
 				}
 				break;
 			case "type":
@@ -139,6 +152,16 @@ public static class Player
 				Console.WriteLine("commands: frames N | click NAME | type NAME TEXT | drag X,Y X,Y ... | show | quit");
 				break;
 		}
+	}
+
+	// NAME#N: the Nth (from 0) active object of that name (list items share names), named NAME#N for the click.
+	static GameObject Nth(string aTarget)
+	{
+		string[] parts = aTarget.Split('#');
+		if (parts.Length != 2) return null;
+		GameObject go = Engine.AllObjects().Where(x => x.name == parts[0] && x.activeInHierarchy).ElementAtOrDefault(int.Parse(parts[1]));
+		if (go != null) go.name = aTarget;
+		return go;
 	}
 
 	// The dungeon's touch: a finger pressed on the first grid cell (the hero's), drawn over the next ones, lifted; a frame between.
@@ -377,6 +400,154 @@ public static class Player
 			Set(ranking, "m_buttonTabs", Enumerable.Range(0, 3).Select(i => Child(ranking, "m_buttonTab" + i).AddComponent<UIButton>()).ToArray());
 			Set(ranking, "m_spriteTabsBg", Enumerable.Range(0, 3).Select(i => Child(ranking, "m_spriteTabBg" + i).AddComponent<UISprite>()).ToArray());
 		});
+		WireTown();
+		Fill<AcMapTownMenuSystem>(x =>
+		{
+			WirePub(Get<AcTownFacilityMenuPub>(x, "m_prefabMenuPub"));
+			WireRebirth(Get<AcTownFacilityMenuRebirth>(x, "m_prefabMenuRebirth"));
+			WireDailyMission(Get<AcTownFacilityMenuDailyMission>(x, "m_prefabMenuMission"));
+			WireWelcome(Get<AcTownFacilityMenuWelcome>(x, "m_prefabMenuWelcome"));
+		});
+		WireMenuFacility();
+	}
+
+	// The town: the bottom menu's buttons, each facility's (locked below level 2) and the town's menu, daily missions and events.
+	static void WireTown()
+	{
+		Fill<AcMapBottomMenu>(x =>
+		{
+			Get<UIButton>(x, "m_buttonBag").gameObject.AddComponent<BoxCollider>();
+			foreach (EMapMenu id in new[] { EMapMenu.Item, EMapMenu.Blacksmith, EMapMenu.Gacha, EMapMenu.Friend, EMapMenu.Rebirth })
+			{
+				AcMapBottomMenuItem item = Child(x, "m_item" + id).AddComponent<AcMapBottomMenuItem>();
+				Set(item, "m_menuId", id);
+				Get<UIButton>(item, "m_button").name = "m_button" + id;
+			}
+			foreach (EMapMenu id in new[] { EMapMenu.Menu, EMapMenu.Mission, EMapMenu.Event })
+				Child(x, "m_button" + id).AddComponent<UIButton>().onClick.Add(new EventDelegate(() => x.onClickTownMenu((int)id)));
+		});
+		// The status bar's buy buttons (stamina, gold, gems) and the purchase menu's items (the button that buys them).
+		Fill<AcHomeStatusMenu>(x =>
+		{
+			foreach (string money in new[] { "Stamina", "Gold", "Gem" })
+				Child(x, "m_buttonBuy" + money).AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "ClickBuy" + money + "Button"));
+		});
+		Fill<AcPurchaseMenu>(x =>
+		{
+			AcPurchaseMenuItem item = Prefab<AcPurchaseMenuItem>(x, "m_prefabListItem");
+			Child(item, "m_buttonBuy").AddComponent<UIButton>().onClick.Add(new EventDelegate(item, "OnClickButton"));
+		});
+		Fill<AcMapTownMenuSystem>(x =>
+		{
+			// The facility menus' pools of list items hold a list's worth.
+			foreach (FieldInfo f in AllFields(x.GetType()).Where(f => f.Name.StartsWith("m_prefabMenu")))
+				foreach (LcGameObjectPool pool in ((Component)f.GetValue(x)).GetComponentsInChildren<LcGameObjectPool>(true))
+					pool.m_maxCount = 20;
+			// The shop: its lists' items (a skill icon, the button that takes them), its dialogs' skill icons.
+			AcTownFacilityMenuGeneralShop shop = Get<AcTownFacilityMenuGeneralShop>(x, "m_prefabMenuShop");
+			foreach (string pool in new[] { "m_poolListItem", "m_poolCheckListItem" })
+			{
+				AcTownShopListItem item = Prefab<AcTownShopListItem>(Get<LcGameObjectPool>(shop, pool), "m_prefabLink", "m_spriteSkill");
+				Child(item, "m_buttonExec").AddComponent<UIButton>().onClick.Add(new EventDelegate(item, "OnExecButtonClick"));
+			}
+			Prefab<AcTownShopAskDialog>(shop, "m_prefabAskDialog", "m_spriteSkill");
+			// Its sell and cloak lists: the bag's and the warehouse's panels, their buttons (sell; move; tabs; a bigger warehouse).
+			foreach (Type list in new[] { typeof(AcTownShopSellListMenu), typeof(AcTownCloakListMenu) })
+			{
+				AcMultiListMenu lists = Prefab<AcMultiListMenu>(shop, list == typeof(AcTownShopSellListMenu) ? "m_prefabSellListMenu" : "m_prefabCloakListMenu", "m_draggablePanel:2", "m_listGrid:2");
+				MonoBehaviour menu = (MonoBehaviour)lists.gameObject.AddComponent(list);
+				Object.Destroy(Get<AcMultiListMenu>(menu, "m_listMenu").gameObject);
+				Set(menu, "m_listMenu", lists);
+				foreach (string button in new[] { "Sell", "Trans", "Bag", "Warehouse" }.Where(x => AllFields(list).Any(f => f.Name == "m_button" + x)))
+					Get<UIButton>(menu, "m_button" + button).onClick.Add(new EventDelegate(menu, "OnClick" + button));
+				if (list == typeof(AcTownCloakListMenu)) Child(menu, "m_buttonExtendWarehouse").AddComponent<UIButton>().onClick.Add(new EventDelegate(menu, "OnClickExtendWarehouse"));
+			}
+			// Its bag extension's dialogs: yes and no, the result's close.
+			AcTownShopBagAskDialog bagAsk = Prefab<AcTownShopBagAskDialog>(shop, "m_prefabBagAskDialog");
+			foreach (string answer in new[] { "Yes", "No" })
+				Child(Get<GameObject>(bagAsk, "m_contentsObject").transform, "m_buttonBag" + answer).AddComponent<UIButton>().onClick.Add(new EventDelegate(bagAsk, "OnClick" + answer));
+			AcTownShopBagResultDialog bagResult = Prefab<AcTownShopBagResultDialog>(shop, "m_prefabBagResultDialog");
+			Child(Get<GameObject>(bagResult, "m_contentsObject").transform, "m_buttonBagClose").AddComponent<UIButton>().onClick.Add(new EventDelegate(bagResult, "OnClickNo"));
+		});
+	}
+
+	// The prefab that aOwner's aField names: its script T, with T's arrays that the prefab fills (NAME or NAME:COUNT, one element by default).
+	static T Prefab<T>(Component aOwner, string aField, params string[] aArrays) where T : Component
+	{
+		Object prefab = Get<Object>(aOwner, aField);
+		T script = (prefab as GameObject ?? ((Component)prefab).gameObject).GetComponent<T>();
+		foreach (string[] array in aArrays.Select(a => a.Split(':')))
+			Fill(script, array[0], array.Length > 1 ? int.Parse(array[1]) : 1);
+		return script;
+	}
+
+	// The welcome's menu prefab: a list of news banners, each banner a button with its collider.
+	static void WireWelcome(AcTownFacilityMenuWelcome aWelcome)
+	{
+		AcTownWelcomeActionSelectMenu menu = Get<GameObject>(aWelcome, "m_prefabActionSelectMenu").AddComponent<AcTownWelcomeActionSelectMenu>();
+		AcTownWelcomeActionSelectItem item = Get<GameObject>(menu, "m_prefabItem").AddComponent<AcTownWelcomeActionSelectItem>();
+		Get<UIButton>(item, "m_button").gameObject.AddComponent<BoxCollider>();
+	}
+
+	// The daily missions' menu prefab: two tabs (the days' missions, the week's friends), each a list.
+	static void WireDailyMission(AcTownFacilityMenuDailyMission aMission)
+	{
+		AcTownDailyMissionActionSelectMenu menu = Get<GameObject>(aMission, "m_prefabActionSelectMenu").AddComponent<AcTownDailyMissionActionSelectMenu>();
+		AcMultiListMenu lists = Get<AcMultiListMenu>(menu, "m_listMenu");
+		Fill(lists, "m_draggablePanel", 2);
+		Fill(lists, "m_listGrid", 2);
+		Fill(menu, "m_buttonTabs", 2);
+		Fill(menu, "m_spriteTabsBg", 2);
+	}
+
+	// The rebirth's job window prefab: four rows of one job icon (the job master's jobs scroll through them); its yes
+	// (change job, or read the book) and colour buttons.
+	static void WireRebirth(AcTownFacilityMenuRebirth aRebirth)
+	{
+		GameObject window = Get<GameObject>(aRebirth, "m_prefabRebirthMenu");
+		AcTownRebirthMenu menu = window.AddComponent<AcTownRebirthMenu>();
+		for (int i = 1; i <= 4; i++) Fill(menu, "m_iconList" + i, 1);
+		Get<UIButton>(menu, "m_buttonYes").onClick.Add(new EventDelegate(menu, "OnClickYes"));
+		Get<UIButton>(menu, "m_buttonColorChange").onClick.Add(new EventDelegate(menu, "OnClickColorChange"));
+		PlaceWindowContents(window);
+	}
+
+	// The pub's friend search prefab: a list menu of two tabs (Facebook, followers), each a list, and the friend code field;
+	// its friend window's widgets under the window's contents.
+	static void WirePub(AcTownFacilityMenuPub aPub)
+	{
+		GameObject info = Get<GameObject>(aPub, "m_prefabFriendInfoWindow");
+		info.AddComponent<AcTownFriendInfoWindow>();
+		PlaceWindowContents(info);
+		GameObject search = Get<GameObject>(aPub, "m_prefabFriendSearchMenu");
+		AcMultiListMenu lists = search.AddComponent<AcMultiListMenu>();
+		Fill(lists, "m_draggablePanel", 2);
+		Fill(lists, "m_listGrid", 2);
+		AcTownFriendSearchMenu menu = search.AddComponent<AcTownFriendSearchMenu>();
+		Set(menu, "m_listMenu", lists);
+		Fill(menu, "m_buttonTabs", 2);
+		Set(menu, "m_spriteTabsBg", Enumerable.Range(0, 2).Select(i => Child(menu, "m_spriteTabBg" + i).AddComponent<UISprite>()).ToArray());
+		UILabel code = Get<UILabel>(menu, "m_labelSerial");
+		code.gameObject.AddComponent<UIInput>().label = code;
+		// Its list rows (friends, candidates) come from its pool: as many as the most friends (All: NET_FRIEND_MAX).
+		LcGameObjectPool pool = Get<LcGameObjectPool>(aPub, "m_poolListItem");
+		pool.m_prefabLink.AddComponent<AcTownFriendListMenuItem>();
+		pool.m_maxCount = 20;
+	}
+
+	// The messages' result window closes with its button; the menu facility's windows.
+	static void WireMenuFacility()
+	{
+		Fill<AcMapInfoMessageResultWindow>(x => Child(x, "m_buttonResultClose").AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "WindowClose")));
+		// The help panel is a panel (its list and views go above it).
+		Fill<AcHelpPanel>(x => x.gameObject.AddComponent<UIPanel>());
+		// The quest window's prefab: its tabs scroll, its OK button.
+		Fill<AcQuestPanel>(x =>
+		{
+			AcQuestWindow window = Get<GameObject>(x, "m_prefabQuestWindow").AddComponent<AcQuestWindow>();
+			Get<UIPanel>(window, "m_tabPanel").gameObject.AddComponent<UIDraggablePanel>();
+			Get<UIButton>(window, "m_buttonOk").onClick.Add(new EventDelegate(window, "OnPressOkButton"));
+		});
 	}
 
 	// Sets on every such script of the scene, active or not yet, what its scene file would.
@@ -425,6 +596,7 @@ public static class Player
 		if (folder.Length == 0) return null;
 		if (folder == AcMasterDataText.GetText("PATH_D_MAP_WORLD")) return WorldMap(name);
 		if (folder == AcMasterDataText.GetText("PATH_D_HERO_EQUIP")) return new Material((Shader)null) { name = name };
+		if (folder == AcMasterDataText.GetText("PATH_D_TOWN_FACILITY") && name.StartsWith("tw_vase")) return Vase(aPath, name);
 		// The hero's base prefab: the animation that the bodies' clips come from.
 		if (folder == AcMasterDataText.GetText("PATH_D_HERO")) return Engine.Prefab(name).AddComponent<Animation>().gameObject;
 		if (folder == AcMasterDataText.GetText("PATH_D_HERO_PREFAB"))
@@ -441,6 +613,22 @@ public static class Player
 			return avatar;
 		}
 		return null;
+	}
+
+	// A pot that breaks when tapped: a collider and the model it links to (the break's animation and particles).
+	static Object Vase(string aPath, string aName)
+	{
+		GameObject vase = Engine.Prefab(aName);
+		if (aName.EndsWith("_model"))
+		{
+			Child(vase.transform, "Animation").AddComponent<Animation>();
+			Child(vase.transform, "Particle").AddComponent<ParticleSystem>();
+			return vase;
+		}
+		vase.AddComponent<BoxCollider>();
+		Set(vase.AddComponent<LcLinkModel>(), "m_modelPath", aPath + "_model");
+		vase.AddComponent<AcMapVase>();
+		return vase;
 	}
 
 	// A world map: its stages (the Stage master's rows of the map) in a line, each linked to the next for the hero's walk.
@@ -471,6 +659,9 @@ public static class Player
 			}
 			nodes.Add(node);
 		}
+		// The pots' places, beside the stages.
+		foreach (AcMapStageNode node in nodes)
+			Get<List<Transform>>(manager, "m_vasePoints").Add(Child(node.transform, "VasePoint").transform);
 		return map;
 	}
 

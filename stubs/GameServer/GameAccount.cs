@@ -1,13 +1,17 @@
 // Stands in for the game's server: the one account it keeps for a run, and the S2C answers built
 // from it. A request changes the account (character, bag, warehouse, job, profile, facilities,
 // story sequences, quests, message flags, a stage started and not yet given its result, its result's gold,
-// experience and items) and the next answers show the change (the user's simple data is the account's own; another user id is not found;
+// experience and items, friends, stamina sent, ability, the item box: the day's login reward in, opened into
+// the bag) and the next answers show the change (the accounts made on this server are the other users a
+// search or a friend list finds; an unknown user id or friend code is not found;
 // a login while a started stage has no result reports it interrupted; a stage start takes the stamina
-// and gold that the master data price it at, or is refused when they are short); every other answer
+// and gold that the master data price it at, or is refused when they are short; a pot broken gives gold,
+// gems or stamina as the pot's level says, up to its count a day); every other answer
 // is the blank S2C body with the account's shared parts.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Protocol;
 
@@ -17,12 +21,25 @@ namespace StandIn
 	{
 		private const ResultCode RESULT_SUCCESS = (ResultCode)0;
 		private const ResultCode RESULT_NOT_EXIST_USER = (ResultCode)10;
+		private const ResultCode RESULT_TOO_MANY_FRIEND = (ResultCode)14;
+		private const ResultCode RESULT_ALREADY_FRIEND = (ResultCode)53;
+		private const ResultCode RESULT_JOB_LEVEL_LIMIT = (ResultCode)59;
+		private const ResultCode RESULT_NOT_UPDATE_DATA = (ResultCode)62;
 
 		private static readonly Dictionary<PrpgMessageID, PropertyInfo> m_bodyProperty = new Dictionary<PrpgMessageID, PropertyInfo>();
 
 		private readonly string m_assetUrl;
 		private readonly S2C_GetAssetServerInfo m_assetInfo = new S2C_GetAssetServerInfo();
 		private UserInfo m_user;
+		// every account made on this server (by account id), the others being the users a search or a friend list finds
+		private readonly Dictionary<string, UserInfo> m_accounts = new Dictionary<string, UserInfo>();
+		private readonly List<UserInfo> m_users = new List<UserInfo>();
+		// {user, friend}: the user has made the friend their friend (the friend's follower)
+		private readonly List<long[]> m_friends = new List<long[]>();
+		// when stamina was last sent, from user to user
+		private readonly Dictionary<(long, long), DateTime> m_staminaSent = new Dictionary<(long, long), DateTime>();
+		private UserAbilityInfo m_ability = new UserAbilityInfo();
+		private readonly Random m_random = new Random();
 		private readonly List<ItemInfo> m_warehouse = new List<ItemInfo>();
 		private readonly List<JobInfo> m_jobs = new List<JobInfo>();
 		private UserFacilities m_facilities;
@@ -35,6 +52,12 @@ namespace StandIn
 		private string m_authTicket = string.Empty;
 		private InterruptStageData m_startedStage;
 		private long m_lastUniqueItemId;
+		private DateTime m_potDay;
+		private readonly List<ItemBoxInfo> m_itemBox = new List<ItemBoxInfo>();
+		private long m_lastItemBoxId;
+		private DateTime m_loginRewardDate;
+		private int m_warehouseMax;
+		private int m_warehouseLevel;
 
 		static GameAccount()
 		{
@@ -109,6 +132,7 @@ namespace StandIn
 			if (aRequest is C2S_Login)
 			{
 				m_authTicket = Guid.NewGuid().ToString("N");
+				m_accounts.TryGetValue(((C2S_Login)aRequest).acc_id ?? string.Empty, out m_user);
 				if (m_user == null)
 				{
 					return RESULT_NOT_EXIST_USER;
@@ -125,7 +149,9 @@ namespace StandIn
 			{
 				C2S_CreateChara create = (C2S_CreateChara)aRequest;
 				m_user = new UserInfo();
-				m_user.user_id = 1;
+				m_users.Add(m_user);
+				m_accounts[create.acc_id ?? string.Empty] = m_user;
+				m_user.user_id = m_users.Count;
 				m_user.name = create.user_name;
 				m_user.level = 1;
 				m_user.user_comment = new UserComment();
@@ -133,9 +159,16 @@ namespace StandIn
 				m_user.job_info.job_id = _allValue("HR_JOB_DEFAULT");
 				m_user.job_info.gender_type = create.gender_type;
 				m_user.job_info.level = 1;
+				m_jobs.Clear();
 				m_jobs.Add(m_user.job_info);
+				m_ability = new UserAbilityInfo();
 				m_facilities = new UserFacilities();
 				m_user.stamina = m_user.stamina_max = _allValue("STAMINA_MAX");
+				m_facilities.pot_level = 1;
+				m_user.gold = _allValue("INIT_GOLD");
+				m_user.gem = _allValue("INIT_GEM");
+				m_user.bag_max_size = _allValue("HERO_BAG_ITEMS00");
+				m_warehouseMax = _allValue("WAREHOUSE_DEFAULT");
 				return RESULT_SUCCESS;
 			}
 			if (m_user == null)
@@ -145,12 +178,81 @@ namespace StandIn
 			switch (aRequest)
 			{
 				case C2S_BuyUserItem buy:
+					// The shop sells at the Item master's SellPrice; a full bag sends it to the warehouse.
+					string[] bought = _master("md_item", buy.item_info.item_id);
+					buy.item_info.in_bag_flg = m_user.bag_item_list.Count < m_user.bag_max_size;
+					if (!buy.item_info.in_bag_flg && m_warehouse.Count >= m_warehouseMax)
+					{
+						return ResultCode.RESULT_CODE_ERROR_ITEMBAG_LIMIT;
+					}
+					if (bought == null || !_pay("gold", int.Parse(bought[18])))
+					{
+						return bought == null ? ResultCode.RESULT_CODE_ERROR_UNKNOWN : ResultCode.RESULT_CODE_ERROR_SHORT_OF_GOLD;
+					}
 					buy.item_info.unique_item_id = ++m_lastUniqueItemId;
-					m_user.bag_item_list.Add(buy.item_info);
+					(buy.item_info.in_bag_flg ? m_user.bag_item_list : m_warehouse).Add(buy.item_info);
 					((S2C_BuyUserItem)aAnswer).item_info = buy.item_info;
 					break;
+				case C2S_BuyUserGold buyGold:
+					// The Shop master's row (by its name key): Price gems for Num + FreeNum gold.
+					string[] goldRow = _master("md_shop", buyGold.shop_key_name, 3);
+					if (!_pay("gem", int.Parse(goldRow[7])))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
+					}
+					m_user.gold += int.Parse(goldRow[5]) + int.Parse(goldRow[6]);
+					break;
+				case C2S_RecoverUserStamina recover:
+					// Price gems for Num + FreeNum stamina.
+					string[] staminaRow = _master("md_shop", recover.shop_key_name, 3);
+					if (!_pay("gem", int.Parse(staminaRow[7])))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
+					}
+					m_user.stamina += int.Parse(staminaRow[5]) + int.Parse(staminaRow[6]);
+					break;
+				case C2S_ExtendItemBag bag:
+					// The next bag level for HERO_BAG_UPGRADE<level> gems: HERO_BAG_ITEMS<level + 1> items.
+					int bagCost = _allValue(string.Format("HERO_BAG_UPGRADE{0:D2}", m_user.bag_level));
+					if (bag.extension_level != m_user.bag_level + 1 || bagCost == 0)
+					{
+						return ResultCode.RESULT_CODE_ERROR_OVER_LEVEL;
+					}
+					if (!_pay("gem", bagCost))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
+					}
+					m_user.bag_level = bag.extension_level;
+					m_user.bag_max_size = _allValue(string.Format("HERO_BAG_ITEMS{0:D2}", m_user.bag_level));
+					((S2C_ExtendItemBag)aAnswer).extension_level = m_user.bag_level;
+					((S2C_ExtendItemBag)aAnswer).item_bag_max = m_user.bag_max_size;
+					break;
+				case C2S_ExtendWarehouse warehouse:
+					// The next warehouse level (up to WAREHOUSE_EXTEND_LV_MAX) for WAREHOUSE_EXTEND_COST gems: WAREHOUSE_EXTEND_COUNT more items.
+					if (warehouse.extension_level != m_warehouseLevel + 1 || warehouse.extension_level > _allValue("WAREHOUSE_EXTEND_LV_MAX"))
+					{
+						return ResultCode.RESULT_CODE_ERROR_OVER_LEVEL;
+					}
+					if (!_pay("gem", _allValue("WAREHOUSE_EXTEND_COST")))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
+					}
+					m_warehouseLevel = warehouse.extension_level;
+					m_warehouseMax += _allValue("WAREHOUSE_EXTEND_COUNT");
+					((S2C_ExtendWarehouse)aAnswer).extension_level = m_warehouseLevel;
+					((S2C_ExtendWarehouse)aAnswer).warehouse_max = m_warehouseMax;
+					break;
 				case C2S_SaleUserItem sale:
-					_move(sale.item_info, m_user.bag_item_list, null);
+					// The shop buys at the Item master's BuyPrice; gold stops at GOLD_MAX.
+					if (!sale.item_info.TrueForAll(i => (i.in_bag_flg ? m_user.bag_item_list : m_warehouse).Exists(x => x.unique_item_id == i.unique_item_id)))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_ITEM;
+					}
+					foreach (ItemInfo sold in sale.item_info)
+					{
+						(sold.in_bag_flg ? m_user.bag_item_list : m_warehouse).RemoveAll(x => x.unique_item_id == sold.unique_item_id);
+						m_user.gold = Math.Min(m_user.gold + int.Parse(_master("md_item", sold.item_id)[19]) * sold.count, _allValue("GOLD_MAX"));
+					}
 					break;
 				case C2S_UpdateUserItem update:
 					update.add_item_info.ForEach(i => i.unique_item_id = ++m_lastUniqueItemId);
@@ -158,6 +260,15 @@ namespace StandIn
 					_move(update.del_item_info, m_user.bag_item_list, null);
 					break;
 				case C2S_ChangeUserItemBag bag:
+					// add_item: from the warehouse into the bag; remove_item: from the bag into the warehouse.
+					if (m_user.bag_item_list.Count - bag.remove_item.Count + bag.add_item.Count > m_user.bag_max_size)
+					{
+						return ResultCode.RESULT_CODE_ERROR_ITEMBAG_LIMIT;
+					}
+					if (m_warehouse.Count - bag.add_item.Count + bag.remove_item.Count > m_warehouseMax)
+					{
+						return ResultCode.RESULT_CODE_ERROR_WAREHOUSE_LIMIT;
+					}
 					_move(bag.add_item, m_warehouse, m_user.bag_item_list);
 					_move(bag.remove_item, m_user.bag_item_list, m_warehouse);
 					break;
@@ -169,18 +280,170 @@ namespace StandIn
 					((S2C_GetUserItemInfo)aAnswer).item_info.AddRange(itemInfo.in_bag ? m_user.bag_item_list : m_warehouse);
 					break;
 				case C2S_ChangeJob job:
-					m_user.job_info = m_jobs.Find(j => j.job_id == job.job_id);
-					if (m_user.job_info == null)
+					// only a job the account has (from the job gacha)
+					if (m_jobs.Find(j => j.job_id == job.job_id) == null)
 					{
-						m_user.job_info = new JobInfo();
-						m_user.job_info.job_id = job.job_id;
-						m_user.job_info.gender_type = m_jobs[0].gender_type;
-						m_user.job_info.level = 1;
-						m_jobs.Add(m_user.job_info);
+						return RESULT_NOT_UPDATE_DATA;
 					}
+					m_user.job_info = m_jobs.Find(j => j.job_id == job.job_id);
+					((S2C_ChangeJob)aAnswer).job_info = m_user.job_info;
+					break;
+				case C2S_ChangeJobColor color:
+					// a colour opens at its job level (All: HR_COLOR_OPENn)
+					foreach (JobInfo change in color.job_info)
+					{
+						JobInfo owned = m_jobs.Find(j => j.job_id == change.job_id);
+						if (owned == null || (change.color_no > 0 && owned.level < _allValue("HR_COLOR_OPEN" + change.color_no)))
+						{
+							return RESULT_NOT_UPDATE_DATA;
+						}
+					}
+					color.job_info.ForEach(c => m_jobs.Find(j => j.job_id == c.job_id).color_no = c.color_no);
+					break;
+				case C2S_UseSatori satori:
+					// a book (All: EX_BOOK_000_ID) from the bag or the warehouse: the job one level up, up to HR_JOB_LV_MAX
+					JobInfo learner = m_jobs.Find(j => j.job_id == satori.job_id);
+					List<ItemInfo> store = satori.in_bag ? m_user.bag_item_list : m_warehouse;
+					ItemInfo book = store.Find(i => i.unique_item_id == satori.unique_item_id && i.item_id == _allValue("EX_BOOK_000_ID"));
+					if (learner == null || book == null)
+					{
+						return RESULT_NOT_UPDATE_DATA;
+					}
+					if (learner.level >= _allValue("HR_JOB_LV_MAX"))
+					{
+						return RESULT_JOB_LEVEL_LIMIT;
+					}
+					store.Remove(book);
+					learner.level++;
+					S2C_UseSatori learnt = (S2C_UseSatori)aAnswer;
+					learnt.job_id = learner.job_id;
+					learnt.level = learner.level;
+					learnt.exp = learner.exp;
+					break;
+				case C2S_ChangeGender gender:
+					m_jobs.ForEach(j => j.gender_type = gender.gender_type);
+					((S2C_ChangeGender)aAnswer).job_info = m_user.job_info;
+					break;
+				case C2S_PlayAbilityGacha _:
+					// for ADD_ABILITY_GEM gems (free ones first): one of the account's jobs at its level, taken at once
+					// when none is held, else offered until C2S_SetUserAbility
+					int cost = _allValue("ADD_ABILITY_GEM");
+					if (m_user.gem + m_user.gem_art < cost)
+					{
+						return RESULT_NOT_UPDATE_DATA;
+					}
+					int fromFree = Math.Min(cost, m_user.gem);
+					m_user.gem -= fromFree;
+					m_user.gem_art -= cost - fromFree;
+					JobInfo drawn = m_jobs[m_random.Next(m_jobs.Count)];
+					if (m_ability.job_id == 0)
+					{
+						m_ability.job_id = drawn.job_id;
+						m_ability.ability_id = drawn.job_id;
+						m_ability.ability_level = drawn.level;
+						m_ability.remaining = 1;
+					}
+					else
+					{
+						m_ability.tmp_job_id = drawn.job_id;
+						m_ability.tmp_ability_id = drawn.job_id;
+						m_ability.tmp_ability_level = drawn.level;
+					}
+					((S2C_PlayAbilityGacha)aAnswer).gem = m_user.gem;
+					((S2C_PlayAbilityGacha)aAnswer).gem_art = m_user.gem_art;
+					break;
+				case C2S_SetUserAbility keep:
+					if (m_ability.tmp_job_id == 0)
+					{
+						return RESULT_NOT_UPDATE_DATA;
+					}
+					if (keep.overwrite)
+					{
+						m_ability.job_id = m_ability.tmp_job_id;
+						m_ability.ability_id = m_ability.tmp_ability_id;
+						m_ability.ability_level = m_ability.tmp_ability_level;
+						m_ability.remaining = 1;
+					}
+					m_ability.tmp_job_id = m_ability.tmp_ability_id = m_ability.tmp_ability_level = 0;
+					break;
+				case C2S_GetUserFriendCode _:
+					((S2C_GetUserFriendCode)aAnswer).friend_code = _friendCode(m_user);
+					break;
+				case C2S_SearchUserData search:
+					UserInfo found = m_users.Find(u => _friendCode(u) == search.friend_code && u != m_user);
+					if (found == null)
+					{
+						return RESULT_NOT_EXIST_USER;
+					}
+					if (_isFriend(m_user.user_id, found.user_id))
+					{
+						return RESULT_ALREADY_FRIEND;
+					}
+					((S2C_SearchUserData)aAnswer).user_simple_info.Add(_simpleInfo(found));
+					break;
+				case C2S_AddFriend add:
+					UserInfo friend = m_users.Find(u => u != m_user && (add.user_search_type == UserSearchType.USER_SEARCH_TYPE_FRIEND_CODE ? _friendCode(u) == add.friend_code : u.user_id == add.add_user_id));
+					if (friend == null)
+					{
+						return RESULT_NOT_EXIST_USER;
+					}
+					((S2C_AddFriend)aAnswer).info = _simpleInfo(friend);
+					if (_isFriend(m_user.user_id, friend.user_id))
+					{
+						return RESULT_ALREADY_FRIEND;
+					}
+					if (m_friends.FindAll(f => f[0] == m_user.user_id).Count >= _allValue("NET_FRIEND_MAX"))
+					{
+						return RESULT_TOO_MANY_FRIEND;
+					}
+					m_friends.Add(new long[] { m_user.user_id, friend.user_id });
+					break;
+				case C2S_RemoveUserFriendList remove:
+					if (m_friends.RemoveAll(f => f[0] == m_user.user_id && f[1] == remove.target_user_id) == 0)
+					{
+						return RESULT_NOT_EXIST_USER;
+					}
+					break;
+				case C2S_GetUserFriendList _:
+					foreach (UserInfo linked in m_users.FindAll(u => _isFriend(m_user.user_id, u.user_id)))
+					{
+						((S2C_GetUserFriendList)aAnswer).user_info.Add(new LinkUserInfo { user_simple_info = _simpleInfo(linked), user_receive_stamina_status = _staminaStatus(linked.user_id) });
+					}
+					break;
+				case C2S_GetCoopMissionList _:
+					foreach (UserInfo linked in m_users.FindAll(u => _isFriend(m_user.user_id, u.user_id)))
+					{
+						((S2C_GetCoopMissionList)aAnswer).coop_user_info.Add(new CoopUserInfo { user_simple_info = _simpleInfo(linked), user_receive_stamina_status = _staminaStatus(linked.user_id) });
+					}
+					break;
+				case C2S_CheckFollower _:
+					((S2C_CheckFollower)aAnswer).follower_num = m_friends.FindAll(f => f[1] == m_user.user_id).Count;
+					((S2C_CheckFollower)aAnswer).friend_num_max = _allValue("NET_FRIEND_MAX");
+					break;
+				case C2S_GetUserFollowerList _:
+					// the users who made this account their friend and are not yet its friends
+					List<UserInfo> followers = m_users.FindAll(u => _isFriend(u.user_id, m_user.user_id) && !_isFriend(m_user.user_id, u.user_id));
+					followers.ForEach(u => ((S2C_GetUserFollowerList)aAnswer).info_list.Add(_simpleInfo(u)));
+					((S2C_GetUserFollowerList)aAnswer).count = followers.Count;
+					break;
+				case C2S_SendUserStamina send:
+					// one stamina to each friend named (all: every friend) whose wait (All: NET_SEND_STAMINA_INTERVAL hours) is over
+					S2C_SendUserStamina sent = (S2C_SendUserStamina)aAnswer;
+					foreach (UserInfo linked in m_users.FindAll(u => _isFriend(m_user.user_id, u.user_id) && (send.friend_all || send.user_ids.Contains(u.user_id))))
+					{
+						if (_staminaStatus(linked.user_id).stamina_wait_sec <= 0)
+						{
+							m_staminaSent[(m_user.user_id, linked.user_id)] = DateTime.UtcNow;
+							linked.stamina++;
+							sent.received_users_stamina_status.Add(_staminaStatus(linked.user_id));
+						}
+					}
+					sent.stamina = m_user.stamina;
+					sent.recover_stamina_sec = m_user.recover_stamina_sec;
 					break;
 				case C2S_ChangeUserProfile profile:
 					m_user.user_comment = profile.user_comment;
+					m_user.comment = profile.user_comment.greeting;
 					break;
 				case C2S_ChangeUserFacilitiesLevel facility:
 					// FACILITIES_TYPE_BLACKSMITH -> black_smith_level
@@ -213,18 +476,12 @@ namespace StandIn
 					((S2C_GetUserQuestList)aAnswer).quest_data.AddRange(m_quests);
 					break;
 				case C2S_GetUserSimpleData simple:
-					if (simple.user_id != m_user.user_id)
+					UserInfo user = m_users.Find(u => u.user_id == simple.user_id);
+					if (user == null)
 					{
 						return RESULT_NOT_EXIST_USER;
 					}
-					UserSimpleInfo info = new UserSimpleInfo();
-					info.user_id = m_user.user_id;
-					info.name = m_user.name;
-					info.comment = m_user.comment ?? string.Empty;
-					info.last_login_date = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
-					info.job_info = m_user.job_info;
-					info.stamina = m_user.stamina;
-					((S2C_GetUserSimpleData)aAnswer).user_simple_info = info;
+					((S2C_GetUserSimpleData)aAnswer).user_simple_info = _simpleInfo(user);
 					break;
 				case C2S_GetUserStageData stageList:
 					((S2C_GetUserStageData)aAnswer).stage_data_list.AddRange(_stagesOf(stageList.map_id));
@@ -271,19 +528,139 @@ namespace StandIn
 					_move(result.use_item_info, m_user.bag_item_list, null);
 					_move(result.trash_item_info, m_user.bag_item_list, null);
 					_move(result.lost_item_info, m_user.bag_item_list, null);
-					S2C_SetStageResult stageResult = (S2C_SetStageResult)aAnswer;
-					stageResult.stamina = m_user.stamina;
-					stageResult.stamina_max = m_user.stamina_max;
-					stageResult.gold = m_user.gold;
-					stageResult.gold_art = m_user.gold_art;
-					stageResult.item_bag_data.AddRange(m_user.bag_item_list);
+					S2C_SetStageResult resultAnswer = (S2C_SetStageResult)aAnswer;
+					resultAnswer.gold = m_user.gold;
+					resultAnswer.gold_art = m_user.gold_art;
+					resultAnswer.item_bag_data.AddRange(m_user.bag_item_list);
+					resultAnswer.stamina = m_user.stamina;
+					resultAnswer.stamina_max = m_user.stamina_max;
+					break;
+				case C2S_GetDestroyPotCount _:
+					((S2C_GetDestroyPotCount)aAnswer).today_destroy_count = _todayPots();
+					break;
+				case C2S_DestroyPot _:
+					// 壺のレベルの TownPot (Level, GoldMin, GoldMax, GemMin, GemMax, StaminaMin, StaminaMax, Count): 一日 Count 個まで, ゴールド・ジェム・スタミナのどれか
+					string[] pot = _master("TownPot").Find(r => r[0] == m_facilities.pot_level.ToString());
+					if (pot == null || _todayPots() >= int.Parse(pot[7]))
+					{
+						return ResultCode.RESULT_CODE_ERROR_OVER_ITEM;
+					}
+					int kind = m_random.Next(3);
+					int amount = m_random.Next(int.Parse(pot[1 + kind * 2]), int.Parse(pot[2 + kind * 2]) + 1);
+					S2C_DestroyPot broken = (S2C_DestroyPot)aAnswer;
+					m_user.gold += broken.get_gold = kind == 0 ? amount : 0;
+					m_user.gem += broken.get_gem = kind == 1 ? amount : 0;
+					m_user.stamina += broken.get_stamina = kind == 2 ? amount : 0;
+					broken.have_gold = m_user.gold;
+					broken.have_gold_art = m_user.gold_art;
+					broken.have_gem = m_user.gem;
+					broken.have_gem_art = m_user.gem_art;
+					broken.have_stamina = m_user.stamina;
+					broken.today_destroy_count = ++m_user.destroy_pot_count;
+					break;
+				case C2S_CheckUserLoginReward _:
+					// The day's first check puts the login reward (the All master's LOGIN_REWARD_ID, a Reward master row) in the item box.
+					if (m_loginRewardDate != DateTime.UtcNow.Date)
+					{
+						m_loginRewardDate = DateTime.UtcNow.Date;
+						_sendReward(_master("All").Find(r => r[0] == "LOGIN_REWARD_ID"));
+					}
+					((S2C_CheckUserLoginReward)aAnswer).new_mail_count = m_itemBox.Count;
+					break;
+				case C2S_CheckNewArrivals _:
+					((S2C_CheckNewArrivals)aAnswer).item_box_count = m_itemBox.Count;
+					break;
+				case C2S_GetUserItemBox getBox:
+					((S2C_GetUserItemBox)aAnswer).item_box_count = m_itemBox.Count;
+					((S2C_GetUserItemBox)aAnswer).info_list.AddRange(m_itemBox.Skip(getBox.offset).Take(getBox.limit));
+					break;
+				case C2S_OpenUserItemBox openBox:
+					S2C_OpenUserItemBox opened = (S2C_OpenUserItemBox)aAnswer;
+					foreach (ItemBoxInfo box in m_itemBox.FindAll(b => openBox.item_box_id_list.Contains(b.id)))
+					{
+						m_user.gem += box.gem;
+						m_user.gold += box.gold;
+						m_user.stamina += box.stamina;
+						if (box.item_info != null)
+						{
+							box.item_info.unique_item_id = ++m_lastUniqueItemId;
+							box.item_info.in_bag_flg = true;
+							m_user.bag_item_list.Add(box.item_info);
+							opened.item_info.Add(box.item_info);
+						}
+						m_itemBox.Remove(box);
+						opened.opend_item_box_id_list.Add(box.id);
+					}
+					opened.gem = m_user.gem;
+					opened.gem_art = m_user.gem_art;
+					opened.gold = m_user.gold;
+					opened.gold_art = m_user.gold_art;
+					opened.stamina = m_user.stamina;
+					opened.stamina_max = m_user.stamina_max;
+					break;
+				case C2S_EntrySerialCode _:
+					// No serial code is known to this server.
+					return ResultCode.RESULT_CODE_ERROR_SERIAL_INVALID;
+				case C2S_DeliverItems deliver:
+					_move(deliver.bag_item_info, m_user.bag_item_list, null);
+					_move(deliver.warehouse_item_info, m_warehouse, null);
 					break;
 				case C2S_ChangeUserMessageFlg flag:
 					m_messageFlags.RemoveAll(f => flag.remove_message_flg_ids.Contains(f));
 					m_messageFlags.AddRange(flag.message_flg_ids);
 					break;
 			}
+			_fillMoney(aAnswer);
 			return RESULT_SUCCESS;
+		}
+
+		/// aPrice of aMoney ("gold" or "gem") taken from the free balance first, then from the bought one (aMoney_art);
+		/// false (nothing taken) when both together fall short.
+		private bool _pay(string aMoney, int aPrice)
+		{
+			PropertyInfo free = typeof(UserInfo).GetProperty(aMoney);
+			PropertyInfo bought = typeof(UserInfo).GetProperty(aMoney + "_art");
+			int freeValue = (int)free.GetValue(m_user);
+			int boughtValue = (int)bought.GetValue(m_user);
+			if (freeValue + boughtValue < aPrice)
+			{
+				return false;
+			}
+			free.SetValue(m_user, Math.Max(freeValue - aPrice, 0));
+			bought.SetValue(m_user, boughtValue - Math.Max(aPrice - freeValue, 0));
+			return true;
+		}
+
+		/// The answer's gold and gems (where it has them): the account's balances after the request.
+		private void _fillMoney(object aAnswer)
+		{
+			foreach (string name in new[] { "gold", "gold_art", "gem", "gem_art" })
+			{
+				PropertyInfo property = aAnswer.GetType().GetProperty(name);
+				if (property != null && property.PropertyType == typeof(int))
+				{
+					property.SetValue(aAnswer, typeof(UserInfo).GetProperty(name).GetValue(m_user));
+				}
+			}
+		}
+
+		/// The master table's row (its cells) whose cell aColumn (the id: 0) is aKey, from the bundle folder aFolder; null if none.
+		private string[] _master(string aFolder, object aKey, int aColumn = 0)
+		{
+			string folder = Path.Combine(m_assetRoot, m_assetInfo.master_version.ToString(), aFolder);
+			if (!Directory.Exists(folder))
+			{
+				return null;
+			}
+			foreach (string line in File.ReadAllLines(Directory.GetFiles(folder)[0]))
+			{
+				string[] row = line.Split('\t');
+				if (row.Length > aColumn && row[aColumn] == aKey.ToString())
+				{
+					return row;
+				}
+			}
+			return null;
 		}
 
 		/// The account's stages of a map: the stage master's rows (id, map id, ...) the first time, the map's first stage open.
@@ -308,6 +685,17 @@ namespace StandIn
 				}
 			}
 			return m_stages.FindAll(d => d.map_id == aMapId);
+		}
+
+		/// The pots broken today (the count starts again each day).
+		private int _todayPots()
+		{
+			if (m_potDay != DateTime.UtcNow.Date)
+			{
+				m_potDay = DateTime.UtcNow.Date;
+				m_user.destroy_pot_count = 0;
+			}
+			return m_user.destroy_pot_count;
 		}
 
 		/// The rows of a master data file of the master bundle (md_name/8bit_Param_Name.txt), split at tabs.
@@ -337,6 +725,64 @@ namespace StandIn
 				}
 			}
 			return 0;
+		}
+
+		private static UserSimpleInfo _simpleInfo(UserInfo aUser)
+		{
+			UserSimpleInfo info = new UserSimpleInfo();
+			info.user_id = aUser.user_id;
+			info.name = aUser.name;
+			info.comment = aUser.comment ?? string.Empty;
+			info.last_login_date = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+			info.job_info = aUser.job_info;
+			info.stamina = aUser.stamina;
+			return info;
+		}
+
+		/// A user's friend code: the user id written out.
+		private static string _friendCode(UserInfo aUser)
+		{
+			return aUser.user_id.ToString();
+		}
+
+		private bool _isFriend(long aUserId, long aFriendId)
+		{
+			return m_friends.Exists(f => f[0] == aUserId && f[1] == aFriendId);
+		}
+
+		/// Stamina to a friend: the seconds until the account may send again; ready when the friend has sent to the account within the wait.
+		private UserReceiveStaminaStatus _staminaStatus(long aFriendId)
+		{
+			TimeSpan interval = TimeSpan.FromHours(_allValue("NET_SEND_STAMINA_INTERVAL"));
+			DateTime sent;
+			UserReceiveStaminaStatus status = new UserReceiveStaminaStatus { user_id = aFriendId };
+			if (m_staminaSent.TryGetValue((m_user.user_id, aFriendId), out sent))
+			{
+				status.stamina_wait_sec = Math.Max(0, (int)(sent + interval - DateTime.UtcNow).TotalSeconds);
+			}
+			status.stamina_ready = m_staminaSent.TryGetValue((aFriendId, m_user.user_id), out sent) && DateTime.UtcNow < sent + interval;
+			return status;
+		}
+
+		/// A Reward master row (by the id in aKeyRow's second column) put in the item box as a message from the game.
+		private void _sendReward(string[] aKeyRow)
+		{
+			string[] reward = aKeyRow == null ? null : _master("Reward").Find(r => r[0] == aKeyRow[1]);
+			if (reward == null)
+			{
+				return;
+			}
+			// Id, TypeId, ItemId, ItemCount, GoldCount, GemCount, StaminaCount
+			int[] value = Array.ConvertAll(reward, int.Parse);
+			ItemBoxInfo box = new ItemBoxInfo { id = ++m_lastItemBoxId, type = ItemBoxType.ITEM_BOX_TYPE_GAME, send_time = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds(), sender_name = string.Empty, is_new = true };
+			box.gold = value[4];
+			box.gem = value[5];
+			box.stamina = value[6];
+			if (value[2] != 0)
+			{
+				box.item_info = new ItemInfo { item_id = value[2], item_level = 1, count = value[3] };
+			}
+			m_itemBox.Add(box);
 		}
 
 		/// Moves items (by unique id) out of aFrom (if any) into aTo (if any).
@@ -375,6 +821,10 @@ namespace StandIn
 				else if (property.PropertyType == typeof(UserFacilities))
 				{
 					property.SetValue(aAnswer, m_facilities);
+				}
+				else if (property.PropertyType == typeof(UserAbilityInfo))
+				{
+					property.SetValue(aAnswer, m_ability);
 				}
 				else if (property.Name == "user_id" && property.PropertyType == typeof(long) && m_user != null)
 				{

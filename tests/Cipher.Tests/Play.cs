@@ -64,12 +64,12 @@ public static class Play
 		return server;
 	}
 
-	/// A new account made through Login and CharaMake, until the tutorial dungeon's scene is loaded.
-	public static void NewAccountIntoTheTutorialDungeon(string aName)
+	/// A new account (aAccount) made through Login and CharaMake, until the tutorial dungeon's scene is loaded.
+	public static void NewAccountIntoTheTutorialDungeon(string aName, string aAccount = "tester")
 	{
 		Player.Command("frames 60");
 		Until(Shown("m_labelAccount"), 300, "account field");
-		Player.Command("type m_labelAccount tester");
+		Player.Command("type m_labelAccount " + aAccount);
 		Player.Command("click m_btnLogin");
 		Until(Shown("m_uiSkip"), 1000, "tap to start");
 		Player.Command("click m_uiSkip");
@@ -101,10 +101,12 @@ public static class Play
 
 	/// A new account on the Map: made and taken into the tutorial dungeon, then, at the next start, the
 	/// tutorial run that it left is declined (and confirmed), and the login goes on to the Map.
-	public static void NewAccountOnTheMap(StandIn.GameServer aServer, string aName)
+	/// aTownOpen: the town's facilities are open (level 2, as the story raises them) before the next start.
+	public static void NewAccountOnTheMap(StandIn.GameServer aServer, string aName, bool aTownOpen = false)
 	{
 		NewAccountIntoTheTutorialDungeon(aName);
 		Until(AcDgSaveData.IsExistsProgressData, 1000, "tutorial run started");
+		if (aTownOpen) OpenTown();
 		NextStartTapped(aServer);
 		Until(Titled("TX_UI_RESUME_START_TITLE"), 300, "resume question");
 		Player.Command("frames 60");
@@ -113,5 +115,36 @@ public static class Play
 		Player.Command("frames 60");
 		Player.Command("click m_buttonYes");
 		Until(() => Application.loadedLevelName == "Map", 1000, "Map");
+	}
+
+	/// The town's facilities raised to level 2 (open) through the story's request.
+	public static void OpenTown()
+	{
+		foreach (Protocol.FacilitiesType type in new[] { Protocol.FacilitiesType.FACILITIES_TYPE_SHOP, Protocol.FacilitiesType.FACILITIES_TYPE_BLACKSMITH,
+			Protocol.FacilitiesType.FACILITIES_TYPE_GACHA, Protocol.FacilitiesType.FACILITIES_TYPE_PUB, Protocol.FacilitiesType.FACILITIES_TYPE_CHURCH, Protocol.FacilitiesType.FACILITIES_TYPE_EVENT_D })
+		{
+			bool done = false;
+			AcSequenceNetworkManager network = SingletonDontDestroyGameObject<AcSequenceNetworkManager>.Instance;
+			network.StartCoroutine(network.RequestNetworkChangeUserFacilitiesLevel(type, 2, x => done = true));
+			Until(() => done, 300, "facility level " + type);
+		}
+	}
+
+	/// The account as the server holds it now (its user info).
+	public static Protocol.UserInfo ServerUser()
+	{
+		Protocol.S2C_GetUserInfo info = null;
+		AcNetworkManager.DgNetworkCallbackGetUserInfo callback = (aHeader, aData) => { info = aData; return ENetworkReceiveCallbackResult.SUCCESS; };
+		AcNetworkManager.RegistNetworkCallbackGetUserInfo(callback);
+		try
+		{
+			AcNetworkManager.RequestNetworkGetUserInfo(SingletonDontDestroyGameObject<DataHolderNew>.Instance.UserData.UserId, null);
+			Until(() => info != null, 300, "user info");
+		}
+		finally
+		{
+			AcNetworkManager.UnregistNetworkCallbackGetUserInfo(callback);
+		}
+		return info.user_info;
 	}
 }
