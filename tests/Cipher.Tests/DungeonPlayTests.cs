@@ -71,15 +71,24 @@ public class DungeonPlayTests : IDisposable
 		return turns;
 	}
 
-	/// A new account on the Map, then the Dungeon scene loaded for the map's second stage (a random dungeon), until the hero's first turn.
-	private static void IntoTheRandomStage(StandIn.GameServer aServer)
+	/// A new account on the Map, then the Dungeon scene loaded for the map's second stage (a random dungeon) from aFloor,
+	/// until the hero's first turn (the turns before it, each once).
+	private static List<EDgActionTurn> IntoTheRandomStage(StandIn.GameServer aServer, uint aFloor = 1)
 	{
 		Play.NewAccountOnTheMap(aServer, "Alice");
 		DataHolderNew.Instance.MapData.StageId = 2;
 		DataHolderNew.Instance.MapData.DungeonId = 2;
+		AcMapDataProxy.SetDungeonOptionStartFloor(aFloor);
 		Application.LoadLevel("Dungeon");
-		Play.Until(() => AcDgGameController.Instance != null && AcDgGameController.Instance.IsActionTurnHero()
-			&& AcDgGameController.Instance.IsProcessState(EDgProcessState.PROCESSING), 1000, "the hero's first turn");
+		List<EDgActionTurn> turns = new List<EDgActionTurn>();
+		Play.Until(() =>
+		{
+			AcDgGameController controller = AcDgGameController.Instance;
+			if (controller == null || !AcDgDungeonGenerator.IsValid || AcDgInfoManager.GetCurrentDungeonFloorInfo() == null) return false;
+			if (controller.IsReady() && (turns.Count == 0 || turns[turns.Count - 1] != controller.GetActionTurn())) turns.Add(controller.GetActionTurn());
+			return controller.IsActionTurnHero() && controller.IsProcessState(EDgProcessState.PROCESSING);
+		}, 1000, "the hero's first turn");
+		return turns;
 	}
 
 	[Fact]
@@ -219,6 +228,24 @@ public class DungeonPlayTests : IDisposable
 			Play.Until(() => skill.GaugeValueCurrent == 0 && !AcDgSkill.IsSkillRunning(), 300, "the skill's end");
 			Assert.NotEmpty(blocks);
 			Assert.All(blocks, x => Assert.Equal(int.Parse(skill.SkillRecordLink.Param00), x.GetBreakableBlockColor()));
+		}
+	}
+
+	//------------------------------------------------------------------------------------------------
+	// The boss ("Satan") floor: the map's second stage, floor 5 (DungeonMidBoss: a satan-type boss, the dragon).
+
+	[Fact]
+	public void BossFloorSetsUpTheSatanWithItsMonstersLifeAndItsTurnComesBeforeTheHeros()
+	{
+		using (StandIn.GameServer server = Play.StartServer())
+		{
+			List<EDgActionTurn> turns = IntoTheRandomStage(server, 5);
+			Assert.True(AcDgInfoManager.IsSatanBattle());
+			Assert.True(AcDgSatanManagerNew.IsLoadComplete());
+			int life = (int)AcMasterDataMonster.GetMonsterData(AcDgInfoManager.GetCurrentDungeonFloorInfo().MidBossRecord.MonsterId).Hp;
+			Assert.Equal(life, AcDgSatanManagerNew.GetMaxLife());
+			Assert.Equal(life, AcDgSatanManagerNew.GetCurrentLife());
+			Assert.Equal(new[] { EDgActionTurn.SATAN, EDgActionTurn.HERO }, turns.Skip(turns.IndexOf(EDgActionTurn.SATAN)));
 		}
 	}
 }
