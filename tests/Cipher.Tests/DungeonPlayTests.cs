@@ -71,15 +71,24 @@ public class DungeonPlayTests : IDisposable
 		return turns;
 	}
 
-	/// A new account on the Map, then the Dungeon scene loaded for the map's second stage (a random dungeon), until the hero's first turn.
-	private static void IntoTheRandomStage(StandIn.GameServer aServer)
+	/// A new account on the Map, then the Dungeon scene loaded for the map's second stage (a random dungeon) from aFloor,
+	/// until the hero's first turn (the turns before it, each once).
+	private static List<EDgActionTurn> IntoTheRandomStage(StandIn.GameServer aServer, uint aFloor = 1)
 	{
 		Play.NewAccountOnTheMap(aServer, "Alice");
 		DataHolderNew.Instance.MapData.StageId = 2;
 		DataHolderNew.Instance.MapData.DungeonId = 2;
+		AcMapDataProxy.SetDungeonOptionStartFloor(aFloor);
 		Application.LoadLevel("Dungeon");
-		Play.Until(() => AcDgGameController.Instance != null && AcDgGameController.Instance.IsActionTurnHero()
-			&& AcDgGameController.Instance.IsProcessState(EDgProcessState.PROCESSING), 1000, "the hero's first turn");
+		List<EDgActionTurn> turns = new List<EDgActionTurn>();
+		Play.Until(() =>
+		{
+			AcDgGameController controller = AcDgGameController.Instance;
+			if (controller == null || !AcDgDungeonGenerator.IsValid || AcDgInfoManager.GetCurrentDungeonFloorInfo() == null) return false;
+			if (controller.IsReady() && (turns.Count == 0 || turns[turns.Count - 1] != controller.GetActionTurn())) turns.Add(controller.GetActionTurn());
+			return controller.IsActionTurnHero() && controller.IsProcessState(EDgProcessState.PROCESSING);
+		}, 1000, "the hero's first turn");
+		return turns;
 	}
 
 	[Fact]
@@ -151,10 +160,20 @@ public class DungeonPlayTests : IDisposable
 	}
 
 	//------------------------------------------------------------------------------------------------
-	// Items used in the dungeon (AcDgItem, as the item window's use button calls it).
+	// Items used in the dungeon.
+
+	/// At the hero's turn, the bag button opens the item window; the herb's row uses it.
+	private static void UseTheHerbFromTheBag()
+	{
+		Play.Until(() => AcDgGameController.Instance.IsActionTurnHero() && AcDgGameController.Instance.IsProcessState(EDgProcessState.PROCESSING), 600, "the hero's turn");
+		Player.Command("click m_btnOpen");
+		Play.Until(() => Singleton<AcDgGuiWindowItemNew>.Instance.GetItemRecord(102u) != null, 300, "the herb's row");
+		Player.Command("click m_btnSelect");
+		Play.Until(() => !Singleton<AcDgGuiWindowItemNew>.Instance.IsOpen(), 300, "item window closed");
+	}
 
 	[Fact]
-	public void HerbHealsByItsValueUpToTheMaximumAndIsUsedUp()
+	public void HerbUsedFromTheBagHealsByItsValueUpToTheMaximumAndIsUsedUp()
 	{
 		using (StandIn.GameServer server = Play.StartServer())
 		{
@@ -164,14 +183,69 @@ public class DungeonPlayTests : IDisposable
 			AcItemOwn herb = bag.AddItemOwn(102u, null);
 			int heal = int.Parse(herb.ItemRecordLink.Arg0);
 			hero.Life = 3;
-			AcDgItem.UseOrEquipOwnItem((int)herb.UniqueId);
+			UseTheHerbFromTheBag();
 			Assert.Equal(3 + heal, hero.Life);
 			Assert.Null(bag.FindItemOwn(herb.UniqueId));
 
-			herb = bag.AddItemOwn(102u, null);
+			bag.AddItemOwn(102u, null);
 			hero.Life = hero.LifeMax - 1;
-			AcDgItem.UseOrEquipOwnItem((int)herb.UniqueId);
+			UseTheHerbFromTheBag();
 			Assert.Equal(hero.LifeMax, hero.Life);
+		}
+	}
+
+	/// A sword equipped brings its skill, whose gauge fills from the broken blocks of the skill's colour only, up to
+	/// the gauge's maximum (All: SKILL_PRICE_RANK of the sword's rarity); used from its button, it recolours the blocks around.
+	[Fact]
+	public void SwordEquippedBringsItsSkillWhoseGaugeFillsFromBlocksOfItsColourAndWhichRecoloursTheBlocksAround()
+	{
+		using (StandIn.GameServer server = Play.StartServer())
+		{
+			IntoTheRandomStage(server);
+			AcItemOwn sword = DataHolderNew.Instance.ItemInventory.AddItemOwn(101u, null);
+			AcDgItem.UseOrEquipOwnItem((int)sword.UniqueId);
+			Assert.Same(sword, AcDgHero.FloorHero.EquipWeaponItemOwnLink);
+			AcDgSkillInfo skill = AcDgSkillManager.GetSkillInfo(ESkillOwner.WEAPON);
+			Assert.Equal(sword.ItemRecordLink.SkillId, skill.SkillRecordLink.Id);
+			Assert.Equal(Singleton<AcMasterDataAll>.Instance.GetValue("SKILL_PRICE_RANK" + sword.ItemRecordLink.Rarity), skill.GaugeValueMax);
+
+			int colour = (int)skill.SkillRecordLink.TargetColorNo;
+			float before = skill.GaugeValueCurrent;
+			AcDgSkillManager.AddBlockBreakCount(3, colour % 5 + 1);
+			Assert.Equal(before, skill.GaugeValueCurrent);
+			AcDgSkillManager.AddBlockBreakCount(1, colour);
+			Assert.Equal(Math.Min(before + 1, skill.GaugeValueMax), skill.GaugeValueCurrent);
+			AcDgSkillManager.AddBlockBreakCount(100, colour);
+			Assert.Equal(skill.GaugeValueMax, skill.GaugeValueCurrent);
+			Assert.True(skill.IsGaugeMax());
+
+			// Used from its button and the confirm window: it gives the blocks in its range around the hero its colour.
+			List<AcDgGrid> blocks = AcDgGridManager.GetGridArea(AcDgHero.FloorHero.GridX, AcDgHero.FloorHero.GridY, 1).Where(x => x.HasBreakableBlock()).ToList();
+			Player.Command("frames 1");
+			Player.Command("click m_btnSkillWEAPON");
+			Play.Until(() => Singleton<AcDgGuiSkillConfirmWindow>.Instance.IsOpen() && GameObject.Find("m_btnUse").GetComponent<Collider>().enabled, 300, "skill confirm");
+			Player.Command("click m_btnUse");
+			Play.Until(() => skill.GaugeValueCurrent == 0 && !AcDgSkill.IsSkillRunning(), 300, "the skill's end");
+			Assert.NotEmpty(blocks);
+			Assert.All(blocks, x => Assert.Equal(int.Parse(skill.SkillRecordLink.Param00), x.GetBreakableBlockColor()));
+		}
+	}
+
+	//------------------------------------------------------------------------------------------------
+	// The boss ("Satan") floor: the map's second stage, floor 5 (DungeonMidBoss: a satan-type boss, the dragon).
+
+	[Fact]
+	public void BossFloorSetsUpTheSatanWithItsMonstersLifeAndItsTurnComesBeforeTheHeros()
+	{
+		using (StandIn.GameServer server = Play.StartServer())
+		{
+			List<EDgActionTurn> turns = IntoTheRandomStage(server, 5);
+			Assert.True(AcDgInfoManager.IsSatanBattle());
+			Assert.True(AcDgSatanManagerNew.IsLoadComplete());
+			int life = (int)AcMasterDataMonster.GetMonsterData(AcDgInfoManager.GetCurrentDungeonFloorInfo().MidBossRecord.MonsterId).Hp;
+			Assert.Equal(life, AcDgSatanManagerNew.GetMaxLife());
+			Assert.Equal(life, AcDgSatanManagerNew.GetCurrentLife());
+			Assert.Equal(new[] { EDgActionTurn.SATAN, EDgActionTurn.HERO }, turns.Skip(turns.IndexOf(EDgActionTurn.SATAN)));
 		}
 	}
 }
