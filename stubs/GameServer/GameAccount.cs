@@ -47,6 +47,7 @@ namespace StandIn
 		private string m_authTicket = string.Empty;
 		private InterruptStageData m_startedStage;
 		private long m_lastUniqueItemId;
+		private readonly Random m_random = new Random();
 		private DateTime m_potDay;
 		private readonly List<ItemBoxInfo> m_itemBox = new List<ItemBoxInfo>();
 		private long m_lastItemBoxId;
