@@ -336,11 +336,7 @@ public static class Player
 			Get<UISprite>(x, "m_spriteBg").gameObject.AddComponent<TweenColor>();
 		});
 		Fill<AcMapCamera>(x => x.gameObject.AddComponent<Animation>());
-		Fill<AcMapBottomMenu>(x =>
-		{
-			x.gameObject.AddComponent<UIPanel>();
-			Get<UIButton>(x, "m_buttonBag").gameObject.AddComponent<BoxCollider>();
-		});
+		Fill<AcMapBottomMenu>(x => x.gameObject.AddComponent<UIPanel>());
 		// The stage in the middle of the stage select scroll is tapped.
 		Fill<AcMapMenuSystem>(x =>
 			Child(Get<AcMapStageSelectMenu>(x, "m_stageSelectMenu"), "m_buttonStage").AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "ClickSelectedItem")));
@@ -357,6 +353,11 @@ public static class Player
 		{
 			Child(x, "m_buttonStageYes").AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "OnClickButtonYes"));
 			Child(x, "m_buttonStageNo").AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "OnClickButtonNo"));
+			// The event info panel's enter (the window's yes), ranking and reward buttons.
+			AcStageInfoEventInfoPanel info = Get<AcStageInfoEventInfoPanel>(x, "m_uiEvent");
+			Get<UIButton>(info, "m_buttonEnter").onClick.Add(new EventDelegate(x, "OnClickButtonYes"));
+			Get<UIButton>(info, "m_buttonRanking").onClick.Add(new EventDelegate(info, "OnClickRankingButton"));
+			Get<UIButton>(info, "m_buttonReward").onClick.Add(new EventDelegate(info, "OnClickRewardButton"));
 		});
 		// The event ranking window's prefab: its three tabs (own, world, friends).
 		Fill<AcStageInfoEventInfoPanel>(x =>
@@ -365,6 +366,15 @@ public static class Player
 			AcStageInfoEventRankingPanel ranking = prefab.AddComponent<AcStageInfoEventRankingPanel>();
 			Set(ranking, "m_buttonTabs", Enumerable.Range(0, 3).Select(i => Child(ranking, "m_buttonTab" + i).AddComponent<UIButton>()).ToArray());
 			Set(ranking, "m_spriteTabsBg", Enumerable.Range(0, 3).Select(i => Child(ranking, "m_spriteTabBg" + i).AddComponent<UISprite>()).ToArray());
+			Lists(Get<AcMultiListMenu>(ranking, "m_listMenu"), 3);
+		});
+		// The events facility's list prefab: a tab menu (running, results).
+		Fill<AcMapTownMenuSystem>(x =>
+		{
+			AcTownEventActionSelectMenu events = Get<GameObject>(Get<AcTownFacilityMenuEvent>(x, "m_prefabMenuEvent"), "m_prefabActionSelectMenu").AddComponent<AcTownEventActionSelectMenu>();
+			Set(events, "m_buttonTabs", Enumerable.Range(0, 2).Select(i => Child(events, "m_buttonTab" + i).AddComponent<UIButton>()).ToArray());
+			Set(events, "m_spriteTabsBg", Enumerable.Range(0, 2).Select(i => Child(events, "m_spriteTabBg" + i).AddComponent<UISprite>()).ToArray());
+			Lists(Get<AcMultiListMenu>(events, "m_listMenu"), 2);
 		});
 		WireTown();
 	}
@@ -384,6 +394,13 @@ public static class Player
 			foreach (EMapMenu id in new[] { EMapMenu.Menu, EMapMenu.Mission, EMapMenu.Event })
 				Child(x, "m_button" + id).AddComponent<UIButton>().onClick.Add(new EventDelegate(() => x.onClickTownMenu((int)id)));
 		});
+	}
+
+	// A list menu of tabs: a grid and a draggable panel for each.
+	static void Lists(AcMultiListMenu aMenu, int aCount)
+	{
+		Fill(aMenu, "m_listGrid", aCount);
+		Fill(aMenu, "m_draggablePanel", aCount);
 	}
 
 	// Sets on every such script of the scene, active or not yet, what its scene file would.

@@ -4,7 +4,8 @@
 // answers show the change (the user's simple data is the account's own; another user id is not found;
 // a login while a started stage has no result reports it interrupted; a stage start takes the stamina
 // and gold that the master data price it at, or is refused when they are short; a pot broken gives gold,
-// gems or stamina as the pot's level says, up to its count a day); every other answer
+// gems or stamina as the pot's level says, up to its count a day; an event's ranking holds the account's
+// best floor there); every other answer
 // is the blank S2C body with the account's shared parts.
 using System;
 using System.Collections.Generic;
@@ -38,6 +39,7 @@ namespace StandIn
 		private long m_lastUniqueItemId;
 		private readonly Random m_random = new Random();
 		private DateTime m_potDay;
+		private readonly Dictionary<int, int> m_eventScores = new Dictionary<int, int>();
 
 		static GameAccount()
 		{
@@ -265,13 +267,35 @@ namespace StandIn
 					m_startedStage = new InterruptStageData { stage_id = start.stage_id, floor_id = start.floor_id, floor_start_date = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
 					((S2C_StartStage)aAnswer).floor_start_date = m_startedStage.floor_start_date;
 					break;
-				case C2S_SetStageResult _:
+				case C2S_SetStageResult stageEnd:
 					m_startedStage = null;
+					// イベントの成績: 着いた階の最高
+					if (stageEnd.event_dungeon_id != 0)
+					{
+						int best;
+						m_eventScores.TryGetValue(stageEnd.event_dungeon_id, out best);
+						m_eventScores[stageEnd.event_dungeon_id] = Math.Max(best, stageEnd.floor_id);
+					}
 					S2C_SetStageResult stageResult = (S2C_SetStageResult)aAnswer;
 					stageResult.stamina = m_user.stamina;
 					stageResult.stamina_max = m_user.stamina_max;
 					stageResult.gold = m_user.gold;
 					stageResult.gold_art = m_user.gold_art;
+					break;
+				case C2S_GetEventRanking eventRanking:
+					((S2C_GetEventRanking)aAnswer).ranking_info = _eventRanking(eventRanking.event_dungeon_id);
+					break;
+				case C2S_GetEventRankingList rankingList:
+					// 世界も友達も, 成績のある者はこのアカウント一人
+					RankingInfo own = _eventRanking(rankingList.event_dungeon_id);
+					if (own.rank > 0)
+					{
+						((S2C_GetEventRankingList)aAnswer).ranking_info_count = 1;
+						if (rankingList.offset == 0 && rankingList.limit > 0)
+						{
+							((S2C_GetEventRankingList)aAnswer).ranking_info_list.Add(own);
+						}
+					}
 					break;
 				case C2S_GetDestroyPotCount _:
 					((S2C_GetDestroyPotCount)aAnswer).today_destroy_count = _todayPots();
@@ -326,6 +350,15 @@ namespace StandIn
 				}
 			}
 			return m_stages.FindAll(d => d.map_id == aMapId);
+		}
+
+		/// The account's place in an event's ranking: first with its best score, none (rank 0) before it played.
+		private RankingInfo _eventRanking(int aEventId)
+		{
+			int score;
+			m_eventScores.TryGetValue(aEventId, out score);
+			UserSimpleInfo user = new UserSimpleInfo { user_id = m_user.user_id, name = m_user.name, job_info = m_user.job_info };
+			return new RankingInfo { user_info = user, rank = score > 0 ? 1 : 0, score = score };
 		}
 
 		/// The pots broken today (the count starts again each day).

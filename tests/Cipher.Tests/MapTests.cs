@@ -7,6 +7,7 @@ using Xunit;
 // until the sequence unlocks it (AcMapManager.SequenceStageUnlock clears StarNode.wall).
 // A stage started from the stage select: the server takes its stamina (C2S_CheckStartStage), the Dungeon loads.
 // A pot on the map broken (C2S_DESTROY_POT): the server counts it and gives its reward, the status bar shows it.
+// The events facility: an event's info, its ranking (C2S_GET_EVENT_RANKING(_LIST)), its dungeon started.
 [Collection("Engine")]
 public class MapTests
 {
@@ -93,14 +94,13 @@ public class MapTests
 			int stamina = ServerUser().stamina;
 			OpenStageInfo();
 			int stageId = AcMapDataProxy.StageId;
+			int cost = int.Parse(GameObject.Find("m_labelCostParam").GetComponent<UILabel>().text);
 			Player.Command("click m_buttonStageYes");
-			// The status bar's pips show the stamina left before the Dungeon loads.
-			Play.Until(() => GameObject.Find("m_spriteStaminaList" + (stamina - 1))?.GetComponent<UISprite>().spriteName == "ui_energy01", 300, "stamina shown");
-			Assert.Equal("ui_energy00", GameObject.Find("m_spriteStaminaList" + (stamina - 2)).GetComponent<UISprite>().spriteName);
 			Play.Until(() => Application.loadedLevelName == "Dungeon", 1000, "Dungeon");
 
 			Assert.Equal(stageId, SingletonDontDestroyGameObject<DataHolderNew>.Instance.MapData.StageId);
-			Assert.Equal(stamina - 1, ServerUser().stamina);
+			Assert.Equal(stamina - cost, ServerUser().stamina);
+			Assert.Equal(stamina - cost, AcMapDataProxy.Stamina);
 		}
 	}
 
@@ -146,6 +146,44 @@ public class MapTests
 
 			Assert.Null(GameObject.Find("tw_vase01(Clone)"));
 			Assert.Equal(3, ServerUser().destroy_pot_count);
+		}
+	}
+
+	/// The events facility opened from the town's bottom menu, its running event's info shown.
+	private static void OpenEventInfo()
+	{
+		Play.Until(() => Singleton<AcMapController>.Instance.IsStageSelectMode(), 1000, "stage select");
+		Player.Command("click m_buttonEvent");
+		Play.Until(Play.Shown("ShopActionSelectItem000"), 300, "event list");
+		Player.Command("frames 30");
+		Player.Command("click m_button");
+		Play.Until(() => Object.FindObjectOfType<AcStageInfoEventInfoPanel>()?.IsOpenComplete() == true, 300, "event info");
+		Player.Command("frames 30");
+	}
+
+	[Fact]
+	public void EventFromTheEventsFacilityStartsItsDungeon()
+	{
+		using (StandIn.GameServer server = Play.StartServer())
+		{
+			Play.NewAccountOnTheMap(server, "Alice", true);
+			int stamina = ServerUser().stamina;
+			OpenEventInfo();
+			Assert.Equal("1", GameObject.Find("m_labelStaminaCost").GetComponent<UILabel>().text);
+			Player.Command("click m_buttonEnter");
+			Play.Until(Play.Shown("m_buttonYes"), 300, "event confirm");
+			Player.Command("frames 30");
+			Player.Command("click m_buttonYes");
+			// Not from the floor reached before: from the first.
+			Play.Until(() => GameObject.Find("m_labelMessage")?.GetComponent<UILabel>().text == "TX_MAP_EVENT_CONTINUE_TEXT", 300, "continue question");
+			Player.Command("frames 30");
+			Player.Command("click m_buttonNo");
+			Play.Until(() => Object.FindObjectOfType<AcStageInfoConfirmPanel>()?.IsOpenComplete == true, 300, "confirm");
+			Player.Command("click m_buttonStageYes");
+			Play.Until(() => Application.loadedLevelName == "Dungeon", 1000, "Dungeon");
+
+			Assert.Equal(1, SingletonDontDestroyGameObject<DataHolderNew>.Instance.MapData.EventId);
+			Assert.Equal(stamina - 1, ServerUser().stamina);
 		}
 	}
 }
