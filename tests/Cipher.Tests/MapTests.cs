@@ -186,4 +186,18 @@ public class MapTests
 			Assert.Equal(stamina - 1, ServerUser().stamina);
 		}
 	}
+
+	[Fact]
+	public void EventRankingOfAnAccountThatHasNotPlayedItShowsNoEntry()
+	{
+		using (StandIn.GameServer server = Play.StartServer())
+		{
+			Play.NewAccountOnTheMap(server, "Alice", true);
+			OpenEventInfo();
+			Player.Command("click m_buttonRanking");
+			// Its own rank: none yet; the world's and the friends' lists (GET_EVENT_RANKING_LIST) are empty.
+			Play.Until(() => Play.Shown("m_labelEmptyWorld")() && Play.Shown("m_labelEmptyFriend")(), 300, "ranking lists");
+			Assert.Equal("TX_MAP_EVENT_NOENTRY", GameObject.Find("m_labelNoEntry").GetComponent<UILabel>().text);
+		}
+	}
 }
