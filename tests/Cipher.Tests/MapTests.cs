@@ -166,7 +166,7 @@ public class MapTests
 	{
 		using (StandIn.GameServer server = Play.StartServer())
 		{
-			Play.NewAccountOnTheMap(server, "Alice", true);
+			Play.NewAccountOnTheMap(server, "Alice");
 			int stamina = ServerUser().stamina;
 			OpenEventInfo();
 			Assert.Equal("1", GameObject.Find("m_labelStaminaCost").GetComponent<UILabel>().text);
@@ -192,7 +192,7 @@ public class MapTests
 	{
 		using (StandIn.GameServer server = Play.StartServer())
 		{
-			Play.NewAccountOnTheMap(server, "Alice", true);
+			Play.NewAccountOnTheMap(server, "Alice");
 			OpenEventInfo();
 			Player.Command("click m_buttonRanking");
 			// Its own rank: none yet; the world's and the friends' lists (GET_EVENT_RANKING_LIST) are empty.
