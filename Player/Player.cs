@@ -1,7 +1,7 @@
 // The start: plays the engine's part and no more. It fills the scene table (what each scene's root objects
 // hold and what a scene file would set on them), loads Login, points the network manager at the server
 // address it is given, runs frames, and reads the touch screen's stand-in from standard input:
-//   frames N | click NAME (NAME#N: the Nth of that name) | type NAME TEXT | show | quit
+//   frames N | click NAME (NAME#N: the Nth of that name) | type NAME TEXT | drag X,Y X,Y ... | show | quit
 // Usage: Player SERVER_URL [--plain] [--data DIR] [--frame-ms N] [--scene NAME]
 //   --plain: the sign-in SDK off (AcHspManager.m_useHsp), the plain account path.
 //   --data: where the saved data (PlayerPrefs, save files) live.
@@ -32,7 +32,8 @@ public static class Player
 		{ "CharaMake", new[] { "AcCharaMakeController", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer" } },
 		{ "Map", new[] { "AcMapController", "AcMapDataProxy", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer", "AcMapRankingView",
 			"AcMapTreasureView", "AcMapFloorNumberView+UIPanel", "AcHelpPanel", "AcPurchaseMenu", "AcHomeStatusMenu", "AcItemWindowDefault", "AcQuestManager",
-			"AcMapMessagePlayer", "AcBannerImageManager", "AcMapInfoMessageResultWindow", "AcTownMessageWindow" } },
+			"AcMapMessagePlayer", "AcBannerImageManager", "AcMapInfoMessageResultWindow", "AcTownMessageWindow",
+			"AcMapInfoMessageManager", "AcQuestPanel+UIPanel", "AcBlockColorDefineGui" } },
 		{ "Dungeon", new[] { "AcDgGameController", "AcDgDungeonGenerator", "AcDgItem", "AcDgTurnEnemy", "AcDgGridManager",
 			"AcDgTurnGimmick", "AcDgTurnSatanNew", "AcDgSatanManagerNew", "AcDgSkill", "AcDgDamage", "AcDgEffect", "AcDgRecorder",
 			"AcDgCoffinManager", "AcDgRankingManager", "AcDgCameraTarget", "AcDgAttackLine", "AcYesNoWindow", "AcMessageWindow",
@@ -119,6 +120,7 @@ public static class Player
 			case "click":
 				string target = aLine.Trim().Substring(5).Trim();
 				GameObject nth = Nth(target);
+				GameObject tapped = GameObject.Find(target);
 				bool clicked = UICamera.Click(target);
 				if (nth != null) nth.name = target.Split('#')[0];
 				if (!clicked)
@@ -126,11 +128,11 @@ public static class Player
 					if (Engine.GuiShown.Any(x => x == "button: " + target)) Engine.Click(target);
 					else Console.WriteLine("no active button " + target);
 				}
-				else if (GameObject.Find(target).GetComponent<Collider>() != null)
+				else if (tapped != null && tapped.GetComponent<Collider>() != null)
 				{
 					// The engine's own mouse events on a tapped object with a collider (a pot on the map).
-					GameObject.Find(target).SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
-					GameObject.Find(target).SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
+					tapped.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver);
+					tapped.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
 				}
 				break;
 			case "type":
@@ -139,17 +141,6 @@ public static class Player
 				break;
 			case "show":
 				Show();
-				break;
-			case "probe": // TEMP
-				{
-					Component gc = Find("AcDgGameController");
-					if (gc != null) Console.WriteLine("[probe] state=" + Get<object>(gc, "m_gameState") + " turn=" + Get<object>(gc, "m_actionTurn") + " proc=" + Get<object>(gc, "m_processState"));
-					Component op = Find("AcDgDefinedDungeonOperation"); if (op != null) Console.WriteLine("[probe] op " + Get<object>(op, "m_currentOperationType") + " " + Get<object>(op, "m_operationState") + " idx " + Get<object>(op, "m_currentOperationIndex"));
-					Component hp = Find("AcHelpPanel"); Console.WriteLine("[probe] helppanel " + (hp == null ? "none" : Get<object>(hp, "m_sequence").ToString()));
-					Component dh = Find("AcDgHelp"); if (dh != null) Console.WriteLine("[probe] dghelp " + Get<object>(dh, "m_helpState"));
-					object hero = s_game.GetType("AcDgHero").GetProperty("FloorHero").GetValue(null);
-					if (hero != null) { Component h = (Component)hero; Console.WriteLine("[probe] hero " + h.GetType().GetProperty("GridX")?.GetValue(h) + "," + h.GetType().GetProperty("GridY")?.GetValue(h) + " pos " + h.transform.position); }
-				}
 				break;
 			case "drag":
 				Drag(words.Skip(1).SelectMany(x => x.Split(' ', StringSplitOptions.RemoveEmptyEntries)).ToArray());
@@ -232,7 +223,7 @@ public static class Player
 		help.AddComponent<UIPanel>();
 		help.AddComponent<BoxCollider>();
 		AcHelpPanel panel = help.AddComponent<AcHelpPanel>();
-		Get<UISprite>(panel, "m_spriteBg").gameObject.AddComponent<TweenColor>();
+		Get<UISprite>(panel, "m_spriteBg").gameObject.AddComponent<TweenColor>().onFinished.Add(new EventDelegate(panel, "OnFadeFinished"));
 		// Its view (a window that opens with a tween; the close button, labelled, closes it).
 		GameObject view = Resources.Load<GameObject>("HelpViewLwf");
 		view.AddComponent<UIPanel>();
@@ -257,6 +248,14 @@ public static class Player
 		// The attack line's grid select effect: a sprite under its root.
 		Component line = Find("AcDgAttackLine");
 		Set(line, "m_spSelectGridEffect", Child<UISprite>(Get<GameObject>(line, "m_goSelectGridEffectRoot"), "m_spSelectGridEffect"));
+		// The floor clear effect: its animation tells the effect its end; its buttons go on and escape, each with its collider.
+		GameObject star = Get<GameObject>(Find("AcDgGuiFloorStarGet"), "m_pfbFloorStarGetClearEffect");
+		star.AddComponent<AcLwfPlayer>().m_eventReceiver = star;
+		AcDgGuiFloorStarGetEffect effect = star.AddComponent<AcDgGuiFloorStarGetEffect>();
+		UIButton[] starButtons = new[] { "OnButtonForward", "OnButtonEscape" }.Select(x => Child(effect, "m_btn" + x.Substring(8)).AddComponent<UIButton>()).ToArray();
+		for (int i = 0; i < starButtons.Length; i++) starButtons[i].onClick.Add(new EventDelegate(effect, i == 0 ? "OnButtonForward" : "OnButtonEscape"));
+		Set(effect, "m_btnList", starButtons);
+		Set(effect, "m_colButtonList", starButtons.Select(x => (Collider)x.gameObject.AddComponent<BoxCollider>()).ToArray());
 		// A progress bar sits on its slider.
 		foreach (ProgressBar bar in Object.FindObjectsOfType<ProgressBar>())
 			if (bar.GetComponent<UISlider>() == null) Set(bar, "slider", bar.gameObject.AddComponent<UISlider>());
@@ -377,6 +376,14 @@ public static class Player
 			Lists(Get<AcMultiListMenu>(events, "m_listMenu"), 2);
 		});
 		WireTown();
+		Fill<AcMapTownMenuSystem>(x =>
+		{
+			WirePub(Get<AcTownFacilityMenuPub>(x, "m_prefabMenuPub"));
+			WireRebirth(Get<AcTownFacilityMenuRebirth>(x, "m_prefabMenuRebirth"));
+			WireDailyMission(Get<AcTownFacilityMenuDailyMission>(x, "m_prefabMenuMission"));
+			WireWelcome(Get<AcTownFacilityMenuWelcome>(x, "m_prefabMenuWelcome"));
+		});
+		WireMenuFacility();
 	}
 
 	// The town: the bottom menu's buttons, each facility's (locked below level 2) and the town's menu, daily missions and events.
@@ -393,6 +400,154 @@ public static class Player
 			}
 			foreach (EMapMenu id in new[] { EMapMenu.Menu, EMapMenu.Mission, EMapMenu.Event })
 				Child(x, "m_button" + id).AddComponent<UIButton>().onClick.Add(new EventDelegate(() => x.onClickTownMenu((int)id)));
+		});
+		// The status bar's buy buttons (stamina, gold, gems) and the purchase menu's items (the button that buys them).
+		Fill<AcHomeStatusMenu>(x =>
+		{
+			foreach (string money in new[] { "Stamina", "Gold", "Gem" })
+				Child(x, "m_buttonBuy" + money).AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "ClickBuy" + money + "Button"));
+		});
+		Fill<AcPurchaseMenu>(x =>
+		{
+			AcPurchaseMenuItem item = Prefab<AcPurchaseMenuItem>(x, "m_prefabListItem");
+			Child(item, "m_buttonBuy").AddComponent<UIButton>().onClick.Add(new EventDelegate(item, "OnClickButton"));
+		});
+		Fill<AcMapTownMenuSystem>(x =>
+		{
+			// The facility menus' pools of list items hold a list's worth.
+			foreach (FieldInfo f in AllFields(x.GetType()).Where(f => f.Name.StartsWith("m_prefabMenu")))
+				foreach (LcGameObjectPool pool in ((Component)f.GetValue(x)).GetComponentsInChildren<LcGameObjectPool>(true))
+					pool.m_maxCount = 20;
+			// The shop: its lists' items (a skill icon, the button that takes them), its dialogs' skill icons.
+			AcTownFacilityMenuGeneralShop shop = Get<AcTownFacilityMenuGeneralShop>(x, "m_prefabMenuShop");
+			foreach (string pool in new[] { "m_poolListItem", "m_poolCheckListItem" })
+			{
+				AcTownShopListItem item = Prefab<AcTownShopListItem>(Get<LcGameObjectPool>(shop, pool), "m_prefabLink", "m_spriteSkill");
+				Child(item, "m_buttonExec").AddComponent<UIButton>().onClick.Add(new EventDelegate(item, "OnExecButtonClick"));
+			}
+			Prefab<AcTownShopAskDialog>(shop, "m_prefabAskDialog", "m_spriteSkill");
+			// Its sell and cloak lists: the bag's and the warehouse's panels, their buttons (sell; move; tabs; a bigger warehouse).
+			foreach (Type list in new[] { typeof(AcTownShopSellListMenu), typeof(AcTownCloakListMenu) })
+			{
+				AcMultiListMenu lists = Prefab<AcMultiListMenu>(shop, list == typeof(AcTownShopSellListMenu) ? "m_prefabSellListMenu" : "m_prefabCloakListMenu", "m_draggablePanel:2", "m_listGrid:2");
+				MonoBehaviour menu = (MonoBehaviour)lists.gameObject.AddComponent(list);
+				Object.Destroy(Get<AcMultiListMenu>(menu, "m_listMenu").gameObject);
+				Set(menu, "m_listMenu", lists);
+				foreach (string button in new[] { "Sell", "Trans", "Bag", "Warehouse" }.Where(x => AllFields(list).Any(f => f.Name == "m_button" + x)))
+					Get<UIButton>(menu, "m_button" + button).onClick.Add(new EventDelegate(menu, "OnClick" + button));
+				if (list == typeof(AcTownCloakListMenu)) Child(menu, "m_buttonExtendWarehouse").AddComponent<UIButton>().onClick.Add(new EventDelegate(menu, "OnClickExtendWarehouse"));
+			}
+			// Its bag extension's dialogs: yes and no, the result's close.
+			AcTownShopBagAskDialog bagAsk = Prefab<AcTownShopBagAskDialog>(shop, "m_prefabBagAskDialog");
+			foreach (string answer in new[] { "Yes", "No" })
+				Child(Get<GameObject>(bagAsk, "m_contentsObject").transform, "m_buttonBag" + answer).AddComponent<UIButton>().onClick.Add(new EventDelegate(bagAsk, "OnClick" + answer));
+			AcTownShopBagResultDialog bagResult = Prefab<AcTownShopBagResultDialog>(shop, "m_prefabBagResultDialog");
+			Child(Get<GameObject>(bagResult, "m_contentsObject").transform, "m_buttonBagClose").AddComponent<UIButton>().onClick.Add(new EventDelegate(bagResult, "OnClickNo"));
+		});
+	}
+
+	// The prefab that aOwner's aField names: its script T, with T's arrays that the prefab fills (NAME or NAME:COUNT, one element by default).
+	static T Prefab<T>(Component aOwner, string aField, params string[] aArrays) where T : Component
+	{
+		Object prefab = Get<Object>(aOwner, aField);
+		T script = (prefab as GameObject ?? ((Component)prefab).gameObject).GetComponent<T>();
+		foreach (string[] array in aArrays.Select(a => a.Split(':')))
+			Fill(script, array[0], array.Length > 1 ? int.Parse(array[1]) : 1);
+		return script;
+	}
+
+	// The welcome's menu prefab: a list of news banners, each banner a button with its collider.
+	static void WireWelcome(AcTownFacilityMenuWelcome aWelcome)
+	{
+		AcTownWelcomeActionSelectMenu menu = Get<GameObject>(aWelcome, "m_prefabActionSelectMenu").AddComponent<AcTownWelcomeActionSelectMenu>();
+		AcTownWelcomeActionSelectItem item = Get<GameObject>(menu, "m_prefabItem").AddComponent<AcTownWelcomeActionSelectItem>();
+		Get<UIButton>(item, "m_button").gameObject.AddComponent<BoxCollider>();
+	}
+
+	// The daily missions' menu prefab: two tabs (the days' missions, the week's friends), each a list.
+	static void WireDailyMission(AcTownFacilityMenuDailyMission aMission)
+	{
+		AcTownDailyMissionActionSelectMenu menu = Get<GameObject>(aMission, "m_prefabActionSelectMenu").AddComponent<AcTownDailyMissionActionSelectMenu>();
+		AcMultiListMenu lists = Get<AcMultiListMenu>(menu, "m_listMenu");
+		Fill(lists, "m_draggablePanel", 2);
+		Fill(lists, "m_listGrid", 2);
+		Fill(menu, "m_buttonTabs", 2);
+		Fill(menu, "m_spriteTabsBg", 2);
+	}
+
+	// The rebirth's job window prefab: four rows of one job icon (the job master's jobs scroll through them); its yes
+	// (change job, or read the book) and colour buttons.
+	static void WireRebirth(AcTownFacilityMenuRebirth aRebirth)
+	{
+		GameObject window = Get<GameObject>(aRebirth, "m_prefabRebirthMenu");
+		AcTownRebirthMenu menu = window.AddComponent<AcTownRebirthMenu>();
+		for (int i = 1; i <= 4; i++) Fill(menu, "m_iconList" + i, 1);
+		Get<UIButton>(menu, "m_buttonYes").onClick.Add(new EventDelegate(menu, "OnClickYes"));
+		Get<UIButton>(menu, "m_buttonColorChange").onClick.Add(new EventDelegate(menu, "OnClickColorChange"));
+		PlaceWindowContents(window);
+	}
+
+	// The pub's friend search prefab: a list menu of two tabs (Facebook, followers), each a list, and the friend code field;
+	// its friend window's widgets under the window's contents.
+	static void WirePub(AcTownFacilityMenuPub aPub)
+	{
+		GameObject info = Get<GameObject>(aPub, "m_prefabFriendInfoWindow");
+		info.AddComponent<AcTownFriendInfoWindow>();
+		PlaceWindowContents(info);
+		GameObject search = Get<GameObject>(aPub, "m_prefabFriendSearchMenu");
+		AcMultiListMenu lists = search.AddComponent<AcMultiListMenu>();
+		Fill(lists, "m_draggablePanel", 2);
+		Fill(lists, "m_listGrid", 2);
+		AcTownFriendSearchMenu menu = search.AddComponent<AcTownFriendSearchMenu>();
+		Set(menu, "m_listMenu", lists);
+		Fill(menu, "m_buttonTabs", 2);
+		Set(menu, "m_spriteTabsBg", Enumerable.Range(0, 2).Select(i => Child(menu, "m_spriteTabBg" + i).AddComponent<UISprite>()).ToArray());
+		UILabel code = Get<UILabel>(menu, "m_labelSerial");
+		code.gameObject.AddComponent<UIInput>().label = code;
+		// Its list rows (friends, candidates) come from its pool: as many as the most friends (All: NET_FRIEND_MAX).
+		LcGameObjectPool pool = Get<LcGameObjectPool>(aPub, "m_poolListItem");
+		pool.m_prefabLink.AddComponent<AcTownFriendListMenuItem>();
+		pool.m_maxCount = 20;
+	}
+
+	// The messages' result window closes with its button; the menu facility's windows.
+	static void WireMenuFacility()
+	{
+		Fill<AcMapInfoMessageResultWindow>(x => Child(x, "m_buttonResultClose").AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "WindowClose")));
+		// The help panel is a panel (its list and views go above it), its fade's end told; its list's prefab: a window with its two lists (index, helps; each a panel that its root moves) and its close button.
+		Fill<AcHelpPanel>(x =>
+		{
+			x.gameObject.AddComponent<UIPanel>();
+			Get<UISprite>(x, "m_spriteBg").GetComponent<TweenColor>().onFinished.Add(new EventDelegate(x, "OnFadeFinished"));
+			GameObject prefab = Get<GameObject>(x, "m_prefabHelpList");
+			prefab.AddComponent<UIPanel>();
+			prefab.AddComponent<AcWindowTweener>();
+			AcHelpList list = prefab.AddComponent<AcHelpList>();
+			Set(list, "m_listController", new[] { "m_listIndex", "m_listHelp" }.Select(n => Child<UIPanel>(Child(list, n + "Root"), n).gameObject.AddComponent<AcHelpListController>()).ToArray());
+			UIButton close = Get<UIButton>(list, "m_buttonClose");
+			Child<UILabel>(close.gameObject, "m_labelCloseButton");
+			close.onClick.Add(new EventDelegate(list, "OnClickCloseButton"));
+			// The index's titles: the Help master's category 1.
+			Set(list, "m_helpParamList", new List<AcHelpList.AcHelpParam> { new AcHelpList.AcHelpParam { CategoryId = 1, TitleKey = "TX_HELP_001_IDX" } });
+		});
+		// The menu facility's prefab: the options' language menu has a toggle for each language.
+		Fill<AcMapTownMenuSystem>(x =>
+		{
+			GameObject option = Get<GameObject>(Get<AcTownFacilityMenuMenu>(x, "m_prefabMenuMenu"), "m_prefabOptionMenu");
+			AcTownLanguageMenu language = Get<GameObject>(option.AddComponent<AcTownOptionMenu>(), "m_prefabLanguageMenu").AddComponent<AcTownLanguageMenu>();
+			Set(language, "m_toggleLanguage", Enum.GetValues(typeof(Protocol.LanguageType)).Cast<Protocol.LanguageType>().Select(l =>
+			{
+				UIToggle toggle = Child(language, "m_toggle" + l).AddComponent<UIToggle>();
+				toggle.onChange.Add(new EventDelegate(language, "OnChangeLanguage"));
+				return toggle;
+			}).ToArray());
+		});
+		// The quest window's prefab: its tabs scroll, its OK button.
+		Fill<AcQuestPanel>(x =>
+		{
+			AcQuestWindow window = Get<GameObject>(x, "m_prefabQuestWindow").AddComponent<AcQuestWindow>();
+			Get<UIPanel>(window, "m_tabPanel").gameObject.AddComponent<UIDraggablePanel>();
+			Get<UIButton>(window, "m_buttonOk").onClick.Add(new EventDelegate(window, "OnPressOkButton"));
 		});
 	}
 
@@ -447,13 +602,18 @@ public static class Player
 		string folder = aPath.Substring(0, aPath.LastIndexOf('/') + 1);
 		string name = aPath.Substring(folder.Length);
 		if (folder.Length == 0) return null;
+		// The sounds (BGM, jingles, SE, voices) are clips.
+		if (folder.StartsWith("Sound/")) return new AudioClip { name = name };
 		if (folder == AcMasterDataText.GetText("PATH_D_MAP_WORLD")) return WorldMap(name);
 		if (folder == AcMasterDataText.GetText("PATH_D_HERO_EQUIP")) return new Material((Shader)null) { name = name };
 		if (folder == AcMasterDataText.GetText("PATH_D_TOWN_FACILITY") && name.StartsWith("tw_vase")) return Vase(aPath, name);
+		// The hero's base prefab: the animation that the bodies' clips come from.
+		if (folder == AcMasterDataText.GetText("PATH_D_HERO")) return Engine.Prefab(name).AddComponent<Animation>().gameObject;
 		if (folder == AcMasterDataText.GetText("PATH_D_HERO_PREFAB"))
 		{
-			// The avatar's body: one part a material slot that the equipment is copied into.
+			// The avatar's body (its list of animations): one part a material slot that the equipment is copied into.
 			GameObject avatar = Engine.Prefab(name);
+			avatar.AddComponent<AcHeroAnimType>();
 			foreach (string slot in new[] { "avatar__uvpos_png", "weapon__uvpos_png", "shield__uvpos_png", "mask__uvpos_png" })
 			{
 				GameObject part = new GameObject(slot);

@@ -64,12 +64,12 @@ public static class Play
 		return server;
 	}
 
-	/// A new account made through Login and CharaMake, until the tutorial dungeon's scene is loaded.
-	public static void NewAccountIntoTheTutorialDungeon(string aName)
+	/// A new account (aAccount) made through Login and CharaMake, until the tutorial dungeon's scene is loaded.
+	public static void NewAccountIntoTheTutorialDungeon(string aName, string aAccount = "tester")
 	{
 		Player.Command("frames 60");
 		Until(Shown("m_labelAccount"), 300, "account field");
-		Player.Command("type m_labelAccount tester");
+		Player.Command("type m_labelAccount " + aAccount);
 		Player.Command("click m_btnLogin");
 		Until(Shown("m_uiSkip"), 1000, "tap to start");
 		Player.Command("click m_uiSkip");
@@ -128,5 +128,23 @@ public static class Play
 			network.StartCoroutine(network.RequestNetworkChangeUserFacilitiesLevel(type, 2, x => done = true));
 			Until(() => done, 300, "facility level " + type);
 		}
+	}
+
+	/// The account as the server holds it now (its user info).
+	public static Protocol.UserInfo ServerUser()
+	{
+		Protocol.S2C_GetUserInfo info = null;
+		AcNetworkManager.DgNetworkCallbackGetUserInfo callback = (aHeader, aData) => { info = aData; return ENetworkReceiveCallbackResult.SUCCESS; };
+		AcNetworkManager.RegistNetworkCallbackGetUserInfo(callback);
+		try
+		{
+			AcNetworkManager.RequestNetworkGetUserInfo(SingletonDontDestroyGameObject<DataHolderNew>.Instance.UserData.UserId, null);
+			Until(() => info != null, 300, "user info");
+		}
+		finally
+		{
+			AcNetworkManager.UnregistNetworkCallbackGetUserInfo(callback);
+		}
+		return info.user_info;
 	}
 }
