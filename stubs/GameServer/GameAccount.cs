@@ -177,7 +177,7 @@ namespace StandIn
 			{
 				case C2S_BuyUserItem buy:
 					// The shop sells at the Item master's SellPrice; a full bag sends it to the warehouse.
-					string[] bought = _master("md_item", buy.item_info.item_id);
+					string[] bought = _master("Item", buy.item_info.item_id);
 					buy.item_info.in_bag_flg = m_user.bag_item_list.Count < m_user.bag_max_size;
 					if (!buy.item_info.in_bag_flg && m_warehouse.Count >= m_warehouseMax)
 					{
@@ -237,7 +237,7 @@ namespace StandIn
 				case C2S_SynthesisUserEquip synthesis:
 					// The Blacksmith master's recipe (materials and counts from its 5th cell): the materials held in bag or
 					// warehouse are used up; each one missing (sent as a stand-in or not at all) costs the material's Rarity in gems.
-					string[] recipe = _master("md_blacksmith", synthesis.create_item_info.item_id);
+					string[] recipe = _master("Blacksmith", synthesis.create_item_info.item_id);
 					if (recipe == null)
 					{
 						return ResultCode.RESULT_CODE_ERROR_SHORT_OF_ITEM;
@@ -247,7 +247,7 @@ namespace StandIn
 					for (int i = 4; i + 1 < recipe.Length; i += 2)
 					{
 						int missing = int.Parse(recipe[i + 1]) - held.FindAll(m => m.item_id.ToString() == recipe[i]).Count;
-						synthesisGem += recipe[i] == "0" || missing <= 0 ? 0 : missing * int.Parse(_master("md_item", recipe[i])[17]);
+						synthesisGem += recipe[i] == "0" || missing <= 0 ? 0 : missing * int.Parse(_master("Item", recipe[i])[17]);
 					}
 					if (!_pay("gem", synthesisGem))
 					{
@@ -265,13 +265,13 @@ namespace StandIn
 				case C2S_PlayJobGacha gacha:
 					// The HeroJobGacha master's row: PriceType 1 free, 2 gold, 3 gems, at Price; one job of the HeroJob master
 					// drawn, new at level 1 or one level up.
-					string[] gachaRow = _master("md_herojobgacha", gacha.job_gacha_id);
+					string[] gachaRow = _master("HeroJobGacha", gacha.job_gacha_id);
 					if (gachaRow == null || !(gachaRow[1] == "2" ? _pay("gold", int.Parse(gachaRow[2])) : _pay("gem", gachaRow[1] == "3" ? int.Parse(gachaRow[2]) : 0)))
 					{
 						return gachaRow == null ? ResultCode.RESULT_CODE_ERROR_UNKNOWN : gachaRow[1] == "2" ? ResultCode.RESULT_CODE_ERROR_SHORT_OF_GOLD : ResultCode.RESULT_CODE_ERROR_SHORT_OF_GEM;
 					}
-					string[] jobs = File.ReadAllLines(Directory.GetFiles(Path.Combine(m_assetRoot, m_assetInfo.master_version.ToString(), "md_herojob"))[0]);
-					int jobId = int.Parse(jobs[m_random.Next(jobs.Length)].Split('\t')[0]);
+					List<string[]> jobs = _master("HeroJob");
+					int jobId = int.Parse(jobs[m_random.Next(jobs.Count)][0]);
 					JobInfo drawn = m_jobs.Find(j => j.job_id == jobId);
 					if (drawn == null)
 					{
@@ -294,7 +294,7 @@ namespace StandIn
 					foreach (ItemInfo sold in sale.item_info)
 					{
 						(sold.in_bag_flg ? m_user.bag_item_list : m_warehouse).RemoveAll(x => x.unique_item_id == sold.unique_item_id);
-						m_user.gold = Math.Min(m_user.gold + int.Parse(_master("md_item", sold.item_id)[19]) * sold.count, _allValue("GOLD_MAX"));
+						m_user.gold = Math.Min(m_user.gold + int.Parse(_master("Item", sold.item_id)[19]) * sold.count, _allValue("GOLD_MAX"));
 					}
 					break;
 				case C2S_UpdateUserItem update:
@@ -509,7 +509,7 @@ namespace StandIn
 					// A quest's first clear sends its reward (the Quest master's RewardId) to the item box.
 					if (quest.quest_data.quest_status_type == QuestStatusType.QUEST_STATUS_TYPE_END && !m_quests.Exists(q => q.quest_id == quest.quest_data.quest_id && q.quest_status_type == QuestStatusType.QUEST_STATUS_TYPE_END))
 					{
-						string[] questRow = _master("Quest").Find(r => r[0] == quest.quest_data.quest_id.ToString());
+						string[] questRow = _master("Quest", quest.quest_data.quest_id);
 						_sendReward(questRow == null ? null : questRow[8]);
 					}
 					m_quests.RemoveAll(q => q.quest_id == quest.quest_data.quest_id);
@@ -605,7 +605,7 @@ namespace StandIn
 					break;
 				case C2S_DestroyPot _:
 					// 壺のレベルの TownPot (Level, GoldMin, GoldMax, GemMin, GemMax, StaminaMin, StaminaMax, Count): 一日 Count 個まで, ゴールド・ジェム・スタミナのどれか
-					string[] pot = _master("TownPot").Find(r => r[0] == m_facilities.pot_level.ToString());
+					string[] pot = _master("TownPot", m_facilities.pot_level);
 					if (pot == null || _todayPots() >= int.Parse(pot[7]))
 					{
 						return ResultCode.RESULT_CODE_ERROR_OVER_ITEM;
@@ -700,7 +700,7 @@ namespace StandIn
 		/// false (nothing taken) when the gems fall short.
 		private bool _exchange(string aKey, string aField)
 		{
-			string[] row = _master("md_shop", aKey, 3);
+			string[] row = _master("Shop", aKey, 3);
 			if (!_pay("gem", int.Parse(row[7])))
 			{
 				return false;
@@ -723,23 +723,10 @@ namespace StandIn
 			}
 		}
 
-		/// The master table's row (its cells) whose cell aColumn (the id: 0) is aKey, from the bundle folder aFolder; null if none.
-		private string[] _master(string aFolder, object aKey, int aColumn = 0)
+		/// The master table's row (its cells) whose cell aColumn (the id: 0) is aKey; null if none.
+		private string[] _master(string aName, object aKey, int aColumn = 0)
 		{
-			string folder = Path.Combine(m_assetRoot, m_assetInfo.master_version.ToString(), aFolder);
-			if (!Directory.Exists(folder))
-			{
-				return null;
-			}
-			foreach (string line in File.ReadAllLines(Directory.GetFiles(folder)[0]))
-			{
-				string[] row = line.Split('\t');
-				if (row.Length > aColumn && row[aColumn] == aKey.ToString())
-				{
-					return row;
-				}
-			}
-			return null;
+			return _master(aName).Find(r => r.Length > aColumn && r[aColumn] == aKey.ToString());
 		}
 
 		/// The account's stages of a map: the stage master's rows (id, map id, ...) the first time, the map's first stage open.
@@ -854,7 +841,7 @@ namespace StandIn
 		/// A Reward master row (by its id) put in the item box as a message from the game.
 		private void _sendReward(string aRewardId)
 		{
-			string[] reward = _master("Reward").Find(r => r[0] == aRewardId);
+			string[] reward = _master("Reward", aRewardId);
 			if (reward == null)
 			{
 				return;
