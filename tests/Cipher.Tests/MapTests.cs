@@ -63,18 +63,6 @@ public class MapTests
 		Object.Destroy(astar.gameObject);
 	}
 
-	/// The account as the server holds it now.
-	private static UserInfo ServerUser()
-	{
-		S2C_GetUserInfo info = null;
-		AcNetworkManager.DgNetworkCallbackGetUserInfo callback = (aHeader, aData) => { info = aData; return ENetworkReceiveCallbackResult.SUCCESS; };
-		AcNetworkManager.RegistNetworkCallbackGetUserInfo(callback);
-		AcNetworkManager.RequestNetworkGetUserInfo(AcMapDataProxy.UserId, null);
-		Play.Until(() => info != null, 300, "user info");
-		AcNetworkManager.UnregistNetworkCallbackGetUserInfo(callback);
-		return info.user_info;
-	}
-
 	/// On the Map: the stage in the middle of the stage select tapped, its first floor picked, the stage info window's confirm shown.
 	private static void OpenStageInfo()
 	{
@@ -91,7 +79,7 @@ public class MapTests
 		using (StandIn.GameServer server = Play.StartServer())
 		{
 			Play.NewAccountOnTheMap(server, "Alice");
-			int stamina = ServerUser().stamina;
+			int stamina = Play.ServerUser().stamina;
 			OpenStageInfo();
 			int stageId = AcMapDataProxy.StageId;
 			int cost = int.Parse(GameObject.Find("m_labelCostParam").GetComponent<UILabel>().text);
@@ -99,7 +87,7 @@ public class MapTests
 			Play.Until(() => Application.loadedLevelName == "Dungeon", 1000, "Dungeon");
 
 			Assert.Equal(stageId, SingletonDontDestroyGameObject<DataHolderNew>.Instance.MapData.StageId);
-			Assert.Equal(stamina - cost, ServerUser().stamina);
+			Assert.Equal(stamina - cost, Play.ServerUser().stamina);
 			Assert.Equal(stamina - cost, AcMapDataProxy.Stamina);
 		}
 	}
@@ -120,9 +108,9 @@ public class MapTests
 		using (StandIn.GameServer server = Play.StartServer())
 		{
 			Play.NewAccountOnTheMap(server, "Alice");
-			UserInfo before = ServerUser();
+			UserInfo before = Play.ServerUser();
 			BreakPot();
-			UserInfo after = ServerUser();
+			UserInfo after = Play.ServerUser();
 
 			Assert.Equal(before.destroy_pot_count + 1, after.destroy_pot_count);
 			Assert.True(after.gold + after.gem + after.stamina >= before.gold + before.gem + before.stamina);
@@ -145,7 +133,7 @@ public class MapTests
 			Player.Command("frames 200");
 
 			Assert.Null(GameObject.Find("tw_vase01(Clone)"));
-			Assert.Equal(3, ServerUser().destroy_pot_count);
+			Assert.Equal(3, Play.ServerUser().destroy_pot_count);
 		}
 	}
 
@@ -167,7 +155,7 @@ public class MapTests
 		using (StandIn.GameServer server = Play.StartServer())
 		{
 			Play.NewAccountOnTheMap(server, "Alice");
-			int stamina = ServerUser().stamina;
+			int stamina = Play.ServerUser().stamina;
 			OpenEventInfo();
 			Assert.Equal("1", GameObject.Find("m_labelStaminaCost").GetComponent<UILabel>().text);
 			Player.Command("click m_buttonEnter");
@@ -183,7 +171,7 @@ public class MapTests
 			Play.Until(() => Application.loadedLevelName == "Dungeon", 1000, "Dungeon");
 
 			Assert.Equal(1, SingletonDontDestroyGameObject<DataHolderNew>.Instance.MapData.EventId);
-			Assert.Equal(stamina - 1, ServerUser().stamina);
+			Assert.Equal(stamina - 1, Play.ServerUser().stamina);
 		}
 	}
 

@@ -16,21 +16,9 @@ public class PlayerTests
 			Play.NewAccountIntoTheTutorialDungeon("Alice");
 
 			// The server holds the character made.
-			long userId = SingletonDontDestroyGameObject<DataHolderNew>.Instance.UserData.UserId;
-			S2C_GetUserInfo info = null;
-			AcNetworkManager.DgNetworkCallbackGetUserInfo callback = (aHeader, aData) => { info = aData; return ENetworkReceiveCallbackResult.SUCCESS; };
-			AcNetworkManager.RegistNetworkCallbackGetUserInfo(callback);
-			try
-			{
-				AcNetworkManager.RequestNetworkGetUserInfo(userId, null);
-				Play.Until(() => info != null, 300, "user info");
-				Assert.Equal("Alice", info.user_info.name);
-				Assert.Equal(Protocol.GenderType.GENDER_TYPE_MALE, info.user_info.job_info.gender_type);
-			}
-			finally
-			{
-				AcNetworkManager.UnregistNetworkCallbackGetUserInfo(callback);
-			}
+			Protocol.UserInfo user = Play.ServerUser();
+			Assert.Equal("Alice", user.name);
+			Assert.Equal(Protocol.GenderType.GENDER_TYPE_MALE, user.job_info.gender_type);
 		}
 	}
 }
