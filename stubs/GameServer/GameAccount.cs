@@ -1,14 +1,7 @@
-// Stands in for the game's server: the one account it keeps for a run, and the S2C answers built
-// from it. A request changes the account (character, bag, warehouse, job, profile, facilities,
-// story sequences, quests, message flags, a stage started and not yet given its result, its result's gold,
-// experience and items, friends, stamina sent, ability, the item box: the day's login reward and a cleared
-// quest's reward in, opened into the bag, or the warehouse when the bag is full) and the next answers show
-// the change (the accounts made on this server are the other users a search or a friend list finds; an
-// unknown user id or friend code is not found; a login while a started stage has no result reports it
-// interrupted; a stage start takes the stamina and gold that the master data price it at, or is refused
-// when they are short; a pot broken gives gold, gems or stamina as the pot's level says, up to its count a
-// day; an event's ranking holds the account's best floor there); every other answer is the blank S2C body
-// with the account's shared parts.
+// Stands in for the game's server (not rebuilt): the accounts made on it, in memory; each request changes the
+// logged-in one as the master data prices and limits it, and its S2C answer is built from it (the others are
+// the users a search or a friend list finds). A request with no case below is answered with the blank S2C body
+// and the account's shared parts.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -555,8 +548,6 @@ namespace StandIn
 					S2C_CheckStartStage check = (S2C_CheckStartStage)aAnswer;
 					check.stamina = m_user.stamina;
 					check.stamina_max = m_user.stamina_max;
-					check.gold = m_user.gold;
-					check.gold_art = m_user.gold_art;
 					break;
 				case C2S_StartStage start:
 					m_startedStage = new InterruptStageData { stage_id = start.stage_id, floor_id = start.floor_id, floor_start_date = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
@@ -656,10 +647,6 @@ namespace StandIn
 						m_itemBox.Remove(box);
 						opened.opend_item_box_id_list.Add(box.id);
 					}
-					opened.gem = m_user.gem;
-					opened.gem_art = m_user.gem_art;
-					opened.gold = m_user.gold;
-					opened.gold_art = m_user.gold_art;
 					opened.stamina = m_user.stamina;
 					opened.stamina_max = m_user.stamina_max;
 					break;
@@ -732,12 +719,10 @@ namespace StandIn
 		/// The account's stages of a map: the stage master's rows (id, map id, ...) the first time, the map's first stage open.
 		private List<StageData> _stagesOf(int aMapId)
 		{
-			string master = Path.Combine(m_assetRoot, m_assetInfo.master_version.ToString(), "md_stage", "8bit_Param_Stage.txt");
-			if (!m_stages.Exists(d => d.map_id == aMapId) && File.Exists(master))
+			if (!m_stages.Exists(d => d.map_id == aMapId))
 			{
-				foreach (string line in File.ReadAllLines(master))
+				foreach (string[] row in _master("Stage"))
 				{
-					string[] row = line.Split('\t');
 					int id, mapId;
 					if (row.Length > 1 && int.TryParse(row[0], out id) && int.TryParse(row[1], out mapId) && mapId == aMapId)
 					{
