@@ -291,6 +291,22 @@ public static class Player
 			button.gameObject.AddComponent<BoxCollider>();
 			button.onClick.Add(new EventDelegate((MonoBehaviour)confirm, answer.Split(':')[1]));
 		}
+		// The option button (its collider the one it switches) opens the option window, whose buttons slide in, each with
+		// its collider: the quest list, help, settings, retire and return; and its debug button.
+		Component optionButton = Find("AcDgGuiOptionButton");
+		UIButton openOption = Child(optionButton, "m_btnOption").AddComponent<UIButton>();
+		openOption.onClick.Add(new EventDelegate((MonoBehaviour)optionButton, "OnButtonOption"));
+		Set(optionButton, "m_collider", openOption.gameObject.AddComponent<BoxCollider>());
+		Component option = Find("AcDgGuiOptionNew");
+		UIButton[] entries = new[] { "QuestList", "Help", "Setting", "Retire", "Return" }.Select(x =>
+		{
+			UIButton button = Child(Get<GameObject>(option, "m_contentsObject").transform, "m_btn" + x).AddComponent<UIButton>();
+			button.onClick.Add(new EventDelegate((MonoBehaviour)option, "OnButton" + x));
+			return button;
+		}).ToArray();
+		Set(option, "m_buttonList", entries.Select(x => x.gameObject).ToArray());
+		Set(option, "m_colButtonList", entries.Select(x => (Collider)x.gameObject.AddComponent<BoxCollider>()).ToArray());
+		Get<GameObject>(option, "m_goDebugButton").AddComponent<UIButton>().onClick.Add(new EventDelegate((MonoBehaviour)option, "OnButtonDebug"));
 		// A progress bar sits on its slider.
 		foreach (ProgressBar bar in Object.FindObjectsOfType<ProgressBar>())
 			if (bar.GetComponent<UISlider>() == null) Set(bar, "slider", bar.gameObject.AddComponent<UISlider>());
