@@ -307,6 +307,29 @@ public static class Player
 		Set(option, "m_buttonList", entries.Select(x => x.gameObject).ToArray());
 		Set(option, "m_colButtonList", entries.Select(x => (Collider)x.gameObject.AddComponent<BoxCollider>()).ToArray());
 		Get<GameObject>(option, "m_goDebugButton").AddComponent<UIButton>().onClick.Add(new EventDelegate((MonoBehaviour)option, "OnButtonDebug"));
+		// Its settings window (a prefab): its toggles and sliders tell it their change, its close button closes it.
+		AcDgGuiWindowGameConfig config = Get<GameObject>(option, "m_prefabOptionMenu").AddComponent<AcDgGuiWindowGameConfig>();
+		foreach (string toggle in new[] { "QuiqMode", "ColorCorrection", "PowerSave" })
+			Get<UIToggle>(config, "m_tgl" + toggle).onChange.Add(new EventDelegate(config, "OnToggle" + toggle));
+		foreach (string slider in new[] { "Bgm", "Se" })
+			Get<UISlider>(config, "m_slider" + slider + "Volume").onChange.Add(new EventDelegate(config, "OnSliderVolume" + slider));
+		Child(config, "m_btnConfigClose").AddComponent<UIButton>().onClick.Add(new EventDelegate(config, "OnButtonClose"));
+		PlaceWindowContents(config.gameObject);
+		// The help panel's list (as the Map's: its two lists, its close button, the index's titles).
+		AcHelpList helpList = Get<GameObject>(panel, "m_prefabHelpList").AddComponent<AcHelpList>();
+		helpList.gameObject.AddComponent<UIPanel>();
+		helpList.gameObject.AddComponent<AcWindowTweener>();
+		Set(helpList, "m_listController", new[] { "m_listIndex", "m_listHelp" }.Select(n => Child<UIPanel>(Child(helpList, n + "Root"), n).gameObject.AddComponent<AcHelpListController>()).ToArray());
+		UIButton helpClose = Get<UIButton>(helpList, "m_buttonClose");
+		Child<UILabel>(helpClose.gameObject, "m_labelCloseButton");
+		helpClose.onClick.Add(new EventDelegate(helpList, "OnClickCloseButton"));
+		Set(helpList, "m_helpParamList", new List<AcHelpList.AcHelpParam> { new AcHelpList.AcHelpParam { CategoryId = 1, TitleKey = "TX_HELP_001_IDX" } });
+		// The quest panel that the GUI system puts up (a panel): its window's tabs scroll, its OK button.
+		GameObject questPanel = Get<GameObject>(Find("AcDgGuiSystem"), "m_prefabQuestPanel");
+		questPanel.AddComponent<UIPanel>();
+		AcQuestWindow questWindow = Get<GameObject>(questPanel.AddComponent<AcQuestPanel>(), "m_prefabQuestWindow").AddComponent<AcQuestWindow>();
+		Get<UIPanel>(questWindow, "m_tabPanel").gameObject.AddComponent<UIDraggablePanel>();
+		Get<UIButton>(questWindow, "m_buttonOk").onClick.Add(new EventDelegate(questWindow, "OnPressOkButton"));
 		// A progress bar sits on its slider.
 		foreach (ProgressBar bar in Object.FindObjectsOfType<ProgressBar>())
 			if (bar.GetComponent<UISlider>() == null) Set(bar, "slider", bar.gameObject.AddComponent<UISlider>());

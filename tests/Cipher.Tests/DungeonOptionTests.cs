@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using Object = UnityEngine.Object;
 using Xunit;
 
 // The dungeon's option menu (retire) played through the Player, and the falling ceiling's turns.
@@ -31,8 +32,17 @@ public class DungeonOptionTests : IDisposable
 		Play.Until(() => AcDgDungeonGenerator.IsValid && AcDgInfoManager.GetCurrentDungeonFloorInfo() != null && HeroWaits(), 1000, "the hero's first turn");
 	}
 
+	/// At the hero's turn (the camera taking touches again), the option button, then the menu's entry aEntry.
+	private static void OpenTheMenuAndClick(string aEntry)
+	{
+		Play.Until(AcDgUtility.IsGuiButtonClickable, 300, "the hero's turn");
+		Player.Command("click m_btnOption");
+		Play.Until(() => Singleton<AcDgGuiOptionNew>.Instance.NowSequence == AcDgGuiOptionNew.ESequence.Show, 300, "option menu");
+		Player.Command("click " + aEntry);
+	}
+
 	[Fact]
-	public void OptionMenuOpensFromItsButtonItsReturnClosesItAndItsRetireEndsTheRunWithTheServerAndReturnsToTheMap()
+	public void OptionMenuOpensFromItsButtonItsEntriesWorkAndItsRetireEndsTheRunWithTheServerAndReturnsToTheMap()
 	{
 		using (StandIn.GameServer server = Play.StartServer())
 		{
@@ -43,15 +53,31 @@ public class DungeonOptionTests : IDisposable
 			Play.Until(() => !Singleton<AcDgGuiOptionNew>.Instance.IsOpen(), 300, "option menu closed");
 			Assert.Null(GameObject.Find("m_btnRetire"));
 
+			// Its settings: the quick mode's toggle changes the option, the close button closes them.
+			bool quick = DataHolderNew.Instance.OptionData.isQuickMode;
+			OpenTheMenuAndClick("m_btnSetting");
+			Play.Until(() => Object.FindObjectsOfType<AcDgGuiWindowGameConfig>().Any(x => x.IsOpenComplete()), 300, "settings");
+			Player.Command("click m_tglQuiqMode");
+			Assert.Equal(!quick, DataHolderNew.Instance.OptionData.isQuickMode);
+			Player.Command("click m_btnConfigClose");
+			Play.Until(() => !Object.FindObjectsOfType<AcDgGuiWindowGameConfig>().Any(x => x.IsOpen()), 300, "settings closed");
+			// Its help: the help list, closed by its button.
+			OpenTheMenuAndClick("m_btnHelp");
+			Play.Until(() => Singleton<AcHelpPanel>.Instance.IsOpenComplete && Play.Shown("m_buttonClose")(), 300, "help list");
+			Player.Command("click m_buttonClose");
+			Play.Until(() => !Singleton<AcHelpPanel>.Instance.IsOpenComplete, 300, "help closed");
+			// Its quest list: the quest window, closed by its OK button (the bottom bar comes back).
+			OpenTheMenuAndClick("m_btnQuestList");
+			Play.Until(() => Singleton<AcQuestWindow>.IsValid && Singleton<AcQuestWindow>.Instance.IsOpenComplete(), 300, "quest list");
+			Player.Command("click m_buttonOk");
+			Play.Until(() => !Singleton<AcQuestWindow>.IsValid, 300, "quest list closed");
+
 			Protocol.S2C_SetStageResult answer = null;
 			AcNetworkManager.DgNetworkCallbackSetStageResult callback = (aHeader, aData) => { answer = aData; return ENetworkReceiveCallbackResult.SUCCESS; };
 			AcNetworkManager.RegistNetworkCallbackSetStageResult(callback);
 			try
 			{
-				Play.Until(HeroWaits, 300, "the hero's turn");
-				Player.Command("click m_btnOption");
-				Play.Until(() => Singleton<AcDgGuiOptionNew>.Instance.NowSequence == AcDgGuiOptionNew.ESequence.Show, 300, "option menu again");
-				Player.Command("click m_btnRetire");
+				OpenTheMenuAndClick("m_btnRetire");
 				Play.Until(Play.Titled("TX_UI_DG_MENU00"), 300, "retire question");
 				Player.Command("frames 60");
 				Player.Command("click m_buttonYes");
