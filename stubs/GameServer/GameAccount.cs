@@ -56,6 +56,9 @@ namespace StandIn
 		private DateTime m_loginRewardDate;
 		private int m_warehouseMax;
 		private int m_warehouseLevel;
+		// the account's daily missions of the last seven days, and the counts that the running dungeon's results have reported so far
+		private readonly List<DailyMissionInfo> m_dailyMissions = new List<DailyMissionInfo>();
+		private readonly Dictionary<string, int> m_runMissionCounts = new Dictionary<string, int>();
 
 		static GameAccount()
 		{
@@ -167,6 +170,7 @@ namespace StandIn
 				m_user.gem = _allValue("INIT_GEM");
 				m_user.bag_max_size = _allValue("HERO_BAG_ITEMS00");
 				m_warehouseMax = _allValue("WAREHOUSE_DEFAULT");
+				m_dailyMissions.Clear();
 				return RESULT_SUCCESS;
 			}
 			if (m_user == null)
@@ -559,6 +563,7 @@ namespace StandIn
 					check.gold_art = m_user.gold_art;
 					break;
 				case C2S_StartStage start:
+					if (start.enter_flg) m_runMissionCounts.Clear();
 					m_startedStage = new InterruptStageData { stage_id = start.stage_id, floor_id = start.floor_id, floor_start_date = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
 					((S2C_StartStage)aAnswer).floor_start_date = m_startedStage.floor_start_date;
 					break;
@@ -599,6 +604,10 @@ namespace StandIn
 							((S2C_GetEventRankingList)aAnswer).ranking_info_list.Add(own);
 						}
 					}
+					break;
+				case C2S_GetDailyMissionList _:
+					_todayMissions();
+					((S2C_GetDailyMissionList)aAnswer).daily_mission_info.AddRange(m_dailyMissions);
 					break;
 				case C2S_GetDestroyPotCount _:
 					((S2C_GetDestroyPotCount)aAnswer).today_destroy_count = _todayPots();
@@ -675,6 +684,7 @@ namespace StandIn
 					m_messageFlags.AddRange(flag.message_flg_ids);
 					break;
 			}
+			_countDailyMissions(aRequest, aAnswer);
 			_fillMoney(aAnswer);
 			return RESULT_SUCCESS;
 		}
@@ -857,6 +867,105 @@ namespace StandIn
 				box.item_info = new ItemInfo { item_id = value[2], item_level = 1, count = value[3] };
 			}
 			m_itemBox.Add(box);
+		}
+
+		/// The day's missions (the day of the server's time, JST, as the client reads it): the DailyMission master's rows
+		/// (Index, MissionType, TextKey, Param0, Param1, Param2, ClearValue, Counter, RewardId), made at the day's first request.
+		private List<DailyMissionInfo> _todayMissions()
+		{
+			const int DAY = 24 * 60 * 60;
+			int now = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+			int today = now - (now + 9 * 60 * 60) % DAY;
+			if (!m_dailyMissions.Exists(m => m.mission_date == today))
+			{
+				m_dailyMissions.RemoveAll(m => m.mission_date <= today - 7 * DAY);
+				foreach (string[] row in _master("DailyMission"))
+				{
+					m_dailyMissions.Add(new DailyMissionInfo { mission_date = today, mission_daily_index = int.Parse(row[0]), mission_type = int.Parse(row[1]), text_key = row[2],
+						param0 = int.Parse(row[3]), param1 = int.Parse(row[4]), param2 = int.Parse(row[5]), clear_value = int.Parse(row[6]), mission_reward = _missionReward(row[8]) });
+				}
+			}
+			return m_dailyMissions.FindAll(m => m.mission_date == today);
+		}
+
+		/// The day's missions that a request counts (the master's Counter: the request's name, one a request, or a count of a
+		/// stage result's daily mission record, by how much it rose since the run's last result), up to their clear value, in the
+		/// answer's update_daily_mission; a mission's reward is given when it is cleared, once.
+		private void _countDailyMissions(object aRequest, object aAnswer)
+		{
+			PropertyInfo update = aAnswer.GetType().GetProperty("update_daily_mission");
+			if (update == null)
+			{
+				return;
+			}
+			Dictionary<string, int> counts = new Dictionary<string, int> { { aRequest.GetType().Name.Substring("C2S_".Length), 1 } };
+			DungeonDailyMissionRecord record = aRequest is C2S_SetStageResult ? ((C2S_SetStageResult)aRequest).daily_mission_record : null;
+			foreach (PropertyInfo property in record == null ? new PropertyInfo[0] : typeof(DungeonDailyMissionRecord).GetProperties())
+			{
+				object value = property.GetValue(record);
+				int total = value is List<int> ? ((List<int>)value).Sum() : (int)value;
+				int before;
+				m_runMissionCounts.TryGetValue(property.Name, out before);
+				m_runMissionCounts[property.Name] = total;
+				counts[property.Name] = total - before;
+			}
+			foreach (DailyMissionInfo mission in _todayMissions())
+			{
+				string[] row = _master("DailyMission", mission.mission_daily_index);
+				int add;
+				if (row == null || !counts.TryGetValue(row[7], out add) || add <= 0 || mission.after_value >= mission.clear_value)
+				{
+					continue;
+				}
+				mission.add_value = Math.Min(add, mission.clear_value - mission.after_value);
+				mission.after_value += mission.add_value;
+				((List<DailyMissionInfo>)update.GetValue(aAnswer)).Add(mission);
+				if (mission.after_value >= mission.clear_value)
+				{
+					_giveMissionReward(mission.mission_reward, aAnswer);
+				}
+			}
+		}
+
+		/// A Reward master row (Id, TypeId: 1 item, 2 gold, 3 gem, 4 stamina, ItemId, ItemCount, GoldCount, GemCount, StaminaCount) as a mission's reward.
+		private MissionReward _missionReward(string aRewardId)
+		{
+			string[] reward = _master("Reward", aRewardId);
+			if (reward == null)
+			{
+				return new MissionReward();
+			}
+			int[] value = Array.ConvertAll(reward, int.Parse);
+			InventoryType[] types = { InventoryType.INVENTORY_TYPE_NONE, InventoryType.INVENTORY_TYPE_ITEM, InventoryType.INVENTORY_TYPE_GOLD, InventoryType.INVENTORY_TYPE_GEM, InventoryType.INVENTORY_TYPE_STAMINA };
+			MissionReward mission = new MissionReward { inventory_type = types[value[1]], gold = value[4], gem = value[5], stamina = value[6] };
+			if (value[2] != 0)
+			{
+				mission.item_info = new ItemInfo { item_id = value[2], item_level = 1, count = value[3] };
+			}
+			return mission;
+		}
+
+		/// A cleared mission's reward into the account (an item into the bag, or the warehouse when the bag is full), and the
+		/// answer's gold, gems and stamina (or have_*) after it.
+		private void _giveMissionReward(MissionReward aReward, object aAnswer)
+		{
+			m_user.gold += aReward.gold;
+			m_user.gem += aReward.gem;
+			m_user.stamina += aReward.stamina;
+			if (aReward.item_info != null)
+			{
+				ItemInfo item = new ItemInfo { item_id = aReward.item_info.item_id, item_level = aReward.item_info.item_level, count = aReward.item_info.count, unique_item_id = ++m_lastUniqueItemId };
+				item.in_bag_flg = m_user.bag_item_list.Count < m_user.bag_max_size;
+				(item.in_bag_flg ? m_user.bag_item_list : m_warehouse).Add(item);
+			}
+			foreach (string name in new[] { "gold", "gem", "stamina" })
+			{
+				PropertyInfo property = aAnswer.GetType().GetProperty(name) ?? aAnswer.GetType().GetProperty("have_" + name);
+				if (property != null && property.PropertyType == typeof(int))
+				{
+					property.SetValue(aAnswer, typeof(UserInfo).GetProperty(name).GetValue(m_user));
+				}
+			}
 		}
 
 		/// Moves items (by unique id) out of aFrom (if any) into aTo (if any).
