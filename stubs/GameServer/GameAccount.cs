@@ -890,7 +890,7 @@ namespace StandIn
 
 		/// The day's missions that a request counts (the master's Counter: the request's name, one a request, or a count of a
 		/// stage result's daily mission record, by how much it rose since the run's last result), up to their clear value, in the
-		/// answer's update_daily_mission; a mission's reward is given when it is cleared, once.
+		/// answer's update_daily_mission; a mission cleared sends its reward (the master's RewardId) to the item box, once.
 		private void _countDailyMissions(object aRequest, object aAnswer)
 		{
 			PropertyInfo update = aAnswer.GetType().GetProperty("update_daily_mission");
@@ -922,7 +922,7 @@ namespace StandIn
 				((List<DailyMissionInfo>)update.GetValue(aAnswer)).Add(mission);
 				if (mission.after_value >= mission.clear_value)
 				{
-					_giveMissionReward(mission.mission_reward, aAnswer);
+					_sendReward(row[8]);
 				}
 			}
 		}
@@ -943,29 +943,6 @@ namespace StandIn
 				mission.item_info = new ItemInfo { item_id = value[2], item_level = 1, count = value[3] };
 			}
 			return mission;
-		}
-
-		/// A cleared mission's reward into the account (an item into the bag, or the warehouse when the bag is full), and the
-		/// answer's gold, gems and stamina (or have_*) after it.
-		private void _giveMissionReward(MissionReward aReward, object aAnswer)
-		{
-			m_user.gold += aReward.gold;
-			m_user.gem += aReward.gem;
-			m_user.stamina += aReward.stamina;
-			if (aReward.item_info != null)
-			{
-				ItemInfo item = new ItemInfo { item_id = aReward.item_info.item_id, item_level = aReward.item_info.item_level, count = aReward.item_info.count, unique_item_id = ++m_lastUniqueItemId };
-				item.in_bag_flg = m_user.bag_item_list.Count < m_user.bag_max_size;
-				(item.in_bag_flg ? m_user.bag_item_list : m_warehouse).Add(item);
-			}
-			foreach (string name in new[] { "gold", "gem", "stamina" })
-			{
-				PropertyInfo property = aAnswer.GetType().GetProperty(name) ?? aAnswer.GetType().GetProperty("have_" + name);
-				if (property != null && property.PropertyType == typeof(int))
-				{
-					property.SetValue(aAnswer, typeof(UserInfo).GetProperty(name).GetValue(m_user));
-				}
-			}
 		}
 
 		/// Moves items (by unique id) out of aFrom (if any) into aTo (if any).

@@ -10,7 +10,8 @@ using Xunit;
 
 // The daily missions: the day's missions (the DailyMission master, the server's table) listed in the missions menu of
 // the Map, counted by the server from what the game reports (a pot broken, a shop purchase, a stage result's daily
-// mission record) and a cleared one's reward (a Reward master row) given to the account, shown in the mission's notice.
+// mission record); a cleared one's reward (a Reward master row) shown in the mission's notice and sent to the messages
+// (the item box), where the account receives it.
 [Collection("Engine")]
 public class DailyMissionTests : IDisposable
 {
@@ -27,7 +28,7 @@ public class DailyMissionTests : IDisposable
 	}
 
 	[Fact]
-	public void TheDaysMissionsAreListedAndAPotBrokenClearsItsMissionWhoseRewardTheAccountReceives()
+	public void TheDaysMissionsAreListedAndAPotBrokenClearsItsMissionWhoseRewardIsReceivedFromTheMessages()
 	{
 		using (StandIn.GameServer server = Play.StartServer())
 		{
@@ -63,13 +64,22 @@ public class DailyMissionTests : IDisposable
 			Assert.Equal(new[] { "つぼを1個割ろう" }, Labels("m_labelName"));
 			Assert.Equal(new[] { "ジェム5個" }, Labels("m_labelReward"));
 
-			// The server gave the pot's gain and the mission's 5 gems; the status bar shows the account's gems.
-			UserInfo after = Play.ServerUser();
-			Assert.Equal(before.gem + broken.get_gem + 5, after.gem);
-			Assert.Equal(before.gold + broken.get_gold, after.gold);
-			Assert.Equal(after.gem, AcMapDataProxy.UserTotalGem);
 			DailyMissionInfo pot = SingletonDontDestroyGameObject<DataHolderNew>.Instance.MissionData.DailyList.Single(m => m.text_key == "MI_DAILY_02");
 			Assert.Equal(1, pot.after_value);
+
+			// The reward waits in the messages (beside the day's login reward) and is received from there: the server's gems are
+			// the pot's gain and the mission's 5 more, and the status bar shows them.
+			Play.Until(() => !Play.Shown("m_labelProgress")() && Singleton<AcMapManager>.Instance.IsStageSelectMode(), 600, "the notice closed");
+			Player.Command("click m_buttonMenu");
+			Play.Until(Play.Shown("ShopActionSelectItem000"), 300, "menu");
+			Player.Command("click m_button#1");
+			Play.Until(Play.Shown("m_labelContents"), 300, "message list");
+			Assert.Contains(AcGameUtility.ConvertText("TX_UI_COMMON_GEM") + " 5", Labels("m_labelContents"));
+			Player.Command("click m_buttonReceiveAll");
+			Play.Until(Play.Shown("m_buttonResultClose"), 300, "received");
+			UserInfo after = Play.ServerUser();
+			Assert.Equal(before.gem + broken.get_gem + 5, after.gem);
+			Assert.Equal(after.gem, AcMapDataProxy.UserTotalGem);
 		}
 	}
 
@@ -122,6 +132,17 @@ public class DailyMissionTests : IDisposable
 		return answer;
 	}
 
+	private static List<ItemBoxInfo> Messages()
+	{
+		S2C_GetUserItemBox answer = null;
+		AcNetworkManager.DgNetworkCallbackGetUserItemBox callback = (aHeader, aData) => { answer = aData; return ENetworkReceiveCallbackResult.SUCCESS; };
+		AcNetworkManager.RegistNetworkCallbackGetUserItemBox(callback);
+		AcNetworkManager.RequestNetworkGetUserItemBox(10, 0);
+		Until(() => answer != null);
+		AcNetworkManager.UnregistNetworkCallbackGetUserItemBox(callback);
+		return answer.info_list;
+	}
+
 	private static List<DailyMissionInfo> MissionList()
 	{
 		S2C_GetDailyMissionList answer = null;
@@ -134,7 +155,7 @@ public class DailyMissionTests : IDisposable
 	}
 
 	[Fact]
-	public void AMissionIsCountedFromTheRunsRiseGivesNoRewardBelowItsClearValueAndItsRewardOnlyOnce()
+	public void AMissionIsCountedFromTheRunsRiseSendsNoRewardBelowItsClearValueAndItsRewardOnlyOnce()
 	{
 		LcSingleton<AcNetworkManager>.Shutdown();
 		AcNetworkManager manager = LcSingleton<AcNetworkManager>.Instance;
@@ -157,30 +178,26 @@ public class DailyMissionTests : IDisposable
 				Assert.All(list, m => Assert.Equal(0, m.after_value));
 
 				// A run's results report its counts so far: the second floor's 5 defeats are 3 more than the first's 2, of
-				// which 1 reaches the clear value of 3; the reward (100 gold) comes only then.
+				// which 1 reaches the clear value of 3; the reward (100 gold) is sent to the messages only then.
 				StartRun();
 				S2C_SetStageResult first = StageResult(2);
 				DailyMissionInfo counted = first.update_daily_mission.Single();
 				Assert.Equal(new[] { 2, 2, 3 }, new[] { counted.add_value, counted.after_value, counted.clear_value });
-				Assert.Equal(100, first.gold);
+				Assert.Empty(Messages());
 				S2C_SetStageResult second = StageResult(5);
 				counted = second.update_daily_mission.Single();
 				Assert.Equal(new[] { 1, 3 }, new[] { counted.add_value, counted.after_value });
-				Assert.Equal(200, second.gold);
+				Assert.Equal(new[] { 100 }, Messages().Select(m => m.gold));
 
-				// A cleared mission counts no more and gives nothing more.
+				// A cleared mission counts no more and sends nothing more.
 				StartRun();
-				S2C_SetStageResult third = StageResult(4);
-				Assert.Empty(third.update_daily_mission);
-				Assert.Equal(200, third.gold);
+				Assert.Empty(StageResult(4).update_daily_mission);
 
-				// The pot's mission: its first pot clears it (5 gems more than the pot's gain), the next gives the pot's gain only.
-				S2C_DestroyPot pot = DestroyPot();
-				Assert.Equal("MI_DAILY_02", pot.update_daily_mission.Single().text_key);
-				Assert.Equal(10 + pot.get_gem + 5, pot.have_gem);
-				S2C_DestroyPot nextPot = DestroyPot();
-				Assert.Empty(nextPot.update_daily_mission);
-				Assert.Equal(pot.have_gem + nextPot.get_gem, nextPot.have_gem);
+				// The pot's mission: its first pot clears it (5 gems to the messages), the next counts nothing.
+				Assert.Equal("MI_DAILY_02", DestroyPot().update_daily_mission.Single().text_key);
+				Assert.Empty(DestroyPot().update_daily_mission);
+				Assert.Equal(new[] { 100, 0 }, Messages().Select(m => m.gold));
+				Assert.Equal(new[] { 0, 5 }, Messages().Select(m => m.gem));
 
 				Assert.Equal(new[] { 3, 1, 0 }, MissionList().Select(m => m.after_value));
 			}
