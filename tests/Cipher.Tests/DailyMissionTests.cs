@@ -9,8 +9,8 @@ using UnityEngine;
 using Xunit;
 
 // The daily missions: the day's missions (the DailyMission master, the server's table) listed in the missions menu of
-// the Map, counted by the server from what the game reports (a pot broken, a shop purchase, a stage result's daily
-// mission record); a cleared one's reward (a Reward master row) shown in the mission's notice and sent to the messages
+// the Map, counted by the server from what the game reports (a pot broken, a stage result's daily mission record:
+// monsters and bosses defeated); a cleared one's reward (a Reward master row) shown in the mission's notice and sent to the messages
 // (the item box), where the account receives it.
 [Collection("Engine")]
 public class DailyMissionTests : IDisposable
@@ -38,9 +38,9 @@ public class DailyMissionTests : IDisposable
 			Play.Until(Play.Shown("m_labelProgress"), 300, "the day's missions");
 			Player.Command("frames 30");
 			// Newest first, the higher index first: the master's rows 3, 2, 1, none done yet.
-			Assert.Equal(new[] { "よろず屋で1回買い物をしよう", "つぼを1個割ろう", "モンスターを3体倒そう" }, Labels("m_labelName"));
+			Assert.Equal(new[] { "ボスを1体倒そう", "つぼを1個割ろう", "モンスターを3体倒そう" }, Labels("m_labelName"));
 			Assert.Equal(new[] { "0/1", "0/1", "0/3" }, Labels("m_labelProgress"));
-			Assert.Equal(new[] { "100ゴールド", "ジェム5個", "100ゴールド" }, Labels("m_labelReward"));
+			Assert.Equal(new[] { "薬草", "ジェム5個", "100ゴールド" }, Labels("m_labelReward"));
 			Player.Command("click m_buttonBottomBack");
 			Play.Until(() => !Play.Shown("m_labelProgress")() && Singleton<AcMapManager>.Instance.IsStageSelectMode(), 300, "missions closed");
 
