@@ -142,6 +142,11 @@ public static class Player
 			case "show":
 				Show();
 				break;
+			case "tap":
+				// A tap on the screen, on no button (a banner that waits for any tap).
+				Engine.Tap();
+				Command("frames 1");
+				break;
 			case "drag":
 				Drag(words.Skip(1).SelectMany(x => x.Split(' ', StringSplitOptions.RemoveEmptyEntries)).ToArray());
 				break;
@@ -674,6 +679,7 @@ public static class Player
 		if (folder == AcMasterDataText.GetText("PATH_D_TOWN_FACILITY") && name.StartsWith("tw_vase")) return Vase(aPath, name);
 		// The hero's base prefab: the animation that the bodies' clips come from.
 		if (folder == AcMasterDataText.GetText("PATH_D_HERO")) return Engine.Prefab(name).AddComponent<Animation>().gameObject;
+		if (folder == AcMasterDataText.GetText("PATH_D_DG_SATAN")) return Satan(name);
 		if (folder == AcMasterDataText.GetText("PATH_D_HERO_PREFAB"))
 		{
 			// The avatar's body (its list of animations): one part a material slot that the equipment is copied into.
@@ -688,6 +694,17 @@ public static class Player
 			return avatar;
 		}
 		return null;
+	}
+
+	// The boss ("Satan") of the floor being set up: its settings for each of its attack motions (the Satan master's), the hit at once, no side step.
+	static Object Satan(string aPrefab)
+	{
+		GameObject satan = Engine.Prefab(aPrefab);
+		List<AcDgSatanAttackAnimationInfoParam> attacks = Get<List<AcDgSatanAttackAnimationInfoParam>>(satan.AddComponent<AcDgSatanAttackAnimationInfo>(), "m_paramList");
+		foreach (AcMasterDataSatanRecordPattern pattern in AcDgInfoManager.GetCurrentDungeonFloorInfo().SatanRecordLink.PatternList)
+			foreach (AcMasterDataSatanRecordPatternAction action in pattern.ActionList.Where(x => x.ActionId == 320 || x.ActionId == 420))
+				attacks.AddRange(action.MotionIdList.Select(x => new AcDgSatanAttackAnimationInfoParam { AnimationName = AcMasterDataFileId.GetFileName(x) }));
+		return satan;
 	}
 
 	// A pot that breaks when tapped: a collider and the model it links to (the break's animation and particles).

@@ -118,7 +118,7 @@ public class AcDgGridManager : Singleton<AcDgGridManager>
 		
 		// The cell's existence is checked here, while the overload without an ID relies only on
 		// the bounds check.
-		grid.RemoveObject(aObjectId);
+		grid.RemoveObject(aObjectId, false, false);
 		return true;
 	}
 	

@@ -139,7 +139,7 @@ public enum EEquipItemType
 }
 
 /// <summary>
-/// Implicit values run from HERO = 0 to BLANK = 22, then NONE. Each GM_NAZO_ kind follows the same order as
+/// Implicit values run from HERO = 0 to BLANK = 22; NONE is HERO's other name. Each GM_NAZO_ kind follows the same order as
 /// the plain GM_ kinds, so insertions shift every later value.
 /// </summary>
 public enum EFloorObjectType
@@ -167,7 +167,7 @@ public enum EFloorObjectType
 	GM_NAZO_FIX_DAMAGE, 
 	GM_NAZO_MELT,		
 	BLANK			,   
-	NONE			,	// 何も無い (どの種類でもない)
+	NONE = HERO		,	// 主人公の別名 (ダメージ・リフト・アイテムを置けるかの判定はこの名前で主人公を読む)
 }
 
 public enum EGachaWeek

@@ -67,7 +67,7 @@ namespace UnityEngine {
 		public TouchPhase phase { get; set; }
 	}
 
-	// The touch screen and keys of the device: nothing is pressed (the start's input arrives through the GUI and NGUI).
+	// The touch screen and keys of the device: nothing is pressed but the start's tap (its other input arrives through the GUI and NGUI).
 	public sealed class Input {
 		public static int touchCount => 0;
 		public static Touch[] touches => new Touch[0];
@@ -83,7 +83,7 @@ namespace UnityEngine {
 		public static bool GetKeyDown(string key) => false;
 		public static bool GetKeyUp(string key) => false;
 		public static bool GetMouseButton(int button) => false;
-		public static bool GetMouseButtonDown(int button) => false;
+		public static bool GetMouseButtonDown(int button) => button == 0 && Engine.s_tapFrame == Engine.s_frame;
 		public static bool GetMouseButtonUp(int button) => false;
 		public static float GetAxis(string name) => 0f;
 		public static bool GetButton(string name) => false;

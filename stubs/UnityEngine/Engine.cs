@@ -440,6 +440,9 @@ namespace UnityEngine {
 		public static void Click(string text) => Gui.s_nextClick = text;
 		public static void Type(string name, string text) => Gui.s_nextTyped = (name, text);
 		public static IReadOnlyList<string> GuiShown => Gui.s_shown;
+		// A tap on the screen, on no object in particular: the mouse button is down in the next frame.
+		internal static int s_tapFrame = -1;
+		public static void Tap() => s_tapFrame = s_frame + 1;
 	}
 
 	public class YieldInstruction { }
