@@ -117,6 +117,7 @@ public class BossFightTests : IDisposable
 				return false;
 			}, 20000, "the Satan or the hero beaten");
 
+			Assert.False(hero.IsKilled);
 			Assert.Equal(0, AcDgSatanManagerNew.GetCurrentLife());
 			Assert.True(satanAttacks > 0);
 			Assert.True(heroHits > 0);
@@ -145,6 +146,41 @@ public class BossFightTests : IDisposable
 			Play.NextStartTapped(server);
 			Play.Until(() => (asked |= Play.Titled("TX_UI_RESUME_START_TITLE")()) || Application.loadedLevelName == "Map", 1000, "Map again");
 			Assert.False(asked);
+		}
+	}
+	/// The hero, at its last point of life, keeps to the column that the Satan's warning marked (it breaks or enters the
+	/// cell under it, or above): the Satan's attack kills it, no revival is at hand, and the run ends as dead by the
+	/// Satan (DEAD_SATAN), its result shown and sent, then the Map.
+	[Fact]
+	public void HeroKilledByTheSatansAttackEndsTheRunWithItsResult()
+	{
+		using (StandIn.GameServer server = Play.StartServer())
+		{
+			IntoTheBossFloor(server);
+			AcDgFloorHero hero = AcDgHero.FloorHero;
+			hero.Life = 1;
+			Play.Until(() =>
+			{
+				if (Controller.IsGameState(EDgGameState.DIED) || AcDgGuiResult.IsOpen()) return true;
+				if (!HerosTurnWaits())
+				{
+					Player.Command("frames 1");
+					return false;
+				}
+				Func<AcDgGrid, bool> takes = x => x != null && (x.HasBreakableBlock() || x.IsPlayerCanEnter());
+				AcDgGrid block = new[] { AcDgGridManager.GetGrid(hero.GridX, hero.GridY + 1), AcDgGridManager.GetGrid(hero.GridX, hero.GridY - 1) }.FirstOrDefault(takes)
+					?? AcDgGridManager.GetGrid8Way(hero.GridX, hero.GridY, 1).First(takes);
+				Player.Command("drag " + hero.GridX + "," + hero.GridY + " " + block.GridX + "," + block.GridY);
+				return false;
+			}, 3000, "the hero killed");
+			Assert.True(hero.IsKilled);
+			Assert.Equal(EDamagedBy.Satan, hero.KilledBy);
+
+			Play.Until(Play.Shown("m_btnClose"), 1000, "result screen");
+			Assert.Equal(Protocol.ResultDungeon.DEAD_SATAN, AcDgRecorder.GetExitReason());
+			Player.Command("click m_btnClose");
+			Play.Until(() => Application.loadedLevelName == "Map", 1000, "Map");
+			Assert.False(AcDgSaveData.IsExistsProgressData());
 		}
 	}
 }
