@@ -102,7 +102,7 @@ public class BossFightTests : IDisposable
 					if (ended == EDgActionTurn.SATAN && satanStates.Contains(2))	// EBattleSequenceState.Attack
 					{
 						Assert.Equal(attackX == markedX ? lifeBefore - Math.Min(3, lifeBefore) : lifeBefore, hero.Life);
-						satanAttacks += attackX == markedX ? 1 : 0;
+						satanAttacks++;
 					}
 					if (ended == EDgActionTurn.SATAN && satanStates.Contains(0)) markedX = hero.GridX;	// EBattleSequenceState.Warning
 					if (ended == EDgActionTurn.HERO && AcDgSatanManagerNew.GetCurrentLife() < satanBefore) heroHits++;
