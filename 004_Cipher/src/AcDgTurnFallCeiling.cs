@@ -100,10 +100,6 @@ public class AcDgTurnFallCeiling : Singleton<AcDgTurnFallCeiling>
 				grid.SetDamageFallCeiling( CRUSH_DAMAGE, 0.0f, EDamagedBy.GimmickFallCeiling, string.Empty, null, 0, 0 );
 			}
 		}
-		// ヒーローも天井の行まで来ていれば潰れる (DEAD_FALL_CEILING)
-		if( AcDgHero.FloorHero.GridY <= m_currentGridY ) {
-			AcDgHero.FloorHero.SetDamage( CRUSH_DAMAGE, 0.0f, EDamagedBy.GimmickFallCeiling, string.Empty, null, 0, 0 );
-		}
 	}
 
 	private void _updateView()

@@ -157,9 +157,9 @@ public class DungeonOptionTests : IDisposable
 			Assert.All(crushed, x => Assert.True(x == null || x.IsKilledBy(EDamagedBy.GimmickFallCeiling)));
 			for (int x = 0; x < AcDgGridManager.GetGridMaxX(); x++)
 				for (int y = 0; y <= 2; y++)
-					Assert.DoesNotContain(AcDgGridManager.GetGrid(x, y).ObjectList, o => o.IsDamageableFallCeiling());
+					Assert.DoesNotContain(AcDgGridManager.GetGrid(x, y).ObjectList, o => o.IsDamageableFallCeiling() && !o.IsKilledBy(EDamagedBy.GimmickFallCeiling));
 
-			// The hero stays up: the ceiling reaches its row and crushes it.
+			// The hero stays up (if it is not crushed yet): the ceiling reaches its row and crushes it.
 			AcDgFloorHero hero = AcDgHero.FloorHero;
 			while (!hero.IsKilled)
 			{

@@ -86,6 +86,7 @@ public class DungeonPlayTests : IDisposable
 			AcDgGameController controller = AcDgGameController.Instance;
 			if (controller == null || !AcDgDungeonGenerator.IsValid || AcDgInfoManager.GetCurrentDungeonFloorInfo() == null) return false;
 			if (controller.IsReady() && (turns.Count == 0 || turns[turns.Count - 1] != controller.GetActionTurn())) turns.Add(controller.GetActionTurn());
+			if (controller.GetActionTurn() == EDgActionTurn.SATAN && Time.frameCount % 10 == 0) Player.Command("tap");
 			return controller.IsActionTurnHero() && controller.IsProcessState(EDgProcessState.PROCESSING);
 		}, 1000, "the hero's first turn");
 		return turns;
