@@ -122,6 +122,7 @@ public static class Player
 				GameObject nth = Nth(target);
 				GameObject tapped = GameObject.Find(target);
 				bool clicked = UICamera.Click(target);
+				if (clicked) Engine.Tap();
 				if (nth != null) nth.name = target.Split('#')[0];
 				if (!clicked)
 				{

@@ -67,8 +67,10 @@ namespace UnityEngine {
 		public TouchPhase phase { get; set; }
 	}
 
-	// The touch screen and keys of the device: nothing is pressed (the start's input arrives through the GUI and NGUI).
+	// The touch screen and keys of the device: nothing is pressed (the start's input arrives through the GUI and NGUI),
+	// but a tap (Engine.Tap) holds the first mouse button down during the next frame.
 	public sealed class Input {
+		internal static int s_tapFrame = -1;
 		public static int touchCount => 0;
 		public static Touch[] touches => new Touch[0];
 		public static Touch GetTouch(int index) => throw new ArgumentOutOfRangeException(nameof(index), "Index out of bounds.");
@@ -82,7 +84,7 @@ namespace UnityEngine {
 		public static bool GetKey(string key) => false;
 		public static bool GetKeyDown(string key) => false;
 		public static bool GetKeyUp(string key) => false;
-		public static bool GetMouseButton(int button) => false;
+		public static bool GetMouseButton(int button) => button == 0 && Engine.s_frame == s_tapFrame;
 		public static bool GetMouseButtonDown(int button) => false;
 		public static bool GetMouseButtonUp(int button) => false;
 		public static float GetAxis(string name) => 0f;

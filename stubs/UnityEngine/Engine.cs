@@ -440,6 +440,8 @@ namespace UnityEngine {
 		public static void Click(string text) => Gui.s_nextClick = text;
 		public static void Type(string name, string text) => Gui.s_nextTyped = (name, text);
 		public static IReadOnlyList<string> GuiShown => Gui.s_shown;
+		// A tap on the screen: the finger is down during the next frame.
+		public static void Tap() => Input.s_tapFrame = s_frame + 1;
 	}
 
 	public class YieldInstruction { }
