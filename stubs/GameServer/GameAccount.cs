@@ -279,6 +279,7 @@ namespace StandIn
 						m_jobs.Add(drawn);
 					}
 					drawn.level++;
+					_colourOpened(drawn);
 					S2C_PlayJobGacha played = (S2C_PlayJobGacha)aAnswer;
 					played.acquired_job_id = jobId;
 					played.level = drawn.level;
@@ -358,6 +359,7 @@ namespace StandIn
 					}
 					store.Remove(book);
 					learner.level++;
+					_colourOpened(learner);
 					S2C_UseSatori learnt = (S2C_UseSatori)aAnswer;
 					learnt.job_id = learner.job_id;
 					learnt.level = learner.level;
@@ -778,6 +780,19 @@ namespace StandIn
 		{
 			string path = Path.Combine(m_assetRoot, m_assetInfo.master_version.ToString(), "md_" + aName.ToLower(), "8bit_Param_" + aName + ".txt");
 			return File.Exists(path) ? new List<string>(File.ReadAllLines(path)).ConvertAll(l => l.Split('\t')) : new List<string[]>();
+		}
+
+		/// A job's level up to a colour's opening level (All: HR_COLOR_OPENn) takes that colour, as the client shows
+		/// it after a satori or a gacha draw (it sends no colour change for it).
+		private void _colourOpened(JobInfo aJob)
+		{
+			for (int n = 1; n <= 3; n++)
+			{
+				if (aJob.level == _allValue("HR_COLOR_OPEN" + n))
+				{
+					aJob.color_no = n;
+				}
+			}
 		}
 
 		/// A value of the All master (0 when it has none).

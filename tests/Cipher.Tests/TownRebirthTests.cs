@@ -69,4 +69,56 @@ public class TownRebirthTests : IDisposable
 			Assert.Equal(drawn, AcMapDataProxy.JobId);
 		}
 	}
+
+	[Fact]
+	public void SatoriRaisesTheJobToItsColourAndTheColourChanges()
+	{
+		using (StandIn.GameServer server = Play.StartServer())
+		{
+			Play.NewAccountOnTheMap(server, "Alice", true);
+			Player.Command("frames 600");
+			// Two books (All: EX_BOOK_000_ID) brought into the bag, the game started again.
+			int book = AcMasterDataAll.Instance.GetValue("EX_BOOK_000_ID");
+			AcNetworkManager.RequestNetworkUpdateUserItem(AcMapDataProxy.UserId, Enumerable.Range(0, 2).Select(i => new ItemInfo { item_id = book, count = 1, item_level = 1 }).ToList(),
+				new System.Collections.Generic.List<ItemInfo>(), ChangeItemReason.CHANGE_ITEM_REASON_NONE);
+			Player.Command("frames 30");
+			Play.NextStartTapped(server);
+			Play.Until(() => Application.loadedLevelName == "Map", 1000, "Map");
+			Player.Command("frames 600");
+			Assert.Equal(2, AcMapDataProxy.GetItemIdCountTotal((uint)book));
+			// Satori twice on the job held: level 3 opens its first colour (All: HR_COLOR_OPEN1).
+			Open("Rebirth", 1);
+			Play.Until(Play.Shown("m_labelYes"), 300, "satori window");
+			Player.Command("frames 30");
+			for (int level = 2; level <= 3; level++)
+			{
+				Player.Command("click m_button#" + JobIcon(1));
+				Player.Command("frames 10");
+				Player.Command("click m_buttonYes");
+				Play.Until(Play.Titled("TX_MP_MN_153000"), 300, "read the book?");
+				Player.Command("frames 30");
+				Player.Command("click m_buttonYes#1"); // the question's (the window's own is the first)
+				Play.Until(() => AcMapDataProxy.GetJobInfo(1).Level == level, 600, "level " + level);
+				Player.Command("frames 200");
+			}
+			Player.Command("click m_buttonBottomBack");
+			Play.Until(Play.Shown("ShopActionSelectItem000"), 600, "the rebirth's actions again");
+			JobInfo held = Play.ServerUser().job_info;
+			Assert.Equal(3, held.level);
+			Assert.Equal(0, AcMapDataProxy.GetItemIdCountTotal((uint)book));
+			// The colour opened is taken at once, by the client and the server alike.
+			Assert.Equal(1, AcMapDataProxy.ColorId);
+			Assert.Equal(1, held.color_no);
+			// The job window's colour button: of the two colours open, the next one (back to the first), sent on closing.
+			Player.Command("frames 30");
+			Player.Command("click m_button#0");
+			Play.Until(Play.Shown("m_buttonColorChange"), 300, "job window");
+			Player.Command("frames 30");
+			Player.Command("click m_buttonColorChange");
+			Player.Command("frames 10");
+			Player.Command("click m_buttonBottomBack");
+			Play.Until(() => AcMapDataProxy.ColorId == 0, 600, "the first colour");
+			Assert.Equal(0, Play.ServerUser().job_info.color_no);
+		}
+	}
 }
