@@ -65,6 +65,8 @@ public class TownRebirthTests : IDisposable
 			Assert.True(GameObject.Find("m_buttonYes").GetComponent<UIButton>().enabled);
 			Player.Command("click m_buttonYes");
 			Play.Until(Play.Shown("ShopActionSelectItem000"), 600, "the rebirth's actions again");
+			string reborn = AcGameUtility.ConvertText("TX_MP_TX_111000", "hero", AcMapDataProxy.UserName);
+			Play.Until(() => Engine.AllObjects().Any(x => x.name == "m_labelMessage" && x.activeInHierarchy && x.GetComponent<UILabel>().text == reborn), 600, "reborn");
 			Assert.Equal((int)drawn, Play.ServerUser().job_info.job_id);
 			Assert.Equal(drawn, AcMapDataProxy.JobId);
 		}
@@ -119,6 +121,39 @@ public class TownRebirthTests : IDisposable
 			Player.Command("click m_buttonBottomBack");
 			Play.Until(() => AcMapDataProxy.ColorId == 0, 600, "the first colour");
 			Assert.Equal(0, Play.ServerUser().job_info.color_no);
+		}
+	}
+
+	[Fact]
+	public void ServerRefusesAJobNotHeldAndAColourNotOpen()
+	{
+		using (StandIn.GameServer server = Play.StartServer())
+		{
+			Play.NewAccountOnTheMap(server, "Alice", true);
+			Player.Command("frames 600");
+			// The game's own requests: the thief (job 2) is not held; the first colour opens at level 3 (All: HR_COLOR_OPEN1).
+			ResultCode? job = null, colour = null;
+			AcNetworkManager.DgNetworkCallbackChangeJob jobAnswer = (aHeader, aData) => { job = aHeader.Header.result_code; return ENetworkReceiveCallbackResult.SUCCESS; };
+			AcNetworkManager.DgNetworkCallbackChangeJobColor colourAnswer = (aHeader, aData) => { colour = aHeader.Header.result_code; return ENetworkReceiveCallbackResult.SUCCESS; };
+			AcNetworkManager.RegistNetworkCallbackChangeJob(jobAnswer);
+			AcNetworkManager.RegistNetworkCallbackChangeJobColor(colourAnswer);
+			try
+			{
+				AcNetworkManager.RequestNetworkChangeJob(2);
+				Play.Until(() => job != null, 300, "job answer");
+				AcNetworkManager.RequestNetworkChangeJobColor(new System.Collections.Generic.List<JobInfo> { new JobInfo { job_id = 1, color_no = 1 } });
+				Play.Until(() => colour != null, 300, "colour answer");
+			}
+			finally
+			{
+				AcNetworkManager.UnregistNetworkCallbackChangeJob(jobAnswer);
+				AcNetworkManager.UnregistNetworkCallbackChangeJobColor(colourAnswer);
+			}
+			Assert.Equal(ResultCode.NOT_UPDATE_DATA, job);
+			Assert.Equal(ResultCode.NOT_UPDATE_DATA, colour);
+			JobInfo held = Play.ServerUser().job_info;
+			Assert.Equal(1, held.job_id);
+			Assert.Equal(0, held.color_no);
 		}
 	}
 }
