@@ -1053,6 +1053,7 @@ public class AcMapManager : Singleton<AcMapManager>
 		}
 
 		//階層選択へ
+		yield return this.StartCoroutine(this.EndInit());
 		this.StartCoroutine("StateSelectLevel");
 	}
 
