@@ -401,6 +401,9 @@ public static class Player
 			Set(ranking, "m_buttonTabs", Enumerable.Range(0, 3).Select(i => Child(ranking, "m_buttonTab" + i).AddComponent<UIButton>()).ToArray());
 			Set(ranking, "m_spriteTabsBg", Enumerable.Range(0, 3).Select(i => Child(ranking, "m_spriteTabBg" + i).AddComponent<UISprite>()).ToArray());
 			Lists(Get<AcMultiListMenu>(ranking, "m_listMenu"), 3);
+			// Its rows (one account each); the info panel's own row, its avatar's rarity star with its atlas (blank).
+			Get<GameObject>(ranking, "m_prefabRankingItem").AddComponent<AcStageInfoEventRankingItem>();
+			Get<UISprite>(Get<AcUserAvatarIcon>(Get<AcStageInfoEventRankingItem>(x, "m_ownRankingItem"), "m_userIcon"), "m_spriteAvaterRare").atlas = new GameObject("Atlas").AddComponent<UIAtlas>();
 		});
 		// The events facility's list prefab: a tab menu (running, results).
 		Fill<AcMapTownMenuSystem>(x =>
