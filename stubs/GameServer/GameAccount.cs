@@ -50,7 +50,8 @@ namespace StandIn
 		private long m_lastUniqueItemId;
 		private readonly Random m_random = new Random();
 		private DateTime m_potDay;
-		private readonly Dictionary<int, int> m_eventScores = new Dictionary<int, int>();
+		// {user, event}: the user's best floor in the event
+		private readonly Dictionary<(long, int), int> m_eventScores = new Dictionary<(long, int), int>();
 		private readonly List<ItemBoxInfo> m_itemBox = new List<ItemBoxInfo>();
 		private long m_lastItemBoxId;
 		private DateTime m_loginRewardDate;
@@ -568,8 +569,8 @@ namespace StandIn
 					if (result.event_dungeon_id != 0)
 					{
 						int best;
-						m_eventScores.TryGetValue(result.event_dungeon_id, out best);
-						m_eventScores[result.event_dungeon_id] = Math.Max(best, result.floor_id);
+						m_eventScores.TryGetValue((m_user.user_id, result.event_dungeon_id), out best);
+						m_eventScores[(m_user.user_id, result.event_dungeon_id)] = Math.Max(best, result.floor_id);
 					}
 					m_user.gold += result.gold;
 					m_user.job_info.exp += result.job_exp;
@@ -586,19 +587,14 @@ namespace StandIn
 					resultAnswer.stamina_max = m_user.stamina_max;
 					break;
 				case C2S_GetEventRanking eventRanking:
-					((S2C_GetEventRanking)aAnswer).ranking_info = _eventRanking(eventRanking.event_dungeon_id);
+					((S2C_GetEventRanking)aAnswer).ranking_info = _eventRanking(eventRanking.event_dungeon_id, m_user);
 					break;
 				case C2S_GetEventRankingList rankingList:
-					// 世界も友達も, 成績のある者はこのアカウント一人
-					RankingInfo own = _eventRanking(rankingList.event_dungeon_id);
-					if (own.rank > 0)
-					{
-						((S2C_GetEventRankingList)aAnswer).ranking_info_count = 1;
-						if (rankingList.offset == 0 && rankingList.limit > 0)
-						{
-							((S2C_GetEventRankingList)aAnswer).ranking_info_list.Add(own);
-						}
-					}
+					// 世界: 成績のあるアカウント全員, 友達: このアカウントとその友達; 成績の順に offset から limit 人
+					List<RankingInfo> ranked = m_users.Select(u => _eventRanking(rankingList.event_dungeon_id, u))
+						.Where(r => r.rank > 0 && (rankingList.all || r.user_info.user_id == m_user.user_id || r.is_friend)).OrderBy(r => r.rank).ToList();
+					((S2C_GetEventRankingList)aAnswer).ranking_info_count = ranked.Count;
+					((S2C_GetEventRankingList)aAnswer).ranking_info_list.AddRange(ranked.Skip(Math.Max(0, rankingList.offset)).Take(Math.Max(0, rankingList.limit)));
 					break;
 				case C2S_GetDestroyPotCount _:
 					((S2C_GetDestroyPotCount)aAnswer).today_destroy_count = _todayPots();
@@ -753,13 +749,13 @@ namespace StandIn
 			return m_stages.FindAll(d => d.map_id == aMapId);
 		}
 
-		/// The account's place in an event's ranking: first with its best score, none (rank 0) before it played.
-		private RankingInfo _eventRanking(int aEventId)
+		/// A user's place in an event's ranking: one after the accounts with a better best floor, none (rank 0) before it played.
+		private RankingInfo _eventRanking(int aEventId, UserInfo aUser)
 		{
 			int score;
-			m_eventScores.TryGetValue(aEventId, out score);
-			UserSimpleInfo user = new UserSimpleInfo { user_id = m_user.user_id, name = m_user.name, job_info = m_user.job_info };
-			return new RankingInfo { user_info = user, rank = score > 0 ? 1 : 0, score = score };
+			m_eventScores.TryGetValue((aUser.user_id, aEventId), out score);
+			int better = m_eventScores.Count(e => e.Key.Item2 == aEventId && e.Value > score);
+			return new RankingInfo { user_info = _simpleInfo(aUser), rank = score > 0 ? better + 1 : 0, score = score, is_friend = _isFriend(m_user.user_id, aUser.user_id) };
 		}
 
 		/// The pots broken today (the count starts again each day).
