@@ -93,4 +93,68 @@ public class EventDungeonTests : IDisposable
 			Assert.Null(GameObject.Find("m_labelEmptyFriend"));
 		}
 	}
+
+	/// The logged-in account's stage result of the event (1) reaching aFloor, as the dungeon sends it.
+	private static void EventResult(int aFloor)
+	{
+		bool done = false;
+		AcNetworkManager.DgNetworkCallbackSetStageResult callback = (aHeader, aData) => { done = true; return ENetworkReceiveCallbackResult.SUCCESS; };
+		AcNetworkManager.RegistNetworkCallbackSetStageResult(callback);
+		AcNetworkManager.RequestNetworkSetStageResult(DataHolderNew.Instance.UserData.UserId, 1, 2, 2, aFloor, false, 1, new ScoreDetail(), new HandlingLog(), new PlayLog(), 0, 0, aFloor,
+			new List<ItemInfo>(), new List<ItemInfo>(), new List<ItemInfo>(), new List<ItemInfo>(), new List<MonsterAttackData>(), new FailedData(), new List<CoffinGetData>(), new List<SpellData>(),
+			0, 0, 0, new DungeonDailyMissionRecord());
+		Play.Until(() => done, 300, "stage result");
+		AcNetworkManager.UnregistNetworkCallbackSetStageResult(callback);
+	}
+
+	/// The logged-in account's rank and best floor in the event.
+	private static (int, int) OwnRank()
+	{
+		RankingInfo own = null;
+		AcNetworkManager.DgNetworkCallbackGetEventRanking callback = (aHeader, aData) => { own = aData.ranking_info; return ENetworkReceiveCallbackResult.SUCCESS; };
+		AcNetworkManager.RegistNetworkCallbackGetEventRanking(callback);
+		AcNetworkManager.RequestNetworkGetEventRanking(1);
+		Play.Until(() => own != null, 300, "own rank");
+		AcNetworkManager.UnregistNetworkCallbackGetEventRanking(callback);
+		return (own.rank, own.score);
+	}
+
+	/// The event's ranking list (aAll: the world's, else the account's and its friends') from aOffset, up to aLimit: the count, the rows (name rank floor).
+	private static (int, string) RankingList(bool aAll, int aOffset = 0, int aLimit = 20)
+	{
+		S2C_GetEventRankingList list = null;
+		AcNetworkManager.DgNetworkCallbackGetEventRankingList callback = (aHeader, aData) => { list = aData; return ENetworkReceiveCallbackResult.SUCCESS; };
+		AcNetworkManager.RegistNetworkCallbackGetEventRankingList(callback);
+		AcNetworkManager.RequestNetworkGetEventRankingList(1, aAll, aOffset, aLimit);
+		Play.Until(() => list != null, 300, "ranking list");
+		AcNetworkManager.UnregistNetworkCallbackGetEventRankingList(callback);
+		return (list.ranking_info_count, string.Join(", ", list.ranking_info_list.Select(x => x.user_info.name + " " + x.rank + " " + x.score)));
+	}
+
+	[Fact]
+	public void EventBestFloorIsKeptForEachAccountNotLoweredByAWorseRunAndTheWorldRanksTheAccountsByIt()
+	{
+		using (StandIn.GameServer server = Play.StartServer())
+		{
+			// Bob reaches floor 3 of the event; then Alice, not his friend, floor 2.
+			Play.NewAccountIntoTheTutorialDungeon("Bob", "bob");
+			EventResult(3);
+			Play.ForgetAccount();
+			Engine.DataPath = Path.Combine(Path.GetTempPath(), "player-tests-" + Guid.NewGuid().ToString("N"));
+			Player.Start(server.Url + "prpg", true);
+			Play.NewAccountOnTheMap(server, "Alice");
+			Assert.Equal((0, 0), OwnRank());
+			EventResult(2);
+			Assert.Equal((2, 2), OwnRank());
+			Assert.Equal((2, "Bob 1 3, Alice 2 2"), RankingList(true));
+			Assert.Equal((1, "Alice 2 2"), RankingList(false));
+			Assert.Equal((2, "Alice 2 2"), RankingList(true, 1, 1));
+
+			// A worse run keeps her floor; a better one puts her first.
+			EventResult(1);
+			Assert.Equal((2, 2), OwnRank());
+			EventResult(4);
+			Assert.Equal((2, "Alice 1 4, Bob 2 3"), RankingList(true));
+		}
+	}
 }
