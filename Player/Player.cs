@@ -347,7 +347,7 @@ public static class Player
 		return go;
 	}
 
-	// A window's widgets sit under its contents object, which it shows and hides.
+	// A window's widgets sit under its contents object, which it shows and hides (not the windows its script made, clones beside it).
 	static void PlaceWindowContents(GameObject aRoot)
 	{
 		foreach (Component c in aRoot.GetComponentsInChildren<MonoBehaviour>(true))
@@ -357,7 +357,7 @@ public static class Player
 			if (contents == null) continue;
 			Transform window = c.transform;
 			foreach (Transform child in Enumerable.Range(0, window.childCount).Select(window.GetChild).ToList())
-				if (child.gameObject != contents) child.SetParent(contents.transform, false);
+				if (child.gameObject != contents && !child.name.EndsWith("(Clone)")) child.SetParent(contents.transform, false);
 		}
 	}
 

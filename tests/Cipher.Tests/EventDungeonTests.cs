@@ -31,6 +31,14 @@ public class EventDungeonTests : IDisposable
 		Player.Command("frames 30");
 	}
 
+	/// The ranking rows shown (name rank floor), after a few frames.
+	private static string ShownRows()
+	{
+		Player.Command("frames 10");
+		return string.Join(", ", UnityEngine.Object.FindObjectsOfType<AcStageInfoEventRankingItem>().Where(x => x.gameObject.activeInHierarchy)
+			.Select(x => x.Info.user_info.name + " " + x.Info.rank + " " + x.Info.score));
+	}
+
 	/// The hero's first turn on floor aFloor.
 	private static void HerosTurnOnFloor(int aFloor)
 	{
@@ -82,12 +90,11 @@ public class EventDungeonTests : IDisposable
 			Play.Until(() => UnityEngine.Object.FindObjectOfType<AcMapManager>().IsLevelSelectMode(), 1000, "floor select");
 			Player.Command("click m_buttonBottomBack");
 			OpenEventInfo();
-			// The info panel's own row and the ranking's lists (own, world, friends): Alice first with floor 2, no list empty.
-			AcStageInfoEventRankingItem[] rows = UnityEngine.Object.FindObjectsOfType<AcStageInfoEventRankingItem>();
-			Assert.Equal(4, rows.Length);
-			Assert.All(rows, x => Assert.Equal(("Alice", 1, 2), (x.Info.user_info.name, x.Info.rank, x.Info.score)));
+			// The info panel's own row and, the info closed, the ranking's lists (own, world, friends): Alice first with floor 2.
+			Assert.Matches("^Alice 1 2(, Alice 1 2)*$", ShownRows());
 			Player.Command("click m_buttonRanking");
-			Play.Until(() => GameObject.Find("m_labelNotice")?.GetComponent<UILabel>().text == "TX_MAP_EVENT_RANKING_RUN", 300, "ranking");
+			Play.Until(() => Play.Shown("m_labelNotice")() && !Play.Shown("m_buttonEnter")(), 300, "ranking");
+			Assert.Matches("^Alice 1 2(, Alice 1 2){2}$", ShownRows());
 			Assert.Null(GameObject.Find("m_labelNoEntry"));
 			Assert.Null(GameObject.Find("m_labelEmptyWorld"));
 			Assert.Null(GameObject.Find("m_labelEmptyFriend"));
