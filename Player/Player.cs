@@ -392,7 +392,7 @@ public static class Player
 		return go;
 	}
 
-	// A window's widgets sit under its contents object, which it shows and hides.
+	// A window's widgets sit under its contents object, which it shows and hides (not the windows its script made, clones beside it).
 	static void PlaceWindowContents(GameObject aRoot)
 	{
 		foreach (Component c in aRoot.GetComponentsInChildren<MonoBehaviour>(true))
@@ -402,7 +402,7 @@ public static class Player
 			if (contents == null) continue;
 			Transform window = c.transform;
 			foreach (Transform child in Enumerable.Range(0, window.childCount).Select(window.GetChild).ToList())
-				if (child.gameObject != contents) child.SetParent(contents.transform, false);
+				if (child.gameObject != contents && !child.name.EndsWith("(Clone)")) child.SetParent(contents.transform, false);
 		}
 	}
 
@@ -446,6 +446,9 @@ public static class Player
 			Set(ranking, "m_buttonTabs", Enumerable.Range(0, 3).Select(i => Child(ranking, "m_buttonTab" + i).AddComponent<UIButton>()).ToArray());
 			Set(ranking, "m_spriteTabsBg", Enumerable.Range(0, 3).Select(i => Child(ranking, "m_spriteTabBg" + i).AddComponent<UISprite>()).ToArray());
 			Lists(Get<AcMultiListMenu>(ranking, "m_listMenu"), 3);
+			// Its rows (one account each); the info panel's own row, its avatar's rarity star with its atlas (blank).
+			Get<GameObject>(ranking, "m_prefabRankingItem").AddComponent<AcStageInfoEventRankingItem>();
+			Get<UISprite>(Get<AcUserAvatarIcon>(Get<AcStageInfoEventRankingItem>(x, "m_ownRankingItem"), "m_userIcon"), "m_spriteAvaterRare").atlas = new GameObject("Atlas").AddComponent<UIAtlas>();
 		});
 		// The events facility's list prefab: a tab menu (running, results).
 		Fill<AcMapTownMenuSystem>(x =>
