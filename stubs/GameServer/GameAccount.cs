@@ -578,8 +578,6 @@ namespace StandIn
 					_move(result.trash_item_info, m_user.bag_item_list, null);
 					_move(result.lost_item_info, m_user.bag_item_list, null);
 					S2C_SetStageResult resultAnswer = (S2C_SetStageResult)aAnswer;
-					resultAnswer.gold = m_user.gold;
-					resultAnswer.gold_art = m_user.gold_art;
 					resultAnswer.item_bag_data.AddRange(m_user.bag_item_list);
 					resultAnswer.stamina = m_user.stamina;
 					resultAnswer.stamina_max = m_user.stamina_max;

@@ -132,11 +132,7 @@ public class BossFightTests : IDisposable
 
 			// Its defeat clears the floor; the escape sends the stage's result and shows it, then the Map.
 			Play.Until(Play.Shown("m_btnEscape"), 600, "floor cleared");
-			Player.Command("click m_btnEscape");
-			Play.Until(Play.Shown("m_buttonYes"), 100, "escape question");
-			Player.Command("frames 60");
-			Player.Command("click m_buttonYes");
-			Play.Until(Play.Shown("m_btnClose"), 600, "result screen");
+			Play.EscapedToTheResult();
 			Player.Command("click m_btnClose");
 			Play.Until(() => Application.loadedLevelName == "Map", 1000, "Map");
 			Assert.False(AcDgSaveData.IsExistsProgressData());

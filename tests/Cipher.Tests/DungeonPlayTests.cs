@@ -114,11 +114,7 @@ public class DungeonPlayTests : IDisposable
 			AcDgTouchManager.CallExitFloor(true, true, 1);
 			Play.Until(Play.Shown("m_btnEscape"), 300, "floor cleared");
 			Assert.NotNull(GameObject.Find("m_btnForward"));
-			Player.Command("click m_btnEscape");
-			Play.Until(Play.Shown("m_buttonYes"), 100, "escape question");
-			Player.Command("frames 60");
-			Player.Command("click m_buttonYes");
-			Play.Until(Play.Shown("m_btnClose"), 600, "result screen");
+			Play.EscapedToTheResult();
 			Assert.Equal(AcGameUtility.GetExitReasonText(Protocol.ResultDungeon.ESCAPE, 0), GameObject.Find("m_lbExitReason").GetComponent<UILabel>().text);
 			Player.Command("click m_btnClose");
 			Play.Until(() => Application.loadedLevelName == "Map", 1000, "Map");

@@ -17,20 +17,6 @@ public class EventDungeonTests : IDisposable
 		Play.ForgetAccount();
 	}
 
-	/// The events facility opened from the town's bottom menu, its running event's info shown (the list's item tapped:
-	/// the floor select's items that a dungeon's return left hidden have the same name).
-	private static void OpenEventInfo()
-	{
-		Play.Until(() => Singleton<AcMapController>.Instance.IsStageSelectMode(), 1000, "stage select");
-		Player.Command("click m_buttonEvent");
-		Play.Until(Play.Shown("ShopActionSelectItem000"), 300, "event list");
-		Player.Command("frames 30");
-		int item = Engine.AllObjects().Where(x => x.name == "m_button" && x.activeInHierarchy).ToList().FindIndex(x => x.transform.parent.name == "ShopActionSelectItem000");
-		Player.Command("click m_button#" + item);
-		Play.Until(() => UnityEngine.Object.FindObjectOfType<AcStageInfoEventInfoPanel>()?.IsOpenComplete() == true, 300, "event info");
-		Player.Command("frames 30");
-	}
-
 	/// The ranking rows shown (name rank floor), after a few frames.
 	private static string ShownRows()
 	{
@@ -56,7 +42,9 @@ public class EventDungeonTests : IDisposable
 		using (StandIn.GameServer server = Play.StartServer())
 		{
 			Play.NewAccountOnTheMap(server, "Alice");
-			OpenEventInfo();
+			int stamina = Play.ServerUser().stamina;
+			Play.OpenEventInfo();
+			Assert.Equal("1", GameObject.Find("m_labelStaminaCost").GetComponent<UILabel>().text);
 			Player.Command("click m_buttonEnter");
 			Play.Until(Play.Shown("m_buttonYes"), 300, "event confirm");
 			Player.Command("frames 30");
@@ -70,6 +58,8 @@ public class EventDungeonTests : IDisposable
 			// Its first floor built, left by the step onto the exit; on to the second, built, left, and the run escaped.
 			HerosTurnOnFloor(1);
 			Assert.True(AcDgInfoManager.IsEventDungeon());
+			Assert.Equal(1, DataHolderNew.Instance.MapData.EventId);
+			Assert.Equal(stamina - 1, Play.ServerUser().stamina);
 			Assert.Single(AcDgGridManager.GetFloorObjectListByType(EFloorObjectType.EXIT_DOOR));
 			AcDgTouchManager.CallExitFloor(true, true, 1);
 			Play.Until(Play.Shown("m_btnForward"), 600, "first floor cleared");
@@ -78,18 +68,14 @@ public class EventDungeonTests : IDisposable
 			Assert.Single(AcDgGridManager.GetFloorObjectListByType(EFloorObjectType.EXIT_DOOR));
 			AcDgTouchManager.CallExitFloor(true, true, 1);
 			Play.Until(Play.Shown("m_btnEscape"), 600, "second floor cleared");
-			Player.Command("click m_btnEscape");
-			Play.Until(Play.Shown("m_buttonYes"), 100, "escape question");
-			Player.Command("frames 60");
-			Player.Command("click m_buttonYes");
-			Play.Until(Play.Shown("m_btnClose"), 600, "result screen");
+			Play.EscapedToTheResult();
 			Player.Command("click m_btnClose");
 			Play.Until(() => Application.loadedLevelName == "Map", 1000, "Map");
 
 			// Back from the dungeon's floor select to the stage select, the event's info: its own row, then its ranking's.
 			Play.Until(() => UnityEngine.Object.FindObjectOfType<AcMapManager>().IsLevelSelectMode(), 1000, "floor select");
 			Player.Command("click m_buttonBottomBack");
-			OpenEventInfo();
+			Play.OpenEventInfo();
 			// The info panel's own row and, the info closed, the ranking's lists (own, world, friends): Alice first with floor 2.
 			Assert.Matches("^Alice 1 2(, Alice 1 2)*$", ShownRows());
 			Player.Command("click m_buttonRanking");

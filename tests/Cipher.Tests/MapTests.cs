@@ -137,51 +137,13 @@ public class MapTests
 		}
 	}
 
-	/// The events facility opened from the town's bottom menu, its running event's info shown.
-	private static void OpenEventInfo()
-	{
-		Play.Until(() => Singleton<AcMapController>.Instance.IsStageSelectMode(), 1000, "stage select");
-		Player.Command("click m_buttonEvent");
-		Play.Until(Play.Shown("ShopActionSelectItem000"), 300, "event list");
-		Player.Command("frames 30");
-		Player.Command("click m_button");
-		Play.Until(() => Object.FindObjectOfType<AcStageInfoEventInfoPanel>()?.IsOpenComplete() == true, 300, "event info");
-		Player.Command("frames 30");
-	}
-
-	[Fact]
-	public void EventFromTheEventsFacilityStartsItsDungeon()
-	{
-		using (StandIn.GameServer server = Play.StartServer())
-		{
-			Play.NewAccountOnTheMap(server, "Alice");
-			int stamina = Play.ServerUser().stamina;
-			OpenEventInfo();
-			Assert.Equal("1", GameObject.Find("m_labelStaminaCost").GetComponent<UILabel>().text);
-			Player.Command("click m_buttonEnter");
-			Play.Until(Play.Shown("m_buttonYes"), 300, "event confirm");
-			Player.Command("frames 30");
-			Player.Command("click m_buttonYes");
-			// Not from the floor reached before: from the first.
-			Play.Until(() => GameObject.Find("m_labelMessage")?.GetComponent<UILabel>().text == "TX_MAP_EVENT_CONTINUE_TEXT", 300, "continue question");
-			Player.Command("frames 30");
-			Player.Command("click m_buttonNo");
-			Play.Until(() => Object.FindObjectOfType<AcStageInfoConfirmPanel>()?.IsOpenComplete == true, 300, "confirm");
-			Player.Command("click m_buttonStageYes");
-			Play.Until(() => Application.loadedLevelName == "Dungeon", 1000, "Dungeon");
-
-			Assert.Equal(1, SingletonDontDestroyGameObject<DataHolderNew>.Instance.MapData.EventId);
-			Assert.Equal(stamina - 1, Play.ServerUser().stamina);
-		}
-	}
-
 	[Fact]
 	public void EventRankingOfAnAccountThatHasNotPlayedItShowsNoEntry()
 	{
 		using (StandIn.GameServer server = Play.StartServer())
 		{
 			Play.NewAccountOnTheMap(server, "Alice");
-			OpenEventInfo();
+			Play.OpenEventInfo();
 			Player.Command("click m_buttonRanking");
 			// Its own rank: none yet; the world's and the friends' lists (GET_EVENT_RANKING_LIST) are empty.
 			Play.Until(() => Play.Shown("m_labelEmptyWorld")() && Play.Shown("m_labelEmptyFriend")(), 300, "ranking lists");

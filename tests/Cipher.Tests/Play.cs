@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using UnityEngine;
@@ -146,5 +147,39 @@ public static class Play
 			AcNetworkManager.UnregistNetworkCallbackGetUserInfo(callback);
 		}
 		return info.user_info;
+	}
+
+	/// A facility's menu from the Map's bottom menu (m_button + aFacility), and its action aIndex.
+	public static void OpenFacility(string aFacility, int aIndex)
+	{
+		Player.Command("click m_button" + aFacility);
+		Until(Shown("ShopActionSelectItem000"), 300, aFacility);
+		Player.Command("frames 30");
+		Player.Command("click m_button#" + aIndex);
+		Player.Command("frames 60");
+	}
+
+	/// On the Map's stage select: the Events facility, its running event's info (the list's item tapped: the floor select's
+	/// items that a dungeon's return left hidden have the same name).
+	public static void OpenEventInfo()
+	{
+		Until(() => Singleton<AcMapController>.Instance.IsStageSelectMode(), 1000, "stage select");
+		Player.Command("click m_buttonEvent");
+		Until(Shown("ShopActionSelectItem000"), 300, "event list");
+		Player.Command("frames 30");
+		int item = Engine.AllObjects().Where(x => x.name == "m_button" && x.activeInHierarchy).ToList().FindIndex(x => x.transform.parent.name == "ShopActionSelectItem000");
+		Player.Command("click m_button#" + item);
+		Until(() => UnityEngine.Object.FindObjectOfType<AcStageInfoEventInfoPanel>()?.IsOpenComplete() == true, 300, "event info");
+		Player.Command("frames 30");
+	}
+
+	/// A cleared floor's escape, confirmed, until the result screen.
+	public static void EscapedToTheResult()
+	{
+		Player.Command("click m_btnEscape");
+		Until(Shown("m_buttonYes"), 100, "escape question");
+		Player.Command("frames 60");
+		Player.Command("click m_buttonYes");
+		Until(Shown("m_btnClose"), 600, "result screen");
 	}
 }

@@ -32,16 +32,6 @@ public class TownPubTests : IDisposable
 		Player.Command("frames 600");
 	}
 
-	/// A facility's menu from the bottom menu, and its action aIndex.
-	private static void Open(string aFacility, int aIndex)
-	{
-		Player.Command("click m_button" + aFacility);
-		Play.Until(Play.Shown("ShopActionSelectItem000"), 300, aFacility);
-		Player.Command("frames 30");
-		Player.Command("click m_button#" + aIndex);
-		Player.Command("frames 60");
-	}
-
 	/// A user as the server holds them now (the game's own request).
 	private static UserSimpleInfo ServerUser(long aUserId)
 	{
@@ -84,7 +74,7 @@ public class TownPubTests : IDisposable
 		using (StandIn.GameServer server = Play.StartServer())
 		{
 			BobThenAliceOnTheMap(server, false);
-			Open("Friend", 3);
+			Play.OpenFacility("Friend", 3);
 			Player.Command("type m_labelSerial 1");
 			Player.Command("click m_buttonEnterSerial");
 			Play.Until(Play.Titled("TX_MP_MN_449000"), 300, "Bob found");
@@ -102,7 +92,7 @@ public class TownPubTests : IDisposable
 		{
 			BobThenAliceOnTheMap(server, true);
 			int stamina = ServerUser(1).stamina;
-			Open("Friend", 0);
+			Play.OpenFacility("Friend", 0);
 			Play.Until(Play.Shown("m_buttonAllSend"), 300, "friend list");
 			Player.Command("click m_button");
 			Play.Until(() => ServerUser(1).stamina == stamina + 1, 300, "Bob's stamina");
@@ -122,7 +112,7 @@ public class TownPubTests : IDisposable
 		using (StandIn.GameServer server = Play.StartServer())
 		{
 			BobThenAliceOnTheMap(server, true);
-			Open("Friend", 1);
+			Play.OpenFacility("Friend", 1);
 			Player.Command("click m_button");
 			Play.Until(Play.Titled("TX_MP_MN_421100"), 300, "delete Bob?");
 			Player.Command("frames 30");
@@ -139,7 +129,7 @@ public class TownPubTests : IDisposable
 		{
 			Play.NewAccountOnTheMap(server, "Alice", true);
 			Player.Command("frames 600");
-			Open("Friend", 2);
+			Play.OpenFacility("Friend", 2);
 			Play.Until(() => GameObject.Find("m_labelFriendCode")?.GetComponent<UILabel>().text == "1", 300, "Alice's friend code");
 		}
 	}
@@ -150,7 +140,7 @@ public class TownPubTests : IDisposable
 		using (StandIn.GameServer server = Play.StartServer())
 		{
 			BobThenAliceOnTheMap(server, true);
-			Open("Friend", 3);
+			Play.OpenFacility("Friend", 3);
 			Player.Command("type m_labelSerial 99");
 			Player.Command("click m_buttonEnterSerial");
 			Play.Until(Play.Titled("TX_MP_SY_000008_TITLE"), 300, "not found");
@@ -172,7 +162,7 @@ public class TownPubTests : IDisposable
 		{
 			Play.NewAccountOnTheMap(server, "Alice", true);
 			Player.Command("frames 600");
-			Open("Rebirth", 2);
+			Play.OpenFacility("Rebirth", 2);
 			Play.Until(Play.Titled("TX_MP_MN_131000"), 300, "to female?");
 			Player.Command("click m_buttonYes");
 			Play.Until(() => AcMapDataProxy.Sex == GenderType.GENDER_TYPE_FEMALE, 600, "changed");
@@ -188,7 +178,7 @@ public class TownPubTests : IDisposable
 			Play.NewAccountOnTheMap(server, "Alice", true);
 			Player.Command("frames 600");
 			// The job window: the thief (the second job) is not held, so it cannot be taken.
-			Open("Rebirth", 0);
+			Play.OpenFacility("Rebirth", 0);
 			Play.Until(Play.Shown("m_labelYes"), 300, "job window");
 			Player.Command("click m_button#2");
 			Play.Until(() => Engine.AllObjects().Any(x => x.name == "m_labelName" && x.activeInHierarchy && x.GetComponent<UILabel>().text == AcGameUtility.ConvertText("TX_JOB_002_NAME")), 60, "the thief chosen");

@@ -13,16 +13,6 @@ public class TownRebirthTests : IDisposable
 		Play.ForgetAccount();
 	}
 
-	/// A facility's menu from the bottom menu, and its action aIndex.
-	private static void Open(string aFacility, int aIndex)
-	{
-		Player.Command("click m_button" + aFacility);
-		Play.Until(Play.Shown("ShopActionSelectItem000"), 300, aFacility);
-		Player.Command("frames 30");
-		Player.Command("click m_button#" + aIndex);
-		Player.Command("frames 60");
-	}
-
 	/// The index among the active "m_button"s of the job window's icon of aJobId.
 	private static int JobIcon(uint aJobId)
 	{
@@ -38,7 +28,7 @@ public class TownRebirthTests : IDisposable
 			Play.NewAccountOnTheMap(server, "Alice", true);
 			Player.Command("frames 600");
 			// The free gacha (HeroJobGacha 1), again from its result until a job other than the first is drawn.
-			Open("Gacha", 0);
+			Play.OpenFacility("Gacha", 0);
 			for (int draw = 0; AcMapDataProxy.GetJobCount() < 2; draw++)
 			{
 				Assert.True(draw < 20, "no new job drawn");
@@ -57,7 +47,7 @@ public class TownRebirthTests : IDisposable
 			Player.Command("frames 100");
 			// The rebirth's job window: the drawn job is held, so it is taken.
 			uint drawn = Enumerable.Range(2, 3).Select(i => (uint)i).First(i => AcMapDataProxy.GetJobInfo(i) != null);
-			Open("Rebirth", 0);
+			Play.OpenFacility("Rebirth", 0);
 			Play.Until(Play.Shown("m_labelYes"), 300, "job window");
 			Player.Command("frames 30");
 			Player.Command("click m_button#" + JobIcon(drawn));
@@ -89,7 +79,7 @@ public class TownRebirthTests : IDisposable
 			Player.Command("frames 600");
 			Assert.Equal(2, AcMapDataProxy.GetItemIdCountTotal((uint)book));
 			// Satori twice on the job held: level 3 opens its first colour (All: HR_COLOR_OPEN1).
-			Open("Rebirth", 1);
+			Play.OpenFacility("Rebirth", 1);
 			Play.Until(Play.Shown("m_labelYes"), 300, "satori window");
 			Player.Command("frames 30");
 			for (int level = 2; level <= 3; level++)
