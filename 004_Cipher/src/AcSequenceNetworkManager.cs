@@ -66,7 +66,7 @@ public class AcSequenceNetworkManager : SingletonDontDestroyGameObject<AcSequenc
 
 	public IEnumerator RequestNetworkChangeUserFacilitiesLevel(FacilitiesType aType, int aLevel, Action<ResultCode> aCallback)
 	{
-		return _request<S2C_ChangeUserFacilitiesLevel>(new C2S_ChangeUserFacilitiesLevel { user_id = _getUserId(), facilities_type = aType, level = aLevel }, aCallback, null);
+		return _request<S2C_ChangeUserFacilitiesLevel>(new C2S_ChangeUserFacilitiesLevel { user_id = _getUserId(), facilities_type = aType, level = aLevel }, aCallback, aData => { SingletonDontDestroyGameObject<DataHolderNew>.Instance.TownData.ApplyServerData(aData.user_facilities); });
 	}
 
 	public IEnumerator RequestNetworkChangeUserMessageFlg(List<int> aMessageFlgIdList, List<int> aRemoveMessageFlgIdList, Action<ResultCode> aCallback)
