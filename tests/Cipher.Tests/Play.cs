@@ -46,12 +46,14 @@ public static class Play
 		};
 	}
 
-	/// The account that an earlier start in this process left in memory (the login falls back to it) is forgotten.
+	/// The account that an earlier start in this process left in memory (the login falls back to it) is forgotten,
+	/// and the map's choices (an event's id goes into a new account's tutorial run) are as a new process has them.
 	public static void ForgetAccount()
 	{
 		if (SingletonDontDestroyGameObject<DataHolderNew>.IsValid)
 		{
 			DataHolderNew.Instance.UserData.AccId = string.Empty;
+			DataHolderNew.Instance.MapData = new AcMapData();
 		}
 	}
 
@@ -102,12 +104,10 @@ public static class Play
 
 	/// A new account on the Map: made and taken into the tutorial dungeon, then, at the next start, the
 	/// tutorial run that it left is declined (and confirmed), and the login goes on to the Map.
-	/// aTownOpen: the town's facilities are open (level 2, as the story raises them) before the next start.
-	public static void NewAccountOnTheMap(StandIn.GameServer aServer, string aName, bool aTownOpen = false)
+	public static void NewAccountOnTheMap(StandIn.GameServer aServer, string aName)
 	{
 		NewAccountIntoTheTutorialDungeon(aName);
 		Until(AcDgSaveData.IsExistsProgressData, 1000, "tutorial run started");
-		if (aTownOpen) OpenTown();
 		NextStartTapped(aServer);
 		Until(Titled("TX_UI_RESUME_START_TITLE"), 300, "resume question");
 		Player.Command("frames 60");
@@ -116,19 +116,6 @@ public static class Play
 		Player.Command("frames 60");
 		Player.Command("click m_buttonYes");
 		Until(() => Application.loadedLevelName == "Map", 1000, "Map");
-	}
-
-	/// The town's facilities raised to level 2 (open) through the story's request.
-	public static void OpenTown()
-	{
-		foreach (Protocol.FacilitiesType type in new[] { Protocol.FacilitiesType.FACILITIES_TYPE_SHOP, Protocol.FacilitiesType.FACILITIES_TYPE_BLACKSMITH,
-			Protocol.FacilitiesType.FACILITIES_TYPE_GACHA, Protocol.FacilitiesType.FACILITIES_TYPE_PUB, Protocol.FacilitiesType.FACILITIES_TYPE_CHURCH, Protocol.FacilitiesType.FACILITIES_TYPE_EVENT_D })
-		{
-			bool done = false;
-			AcSequenceNetworkManager network = SingletonDontDestroyGameObject<AcSequenceNetworkManager>.Instance;
-			network.StartCoroutine(network.RequestNetworkChangeUserFacilitiesLevel(type, 2, x => done = true));
-			Until(() => done, 300, "facility level " + type);
-		}
 	}
 
 	/// The account as the server holds it now (its user info).

@@ -22,7 +22,7 @@ public class TownPubTests : IDisposable
 		Play.ForgetAccount();
 		Engine.DataPath = Path.Combine(Path.GetTempPath(), "player-tests-" + Guid.NewGuid().ToString("N"));
 		Player.Start(aServer.Url + "prpg", true);
-		Play.NewAccountOnTheMap(aServer, "Alice", true);
+		Play.NewAccountOnTheMap(aServer, "Alice");
 		if (aFriends)
 		{
 			bool added = false;
@@ -127,7 +127,7 @@ public class TownPubTests : IDisposable
 	{
 		using (StandIn.GameServer server = Play.StartServer())
 		{
-			Play.NewAccountOnTheMap(server, "Alice", true);
+			Play.NewAccountOnTheMap(server, "Alice");
 			Player.Command("frames 600");
 			Play.OpenFacility("Friend", 2);
 			Play.Until(() => GameObject.Find("m_labelFriendCode")?.GetComponent<UILabel>().text == "1", 300, "Alice's friend code");
@@ -160,7 +160,7 @@ public class TownPubTests : IDisposable
 	{
 		using (StandIn.GameServer server = Play.StartServer())
 		{
-			Play.NewAccountOnTheMap(server, "Alice", true);
+			Play.NewAccountOnTheMap(server, "Alice");
 			Player.Command("frames 600");
 			Play.OpenFacility("Rebirth", 2);
 			Play.Until(Play.Titled("TX_MP_MN_131000"), 300, "to female?");
@@ -175,7 +175,7 @@ public class TownPubTests : IDisposable
 	{
 		using (StandIn.GameServer server = Play.StartServer())
 		{
-			Play.NewAccountOnTheMap(server, "Alice", true);
+			Play.NewAccountOnTheMap(server, "Alice");
 			Player.Command("frames 600");
 			// The job window: the thief (the second job) is not held, so it cannot be taken.
 			Play.OpenFacility("Rebirth", 0);
@@ -220,7 +220,7 @@ public class TownPubTests : IDisposable
 	{
 		using (StandIn.GameServer server = Play.StartServer())
 		{
-			Play.NewAccountOnTheMap(server, "Alice", true);
+			Play.NewAccountOnTheMap(server, "Alice");
 			Player.Command("frames 600");
 			Singleton<AcMapManager>.Instance.CallbackPushTownMenu((int)EMapMenu.Welcome);
 			Play.Until(() => GameObject.Find("m_labelCategory")?.GetComponent<UILabel>().text == AcGameUtility.ConvertText("TX_WEL_001_CAT"), 300, "banners");

@@ -25,7 +25,7 @@ public class TownRebirthTests : IDisposable
 	{
 		using (StandIn.GameServer server = Play.StartServer())
 		{
-			Play.NewAccountOnTheMap(server, "Alice", true);
+			Play.NewAccountOnTheMap(server, "Alice");
 			Player.Command("frames 600");
 			// The free gacha (HeroJobGacha 1), again from its result until a job other than the first is drawn.
 			Play.OpenFacility("Gacha", 0);
@@ -67,7 +67,7 @@ public class TownRebirthTests : IDisposable
 	{
 		using (StandIn.GameServer server = Play.StartServer())
 		{
-			Play.NewAccountOnTheMap(server, "Alice", true);
+			Play.NewAccountOnTheMap(server, "Alice");
 			Player.Command("frames 600");
 			// Two books (All: EX_BOOK_000_ID) brought into the bag, the game started again.
 			int book = AcMasterDataAll.Instance.GetValue("EX_BOOK_000_ID");
@@ -119,7 +119,7 @@ public class TownRebirthTests : IDisposable
 	{
 		using (StandIn.GameServer server = Play.StartServer())
 		{
-			Play.NewAccountOnTheMap(server, "Alice", true);
+			Play.NewAccountOnTheMap(server, "Alice");
 			Player.Command("frames 600");
 			// The game's own requests: the thief (job 2) is not held; the first colour opens at level 3 (All: HR_COLOR_OPEN1).
 			ResultCode? job = null, colour = null;

@@ -14,7 +14,7 @@ public class TownShopTests
 	private static StandIn.GameServer InTown()
 	{
 		StandIn.GameServer server = Play.StartServer();
-		Play.NewAccountOnTheMap(server, "Alice", true);
+		Play.NewAccountOnTheMap(server, "Alice");
 		Play.Until(() => Singleton<AcMapManager>.Instance.IsStageSelectMode(), 1000, "stage select");
 		Player.Command("frames 30");
 		return server;
