@@ -104,10 +104,13 @@ public static class Play
 
 	/// A new account on the Map: made and taken into the tutorial dungeon, then, at the next start, the
 	/// tutorial run that it left is declined (and confirmed), and the login goes on to the Map.
-	public static void NewAccountOnTheMap(StandIn.GameServer aServer, string aName)
+	/// aTownOpen: the town's facilities raised to level 2 before the next start (a second account made in the same process
+	/// finds the first account's story in the client, which does not raise them).
+	public static void NewAccountOnTheMap(StandIn.GameServer aServer, string aName, bool aTownOpen = false)
 	{
 		NewAccountIntoTheTutorialDungeon(aName);
 		Until(AcDgSaveData.IsExistsProgressData, 1000, "tutorial run started");
+		if (aTownOpen) OpenTown();
 		NextStartTapped(aServer);
 		Until(Titled("TX_UI_RESUME_START_TITLE"), 300, "resume question");
 		Player.Command("frames 60");
@@ -116,6 +119,19 @@ public static class Play
 		Player.Command("frames 60");
 		Player.Command("click m_buttonYes");
 		Until(() => Application.loadedLevelName == "Map", 1000, "Map");
+	}
+
+	/// The town's facilities raised to level 2 (open) through the story's request.
+	public static void OpenTown()
+	{
+		foreach (Protocol.FacilitiesType type in new[] { Protocol.FacilitiesType.FACILITIES_TYPE_SHOP, Protocol.FacilitiesType.FACILITIES_TYPE_BLACKSMITH,
+			Protocol.FacilitiesType.FACILITIES_TYPE_GACHA, Protocol.FacilitiesType.FACILITIES_TYPE_PUB, Protocol.FacilitiesType.FACILITIES_TYPE_CHURCH, Protocol.FacilitiesType.FACILITIES_TYPE_EVENT_D })
+		{
+			bool done = false;
+			AcSequenceNetworkManager network = SingletonDontDestroyGameObject<AcSequenceNetworkManager>.Instance;
+			network.StartCoroutine(network.RequestNetworkChangeUserFacilitiesLevel(type, 2, x => done = true));
+			Until(() => done, 300, "facility level " + type);
+		}
 	}
 
 	/// The account as the server holds it now (its user info).

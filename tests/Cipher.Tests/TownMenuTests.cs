@@ -191,6 +191,10 @@ public class TownMenuTests
 			Play.Until(() => AcMasterDataText.GetText("TX_IT_102_NAME") == "Herb", 600, "English texts");
 			DataHolderNew.Instance.OptionData.Load();
 			Assert.Equal(Protocol.LanguageType.LANGUAGE_TYPE_ENGLISH, DataHolderNew.Instance.OptionData.LanguageId);
+			// Back in Japanese for the tests that follow in this process.
+			AcLoginDataProxy.LanguageId = Protocol.LanguageType.LANGUAGE_TYPE_JAPANESE;
+			Singleton<AcMasterDataText>.Instance.ReloadAcync();
+			Play.Until(() => AcMasterDataText.GetText("TX_IT_102_NAME") == "薬草", 600, "Japanese texts");
 		}
 	}
 }

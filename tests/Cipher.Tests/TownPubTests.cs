@@ -22,7 +22,7 @@ public class TownPubTests : IDisposable
 		Play.ForgetAccount();
 		Engine.DataPath = Path.Combine(Path.GetTempPath(), "player-tests-" + Guid.NewGuid().ToString("N"));
 		Player.Start(aServer.Url + "prpg", true);
-		Play.NewAccountOnTheMap(aServer, "Alice");
+		Play.NewAccountOnTheMap(aServer, "Alice", true);
 		if (aFriends)
 		{
 			bool added = false;
