@@ -321,15 +321,8 @@ public static class Player
 			Get<UISlider>(config, "m_slider" + slider + "Volume").onChange.Add(new EventDelegate(config, "OnSliderVolume" + slider));
 		Child(config, "m_btnConfigClose").AddComponent<UIButton>().onClick.Add(new EventDelegate(config, "OnButtonClose"));
 		PlaceWindowContents(config.gameObject);
-		// The help panel's list (as the Map's: its two lists, its close button, the index's titles).
-		AcHelpList helpList = Get<GameObject>(panel, "m_prefabHelpList").AddComponent<AcHelpList>();
-		helpList.gameObject.AddComponent<UIPanel>();
-		helpList.gameObject.AddComponent<AcWindowTweener>();
-		Set(helpList, "m_listController", new[] { "m_listIndex", "m_listHelp" }.Select(n => Child<UIPanel>(Child(helpList, n + "Root"), n).gameObject.AddComponent<AcHelpListController>()).ToArray());
-		UIButton helpClose = Get<UIButton>(helpList, "m_buttonClose");
-		Child<UILabel>(helpClose.gameObject, "m_labelCloseButton");
-		helpClose.onClick.Add(new EventDelegate(helpList, "OnClickCloseButton"));
-		Set(helpList, "m_helpParamList", new List<AcHelpList.AcHelpParam> { new AcHelpList.AcHelpParam { CategoryId = 1, TitleKey = "TX_HELP_001_IDX" } });
+		// The help panel's list, as the Map's.
+		HelpList(Get<GameObject>(panel, "m_prefabHelpList"));
 		// The quest panel that the GUI system puts up (a panel): its window's tabs scroll, its OK button.
 		GameObject questPanel = Get<GameObject>(Find("AcDgGuiSystem"), "m_prefabQuestPanel");
 		questPanel.AddComponent<UIPanel>();
@@ -627,21 +620,12 @@ public static class Player
 	static void WireMenuFacility()
 	{
 		Fill<AcMapInfoMessageResultWindow>(x => Child(x, "m_buttonResultClose").AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "WindowClose")));
-		// The help panel is a panel (its list and views go above it), its fade's end told; its list's prefab: a window with its two lists (index, helps; each a panel that its root moves) and its close button.
+		// The help panel is a panel (its list and views go above it), its fade's end told; its list's prefab (HelpList).
 		Fill<AcHelpPanel>(x =>
 		{
 			x.gameObject.AddComponent<UIPanel>();
 			Get<UISprite>(x, "m_spriteBg").GetComponent<TweenColor>().onFinished.Add(new EventDelegate(x, "OnFadeFinished"));
-			GameObject prefab = Get<GameObject>(x, "m_prefabHelpList");
-			prefab.AddComponent<UIPanel>();
-			prefab.AddComponent<AcWindowTweener>();
-			AcHelpList list = prefab.AddComponent<AcHelpList>();
-			Set(list, "m_listController", new[] { "m_listIndex", "m_listHelp" }.Select(n => Child<UIPanel>(Child(list, n + "Root"), n).gameObject.AddComponent<AcHelpListController>()).ToArray());
-			UIButton close = Get<UIButton>(list, "m_buttonClose");
-			Child<UILabel>(close.gameObject, "m_labelCloseButton");
-			close.onClick.Add(new EventDelegate(list, "OnClickCloseButton"));
-			// The index's titles: the Help master's category 1.
-			Set(list, "m_helpParamList", new List<AcHelpList.AcHelpParam> { new AcHelpList.AcHelpParam { CategoryId = 1, TitleKey = "TX_HELP_001_IDX" } });
+			HelpList(Get<GameObject>(x, "m_prefabHelpList"));
 		});
 		// The menu facility's prefab: the options' language menu has a toggle for each language.
 		Fill<AcMapTownMenuSystem>(x =>
@@ -737,6 +721,20 @@ public static class Player
 			return avatar;
 		}
 		return null;
+	}
+
+	// A help list's prefab: a window with its two lists (index, helps; each a panel that its root moves), its close button
+	// and the index's titles (the Help master's category 1).
+	static void HelpList(GameObject aPrefab)
+	{
+		aPrefab.AddComponent<UIPanel>();
+		aPrefab.AddComponent<AcWindowTweener>();
+		AcHelpList list = aPrefab.AddComponent<AcHelpList>();
+		Set(list, "m_listController", new[] { "m_listIndex", "m_listHelp" }.Select(n => Child<UIPanel>(Child(list, n + "Root"), n).gameObject.AddComponent<AcHelpListController>()).ToArray());
+		UIButton close = Get<UIButton>(list, "m_buttonClose");
+		Child<UILabel>(close.gameObject, "m_labelCloseButton");
+		close.onClick.Add(new EventDelegate(list, "OnClickCloseButton"));
+		Set(list, "m_helpParamList", new List<AcHelpList.AcHelpParam> { new AcHelpList.AcHelpParam { CategoryId = 1, TitleKey = "TX_HELP_001_IDX" } });
 	}
 
 	// The boss ("Satan") of the floor being set up: its settings for each of its attack motions (the Satan master's), the hit at once, no side step.
