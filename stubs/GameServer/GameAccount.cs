@@ -28,31 +28,57 @@ namespace StandIn
 		private readonly List<long[]> m_friends = new List<long[]>();
 		// when stamina was last sent, from user to user
 		private readonly Dictionary<(long, long), DateTime> m_staminaSent = new Dictionary<(long, long), DateTime>();
-		private UserAbilityInfo m_ability = new UserAbilityInfo();
-		private readonly List<ItemInfo> m_warehouse = new List<ItemInfo>();
-		private readonly List<JobInfo> m_jobs = new List<JobInfo>();
-		private UserFacilities m_facilities;
-		private readonly List<SequenceData> m_sequences = new List<SequenceData>();
-		private readonly List<SequenceData> m_endSequences = new List<SequenceData>();
-		private readonly List<QuestData> m_quests = new List<QuestData>();
-		private readonly List<int> m_messageFlags = new List<int>();
-		private readonly List<StageData> m_stages = new List<StageData>();
 		private readonly string m_assetRoot;
 		private string m_authTicket = string.Empty;
-		private InterruptStageData m_startedStage;
 		private long m_lastUniqueItemId;
 		private readonly Random m_random = new Random();
-		private DateTime m_potDay;
 		// {user, event}: the user's best floor in the event
 		private readonly Dictionary<(long, int), int> m_eventScores = new Dictionary<(long, int), int>();
-		private readonly List<ItemBoxInfo> m_itemBox = new List<ItemBoxInfo>();
 		private long m_lastItemBoxId;
-		private DateTime m_loginRewardDate;
-		private int m_warehouseMax;
-		private int m_warehouseLevel;
-		// the account's daily missions of the last seven days, and the counts that the running dungeon's results have reported so far
-		private readonly List<DailyMissionInfo> m_dailyMissions = new List<DailyMissionInfo>();
-		private readonly Dictionary<string, int> m_runMissionCounts = new Dictionary<string, int>();
+
+		// what each account holds of its own, by user id; the logged-in one's is m_own (a blank one before a login)
+		private readonly Dictionary<long, AccountState> m_states = new Dictionary<long, AccountState>();
+		private AccountState m_own = new AccountState();
+
+		private class AccountState
+		{
+			public UserAbilityInfo Ability = new UserAbilityInfo();
+			public readonly List<ItemInfo> Warehouse = new List<ItemInfo>();
+			public readonly List<JobInfo> Jobs = new List<JobInfo>();
+			public UserFacilities Facilities;
+			public readonly List<SequenceData> Sequences = new List<SequenceData>();
+			public readonly List<SequenceData> EndSequences = new List<SequenceData>();
+			public readonly List<QuestData> Quests = new List<QuestData>();
+			public readonly List<int> MessageFlags = new List<int>();
+			public readonly List<StageData> Stages = new List<StageData>();
+			public InterruptStageData StartedStage;
+			public DateTime PotDay;
+			public readonly List<ItemBoxInfo> ItemBox = new List<ItemBoxInfo>();
+			public DateTime LoginRewardDate;
+			public int WarehouseMax;
+			public int WarehouseLevel;
+			// the daily missions of the last seven days, and the counts that the running dungeon's results have reported so far
+			public readonly List<DailyMissionInfo> DailyMissions = new List<DailyMissionInfo>();
+			public readonly Dictionary<string, int> RunMissionCounts = new Dictionary<string, int>();
+		}
+
+		private UserAbilityInfo m_ability { get { return m_own.Ability; } set { m_own.Ability = value; } }
+		private List<ItemInfo> m_warehouse => m_own.Warehouse;
+		private List<JobInfo> m_jobs => m_own.Jobs;
+		private UserFacilities m_facilities { get { return m_own.Facilities; } set { m_own.Facilities = value; } }
+		private List<SequenceData> m_sequences => m_own.Sequences;
+		private List<SequenceData> m_endSequences => m_own.EndSequences;
+		private List<QuestData> m_quests => m_own.Quests;
+		private List<int> m_messageFlags => m_own.MessageFlags;
+		private List<StageData> m_stages => m_own.Stages;
+		private InterruptStageData m_startedStage { get { return m_own.StartedStage; } set { m_own.StartedStage = value; } }
+		private DateTime m_potDay { get { return m_own.PotDay; } set { m_own.PotDay = value; } }
+		private List<ItemBoxInfo> m_itemBox => m_own.ItemBox;
+		private DateTime m_loginRewardDate { get { return m_own.LoginRewardDate; } set { m_own.LoginRewardDate = value; } }
+		private int m_warehouseMax { get { return m_own.WarehouseMax; } set { m_own.WarehouseMax = value; } }
+		private int m_warehouseLevel { get { return m_own.WarehouseLevel; } set { m_own.WarehouseLevel = value; } }
+		private List<DailyMissionInfo> m_dailyMissions => m_own.DailyMissions;
+		private Dictionary<string, int> m_runMissionCounts => m_own.RunMissionCounts;
 
 		static GameAccount()
 		{
@@ -130,8 +156,10 @@ namespace StandIn
 				m_accounts.TryGetValue(((C2S_Login)aRequest).acc_id ?? string.Empty, out m_user);
 				if (m_user == null)
 				{
+					m_own = new AccountState();
 					return RESULT_NOT_EXIST_USER;
 				}
+				m_own = m_states[m_user.user_id];
 				((S2C_Login)aAnswer).message_flg_id.AddRange(m_messageFlags);
 				if (m_startedStage != null)
 				{
@@ -154,9 +182,8 @@ namespace StandIn
 				m_user.job_info.job_id = _allValue("HR_JOB_DEFAULT");
 				m_user.job_info.gender_type = create.gender_type;
 				m_user.job_info.level = 1;
-				m_jobs.Clear();
+				m_own = m_states[m_user.user_id] = new AccountState();
 				m_jobs.Add(m_user.job_info);
-				m_ability = new UserAbilityInfo();
 				m_facilities = new UserFacilities();
 				m_user.stamina = m_user.stamina_max = _allValue("STAMINA_MAX");
 				m_facilities.pot_level = 1;
@@ -164,7 +191,6 @@ namespace StandIn
 				m_user.gem = _allValue("INIT_GEM");
 				m_user.bag_max_size = _allValue("HERO_BAG_ITEMS00");
 				m_warehouseMax = _allValue("WAREHOUSE_DEFAULT");
-				m_dailyMissions.Clear();
 				return RESULT_SUCCESS;
 			}
 			if (m_user == null)
