@@ -1,7 +1,7 @@
 // Stands in for the game's server (not rebuilt): the accounts made on it, in memory; each request changes the
-// logged-in one as the master data prices and limits it, and its S2C answer is built from it (the others are
-// the users a search or a friend list finds). A request with no case below is answered with the blank S2C body
-// and the account's shared parts.
+// logged-in one (or the one its session names) as the master data prices and limits it, and its S2C answer is
+// built from it (the others are the users a search or a friend list finds). A request with no case below is
+// answered with the blank S2C body and the account's shared parts.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,6 +35,13 @@ namespace StandIn
 		// {user, event}: the user's best floor in the event
 		private readonly Dictionary<(long, int), int> m_eventScores = new Dictionary<(long, int), int>();
 		private long m_lastItemBoxId;
+		// each account's language (the options' choice; none yet: the protocol's default), the serial codes it has entered,
+		// the serial codes known to this server (code -> Reward master id: SerialCodes.txt beside it), the accounts (by
+		// account id) whose login is refused, with the answer's code
+		private readonly Dictionary<long, LanguageType> m_languages = new Dictionary<long, LanguageType>();
+		private readonly HashSet<(long, string)> m_usedSerialCodes = new HashSet<(long, string)>();
+		private readonly Dictionary<string, string> m_serialCodes = new Dictionary<string, string>();
+		private readonly Dictionary<string, ResultCode> m_prohibited = new Dictionary<string, ResultCode>();
 
 		// what each account holds of its own, by user id; the logged-in one's is m_own (a blank one before a login)
 		private readonly Dictionary<long, AccountState> m_states = new Dictionary<long, AccountState>();
@@ -110,6 +117,32 @@ namespace StandIn
 					}
 				}
 			}
+			_readSerialCodes(Path.Combine(AppContext.BaseDirectory, "SerialCodes.txt"));
+		}
+
+		/// The serial codes' table: lines "code<tab>Reward master id"; a line starting with # is a comment.
+		private void _readSerialCodes(string aFile)
+		{
+			foreach (string line in File.Exists(aFile) ? File.ReadAllLines(aFile) : new string[0])
+			{
+				string[] cells = line.Split('\t');
+				if (cells.Length > 1 && !line.StartsWith("#"))
+				{
+					m_serialCodes[cells[0].Trim()] = cells[1].Trim();
+				}
+			}
+		}
+
+		/// An account (by its account id) whose login is refused: aOption "--banned" (RESULT_CODE_ERROR_PROHIBIT_USER) or
+		/// "--suspended" (RESULT_CODE_ERROR_UNDER_INVESTIGATION); false for any other option.
+		public bool Prohibit(string aOption, string aAccId)
+		{
+			if (aOption != "--banned" && aOption != "--suspended")
+			{
+				return false;
+			}
+			m_prohibited[aAccId] = aOption == "--banned" ? ResultCode.RESULT_CODE_ERROR_PROHIBIT_USER : ResultCode.RESULT_CODE_ERROR_UNDER_INVESTIGATION;
+			return true;
 		}
 
 		/// S2C_X (id + 1) for a C2S_X (odd id); null for anything else.
@@ -124,6 +157,7 @@ namespace StandIn
 				return null;
 			}
 			object answerBody = Activator.CreateInstance(answerProperty.PropertyType);
+			_session(aRequest.session_info);
 			ResultCode result = _apply(requestProperty.GetValue(aRequest), answerBody);
 			_fillShared(answerBody);
 
@@ -137,6 +171,24 @@ namespace StandIn
 			answer.session_info.header.result_code = result;
 			answer.session_info.header.result_message = string.Empty;
 			return answer;
+		}
+
+		/// Two clients on one server: a request of a session (its user id) other than the last logged-in one is its own account's.
+		private void _session(SessionInfo aSession)
+		{
+			UserInfo user = aSession == null ? null : m_users.Find(u => (ulong)u.user_id == aSession.user_id);
+			if (user != null && user != m_user)
+			{
+				m_user = user;
+				m_own = m_states[user.user_id];
+			}
+		}
+
+		/// The logged-in account's language: the one last chosen in its options, else the protocol's default.
+		private LanguageType _language()
+		{
+			LanguageType language;
+			return m_languages.TryGetValue(m_user.user_id, out language) ? language : LanguageType.LANGUAGE_TYPE_ENGLISH;
 		}
 
 		/// What a request changes in the account, and the answers that list the account's own lists.
@@ -153,6 +205,13 @@ namespace StandIn
 			if (aRequest is C2S_Login)
 			{
 				m_authTicket = Guid.NewGuid().ToString("N");
+				ResultCode prohibited;
+				if (m_prohibited.TryGetValue(((C2S_Login)aRequest).acc_id ?? string.Empty, out prohibited))
+				{
+					m_user = null;
+					m_own = new AccountState();
+					return prohibited;
+				}
 				m_accounts.TryGetValue(((C2S_Login)aRequest).acc_id ?? string.Empty, out m_user);
 				if (m_user == null)
 				{
@@ -161,6 +220,7 @@ namespace StandIn
 				}
 				m_own = m_states[m_user.user_id];
 				((S2C_Login)aAnswer).message_flg_id.AddRange(m_messageFlags);
+				((S2C_Login)aAnswer).language_type = _language();
 				if (m_startedStage != null)
 				{
 					((S2C_Login)aAnswer).interrupt_stage_status = InterruptStageStatusType.INTERRUPT_STAGE_EXIST;
@@ -681,9 +741,26 @@ namespace StandIn
 					opened.stamina = m_user.stamina;
 					opened.stamina_max = m_user.stamina_max;
 					break;
-				case C2S_EntrySerialCode _:
-					// No serial code is known to this server.
-					return ResultCode.RESULT_CODE_ERROR_SERIAL_INVALID;
+				case C2S_EntrySerialCode serial:
+					// a code of the server's table, once an account: its reward to the item box
+					string serialReward;
+					if (!m_serialCodes.TryGetValue(serial.serial_code ?? string.Empty, out serialReward))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SERIAL_INVALID;
+					}
+					if (!m_usedSerialCodes.Add((m_user.user_id, serial.serial_code)))
+					{
+						return ResultCode.RESULT_CODE_ERROR_SERIAL_USED;
+					}
+					_sendReward(serialReward);
+					break;
+				case C2S_ChangeUserOption option:
+					if (option.change_language)
+					{
+						m_languages[m_user.user_id] = option.language_type;
+					}
+					((S2C_ChangeUserOption)aAnswer).language_type = _language();
+					break;
 				case C2S_DeliverItems deliver:
 					_move(deliver.bag_item_info, m_user.bag_item_list, null);
 					_move(deliver.warehouse_item_info, m_warehouse, null);

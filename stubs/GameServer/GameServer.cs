@@ -2,7 +2,8 @@
 // PrpgMessage with PrpgSerializer and answers a C2S_X with S2C_X from one in-memory account
 // (GameAccount), and an HTTP server of 004_Cipher/AssetBundles/ on the same port under
 // /asset_bundle/ (the client takes its base address from the part before "asset_bundle"); a folder
-// (an asset bundle) is served as a zip of its files.
+// (an asset bundle) is served as a zip of its files. Options: --banned ACC, --suspended ACC (that account's
+// login refused as banned or suspended); the serial codes it knows are SerialCodes.txt beside it.
 using System;
 using System.IO;
 using System.IO.Compression;
@@ -27,10 +28,18 @@ namespace StandIn
 		/// ws://127.0.0.1:port/ (the client's server address)
 		public string Url { get; private set; }
 
-		public GameServer(int aPort, string aAssetRoot)
+		/// aOptions: pairs "--banned ACC" / "--suspended ACC", an account (its account id) whose login is refused so.
+		public GameServer(int aPort, string aAssetRoot, params string[] aOptions)
 		{
 			m_assetRoot = Path.GetFullPath(aAssetRoot);
 			m_account = new GameAccount("http://127.0.0.1:" + aPort + "/" + ASSET_PATH, Path.Combine(m_assetRoot, "asset_server_info.txt"));
+			for (int i = 0; i < aOptions.Length; i += 2)
+			{
+				if (i + 1 >= aOptions.Length || !m_account.Prohibit(aOptions[i], aOptions[i + 1]))
+				{
+					throw new ArgumentException("unknown option: " + aOptions[i]);
+				}
+			}
 			Url = "ws://127.0.0.1:" + aPort + "/";
 			m_listener = _start("http://127.0.0.1:" + aPort + "/");
 			Task.Run(_acceptLoop);
@@ -65,11 +74,12 @@ namespace StandIn
 		{
 			if (aArgs.Length < 1)
 			{
-				Console.Error.WriteLine("usage: GameServer PORT [ASSET_BUNDLE_DIR]");
+				Console.Error.WriteLine("usage: GameServer PORT [ASSET_BUNDLE_DIR] [--banned ACC] [--suspended ACC] ...");
 				Environment.Exit(2);
 			}
-			string assetRoot = aArgs.Length > 1 ? aArgs[1] : Path.Combine("004_Cipher", "AssetBundles");
-			using (GameServer server = new GameServer(int.Parse(aArgs[0]), assetRoot))
+			bool hasRoot = aArgs.Length > 1 && !aArgs[1].StartsWith("--");
+			string assetRoot = hasRoot ? aArgs[1] : Path.Combine("004_Cipher", "AssetBundles");
+			using (GameServer server = new GameServer(int.Parse(aArgs[0]), assetRoot, aArgs[(hasRoot ? 2 : 1)..]))
 			{
 				Console.WriteLine("game server stand-in on " + server.Url + " (assets from " + server.m_assetRoot + ")");
 				Thread.Sleep(Timeout.Infinite);

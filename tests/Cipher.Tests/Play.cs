@@ -57,12 +57,12 @@ public static class Play
 		}
 	}
 
-	/// The server stand-in on a free port and the game started against it (plain account path), with new saved data.
-	public static StandIn.GameServer StartServer()
+	/// The server stand-in on a free port (with its options aOptions) and the game started against it (plain account path), with new saved data.
+	public static StandIn.GameServer StartServer(params string[] aOptions)
 	{
 		ForgetAccount();
 		Engine.DataPath = Path.Combine(Path.GetTempPath(), "player-tests-" + Guid.NewGuid().ToString("N"));
-		StandIn.GameServer server = new StandIn.GameServer(FreePort(), Path.Combine(Engine.ResourcesPath, "..", "AssetBundles"));
+		StandIn.GameServer server = new StandIn.GameServer(FreePort(), Path.Combine(Engine.ResourcesPath, "..", "AssetBundles"), aOptions);
 		Player.Start(server.Url + "prpg", true);
 		return server;
 	}

@@ -88,13 +88,26 @@ public class TownMenuTests
 	}
 
 	[Fact]
-	public void AnUnknownSerialCodeIsInvalid()
+	public void ASerialCodeOfTheServersTableGivesItsRewardOnceAndAnUnknownOneIsInvalid()
 	{
 		using (StandIn.GameServer server = OnTheMenu(SERIAL))
 		{
 			Player.Command("type m_input ABCD1234");
 			Player.Command("click m_button");
 			Play.Until(Play.Titled("TX_MP_MN_670500"), 300, "invalid code");
+			int messages = Singleton<AcMapInfoMessageManager>.Instance.GetInfoMessageCount();
+			// stubs/GameServer/SerialCodes.txt: its reward (the herb) arrives in the messages (counted once its window is
+			// closed); a second entry is refused.
+			foreach (string title in new[] { "TX_MP_MN_670100", "TX_MP_MN_670300" })
+			{
+				Player.Command("frames 60");
+				Player.Command("click m_buttonYesOnly");
+				Player.Command("frames 30");
+				Play.Until(() => Singleton<AcMapInfoMessageManager>.Instance.GetInfoMessageCount() == messages + (title == "TX_MP_MN_670100" ? 0 : 1), 300, "messages");
+				Player.Command("type m_input WELCOME01");
+				Player.Command("click m_button");
+				Play.Until(Play.Titled(title), 300, title);
+			}
 		}
 	}
 
