@@ -627,7 +627,7 @@ public static class Player
 			Get<UISprite>(x, "m_spriteBg").GetComponent<TweenColor>().onFinished.Add(new EventDelegate(x, "OnFadeFinished"));
 			HelpList(Get<GameObject>(x, "m_prefabHelpList"));
 		});
-		// The menu facility's prefab: the options' language menu has a toggle for each language.
+		// The menu facility's prefab: the options' language menu has a toggle for each language, one radio group.
 		Fill<AcMapTownMenuSystem>(x =>
 		{
 			GameObject option = Get<GameObject>(Get<AcTownFacilityMenuMenu>(x, "m_prefabMenuMenu"), "m_prefabOptionMenu");
@@ -635,6 +635,7 @@ public static class Player
 			Set(language, "m_toggleLanguage", Enum.GetValues(typeof(Protocol.LanguageType)).Cast<Protocol.LanguageType>().Select(l =>
 			{
 				UIToggle toggle = Child(language, "m_toggle" + l).AddComponent<UIToggle>();
+				toggle.group = 1;
 				toggle.onChange.Add(new EventDelegate(language, "OnChangeLanguage"));
 				return toggle;
 			}).ToArray());

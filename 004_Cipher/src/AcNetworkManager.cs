@@ -543,6 +543,9 @@ public class AcNetworkManager : LcSingleton<AcNetworkManager>
 	public static uint RequestNetworkChangeUserItemBag(long aUserId, List<ItemInfo> aAddItem, List<ItemInfo> aRemoveItem, DgCallbackRequestError aErrorCallback = null)
 	{ C2S_ChangeUserItemBag body = new C2S_ChangeUserItemBag { user_id = aUserId }; body.add_item.AddRange(aAddItem); body.remove_item.AddRange(aRemoveItem); return RequestNetwork(body, aErrorCallback); }
 
+	public static uint RequestNetworkChangeUserOption(LanguageType aLanguageType, DgCallbackRequestError aErrorCallback = null)
+	{ return RequestNetwork(new C2S_ChangeUserOption { change_language = true, language_type = aLanguageType }, aErrorCallback); }
+
 	public static void RegistNetworkCallbackChangeUserProfile(DgNetworkCallbackChangeUserProfile aCallback) { RegistNetworkCallback(aCallback); }
 	public static void UnregistNetworkCallbackChangeUserProfile(DgNetworkCallbackChangeUserProfile aCallback) { UnregistNetworkCallback(aCallback); }
 	public static uint RequestNetworkChangeUserProfile(UserComment aUserComment, DgCallbackRequestError aErrorCallback = null)

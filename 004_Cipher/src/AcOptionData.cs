@@ -19,6 +19,11 @@ public class AcOptionData
 	public void Load()
 	{
 		AcSaveData.LoadOption(this);
+		// 保存した言語で表示する (テキストの読み込みはこの Load を待ってから言語を見る)
+		if (AcSaveData.IsExists(ESaveData.OPTION_LANGUAGE))
+		{
+			Singleton<LocalizationManager>.Instance.currentLanguage = LanguageId;
+		}
 		isLoaded = true;
 	}
 

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// オプションの表示言語の選択. 選んだ言語はオプションに保存し, テキストを読み直す.
+/// オプションの表示言語の選択. 選んだ言語はオプションに保存してサーバーに送り, テキストを読み直す.
 /// </summary>
 public class AcTownLanguageMenu : AcWindowBase<AcTownLanguageMenu>
 {
@@ -12,11 +12,12 @@ public class AcTownLanguageMenu : AcWindowBase<AcTownLanguageMenu>
 
 	public override void WindowOpen()
 	{
-		AcOptionData data = SingletonDontDestroyGameObject<DataHolderNew>.Instance.OptionData;
+		// 表示している言語 (初回起動でまだ保存していないときはオプションの国コードからの言語と違うことがある)
+		Protocol.LanguageType shown = Singleton<LocalizationManager>.Instance.currentLanguage;
 		m_isSetting = true;
 		for (int i = 0; i < m_toggleLanguage.Length; i++)
 		{
-			m_toggleLanguage[i].value = ((int)data.LanguageId == i);
+			m_toggleLanguage[i].value = ((int)shown == i);
 		}
 		m_isSetting = false;
 
@@ -37,13 +38,14 @@ public class AcTownLanguageMenu : AcWindowBase<AcTownLanguageMenu>
 		{
 			return;
 		}
-		AcOptionData data = SingletonDontDestroyGameObject<DataHolderNew>.Instance.OptionData;
+		Protocol.LanguageType shown = Singleton<LocalizationManager>.Instance.currentLanguage;
 		for (int i = 0; i < m_toggleLanguage.Length; i++)
 		{
-			if (m_toggleLanguage[i].value && (int)data.LanguageId != i)
+			if (m_toggleLanguage[i].value && (int)shown != i)
 			{
-				// 表示言語 (ローカライズ) とオプションを合わせて保存
+				// 表示言語 (ローカライズ) とオプションを合わせて保存し, サーバーにも伝える (次のログインで返ってくる)
 				AcLoginDataProxy.LanguageId = (Protocol.LanguageType)i;
+				AcNetworkManager.RequestNetworkChangeUserOption((Protocol.LanguageType)i);
 				Singleton<AcMasterDataText>.Instance.ReloadAcync();
 				break;
 			}

@@ -73,6 +73,10 @@ public class UIButtonScale : MonoBehaviour {}
 public class UIToggle : UIWidgetContainer
 {
 	public bool startsActive;
+	// A radio group (not 0): checking one unchecks the others of its group; the checked one stays checked
+	// unless optionCanBeNone.
+	public int group;
+	public bool optionCanBeNone;
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 	private bool m_value;
 	private bool m_started;
@@ -85,10 +89,21 @@ public class UIToggle : UIWidgetContainer
 				startsActive = value;
 				return;
 			}
-			if (m_value == value) return;
-			m_value = value;
-			EventDelegate.Execute(onChange);
+			if (group != 0 && !value && !optionCanBeNone) return;
+			Set(value);
 		}
+	}
+
+	void Set(bool aValue)
+	{
+		if (m_value == aValue) return;
+		if (group != 0 && aValue) {
+			foreach (UIToggle other in FindObjectsOfType<UIToggle>()) {
+				if (other != this && other.group == group && other.m_started) other.Set(false);
+			}
+		}
+		m_value = aValue;
+		EventDelegate.Execute(onChange);
 	}
 
 	void Start()

@@ -47,13 +47,19 @@ public static class Play
 	}
 
 	/// The account that an earlier start in this process left in memory (the login falls back to it) is forgotten,
-	/// and the map's choices (an event's id goes into a new account's tutorial run) are as a new process has them.
+	/// and the map's choices (an event's id goes into a new account's tutorial run), the options (not yet loaded) and the
+	/// shown language (a saved one sets it) are as a new process has them.
 	public static void ForgetAccount()
 	{
 		if (SingletonDontDestroyGameObject<DataHolderNew>.IsValid)
 		{
 			DataHolderNew.Instance.UserData.AccId = string.Empty;
 			DataHolderNew.Instance.MapData = new AcMapData();
+			DataHolderNew.Instance.OptionData = new AcOptionData();
+		}
+		if (Singleton<LocalizationManager>.IsValid)
+		{
+			Singleton<LocalizationManager>.Instance.currentLanguage = Protocol.LanguageType.LANGUAGE_TYPE_JAPANESE;
 		}
 	}
 

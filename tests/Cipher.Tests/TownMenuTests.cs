@@ -192,21 +192,52 @@ public class TownMenuTests
 		}
 	}
 
+	/// The options' language menu open, aLanguage's toggle tapped (the menu still open after).
+	static void ChooseLanguage(Protocol.LanguageType aLanguage)
+	{
+		Player.Command("click m_buttonChangeLanguage");
+		Player.Command("frames 60");
+		Player.Command("click m_toggle" + aLanguage);
+		Player.Command("frames 30");
+	}
+
+	static bool Checked(Protocol.LanguageType aLanguage)
+	{
+		return GameObject.Find("m_toggle" + aLanguage).GetComponent<UIToggle>().value;
+	}
+
 	[Fact]
 	public void TheLanguageChosenInTheOptionsIsSavedAndTheTextsReloadInIt()
 	{
 		using (StandIn.GameServer server = OnTheMenu(OPTION))
 		{
-			AcLoginDataProxy.LanguageId = Protocol.LanguageType.LANGUAGE_TYPE_JAPANESE;
-			Player.Command("click m_buttonChangeLanguage");
-			Player.Command("frames 60");
-			Player.Command("click m_toggleLANGUAGE_TYPE_ENGLISH");
+			// A first start (its options' language from the country code) shows Japanese; English is chosen.
+			ChooseLanguage(Protocol.LanguageType.LANGUAGE_TYPE_ENGLISH);
 			Play.Until(() => AcMasterDataText.GetText("TX_IT_102_NAME") == "Herb", 600, "English texts");
 			DataHolderNew.Instance.OptionData.Load();
 			Assert.Equal(Protocol.LanguageType.LANGUAGE_TYPE_ENGLISH, DataHolderNew.Instance.OptionData.LanguageId);
-			// Back in Japanese for the tests that follow in this process.
-			AcLoginDataProxy.LanguageId = Protocol.LanguageType.LANGUAGE_TYPE_JAPANESE;
-			Singleton<AcMasterDataText>.Instance.ReloadAcync();
+			// The toggles are one group: the checked one tapped stays checked.
+			Player.Command("click m_toggleLANGUAGE_TYPE_ENGLISH");
+			Player.Command("frames 10");
+			Assert.True(Checked(Protocol.LanguageType.LANGUAGE_TYPE_ENGLISH) && !Checked(Protocol.LanguageType.LANGUAGE_TYPE_JAPANESE));
+
+			// The next start (a new process's shown language) shows the saved one.
+			Play.ForgetAccount();
+			NextStartOnTheMap(server);
+			Assert.Equal(Protocol.LanguageType.LANGUAGE_TYPE_ENGLISH, Singleton<LocalizationManager>.Instance.currentLanguage);
+			Assert.Equal("Herb", AcMasterDataText.GetText("TX_IT_102_NAME"));
+
+			// Japanese chosen is kept by the server: a start whose saved option says English takes it at the login.
+			Player.Command("click m_buttonMenu");
+			Play.Until(Play.Shown("ShopActionSelectItem000"), 300, "menu");
+			Player.Command("click m_button#" + OPTION);
+			Player.Command("frames 60");
+			ChooseLanguage(Protocol.LanguageType.LANGUAGE_TYPE_JAPANESE);
+			Assert.True(Checked(Protocol.LanguageType.LANGUAGE_TYPE_JAPANESE) && !Checked(Protocol.LanguageType.LANGUAGE_TYPE_ENGLISH));
+			AcLoginDataProxy.LanguageId = Protocol.LanguageType.LANGUAGE_TYPE_ENGLISH;
+			Play.ForgetAccount();
+			NextStartOnTheMap(server);
+			Assert.Equal(Protocol.LanguageType.LANGUAGE_TYPE_JAPANESE, DataHolderNew.Instance.OptionData.LanguageId);
 			Play.Until(() => AcMasterDataText.GetText("TX_IT_102_NAME") == "薬草", 600, "Japanese texts");
 		}
 	}
