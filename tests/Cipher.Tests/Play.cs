@@ -47,22 +47,28 @@ public static class Play
 	}
 
 	/// The account that an earlier start in this process left in memory (the login falls back to it) is forgotten,
-	/// and the map's choices (an event's id goes into a new account's tutorial run) are as a new process has them.
+	/// and the map's choices (an event's id goes into a new account's tutorial run), the options (not yet loaded) and the
+	/// shown language (a saved one sets it) are as a new process has them.
 	public static void ForgetAccount()
 	{
 		if (SingletonDontDestroyGameObject<DataHolderNew>.IsValid)
 		{
 			DataHolderNew.Instance.UserData.AccId = string.Empty;
 			DataHolderNew.Instance.MapData = new AcMapData();
+			DataHolderNew.Instance.OptionData = new AcOptionData();
+		}
+		if (Singleton<LocalizationManager>.IsValid)
+		{
+			Singleton<LocalizationManager>.Instance.currentLanguage = Protocol.LanguageType.LANGUAGE_TYPE_JAPANESE;
 		}
 	}
 
-	/// The server stand-in on a free port and the game started against it (plain account path), with new saved data.
-	public static StandIn.GameServer StartServer()
+	/// The server stand-in on a free port (with its options aOptions) and the game started against it (plain account path), with new saved data.
+	public static StandIn.GameServer StartServer(params string[] aOptions)
 	{
 		ForgetAccount();
 		Engine.DataPath = Path.Combine(Path.GetTempPath(), "player-tests-" + Guid.NewGuid().ToString("N"));
-		StandIn.GameServer server = new StandIn.GameServer(FreePort(), Path.Combine(Engine.ResourcesPath, "..", "AssetBundles"));
+		StandIn.GameServer server = new StandIn.GameServer(FreePort(), Path.Combine(Engine.ResourcesPath, "..", "AssetBundles"), aOptions);
 		Player.Start(server.Url + "prpg", true);
 		return server;
 	}
