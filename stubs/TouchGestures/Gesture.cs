@@ -1,5 +1,5 @@
 // Stand-in for the touch-gesture library (Gesture, DragInfo, SwipeInfo), which can't be had: the
-// events the game listens to. The stand-in screen makes no gesture, so none is raised.
+// events the game listens to. The start raises a short tap and a swipe at screen points (its tap X,Y and swipe commands).
 using UnityEngine;
 
 public class DragInfo {
@@ -20,4 +20,11 @@ public class Gesture {
 	public static event DraggingHandler onDraggingEndE;
 	public static event SwipingHandler onSwipingE;
 	public static event ShortTapHandler onShortTapE;
+
+	public static void ShortTap(Vector2 pos) {
+		if (onShortTapE != null) onShortTapE(pos);
+	}
+	public static void Swipe(Vector2 startPoint, Vector2 endPoint) {
+		if (onSwipingE != null) onSwipingE(new SwipeInfo { startPoint = startPoint, endPoint = endPoint });
+	}
 }

@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine: cameras, renderers, lights, particles, animation, colliders and physics.
-// They keep their settings; nothing is drawn, played or simulated (no ray hits anything).
+// They keep their settings; nothing is drawn, played or simulated; a ray hits the box colliders it crosses.
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine {
 	public class Camera : Behaviour {
@@ -214,12 +215,44 @@ namespace UnityEngine {
 		public Transform transform => collider?.transform;
 	}
 
+	// A ray hits the enabled box colliders of active objects (in their layer mask) that it enters within its distance (not one
+	// it starts in); the nearest is the hit.
 	public sealed class Physics {
-		public static bool Raycast(Ray ray, out RaycastHit hit) { hit = default(RaycastHit); return false; }
-		public static bool Raycast(Ray ray, out RaycastHit hit, float distance) { hit = default(RaycastHit); return false; }
-		public static bool Raycast(Ray ray, out RaycastHit hit, float distance, int layerMask) { hit = default(RaycastHit); return false; }
-		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance) { hit = default(RaycastHit); return false; }
-		public static RaycastHit[] RaycastAll(Ray ray, float distance = Mathf.Infinity, int layerMask = -1) => new RaycastHit[0];
+		public static bool Raycast(Ray ray, out RaycastHit hit) => Raycast(ray, out hit, Mathf.Infinity, -1);
+		public static bool Raycast(Ray ray, out RaycastHit hit, float distance) => Raycast(ray, out hit, distance, -1);
+		public static bool Raycast(Ray ray, out RaycastHit hit, float distance, int layerMask) {
+			RaycastHit[] all = RaycastAll(ray, distance, layerMask);
+			hit = all.Length > 0 ? all[0] : default(RaycastHit);
+			return all.Length > 0;
+		}
+		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float distance) => Raycast(new Ray(origin, direction), out hit, distance, -1);
+		// Nearest first.
+		public static RaycastHit[] RaycastAll(Ray ray, float distance = Mathf.Infinity, int layerMask = -1) {
+			List<RaycastHit> hits = new List<RaycastHit>();
+			foreach (BoxCollider box in Object.FindObjectsOfType<BoxCollider>()) {
+				if (!box.enabled || (layerMask & (1 << box.gameObject.layer)) == 0) continue;
+				// The ray in the box's own space (a point on it keeps its distance), through the box's slabs.
+				Transform tr = box.transform;
+				Quaternion toLocal = Quaternion.Inverse(tr.rotation);
+				Vector3 scale = tr.lossyScale;
+				if (scale.x == 0 || scale.y == 0 || scale.z == 0) continue;
+				Vector3 o = Vector3.Scale(toLocal * (ray.origin - tr.position), new Vector3(1 / scale.x, 1 / scale.y, 1 / scale.z));
+				Vector3 d = Vector3.Scale(toLocal * ray.direction, new Vector3(1 / scale.x, 1 / scale.y, 1 / scale.z));
+				Vector3 min = box.center - box.size * 0.5f, max = box.center + box.size * 0.5f;
+				float near = 0f, far = distance;
+				int face = -1; // the axis of the face it enters by
+				for (int axis = 0; axis < 3 && near <= far; axis++) {
+					if (d[axis] == 0) { if (o[axis] < min[axis] || o[axis] > max[axis]) far = -1; continue; }
+					float t0 = (min[axis] - o[axis]) / d[axis], t1 = (max[axis] - o[axis]) / d[axis];
+					if (t0 > t1) { float t = t0; t0 = t1; t1 = t; }
+					if (t0 > near) { near = t0; face = axis; }
+					far = Mathf.Min(far, t1);
+				}
+				if (near > far || face < 0) continue;
+				hits.Add(new RaycastHit { point = ray.GetPoint(near), distance = near, collider = box });
+			}
+			return hits.OrderBy(x => x.distance).ToArray();
+		}
 	}
 
 	public sealed class Graphics {
