@@ -3,6 +3,7 @@
 // would: OnPress(true), OnPress(false), OnClick through SendMessage, which runs UIButton.onClick,
 // UIToggle and the game's own OnClick handlers.
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 [RequireComponent(typeof(Camera))]
@@ -31,15 +32,15 @@ public class UICamera : MonoBehaviour
 		return list.Find(c => c != null && c.enabled && (c.useTouch || c.useMouse));
 	}
 
-	// The active object of that name, if a camera takes input and its collider (if any) is on.
+	// The active object of that name that a touch could reach, if a camera takes input: its collider (if any) on; of those,
+	// the first whose button (if any) takes clicks, else the first.
 	private static GameObject Target(string aName)
 	{
 		UICamera camera = InputCamera();
 		if (camera == null) return null;
-		GameObject target = GameObject.Find(aName);
-		if (target == null || !target.activeInHierarchy) return null;
-		Collider c = NGUITools.Held<Collider>(target);
-		if (c != null && !c.enabled) return null;
+		List<GameObject> reached = Engine.AllObjects().Where(x => x.name == aName && x.activeInHierarchy && (NGUITools.Held<Collider>(x)?.enabled ?? true)).ToList();
+		GameObject target = reached.Find(x => NGUITools.Held<UIButton>(x)?.isEnabled ?? true) ?? reached.FirstOrDefault();
+		if (target == null) return null;
 		currentCamera = camera.GetComponent<Camera>();
 		hoveredObject = target;
 		return target;

@@ -89,7 +89,7 @@ public class TownRebirthTests : IDisposable
 				Player.Command("click m_buttonYes");
 				Play.Until(Play.Titled("TX_MP_MN_153000"), 300, "read the book?");
 				Player.Command("frames 30");
-				Player.Command("click m_buttonYes#1"); // the question's (the window's own is the first)
+				Player.Command("click m_buttonYes");
 				Play.Until(() => AcMapDataProxy.GetJobInfo(1).Level == level, 600, "level " + level);
 				Player.Command("frames 200");
 			}
