@@ -53,6 +53,7 @@ public class LcLogger
 		
 		UnityEngine.Debug.Log( "("+mCounter.ToString()+")"+aMessage );
 		AcIosCommonPlugin.Log( "[log]("+mCounter.ToString()+")"+aMessage );
+		_Display( "[log]("+mCounter.ToString()+")"+aMessage );
 		mCounter++;
 	}
 	
@@ -60,6 +61,12 @@ public class LcLogger
 	public static void Debug( string aFormat, params object[] aParams )
 	{
 		Debug( string.Format( aFormat, aParams ) );
+	}
+	
+	// 画面のログ表示があれば, そこにも出す
+	private static void _Display( string aMessage )
+	{
+		if( Singleton<LcLoggerDisplay>.IsValid ) Singleton<LcLoggerDisplay>.Instance.Print( aMessage );
 	}
 	
 	private static string _BuildMessage( StackFrame aStackFrame , string aMessage )
@@ -85,6 +92,7 @@ public class LcLogger
 
 		UnityEngine.Debug.LogWarning( aMessage );
 		AcIosCommonPlugin.Log( "[warning]"+aMessage );
+		_Display( "[warning]"+aMessage );
 		mCounter++;
 	}
 
@@ -98,6 +106,7 @@ public class LcLogger
 
 		UnityEngine.Debug.LogWarning( aMessage );
 		AcIosCommonPlugin.Log( "[warning]"+aMessage );
+		_Display( "[warning]"+aMessage );
 		mCounter++;
 	}
 
@@ -111,6 +120,7 @@ public class LcLogger
 
 		UnityEngine.Debug.LogError( aMessage );
 		AcIosCommonPlugin.Log( "[error]"+aMessage );
+		_Display( "[error]"+aMessage );
 		mCounter++;
 	}
 
@@ -136,6 +146,7 @@ public class LcLogger
 
 		UnityEngine.Debug.LogError( aMessage );
 		AcIosCommonPlugin.Log( "[error]"+aMessage );
+		_Display( "[error]"+aMessage );
 		mCounter++;
 	}
 	
