@@ -2,6 +2,7 @@
 // hold and what a scene file would set on them), loads Login, points the network manager at the server
 // address it is given, runs frames, and reads the touch screen's stand-in from standard input:
 //   frames N | click NAME (NAME#N: the Nth of that name) | type NAME TEXT | drag X,Y X,Y ... | show | quit
+//   tap [X,Y] | swipe X,Y X,Y (the gestures at screen points) | scene NAME (a debug build's scene switch)
 // Usage: Player SERVER_URL [--plain] [--data DIR] [--frame-ms N] [--scene NAME]
 //   --plain: the sign-in SDK off (AcHspManager.m_useHsp), the plain account path.
 //   --data: where the saved data (PlayerPrefs, save files) live.
@@ -9,6 +10,7 @@
 //   --scene: the scene to load instead of Login (the SDK's sample scenes, the debug screens).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -118,10 +120,10 @@ public static class Player
 				}
 				break;
 			case "click":
-				string target = aLine.Trim().Substring(5).Trim();
+				string target = ControlName(aLine.Trim().Substring(5));
 				GameObject nth = Nth(target);
-				GameObject tapped = GameObject.Find(target);
 				bool clicked = UICamera.Click(target);
+				GameObject tapped = clicked ? UICamera.hoveredObject : null;
 				if (clicked) Engine.Tap();
 				if (nth != null) nth.name = target.Split('#')[0];
 				if (!clicked)
@@ -137,19 +139,36 @@ public static class Player
 				}
 				break;
 			case "type":
+				if (words.Length > 1 && words[1].StartsWith("\"")) words = Quoted(aLine);
 				if (words.Length < 3) { Console.WriteLine("type NAME TEXT"); break; }
-				if (!UICamera.Type(words[1], words[2])) Engine.Type(words[1], words[2]);
+				string field = ControlName(words[1]);
+				if (!UICamera.Type(field, words[2])) Engine.Type(field, words[2]);
 				break;
 			case "show":
 				Show();
 				break;
 			case "tap":
-				// A tap on the screen, on no button (a banner that waits for any tap).
+				// A tap on the screen, on no button (a banner that waits for any tap); at X,Y also the gestures' short tap there.
+				Vector2 at = default;
+				if (words.Length > 1 && !ScreenPoint(words[1], out at)) { Console.WriteLine("tap [X,Y]"); break; }
+				if (words.Length > 1) Gesture.ShortTap(at);
 				Engine.Tap();
 				Command("frames 1");
 				break;
 			case "drag":
 				Drag(words.Skip(1).SelectMany(x => x.Split(' ', StringSplitOptions.RemoveEmptyEntries)).ToArray());
+				break;
+			case "swipe":
+				// The gestures' swipe from a screen point to another.
+				Vector2 from, to;
+				if (words.Length < 3 || !ScreenPoint(words[1], out from) || !ScreenPoint(words[2], out to)) { Console.WriteLine("swipe X,Y X,Y"); break; }
+				Gesture.Swipe(from, to);
+				Command("frames 1");
+				break;
+			case "scene":
+				// A debug build's scene switch: the named scene loaded during the run (the kept objects stay).
+				if (words.Length < 2) Console.WriteLine("scene NAME");
+				else Application.LoadLevel(words[1]);
 				break;
 			case "quit":
 				Engine.Quit();
@@ -158,6 +177,26 @@ public static class Player
 				Console.WriteLine("commands: frames N | click NAME | type NAME TEXT | drag X,Y X,Y ... | show | quit");
 				break;
 		}
+	}
+
+	// A name as the commands take it: in quotes where it holds spaces (an OnGUI field's label), \n for a line break (an OnGUI button's text).
+	static string ControlName(string aName) => aName.Trim().Trim('"').Replace("\\n", "\n");
+
+	// A command whose name is in quotes: the command, the name, the rest.
+	static string[] Quoted(string aLine)
+	{
+		string[] parts = aLine.Trim().Split(new[] { '"' }, 3);
+		return parts.Length < 3 || parts[2].Trim().Length == 0 ? new string[0] : new[] { parts[0].Trim(), parts[1], parts[2].Trim() };
+	}
+
+	// A screen point X,Y (pixels from the bottom left).
+	static bool ScreenPoint(string aText, out Vector2 aPoint)
+	{
+		string[] xy = aText.Split(',');
+		float x = 0, y = 0;
+		bool ok = xy.Length == 2 && float.TryParse(xy[0], NumberStyles.Float, CultureInfo.InvariantCulture, out x) && float.TryParse(xy[1], NumberStyles.Float, CultureInfo.InvariantCulture, out y);
+		aPoint = new Vector2(x, y);
+		return ok;
 	}
 
 	// NAME#N: the Nth (from 0) active object of that name (list items share names), named NAME#N for the click.
@@ -211,10 +250,56 @@ public static class Player
 			foreach (GameObject go in built) go.SetActive(true);
 		}
 		foreach (GameObject go in built) PlaceWindowContents(go);
-		if (aScene == "SandboxObrenia") new GameObject("Main Camera").AddComponent<Camera>();
+		if (aScene == "SandboxObrenia") WireObrenia((SandboxObrenia)Find("SandboxObrenia"));
+		if (aScene == "SsandboxCheckQuestEffect") WireQuestEffect(Find("SsandboxCheckQuestEffect"));
+		if (aScene == "SequenceDebug") WireSequenceDebug((AcSequenceDebugMenu)Find("AcSequenceDebugMenu"));
 		if (aScene == "Login") WireLogin(Find("AcLoginManager"));
 		if (aScene == "CharaMake") WireCharaMake(Find("AcCharaMakeController"));
 		if (aScene == "Dungeon") BuildDungeon();
+	}
+
+	// The A* sandbox: the main camera looks down on the grid's centre; the walker (its walk and idle motions) stands above a cell
+	// off the centre.
+	static void WireObrenia(SandboxObrenia aSandbox)
+	{
+		Camera camera = new GameObject("Main Camera").AddComponent<Camera>();
+		camera.transform.position = new Vector3(0, 10, 0);
+		camera.transform.rotation = Quaternion.Euler(90, 0, 0);
+		aSandbox.constructor.AddComponent<Animation>();
+		aSandbox.constructor.transform.position = new Vector3(-3, 1, -3);
+	}
+
+	// The quest effect sandbox: its start and clear effects are prefabs of a label LWF player.
+	static void WireQuestEffect(Component aSandbox)
+	{
+		foreach (string effect in new[] { "m_questStart", "m_questClear" })
+		{
+			Object.Destroy(Get<GameObject>(aSandbox, effect));
+			Set(aSandbox, effect, Engine.Prefab(effect).AddComponent<AcLwfPlayerLabel>().gameObject);
+		}
+	}
+
+	// The sequence debug menu: the flag's toggle, its add and sub buttons (a click is a press and a release), the close, reset
+	// and flag revert buttons; its list item prefab (play, whose sprite and label show the state, and phase buttons) and its phase
+	// dialog prefab (a panel: left, right, OK).
+	static void WireSequenceDebug(AcSequenceDebugMenu aMenu)
+	{
+		Get<UIToggle>(aMenu, "m_toggleFlag").onChange.Add(new EventDelegate(aMenu, "OnChangeFlag"));
+		Get<UIButton>(aMenu, "m_buttonFlagAdd").onClick.Add(new EventDelegate(() => { aMenu.OnButtonPressFlagAdd(); aMenu.OnButtonReleaseFlagAdd(); }));
+		Get<UIButton>(aMenu, "m_buttonFlagSub").onClick.Add(new EventDelegate(() => { aMenu.OnButtonPressFlagSub(); aMenu.OnButtonReleaseFlagSub(); }));
+		foreach (string[] button in new[] { "m_buttonClose:OnClickClose", "m_buttonReset:OnClickReset", "m_buttonFlagRevert:OnButtonDownFlagRevert" }.Select(x => x.Split(':')))
+			Child(aMenu, button[0]).AddComponent<UIButton>().onClick.Add(new EventDelegate(aMenu, button[1]));
+		AcSequenceDebugListItem item = Get<GameObject>(aMenu, "m_prefabObject").AddComponent<AcSequenceDebugListItem>();
+		UIButton play = Get<UIButton>(item, "m_buttonPlay");
+		Child<UISprite>(play.gameObject, "m_spritePlay");
+		Child<UILabel>(play.gameObject, "m_labelPlay");
+		play.onClick.Add(new EventDelegate(item, "OnButtonDownPlay"));
+		Get<UIButton>(item, "m_buttonPhase").onClick.Add(new EventDelegate(item, "OnButtonDownPhase"));
+		GameObject dialog = Get<GameObject>(aMenu, "m_prefabPhaseSelectDialog");
+		dialog.AddComponent<UIPanel>();
+		AcSequenceDebugSelectPhaseDialog phase = dialog.AddComponent<AcSequenceDebugSelectPhaseDialog>();
+		foreach (string button in new[] { "Left", "Right", "Ok" })
+			Get<UIButton>(phase, "m_button" + button).onClick.Add(new EventDelegate(phase, "OnClick" + button + "Button"));
 	}
 
 	// The Dungeon scene holds one object for each of its scene singletons (the dungeon's managers, GUI and windows).
@@ -823,6 +908,6 @@ public static class Player
 			if (input != null) Console.WriteLine("input: " + go.name + " = " + input.value);
 			else if (label != null && label.enabled && !string.IsNullOrEmpty(label.text)) Console.WriteLine("label: " + go.name + " = " + label.text);
 		}
-		foreach (string shown in Engine.GuiShown) Console.WriteLine(shown);
+		foreach (string shown in Engine.GuiShown) Console.WriteLine(shown.Replace("\n", "\\n"));
 	}
 }
