@@ -129,7 +129,7 @@ public static class Player
 				if (!clicked)
 				{
 					if (Engine.GuiShown.Any(x => x == "button: " + target)) Engine.Click(target);
-					else Console.WriteLine("no active button " + target);
+					else Console.WriteLine("no active button " + target.Replace("\n", "\\n"));
 				}
 				else if (tapped != null && tapped.GetComponent<Collider>() != null)
 				{

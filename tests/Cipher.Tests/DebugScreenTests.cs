@@ -113,7 +113,7 @@ public class DebugScreenTests
 			Assert.Equal(Color.red, aStar.grids[25, 25].renderer.material.color);
 			Assert.Equal(7, aStar.pathes.Length);
 			Assert.Equal(Color.yellow, aStar.grids[22, 23].renderer.material.color);
-			Player.Command("frames 120");
+			Player.Command("frames 95");
 			Assert.Equal(new Vector3(0, 1, 0), walker.transform.position);
 			// A tap makes the cell to the right of the centre a wall (a second tap, floor again; a third, wall).
 			Camera camera = GameObject.Find("Main Camera").GetComponent<Camera>();
@@ -130,7 +130,7 @@ public class DebugScreenTests
 			Player.Command("frames 60");
 			Assert.Equal(Color.red, aStar.grids[25, 27].renderer.material.color);
 			Assert.False(aStar.grids[25, 26].route);
-			Player.Command("frames 150");
+			Player.Command("frames 75");
 			Assert.Equal(new Vector3(2, 1, 0), walker.transform.position);
 		}
 	}
