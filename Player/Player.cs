@@ -32,6 +32,7 @@ public static class Player
 		{ "CharaMake", new[] { "AcCharaMakeController", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer" } },
 		{ "Map", new[] { "AcMapController", "AcMapDataProxy", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer", "AcMapRankingView",
 			"AcMapTreasureView", "AcMapFloorNumberView+UIPanel", "AcHelpPanel", "AcPurchaseMenu", "AcHomeStatusMenu", "AcItemWindowDefault", "AcQuestManager",
+			"AcMatchingHeroManager",
 			"AcMapMessagePlayer", "AcBannerImageManager", "AcMapInfoMessageResultWindow", "AcTownMessageWindow",
 			"AcMapInfoMessageManager", "AcQuestPanel+UIPanel", "AcBlockColorDefineGui" } },
 		{ "Dungeon", new[] { "AcDgGameController", "AcDgDungeonGenerator", "AcDgItem", "AcDgTurnEnemy", "AcDgGridManager",
@@ -460,6 +461,20 @@ public static class Player
 			WireWelcome(Get<AcTownFacilityMenuWelcome>(x, "m_prefabMenuWelcome"));
 		});
 		WireMenuFacility();
+		WireMapWindows();
+	}
+
+	// The Map's other players' heroes.
+	static void WireMapWindows()
+	{
+		// The other players' hero prefab: tapped through its collider; its name under its UI root, which follows it on screen.
+		Fill<AcMatchingHeroManager>(x =>
+		{
+			GameObject prefab = Get<GameObject>(x, "m_prefabMatchingHero");
+			prefab.AddComponent<BoxCollider>();
+			AcMatchingHero hero = prefab.AddComponent<AcMatchingHero>();
+			Get<UILabel>(hero, "m_labelName").transform.SetParent(Get<Transform>(hero, "m_uiRoot"), false);
+		});
 	}
 
 	// The town: the bottom menu's buttons, each facility's (locked below level 2) and the town's menu, daily missions and events.
@@ -795,6 +810,9 @@ public static class Player
 		// The pots' places, beside the stages.
 		foreach (AcMapStageNode node in nodes)
 			Get<List<Transform>>(manager, "m_vasePoints").Add(Child(node.transform, "VasePoint").transform);
+		// The other players' heroes' places, beside the stages.
+		foreach (AcMapStageNode node in nodes)
+			Get<List<Transform>>(manager, "m_matchingPoints").Add(Child(node.transform, "MatchingPoint").transform);
 		return map;
 	}
 

@@ -489,6 +489,10 @@ namespace StandIn
 					followers.ForEach(u => ((S2C_GetUserFollowerList)aAnswer).info_list.Add(_simpleInfo(u)));
 					((S2C_GetUserFollowerList)aAnswer).count = followers.Count;
 					break;
+				case C2S_GetAcquaintanceList _:
+					// the users this account may meet on the Map: the other accounts, not yet its friends
+					m_users.FindAll(u => u != m_user && !_isFriend(m_user.user_id, u.user_id)).ForEach(u => ((S2C_GetAcquaintanceList)aAnswer).info_list.Add(_simpleInfo(u)));
+					break;
 				case C2S_SendUserStamina send:
 					// one stamina to each friend named (all: every friend) whose wait (All: NET_SEND_STAMINA_INTERVAL hours) is over
 					S2C_SendUserStamina sent = (S2C_SendUserStamina)aAnswer;
