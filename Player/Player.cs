@@ -464,7 +464,7 @@ public static class Player
 		WireMapWindows();
 	}
 
-	// The Map's other players' heroes.
+	// The Map's other players' heroes and bag.
 	static void WireMapWindows()
 	{
 		// The other players' hero prefab: tapped through its collider; its name under its UI root, which follows it on screen.
@@ -475,6 +475,24 @@ public static class Player
 			AcMatchingHero hero = prefab.AddComponent<AcMatchingHero>();
 			Get<UILabel>(hero, "m_labelName").transform.SetParent(Get<Transform>(hero, "m_uiRoot"), false);
 		});
+		// The bag button's script opens the item window, whose rows are the Dungeon's; its close and discard buttons.
+		Fill<AcMapBottomMenu>(x => Get<UIButton>(x, "m_buttonBag").gameObject.AddComponent<AcMapBottomItemButton>());
+		Fill<AcItemWindowDefault>(x =>
+		{
+			ItemRow(Get<GameObject>(x, "m_prefabContentsObject"));
+			Child(x, "m_btnClose").AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "OnButtonClose"));
+			Get<UIButton>(x, "m_btnTrush").onClick.Add(new EventDelegate(x, "OnButtonTrush"));
+		});
+	}
+
+	// An item window's row prefab: its item used by its select button (with its collider); one skill icon.
+	static void ItemRow(GameObject aPrefab)
+	{
+		AcItemRecord row = aPrefab.AddComponent<AcItemRecord>();
+		UIButton select = Get<UIButton>(row, "m_btnSelect");
+		select.gameObject.AddComponent<BoxCollider>();
+		select.onClick.Add(new EventDelegate(row, "OnButtonSelect"));
+		Fill(row, "m_spSkillIconList", 1);
 	}
 
 	// The town: the bottom menu's buttons, each facility's (locked below level 2) and the town's menu, daily missions and events.

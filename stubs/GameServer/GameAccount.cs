@@ -327,6 +327,10 @@ namespace StandIn
 					_move(update.add_item_info, null, m_user.bag_item_list);
 					_move(update.del_item_info, m_user.bag_item_list, null);
 					break;
+				case C2S_ChangeUserEquip equip:
+					// the bag's weapon and shield worn: those named, no other
+					m_user.bag_item_list.ForEach(i => i.is_equip = new[] { equip.weapon_item_info, equip.shield_item_info }.Any(e => e != null && e.unique_item_id == i.unique_item_id));
+					break;
 				case C2S_ChangeUserItemBag bag:
 					// add_item: from the warehouse into the bag; remove_item: from the bag into the warehouse.
 					if (m_user.bag_item_list.Count - bag.remove_item.Count + bag.add_item.Count > m_user.bag_max_size)
