@@ -464,7 +464,7 @@ public static class Player
 		WireMapWindows();
 	}
 
-	// The Map's other players' heroes and bag.
+	// The Map's other players' heroes, bag and purchase menu's back.
 	static void WireMapWindows()
 	{
 		// The other players' hero prefab: tapped through its collider; its name under its UI root, which follows it on screen.
@@ -483,6 +483,8 @@ public static class Player
 			Child(x, "m_btnClose").AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "OnButtonClose"));
 			Get<UIButton>(x, "m_btnTrush").onClick.Add(new EventDelegate(x, "OnButtonTrush"));
 		});
+		// The purchase menu's back button.
+		Fill<AcPurchaseMenu>(x => Child(x, "m_buttonBack").AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "OnClickBack")));
 	}
 
 	// An item window's row prefab: its item used by its select button (with its collider); one skill icon.
