@@ -231,15 +231,8 @@ public static class Player
 		help.AddComponent<BoxCollider>();
 		AcHelpPanel panel = help.AddComponent<AcHelpPanel>();
 		Get<UISprite>(panel, "m_spriteBg").gameObject.AddComponent<TweenColor>().onFinished.Add(new EventDelegate(panel, "OnFadeFinished"));
-		// Its view (a window that opens with a tween; the close button, labelled, closes it).
-		GameObject view = Resources.Load<GameObject>("HelpViewLwf");
-		view.AddComponent<UIPanel>();
-		view.AddComponent<AcWindowTweener>();
-		AcHelpViewLwf lwf = view.AddComponent<AcHelpViewLwf>();
-		UIButton close = Get<UIButton>(lwf, "m_buttonClose");
-		Child<UILabel>(close.gameObject, "m_labelCloseButton");
-		close.onClick.Add(new EventDelegate(lwf, "OnClickCloseButton"));
-		Set(panel, "m_prefabViewLwf", view);
+		// Its view (HelpView).
+		HelpView(panel);
 		Set(Find("AcDgGuiSystem"), "m_prefabHelpPanel", help);
 		// The result screen's widgets sit under its root, which it shows and hides.
 		Component result = Find("AcDgGuiResult");
@@ -464,7 +457,7 @@ public static class Player
 		WireMapWindows();
 	}
 
-	// The Map's other players' heroes, bag and purchase menu's back.
+	// The Map's other players' heroes, bag, purchase menu's back and help view.
 	static void WireMapWindows()
 	{
 		// The other players' hero prefab: tapped through its collider; its name under its UI root, which follows it on screen.
@@ -485,6 +478,7 @@ public static class Player
 		});
 		// The purchase menu's back button.
 		Fill<AcPurchaseMenu>(x => Child(x, "m_buttonBack").AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "OnClickBack")));
+		Fill<AcHelpPanel>(HelpView);
 	}
 
 	// An item window's row prefab: its item used by its select button (with its collider); one skill icon.
@@ -770,6 +764,18 @@ public static class Player
 		Child<UILabel>(close.gameObject, "m_labelCloseButton");
 		close.onClick.Add(new EventDelegate(list, "OnClickCloseButton"));
 		Set(list, "m_helpParamList", new List<AcHelpList.AcHelpParam> { new AcHelpList.AcHelpParam { CategoryId = 1, TitleKey = "TX_HELP_001_IDX" } });
+	}
+
+	// A help panel's view prefab: a window that opens with a tween; its close button, labelled, closes it.
+	static void HelpView(AcHelpPanel aPanel)
+	{
+		GameObject view = Get<GameObject>(aPanel, "m_prefabViewLwf");
+		view.AddComponent<UIPanel>();
+		view.AddComponent<AcWindowTweener>();
+		AcHelpViewLwf lwf = view.AddComponent<AcHelpViewLwf>();
+		UIButton close = Get<UIButton>(lwf, "m_buttonClose");
+		Child<UILabel>(close.gameObject, "m_labelCloseButton");
+		close.onClick.Add(new EventDelegate(lwf, "OnClickCloseButton"));
 	}
 
 	// The boss ("Satan") of the floor being set up: its settings for each of its attack motions (the Satan master's), the hit at once, no side step.
