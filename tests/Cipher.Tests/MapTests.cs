@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using Protocol;
 using UnityEngine;
 using Xunit;
@@ -8,6 +9,8 @@ using Xunit;
 // A stage started from the stage select: the server takes its stamina (C2S_CheckStartStage), the Dungeon loads.
 // A pot on the map broken (C2S_DESTROY_POT): the server counts it and gives its reward, the status bar shows it.
 // The events facility: an event's info, its ranking (C2S_GET_EVENT_RANKING(_LIST)), its dungeon started.
+// Another account's hero on the map (C2S_GetAcquaintanceList) taken as a friend; the bag (equip, discard); the purchase
+// menu's back to the shop; the friend windows.
 [Collection("Engine")]
 public class MapTests
 {
@@ -134,6 +137,111 @@ public class MapTests
 
 			Assert.Null(GameObject.Find("tw_vase01(Clone)"));
 			Assert.Equal(3, Play.ServerUser().destroy_pot_count);
+		}
+	}
+
+	/// The one item window row whose item is aItemId, its select button clicked.
+	private static void SelectRow(uint aItemId)
+	{
+		int row = Engine.AllObjects().Where(x => x.name == "m_btnSelect" && x.activeInHierarchy).ToList().FindIndex(x => x.transform.parent.GetComponent<AcItemRecord>().IsEqualItemId(aItemId));
+		Player.Command("click m_btnSelect#" + row);
+	}
+
+	/// The bag from the Map's bottom menu, until its rows are there.
+	private static void OpenBag()
+	{
+		Play.Until(() => Singleton<AcMapController>.Instance.IsStageSelectMode(), 1000, "stage select");
+		Player.Command("frames 60");
+		Player.Command("click m_buttonBag");
+		Play.Until(() => Singleton<AcItemWindowDefault>.Instance.IsOpenComplete() && Play.Shown("m_btnSelect")(), 300, "bag");
+	}
+
+	private static void CloseBag()
+	{
+		Player.Command("click m_btnClose");
+		Play.Until(() => !Singleton<AcItemWindowDefault>.Instance.IsOpen(), 300, "bag closed");
+	}
+
+	[Fact]
+	public void AnotherAccountsHeroIsMadeAFriendAndABoughtSwordIsEquippedAndDiscardedFromTheBag()
+	{
+		using (StandIn.GameServer server = Play.StartServer())
+		{
+			TownPubTests.BobThenAliceOnTheMap(server, false);
+			// Bob's hero stands on the map; tapped, his greeting, then the friend request.
+			Play.Until(() => Singleton<AcMapController>.Instance.IsStageSelectMode() && Play.Shown("m_prefabMatchingHero(Clone)")(), 600, "Bob's hero");
+			Assert.Contains(Engine.AllObjects(), x => x.name == "m_labelName" && x.activeInHierarchy && x.GetComponent<UILabel>().text == "Bob");
+			Player.Command("click m_prefabMatchingHero(Clone)");
+			Play.Until(() => AcMessageWindow.Instance.IsOpenComplete(), 300, "greeting");
+			Play.Until(() => { Player.Command("click AcMessageWindow"); return GameObject.Find("m_labelTitle")?.GetComponent<UILabel>().text == "Bob"; }, 300, "friend request");
+			Player.Command("frames 30");
+			Player.Command("click m_buttonYes");
+			Play.Until(() => Singleton<AcMapFriendManager>.Instance.FriendCount == 1, 300, "Bob added");
+			Play.Until(() => { Player.Command("click AcMessageWindow"); return !AcMatchingHero.IsProcessing; }, 300, "hero gone");
+			Assert.Null(GameObject.Find("m_prefabMatchingHero(Clone)"));
+			Assert.Equal(1, TownPubTests.ServerFriendCount());
+
+			// Bob's info and the friend windows that the Map opens.
+			AcMapFriendInfoWindow.Instance.Open(1L);
+			Play.Until(() => AcMapFriendInfoWindow.Instance.IsOpenComplete(), 300, "Bob's info");
+			Assert.Contains(Object.FindObjectsOfType<UILabel>(), x => x.name == "m_labelName" && x.text == "Bob" && x.transform.parent.GetComponent<AcFriendInfo>() != null);
+			AcMapFriendInfoWindow.Instance.Close(1L);
+			bool closed = false;
+			AcMapFriendMaxWindow.Instance.WindowOpen("title", "text", () => closed = true);
+			Play.Until(() => AcMapFriendMaxWindow.Instance.IsOpenComplete(), 300, "friend max");
+			Player.Command("click m_buttonYes");
+			Play.Until(() => closed, 300, "friend max closed");
+			Play.Until(() => !AcMapFriendInfoWindow.Instance.IsOpen(), 300, "Bob's info closed");
+
+			// The sword (Item 101) for all of Alice's gold; the herb (50) is short of gold: the gold bought with gems in the
+			// purchase menu, its back returns to the shop, whose herb purchase goes on.
+			Play.OpenFacility("Item", 0);
+			Play.Until(Play.Shown("m_buttonExec"), 100, "list");
+			Player.Command("frames 30");
+			Player.Command("click m_buttonExec#0");
+			Play.Until(Play.Shown("m_buttonYes"), 100, "buy dialog");
+			Player.Command("frames 10");
+			Player.Command("click m_buttonYes");
+			Play.Until(() => AcMapDataProxy.UserTotalGold == 0, 300, "sword bought");
+			Player.Command("frames 30");
+			Player.Command("click m_buttonExec#1");
+			Play.Until(Play.Shown("m_buttonYesOnly"), 100, "short of gold");
+			Player.Command("frames 30");
+			Player.Command("click m_buttonYesOnly");
+			Play.Until(() => Singleton<AcPurchaseMenu>.Instance.IsOpenComplete() && Play.Shown("m_buttonBuy")(), 300, "purchase menu");
+			Player.Command("click m_buttonBuy#0");
+			Play.Until(Play.Shown("m_buttonYes"), 100, "gold for gems?");
+			Player.Command("frames 30");
+			Player.Command("click m_buttonYes");
+			Play.Until(Play.Shown("m_buttonYesOnly"), 300, "gold bought");
+			Player.Command("frames 30");
+			Player.Command("click m_buttonYesOnly");
+			Player.Command("frames 30");
+			Player.Command("click m_buttonBack");
+			Play.Until(() => !Singleton<AcPurchaseMenu>.Instance.IsOpen() && Play.Shown("m_labelAmountMoney")(), 300, "the herb's buy dialog again");
+			Player.Command("frames 30");
+			Player.Command("click m_buttonYes");
+			Play.Until(() => DataHolderNew.Instance.ItemInventory.ItemOwnList.Count == 2, 300, "herb bought");
+			Player.Command("click m_buttonBottomBack");
+			Player.Command("frames 30");
+			Player.Command("click m_buttonBottomBack");
+
+			// The bag: the sword equipped, the server told when the bag closes; then discarded (unequipped with it).
+			OpenBag();
+			SelectRow(101);
+			CloseBag();
+			Assert.True(Play.ServerUser().bag_item_list.Single(x => x.item_id == 101).is_equip);
+			OpenBag();
+			Player.Command("click m_btnTrush");
+			SelectRow(101);
+			Play.Until(Play.Titled("TX_ITEM_DISCARD_TITLE"), 100, "discard?");
+			Player.Command("frames 30");
+			Player.Command("click m_buttonYes");
+			Player.Command("frames 30");
+			Player.Command("click m_btnClose");
+			CloseBag();
+			Assert.Equal(new[] { 102 }, Play.ServerUser().bag_item_list.Select(x => x.item_id));
+			Assert.Null(DataHolderNew.Instance.ItemInventory.GetEquipWeapon());
 		}
 	}
 

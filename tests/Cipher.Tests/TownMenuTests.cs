@@ -104,6 +104,18 @@ public class TownMenuTests
 		using (StandIn.GameServer server = OnTheMenu(HELP))
 		{
 			Play.Until(() => Play.Shown("m_labelTitle")() && GameObject.Find("m_labelTitle").GetComponent<UILabel>().text == AcMasterDataText.GetText("TX_HELP_001_IDX"), 300, "help index");
+			// The category's helps, its help's view (the Help master's text), closed back to the list.
+			Player.Command("click m_prefabItemObject(Clone)");
+			Play.Until(() => Engine.AllObjects().Count(x => x.name == "m_prefabItemObject(Clone)" && x.activeInHierarchy) == 2, 300, "helps");
+			Player.Command("frames 30");
+			Player.Command("click m_prefabItemObject(Clone)#1");
+			Play.Until(() => Object.FindObjectOfType<AcHelpViewLwf>()?.NowSequence == AcHelpViewLwf.ESequence.Show, 300, "help view");
+			Assert.Equal(AcMasterDataText.GetText("TX_HELP_001_TEXT"), GameObject.Find("m_labelMessage").GetComponent<UILabel>().text);
+			Player.Command("click m_buttonClose");
+			Play.Until(() => Object.FindObjectOfType<AcHelpViewLwf>() == null && Play.Shown("m_buttonClose")(), 300, "helps again");
+			Player.Command("frames 30");
+			Player.Command("click m_buttonClose");
+			Player.Command("frames 60");
 			Player.Command("click m_buttonClose");
 			Play.Until(Play.Shown("ShopActionSelectItem000"), 300, "menu again");
 		}

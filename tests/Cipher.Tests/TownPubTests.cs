@@ -16,7 +16,7 @@ public class TownPubTests : IDisposable
 	}
 
 	/// Bob's account made (account "bob"), then Alice's on the Map with the town open; aFriends: Bob is her friend.
-	private static void BobThenAliceOnTheMap(StandIn.GameServer aServer, bool aFriends)
+	internal static void BobThenAliceOnTheMap(StandIn.GameServer aServer, bool aFriends)
 	{
 		Play.NewAccountIntoTheTutorialDungeon("Bob", "bob");
 		Play.ForgetAccount();
@@ -51,7 +51,7 @@ public class TownPubTests : IDisposable
 	}
 
 	/// The account's friends as the server holds them now.
-	private static int ServerFriendCount()
+	internal static int ServerFriendCount()
 	{
 		S2C_GetUserFriendList data = null;
 		AcNetworkManager.DgNetworkCallbackGetUserFriendList callback = (aHeader, aData) => { data = aData; return ENetworkReceiveCallbackResult.SUCCESS; };
