@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Protocol;
@@ -32,26 +33,15 @@ public class TownPubTests : IDisposable
 		Player.Command("frames 600");
 	}
 
-	/// A user as the server holds them now (the game's own request).
+	/// A friend as the server holds them now (in the account's friend list: the Map's friend info window keeps the one
+	/// answer of a user's simple data that it asks for, and a second answer for that user throws).
 	private static UserSimpleInfo ServerUser(long aUserId)
 	{
-		S2C_GetUserSimpleData data = null;
-		AcNetworkManager.DgNetworkCallbackGetUserSimpleData callback = (aHeader, aData) => { data = aData; return ENetworkReceiveCallbackResult.SUCCESS; };
-		AcNetworkManager.RegistNetworkCallbackGetUserSimpleData(callback);
-		try
-		{
-			AcNetworkManager.RequestNetworkGetUserSimpleData(aUserId, null);
-			Play.Until(() => data != null, 300, "simple data");
-		}
-		finally
-		{
-			AcNetworkManager.UnregistNetworkCallbackGetUserSimpleData(callback);
-		}
-		return data.user_simple_info;
+		return ServerFriends().Find(x => x.user_simple_info.user_id == aUserId).user_simple_info;
 	}
 
-	/// The account's friends as the server holds them now.
-	internal static int ServerFriendCount()
+	/// The account's friends as the server holds them now (the game's own request).
+	private static List<LinkUserInfo> ServerFriends()
 	{
 		S2C_GetUserFriendList data = null;
 		AcNetworkManager.DgNetworkCallbackGetUserFriendList callback = (aHeader, aData) => { data = aData; return ENetworkReceiveCallbackResult.SUCCESS; };
@@ -65,7 +55,12 @@ public class TownPubTests : IDisposable
 		{
 			AcNetworkManager.UnregistNetworkCallbackGetUserFriendList(callback);
 		}
-		return data.user_info.Count;
+		return data.user_info;
+	}
+
+	internal static int ServerFriendCount()
+	{
+		return ServerFriends().Count;
 	}
 
 	[Fact]
