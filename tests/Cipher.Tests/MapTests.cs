@@ -9,8 +9,7 @@ using Xunit;
 // A stage started from the stage select: the server takes its stamina (C2S_CheckStartStage), the Dungeon loads.
 // A pot on the map broken (C2S_DESTROY_POT): the server counts it and gives its reward, the status bar shows it.
 // The events facility: an event's info, its ranking (C2S_GET_EVENT_RANKING(_LIST)), its dungeon started.
-// Another account's hero on the map (C2S_GetAcquaintanceList) taken as a friend; the bag (equip, discard); the purchase
-// menu's back to the shop; the friend windows.
+// Another account's hero on the map (C2S_GetAcquaintanceList) taken as a friend; the friend windows; the bag (equip, discard).
 [Collection("Engine")]
 public class MapTests
 {
@@ -193,8 +192,7 @@ public class MapTests
 			Play.Until(() => closed, 300, "friend max closed");
 			Play.Until(() => !AcMapFriendInfoWindow.Instance.IsOpen(), 300, "Bob's info closed");
 
-			// The sword (Item 101) for all of Alice's gold; the herb (50) is short of gold: the gold bought with gems in the
-			// purchase menu, its back returns to the shop, whose herb purchase goes on.
+			// The sword (Item 101) for all of Alice's gold.
 			Play.OpenFacility("Item", 0);
 			Play.Until(Play.Shown("m_buttonExec"), 100, "list");
 			Player.Command("frames 30");
@@ -203,25 +201,6 @@ public class MapTests
 			Player.Command("frames 10");
 			Player.Command("click m_buttonYes");
 			Play.Until(() => AcMapDataProxy.UserTotalGold == 0, 300, "sword bought");
-			Player.Command("frames 30");
-			Player.Command("click m_buttonExec#1");
-			Play.Until(Play.Shown("m_buttonYesOnly"), 100, "short of gold");
-			Player.Command("frames 30");
-			Player.Command("click m_buttonYesOnly");
-			Play.Until(() => Singleton<AcPurchaseMenu>.Instance.IsOpenComplete() && Play.Shown("m_buttonBuy")(), 300, "purchase menu");
-			Player.Command("click m_buttonBuy#0");
-			Play.Until(Play.Shown("m_buttonYes"), 100, "gold for gems?");
-			Player.Command("frames 30");
-			Player.Command("click m_buttonYes");
-			Play.Until(Play.Shown("m_buttonYesOnly"), 300, "gold bought");
-			Player.Command("frames 30");
-			Player.Command("click m_buttonYesOnly");
-			Player.Command("frames 30");
-			Player.Command("click m_buttonBack");
-			Play.Until(() => !Singleton<AcPurchaseMenu>.Instance.IsOpen() && Play.Shown("m_labelAmountMoney")(), 300, "the herb's buy dialog again");
-			Player.Command("frames 30");
-			Player.Command("click m_buttonYes");
-			Play.Until(() => DataHolderNew.Instance.ItemInventory.ItemOwnList.Count == 2, 300, "herb bought");
 			Player.Command("click m_buttonBottomBack");
 			Player.Command("frames 30");
 			Player.Command("click m_buttonBottomBack");
@@ -240,7 +219,7 @@ public class MapTests
 			Player.Command("frames 30");
 			Player.Command("click m_btnClose");
 			CloseBag();
-			Assert.Equal(new[] { 102 }, Play.ServerUser().bag_item_list.Select(x => x.item_id));
+			Assert.Empty(Play.ServerUser().bag_item_list);
 			Assert.Null(DataHolderNew.Instance.ItemInventory.GetEquipWeapon());
 		}
 	}

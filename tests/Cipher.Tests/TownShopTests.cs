@@ -255,7 +255,7 @@ public class TownShopTests
 	}
 
 	[Fact]
-	public void ShortOfGoldTheShopOffersTheGoldPurchase()
+	public void ShortOfGoldTheShopOffersTheGoldPurchaseWhoseBackReturnsToTheBuy()
 	{
 		using (StandIn.GameServer server = InTown())
 		{
@@ -268,6 +268,22 @@ public class TownShopTests
 			Player.Command("click m_buttonYesOnly");
 			Play.Until(Play.Titled("TX_SHOP_TITLE_GOLD"), 300, "gold offers");
 			Assert.Equal(50, Play.ServerUser().gold);
+			// Gold bought with gems; the menu's back returns to the shop, whose sword purchase goes on.
+			Player.Command("frames 30");
+			Player.Command("click m_buttonBuy#0");
+			Play.Until(Play.Shown("m_buttonYes"), 100, "gold for gems?");
+			Player.Command("frames 10");
+			Player.Command("click m_buttonYes");
+			Play.Until(Play.Shown("m_buttonYesOnly"), 300, "gold bought");
+			Player.Command("frames 10");
+			Player.Command("click m_buttonYesOnly");
+			Player.Command("frames 30");
+			Player.Command("click m_buttonBack");
+			Play.Until(() => !Singleton<AcPurchaseMenu>.Instance.IsOpen() && Play.Shown("m_labelAmountMoney")(), 300, "the sword's buy dialog again");
+			Player.Command("frames 10");
+			Player.Command("click m_buttonYes");
+			Play.Until(() => DataHolderNew.Instance.ItemInventory.ItemOwnList.Any(x => x.ItemId == 101), 300, "sword bought");
+			Assert.Equal(50 + 1000 - 100, Play.ServerUser().gold);
 		}
 	}
 
