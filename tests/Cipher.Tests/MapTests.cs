@@ -9,7 +9,8 @@ using Xunit;
 // A stage started from the stage select: the server takes its stamina (C2S_CheckStartStage), the Dungeon loads.
 // A pot on the map broken (C2S_DESTROY_POT): the server counts it and gives its reward, the status bar shows it.
 // The events facility: an event's info, its ranking (C2S_GET_EVENT_RANKING(_LIST)), its dungeon started.
-// Another account's hero on the map (C2S_GetAcquaintanceList) taken as a friend; the friend windows; the bag (equip, discard).
+// Another account's hero on the map (C2S_GetAcquaintanceList) taken as a friend; the windows the Map opens (friend info,
+// friend limit, account link); the bag (equip, discard).
 [Collection("Engine")]
 public class MapTests
 {
@@ -191,6 +192,11 @@ public class MapTests
 			Player.Command("click m_buttonYes");
 			Play.Until(() => closed, 300, "friend max closed");
 			Play.Until(() => !AcMapFriendInfoWindow.Instance.IsOpen(), 300, "Bob's info closed");
+			bool declined = false;
+			AcMappingToAccountWindow.Instance.Open(() => declined = true);
+			Play.Until(() => AcMappingToAccountWindow.Instance.IsOpenComplete(), 300, "account link");
+			Player.Command("click m_buttonNo");
+			Play.Until(() => declined, 300, "account link declined");
 
 			// The sword (Item 101) for all of Alice's gold.
 			Play.OpenFacility("Item", 0);
