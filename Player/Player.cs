@@ -34,6 +34,7 @@ public static class Player
 		{ "CharaMake", new[] { "AcCharaMakeController", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer" } },
 		{ "Map", new[] { "AcMapController", "AcMapDataProxy", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer", "AcMapRankingView",
 			"AcMapTreasureView", "AcMapFloorNumberView+UIPanel", "AcHelpPanel", "AcPurchaseMenu", "AcHomeStatusMenu", "AcItemWindowDefault", "AcQuestManager",
+			"AcMatchingHeroManager", "AcMapFriendInfoWindow", "AcMapFriendMaxWindow", "AcMappingToAccountWindow",
 			"AcMapMessagePlayer", "AcBannerImageManager", "AcMapInfoMessageResultWindow", "AcTownMessageWindow",
 			"AcMapInfoMessageManager", "AcQuestPanel+UIPanel", "AcBlockColorDefineGui" } },
 		{ "Dungeon", new[] { "AcDgGameController", "AcDgDungeonGenerator", "AcDgItem", "AcDgTurnEnemy", "AcDgGridManager",
@@ -315,15 +316,8 @@ public static class Player
 		help.AddComponent<BoxCollider>();
 		AcHelpPanel panel = help.AddComponent<AcHelpPanel>();
 		Get<UISprite>(panel, "m_spriteBg").gameObject.AddComponent<TweenColor>().onFinished.Add(new EventDelegate(panel, "OnFadeFinished"));
-		// Its view (a window that opens with a tween; the close button, labelled, closes it).
-		GameObject view = Resources.Load<GameObject>("HelpViewLwf");
-		view.AddComponent<UIPanel>();
-		view.AddComponent<AcWindowTweener>();
-		AcHelpViewLwf lwf = view.AddComponent<AcHelpViewLwf>();
-		UIButton close = Get<UIButton>(lwf, "m_buttonClose");
-		Child<UILabel>(close.gameObject, "m_labelCloseButton");
-		close.onClick.Add(new EventDelegate(lwf, "OnClickCloseButton"));
-		Set(panel, "m_prefabViewLwf", view);
+		// Its view (HelpView).
+		HelpView(panel);
 		Set(Find("AcDgGuiSystem"), "m_prefabHelpPanel", help);
 		// The result screen's widgets sit under its root, which it shows and hides.
 		Component result = Find("AcDgGuiResult");
@@ -545,6 +539,41 @@ public static class Player
 			WireWelcome(Get<AcTownFacilityMenuWelcome>(x, "m_prefabMenuWelcome"));
 		});
 		WireMenuFacility();
+		WireMapWindows();
+	}
+
+	// The Map's other players' heroes, bag, purchase menu's back and help view.
+	static void WireMapWindows()
+	{
+		// The other players' hero prefab: tapped through its collider; its name under its UI root, which follows it on screen.
+		Fill<AcMatchingHeroManager>(x =>
+		{
+			GameObject prefab = Get<GameObject>(x, "m_prefabMatchingHero");
+			prefab.AddComponent<BoxCollider>();
+			AcMatchingHero hero = prefab.AddComponent<AcMatchingHero>();
+			Get<UILabel>(hero, "m_labelName").transform.SetParent(Get<Transform>(hero, "m_uiRoot"), false);
+		});
+		// The bag button's script opens the item window, whose rows are the Dungeon's; its close and discard buttons.
+		Fill<AcMapBottomMenu>(x => Get<UIButton>(x, "m_buttonBag").gameObject.AddComponent<AcMapBottomItemButton>());
+		Fill<AcItemWindowDefault>(x =>
+		{
+			ItemRow(Get<GameObject>(x, "m_prefabContentsObject"));
+			Child(x, "m_btnClose").AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "OnButtonClose"));
+			Get<UIButton>(x, "m_btnTrush").onClick.Add(new EventDelegate(x, "OnButtonTrush"));
+		});
+		// The purchase menu's back button.
+		Fill<AcPurchaseMenu>(x => Child(x, "m_buttonBack").AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "OnClickBack")));
+		Fill<AcHelpPanel>(HelpView);
+	}
+
+	// An item window's row prefab: its item used by its select button (with its collider); one skill icon.
+	static void ItemRow(GameObject aPrefab)
+	{
+		AcItemRecord row = aPrefab.AddComponent<AcItemRecord>();
+		UIButton select = Get<UIButton>(row, "m_btnSelect");
+		select.gameObject.AddComponent<BoxCollider>();
+		select.onClick.Add(new EventDelegate(row, "OnButtonSelect"));
+		Fill(row, "m_spSkillIconList", 1);
 	}
 
 	// The town: the bottom menu's buttons, each facility's (locked below level 2) and the town's menu, daily missions and events.
@@ -823,6 +852,18 @@ public static class Player
 		Set(list, "m_helpParamList", new List<AcHelpList.AcHelpParam> { new AcHelpList.AcHelpParam { CategoryId = 1, TitleKey = "TX_HELP_001_IDX" } });
 	}
 
+	// A help panel's view prefab: a window that opens with a tween; its close button, labelled, closes it.
+	static void HelpView(AcHelpPanel aPanel)
+	{
+		GameObject view = Get<GameObject>(aPanel, "m_prefabViewLwf");
+		view.AddComponent<UIPanel>();
+		view.AddComponent<AcWindowTweener>();
+		AcHelpViewLwf lwf = view.AddComponent<AcHelpViewLwf>();
+		UIButton close = Get<UIButton>(lwf, "m_buttonClose");
+		Child<UILabel>(close.gameObject, "m_labelCloseButton");
+		close.onClick.Add(new EventDelegate(lwf, "OnClickCloseButton"));
+	}
+
 	// The boss ("Satan") of the floor being set up: its settings for each of its attack motions (the Satan master's), the hit at once, no side step.
 	static Object Satan(string aPrefab)
 	{
@@ -881,6 +922,9 @@ public static class Player
 		// The pots' places, beside the stages.
 		foreach (AcMapStageNode node in nodes)
 			Get<List<Transform>>(manager, "m_vasePoints").Add(Child(node.transform, "VasePoint").transform);
+		// The other players' heroes' places, beside the stages.
+		foreach (AcMapStageNode node in nodes)
+			Get<List<Transform>>(manager, "m_matchingPoints").Add(Child(node.transform, "MatchingPoint").transform);
 		return map;
 	}
 

@@ -387,6 +387,10 @@ namespace StandIn
 					_move(update.add_item_info, null, m_user.bag_item_list);
 					_move(update.del_item_info, m_user.bag_item_list, null);
 					break;
+				case C2S_ChangeUserEquip equip:
+					// the bag's weapon and shield worn: those named, no other
+					m_user.bag_item_list.ForEach(i => i.is_equip = new[] { equip.weapon_item_info, equip.shield_item_info }.Any(e => e != null && e.unique_item_id == i.unique_item_id));
+					break;
 				case C2S_ChangeUserItemBag bag:
 					// add_item: from the warehouse into the bag; remove_item: from the bag into the warehouse.
 					if (m_user.bag_item_list.Count - bag.remove_item.Count + bag.add_item.Count > m_user.bag_max_size)
@@ -548,6 +552,10 @@ namespace StandIn
 					List<UserInfo> followers = m_users.FindAll(u => _isFriend(u.user_id, m_user.user_id) && !_isFriend(m_user.user_id, u.user_id));
 					followers.ForEach(u => ((S2C_GetUserFollowerList)aAnswer).info_list.Add(_simpleInfo(u)));
 					((S2C_GetUserFollowerList)aAnswer).count = followers.Count;
+					break;
+				case C2S_GetAcquaintanceList _:
+					// the users this account may meet on the Map: the other accounts, not yet its friends
+					m_users.FindAll(u => u != m_user && !_isFriend(m_user.user_id, u.user_id)).ForEach(u => ((S2C_GetAcquaintanceList)aAnswer).info_list.Add(_simpleInfo(u)));
 					break;
 				case C2S_SendUserStamina send:
 					// one stamina to each friend named (all: every friend) whose wait (All: NET_SEND_STAMINA_INTERVAL hours) is over
