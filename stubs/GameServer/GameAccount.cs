@@ -60,6 +60,9 @@ namespace StandIn
 			// the daily missions of the last seven days, and the counts that the running dungeon's results have reported so far
 			public readonly List<DailyMissionInfo> DailyMissions = new List<DailyMissionInfo>();
 			public readonly Dictionary<string, int> RunMissionCounts = new Dictionary<string, int>();
+			// by stage id: the best floor reached (and whether it was cleared), and how that run ended
+			public readonly Dictionary<int, StarData> Stars = new Dictionary<int, StarData>();
+			public readonly Dictionary<int, FailedData> StageExits = new Dictionary<int, FailedData>();
 		}
 
 		private UserAbilityInfo m_ability { get { return m_own.Ability; } set { m_own.Ability = value; } }
@@ -596,6 +599,7 @@ namespace StandIn
 						m_eventScores.TryGetValue((m_user.user_id, result.event_dungeon_id), out best);
 						m_eventScores[(m_user.user_id, result.event_dungeon_id)] = Math.Max(best, result.floor_id);
 					}
+					_recordStageResult(result);
 					m_user.gold += result.gold;
 					m_user.job_info.exp += result.job_exp;
 					result.get_item_info.ForEach(i => i.unique_item_id = ++m_lastUniqueItemId);
@@ -607,6 +611,19 @@ namespace StandIn
 					resultAnswer.item_bag_data.AddRange(m_user.bag_item_list);
 					resultAnswer.stamina = m_user.stamina;
 					resultAnswer.stamina_max = m_user.stamina_max;
+					break;
+				case C2S_GetUserStarList starList:
+					// マップのステージごと: 遊んだステージは最高の階, 遊んでいないステージは着いた階なし
+					((S2C_GetUserStarList)aAnswer).star_data.AddRange(_stagesOf(starList.map_id).Select(d => m_own.Stars.TryGetValue(d.stage_id, out StarData star) ? star : new StarData { stage_id = d.stage_id }));
+					break;
+				case C2S_GetUserRanking stageRanking:
+					// このアカウントとその友達のうちステージを遊んだ人, 最高の階の順に offset から limit 人
+					List<StageRanking> stageRanked = m_users.Where(u => (u == m_user || _isFriend(m_user.user_id, u.user_id)) && m_states[u.user_id].Stars.ContainsKey(stageRanking.stage_id))
+						.Select(u => _stageRanking(u, stageRanking.stage_id)).OrderByDescending(r => r.value).ToList();
+					stageRanked.ForEach(r => r.rank = stageRanked.Count(x => x.value > r.value) + 1);
+					((S2C_GetUserRanking)aAnswer).map_id = stageRanking.map_id;
+					((S2C_GetUserRanking)aAnswer).stage_id = stageRanking.stage_id;
+					((S2C_GetUserRanking)aAnswer).stageRanking.AddRange(stageRanked.Skip(Math.Max(0, stageRanking.offset)).Take(Math.Max(0, stageRanking.limit)));
 					break;
 				case C2S_GetEventRanking eventRanking:
 					((S2C_GetEventRanking)aAnswer).ranking_info = _eventRanking(eventRanking.event_dungeon_id, m_user);
@@ -768,6 +785,39 @@ namespace StandIn
 				}
 			}
 			return m_stages.FindAll(d => d.map_id == aMapId);
+		}
+
+		/// A stage result kept as the stage's best floor when it reached a higher floor (or cleared the best one); a run
+		/// back alive (not an event's) opens the map's next stage in the Stage master.
+		private void _recordStageResult(C2S_SetStageResult aResult)
+		{
+			StarData best;
+			if (!m_own.Stars.TryGetValue(aResult.stage_id, out best) || aResult.floor_id > best.best_floor || (aResult.floor_id == best.best_floor && aResult.clear_flg && !best.best_floor_cleared))
+			{
+				m_own.Stars[aResult.stage_id] = new StarData { stage_id = aResult.stage_id, value = aResult.floor_id, best_floor = aResult.floor_id, best_floor_cleared = aResult.clear_flg };
+				m_own.StageExits[aResult.stage_id] = aResult.faild_data;
+			}
+			string[] stage = _master("Stage", aResult.stage_id);
+			if (aResult.clear_flg && aResult.event_dungeon_id == 0 && stage != null)
+			{
+				List<StageData> stages = _stagesOf(int.Parse(stage[1]));
+				stages.SkipWhile(d => d.stage_id != aResult.stage_id).Skip(1).Take(1).ToList().ForEach(d => d.StageUnlock());
+			}
+		}
+
+		/// A user's row in a stage's ranking: the best floor, the job, how the run ended.
+		private StageRanking _stageRanking(UserInfo aUser, int aStageId)
+		{
+			FailedData exit = m_states[aUser.user_id].StageExits[aStageId];
+			StageRanking row = new StageRanking { user_id = aUser.user_id, name = aUser.name, value = m_states[aUser.user_id].Stars[aStageId].best_floor, job_info = aUser.job_info };
+			if (exit != null)
+			{
+				row.result_dungeon = exit.result_dungeon;
+				row.result_dungeon_param = exit.result_dungeon_param;
+				row.result_dungeon_situation = exit.result_dungeon_situation;
+				row.result_dungeon_situation_param = exit.result_dungeon_situation_param;
+			}
+			return row;
 		}
 
 		/// A user's place in an event's ranking: one after the accounts with a better best floor, none (rank 0) before it played.
