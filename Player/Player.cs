@@ -412,6 +412,8 @@ public static class Player
 		// The stage in the middle of the stage select scroll is tapped.
 		Fill<AcMapMenuSystem>(x =>
 			Child(Get<AcMapStageSelectMenu>(x, "m_stageSelectMenu"), "m_buttonStage").AddComponent<UIButton>().onClick.Add(new EventDelegate(x, "ClickSelectedItem")));
+		// The stage select's item prefab: a button with the stage's name.
+		Fill<AcMapMenuSystem>(x => Child<UILabel>(Get<GameObject>(x, "m_prefabStageItem").AddComponent<UIButton>().gameObject, "m_labelStageName"));
 		// The floor select's item prefab: its button picks its floor.
 		Fill<AcMapFloorSelectMenu>(x =>
 		{

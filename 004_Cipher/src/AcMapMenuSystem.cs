@@ -25,6 +25,7 @@ public class AcMapMenuSystem : MonoBehaviour
 	[SerializeField] private UIButton	m_buttonBottomBack;
 	[SerializeField] private AcMapBottomMenu		m_bottomMenu;
 	[SerializeField] private AcMapStageSelectMenu	m_stageSelectMenu;
+	[SerializeField] private GameObject	m_prefabStageItem;
 	[SerializeField] private AcMapFloorSelectMenu	m_floorSelectMenu;
 	[SerializeField] private AcStageInfoWindow		m_stageInfoWindow;
 	[SerializeField] private GameObject	m_prefabDailyMissionDialog;
@@ -35,6 +36,7 @@ public class AcMapMenuSystem : MonoBehaviour
 	private List<StageItem>		m_stageList = new List<StageItem>();
 	private bool				m_isAddingStage;
 	private int					m_selectedIndex = -1;
+	private bool				m_isCenteredPending;
 	private Action<int>			m_dgClickMenu;
 	private Action<int>			m_dgCenteredMenu;
 	private Action<AcMasterDataInfomationRecord>	m_dgEventBanner;
@@ -57,6 +59,16 @@ public class AcMapMenuSystem : MonoBehaviour
 	public void EndAddStage()
 	{
 		m_isAddingStage = false;
+		// ステージごとの項目: 押すとそのステージを中央にする
+		for (int i = 0; i < m_stageList.Count; i++)
+		{
+			int index = i;
+			GameObject go = Instantiate(m_prefabStageItem) as GameObject;
+			go.name = "m_buttonStage" + m_stageList[i].Id;
+			go.transform.parent = m_stageSelectMenu.transform;
+			go.GetComponentInChildren<UILabel>().text = AcGameUtility.ConvertText(m_stageList[i].NameKey);
+			go.GetComponent<UIButton>().onClick.Add(new EventDelegate(() => SetSelectedItemByIndex(index)));
+		}
 	}
 
 	/// <summary>
@@ -85,7 +97,7 @@ public class AcMapMenuSystem : MonoBehaviour
 	}
 
 	/// <summary>
-	/// 並び順のステージを中央にする (中央になったステージの ID を通知)
+	/// 並び順のステージを中央にする (中央になったステージの ID を, ステージ選択になってから通知)
 	/// </summary>
 	public void SetSelectedItemByIndex(int aIndex)
 	{
@@ -94,9 +106,24 @@ public class AcMapMenuSystem : MonoBehaviour
 			return;
 		}
 		m_selectedIndex = aIndex;
-		if (m_dgCenteredMenu != null)
+		m_isCenteredPending = true;
+		NotifyCentered();
+	}
+
+	void Update()
+	{
+		NotifyCentered();
+	}
+
+	/// <summary>
+	/// 中央のステージをまだ伝えていなければ伝える (コールバックの登録前, ステージ選択の外では待つ)
+	/// </summary>
+	void NotifyCentered()
+	{
+		if (m_isCenteredPending && m_dgCenteredMenu != null && Singleton<AcMapController>.Instance.IsStageSelectMode())
 		{
-			m_dgCenteredMenu(m_stageList[aIndex].Id);
+			m_isCenteredPending = false;
+			m_dgCenteredMenu(m_stageList[m_selectedIndex].Id);
 		}
 	}
 
