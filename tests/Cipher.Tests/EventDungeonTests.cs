@@ -49,9 +49,6 @@ public class EventDungeonTests : IDisposable
 			Play.Until(Play.Shown("m_buttonYes"), 300, "event confirm");
 			Player.Command("frames 30");
 			Player.Command("click m_buttonYes");
-			Play.Until(() => GameObject.Find("m_labelMessage")?.GetComponent<UILabel>().text == "TX_MAP_EVENT_CONTINUE_TEXT", 300, "continue question");
-			Player.Command("frames 30");
-			Player.Command("click m_buttonNo");
 			Play.Until(() => UnityEngine.Object.FindObjectOfType<AcStageInfoConfirmPanel>()?.IsOpenComplete == true, 300, "confirm");
 			Player.Command("click m_buttonStageYes");
 
@@ -72,9 +69,10 @@ public class EventDungeonTests : IDisposable
 			Player.Command("click m_btnClose");
 			Play.Until(() => Application.loadedLevelName == "Map", 1000, "Map");
 
-			// Back from the dungeon's floor select to the stage select, the event's info: its own row, then its ranking's.
-			Play.Until(() => UnityEngine.Object.FindObjectOfType<AcMapManager>().IsLevelSelectMode(), 1000, "floor select");
-			Player.Command("click m_buttonBottomBack");
+			// Back from the first stage's entry (a stage with no floor cleared opens it at once) to the stage select, the event's info:
+			// its own row, then its ranking's.
+			Play.Until(() => UnityEngine.Object.FindObjectOfType<AcStageInfoConfirmPanel>()?.IsOpenComplete == true, 1000, "stage info");
+			Player.Command("click m_buttonStageNo");
 			Play.OpenEventInfo();
 			// The info panel's own row and, the info closed, the ranking's lists (own, world, friends): Alice first with floor 2.
 			Assert.Matches("^Alice 1 2(, Alice 1 2)*$", ShownRows());

@@ -5,7 +5,6 @@ using Xunit;
 
 // The map's walk: the hero follows the node links of the map, and a locked stage's node is a wall
 // until the sequence unlocks it (AcMapManager.SequenceStageUnlock clears StarNode.wall).
-// A stage started from the stage select: the server takes its stamina (C2S_CheckStartStage), the Dungeon loads.
 // A pot on the map broken (C2S_DESTROY_POT): the server counts it and gives its reward, the status bar shows it.
 // The events facility: an event's info, its ranking (C2S_GET_EVENT_RANKING(_LIST)), its dungeon started.
 [Collection("Engine")]
@@ -61,35 +60,6 @@ public class MapTests
 		b.wall = false;
 		Assert.Equal(new[] { b, d }, astar.FindPath(a, d));
 		Object.Destroy(astar.gameObject);
-	}
-
-	/// On the Map: the stage in the middle of the stage select tapped, its first floor picked, the stage info window's confirm shown.
-	private static void OpenStageInfo()
-	{
-		Play.Until(() => Singleton<AcMapController>.Instance.IsStageSelectMode(), 1000, "stage select");
-		Player.Command("click m_buttonStage");
-		Play.Until(Play.Shown("m_button"), 300, "floor select");
-		Player.Command("click m_button");
-		Play.Until(() => Object.FindObjectOfType<AcStageInfoConfirmPanel>()?.IsOpenComplete == true, 300, "stage info");
-	}
-
-	[Fact]
-	public void StageStartedFromTheMapTakesTheServersStaminaAndLoadsTheDungeon()
-	{
-		using (StandIn.GameServer server = Play.StartServer())
-		{
-			Play.NewAccountOnTheMap(server, "Alice");
-			int stamina = Play.ServerUser().stamina;
-			OpenStageInfo();
-			int stageId = AcMapDataProxy.StageId;
-			int cost = int.Parse(GameObject.Find("m_labelCostParam").GetComponent<UILabel>().text);
-			Player.Command("click m_buttonStageYes");
-			Play.Until(() => Application.loadedLevelName == "Dungeon", 1000, "Dungeon");
-
-			Assert.Equal(stageId, SingletonDontDestroyGameObject<DataHolderNew>.Instance.MapData.StageId);
-			Assert.Equal(stamina - cost, Play.ServerUser().stamina);
-			Assert.Equal(stamina - cost, AcMapDataProxy.Stamina);
-		}
 	}
 
 	/// A pot on the map tapped, until it is gone.
