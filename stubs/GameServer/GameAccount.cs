@@ -633,7 +633,13 @@ namespace StandIn
 					break;
 				case C2S_CheckStartStage startCheck:
 					// スタミナは開始階の遺跡マスタ, ゴールドはスキップ (標準の 1ST 以外)・おなか・自動プレイの値段
-					int staminaCost = _floorStamina(startCheck.dungeon_id, startCheck.start_floor_id);
+					// (a stage's first floor before its floor select opens, a full step not yet cleared, is free: AcMapManager.StateSelectLevel's cost 0)
+					StarData startStar;
+					m_own.Stars.TryGetValue(startCheck.stage_id, out startStar);
+					string[] startStage = _master("Stage", startCheck.stage_id);
+					bool freeStart = startCheck.event_dungeon_id == 0 && startStage != null
+						&& (startStar == null ? 0 : startStar.best_floor - (startStar.best_floor_cleared ? 0 : 1)) < int.Parse(startStage[3]);
+					int staminaCost = freeStart ? 0 : _floorStamina(startCheck.dungeon_id, startCheck.start_floor_id);
 					int goldCost = (startCheck.start_floor_type > StartFloorType.START_FLOOR_TYPE_1ST ? _allValue("SKIP_FLOOR_GOLD_" + ((int)startCheck.start_floor_type - 1)) : 0)
 						+ (startCheck.start_level_type > StartLevelType.START_LEVEL_TYPE_1ST ? _allValue("SKIP_LEVEL_GOLD_" + ((int)startCheck.start_level_type - 1)) : 0)
 						+ (startCheck.start_option_type.Contains(StartOptionType.START_OPTION_TYPE_SATIETY) ? _allValue("ADD_DONUTS_50") : 0)

@@ -150,14 +150,15 @@ public class StageTests : IDisposable
 			Play.Until(StageInfoOpen(), 1000, "first stage's info again");
 			CloseStageInfo();
 
-			// The second stage chosen and started (its stamina taken): never played, it starts at its first floor.
+			// The second stage chosen and started: never played, it starts at its first floor, free (no floor select yet).
 			int stamina = Play.ServerUser().stamina;
 			ChooseStage(2);
 			Play.Until(StageInfoOpen(), 300, "second stage's info");
 			Assert.Equal(2, AcMapDataProxy.StageId);
 			Player.Command("click m_buttonStageYes");
 			Play.Until(() => Application.loadedLevelName == "Dungeon", 1000, "second stage's dungeon");
-			Assert.Equal(stamina - 1, Play.ServerUser().stamina);
+			Assert.Equal(stamina, Play.ServerUser().stamina);
+			Assert.Equal(stamina, AcMapDataProxy.Stamina);
 			Play.Until(() => AcDgGameController.Instance != null && AcDgGameController.Instance.IsReady(), 1000, "second stage's floor");
 			Assert.Equal(2, DataHolderNew.Instance.MapData.StageId);
 			Assert.Equal(1, AcDgFloorNoManager.GetCurrentFloorNo());
@@ -184,9 +185,15 @@ public class StageTests : IDisposable
 			int item = Engine.AllObjects().Where(x => x.name == "m_button" && x.activeInHierarchy).ToList().FindIndex(x => x.GetComponentInParent<AcMapFloorSelectMenuItem>()?.Floor == 2);
 			Player.Command("click m_button#" + item);
 			Play.Until(StageInfoOpen(), 300, "floor 2's info");
+			// Picked from the floor select, its stamina is taken (the server's and the map's alike).
+			stamina = Play.ServerUser().stamina;
+			int cost = int.Parse(GameObject.Find("m_labelCostParam").GetComponent<UILabel>().text);
 			Player.Command("click m_buttonStageYes");
 			Play.Until(() => Application.loadedLevelName == "Dungeon" && AcDgGameController.Instance != null && AcDgGameController.Instance.IsReady()
 				&& AcDgFloorNoManager.GetCurrentFloorNo() == 2 && AcDgInfoManager.GetCurrentDungeonFloorInfo() != null, 1000, "second stage's floor 2");
+			Assert.True(cost > 0);
+			Assert.Equal(stamina - cost, Play.ServerUser().stamina);
+			Assert.Equal(stamina - cost, AcMapDataProxy.Stamina);
 		}
 	}
 }
