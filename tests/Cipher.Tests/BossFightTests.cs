@@ -155,6 +155,9 @@ public class BossFightTests : IDisposable
 			IntoTheBossFloor(server);
 			AcDgFloorHero hero = AcDgHero.FloorHero;
 			hero.Life = 1;
+			// The floor's own monsters, which hit a hero beside them, taken off: the Satan's attack alone hits.
+			foreach (AcDgFloorEnemy enemy in AcDgGridManager.GetFloorEnemyList().Where(x => !x.RecordLink.IsSatanWeakPoint()).ToList())
+				AcDgUtility.RemoveGridAndDestroyGameObject(enemy);
 			Play.Until(() =>
 			{
 				if (Controller.IsGameState(EDgGameState.DIED) || AcDgGuiResult.IsOpen()) return true;
