@@ -189,7 +189,8 @@ namespace StandIn
 				m_facilities.pot_level = 1;
 				m_user.gold = _allValue("INIT_GOLD");
 				m_user.gem = _allValue("INIT_GEM");
-				m_user.bag_max_size = _allValue("HERO_BAG_ITEMS00");
+				m_user.bag_level = 1;
+				m_user.bag_max_size = _allValue(string.Format("HERO_BAG_ITEMS{0:D2}", m_user.bag_level));
 				m_warehouseMax = _allValue("WAREHOUSE_DEFAULT");
 				return RESULT_SUCCESS;
 			}

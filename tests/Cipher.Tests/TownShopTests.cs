@@ -165,16 +165,16 @@ public class TownShopTests
 	{
 		using (StandIn.GameServer server = InTown())
 		{
-			// All master: level 0 to 1 for HERO_BAG_UPGRADE00 (1) gem, HERO_BAG_ITEMS01 (7) items.
+			// All master: level 1 to 2 for HERO_BAG_UPGRADE01 (1) gem, HERO_BAG_ITEMS02 (8) items.
 			Take("Item", 3);
 			Play.Until(Play.Shown("m_buttonBagYes"), 100, "bag dialog");
 			Player.Command("click m_buttonBagYes");
 			Play.Until(Play.Shown("m_buttonBagClose"), 300, "bag result");
 			UserInfo user = Play.ServerUser();
-			Assert.Equal(1, user.bag_level);
-			Assert.Equal(7, user.bag_max_size);
+			Assert.Equal(2, user.bag_level);
+			Assert.Equal(8, user.bag_max_size);
 			Assert.Equal(9, user.gem + user.gem_art);
-			Assert.Equal(7, AcMapDataProxy.BagSize);
+			Assert.Equal(8, AcMapDataProxy.BagSize);
 		}
 	}
 
@@ -246,11 +246,11 @@ public class TownShopTests
 			UserInfo user = Play.ServerUser();
 			Assert.Equal(50, user.gold + user.gold_art);
 			Assert.Single(user.bag_item_list);
-			// The free book (201): the bag's other 5 places, then the warehouse's 20, then nowhere.
-			for (int i = 0; i < 5; i++) Assert.True(BuyRequest(201, out answer) == ResultCode.SUCCESS && answer.item_info.in_bag_flg);
+			// The free book (201): the bag's other 6 places, then the warehouse's 20, then nowhere.
+			for (int i = 0; i < 6; i++) Assert.True(BuyRequest(201, out answer) == ResultCode.SUCCESS && answer.item_info.in_bag_flg);
 			for (int i = 0; i < 20; i++) Assert.True(BuyRequest(201, out answer) == ResultCode.SUCCESS && !answer.item_info.in_bag_flg);
 			Assert.Equal(ResultCode.RESULT_CODE_ERROR_ITEMBAG_LIMIT, BuyRequest(201, out answer));
-			Assert.Equal(6, Play.ServerUser().bag_item_list.Count);
+			Assert.Equal(7, Play.ServerUser().bag_item_list.Count);
 		}
 	}
 
