@@ -6,7 +6,7 @@ using UnityEngine;
 /// ヒーローのターン.
 /// BEGIN: 状態異常のターンを進め (毒はダメージ), 眠っていれば何もせずにダメージへ. そうでなければ
 /// PROCESSING で線 (AcDgTouchManager) を待つ. 線が来たら ACTIONING: 移動のマスを 1 つずつ進み
-/// (アイテムを拾い, 出口なら階を出る), 攻撃のマスにダメージを置く. その後 DAMAGING, FALLING を経て END.
+/// (アイテムと金を拾い, 出口なら階を出る), 攻撃のマスにダメージを置く. その後 DAMAGING, FALLING を経て END.
 /// 1 回の行動でパンを 1 つ減らす (無ければ体力が減る).
 /// </summary>
 public class AcDgTurnHero : Singleton<AcDgTurnHero>
@@ -215,6 +215,15 @@ public class AcDgTurnHero : Singleton<AcDgTurnHero>
 			if( floorItem.TresureKeyId == 0 || DataHolderNew.Instance.ItemInventory.HasItem( floorItem.TresureKeyId ) ) {
 				AcDgItem.ObtainFieldGridItem( floorItem, aGrid, moveTime );
 			}
+		}
+
+		// 金のギミック: その金を所持金と記録に足して消える.
+		foreach( AcDgFloorGimmick gold in aGrid.GetFloorObjectListByType( EFloorObjectType.GM_GOLD ).OfType<AcDgFloorGimmick>() ) {
+			int amount;
+			int.TryParse( gold.Arg, out amount );
+			AcDgUtility.AddGold( amount );
+			AcDgRecorder.AddGainGoldGimmick( amount );
+			AcDgUtility.RemoveGridAndDestroyGameObject( aGrid, gold, moveTime );
 		}
 
 		if( aGrid.HasType( EFloorObjectType.EXIT_DOOR ) ) {
