@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// ヒーローのターン.
-/// BEGIN: 状態異常のターンを進め (毒はダメージ), 眠っていれば何もせずにダメージへ. そうでなければ
+/// BEGIN: 攻撃力の表示を直し, 状態異常のターンを進め (毒はダメージ), 眠っていれば何もせずにダメージへ. そうでなければ
 /// PROCESSING で線 (AcDgTouchManager) を待つ. 線が来たら ACTIONING: 移動のマスを 1 つずつ進み
 /// (アイテムと金を拾い, 出口なら階を出る), 攻撃のマスにダメージを置く. その後 DAMAGING, FALLING を経て END.
 /// 1 回の行動でパンを 1 つ減らす (無ければ体力が減る).
@@ -121,6 +121,8 @@ public class AcDgTurnHero : Singleton<AcDgTurnHero>
 		AcDgFloorHero hero = AcDgHero.FloorHero;
 		switch( controller.GetProcessState() ) {
 		case EDgProcessState.BEGIN:
+			// 前のターンが終わったところ: 攻撃力の表示を当たりの値にする.
+			AcDgUtility.UpdateAttackPowInfo();
 			hero.UpdateBuffDebuffTurn();
 			hero.UpdatePoison();
 			if( hero.IsSleep() ) {
