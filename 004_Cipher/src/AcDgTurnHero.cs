@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// ヒーローのターン.
-/// BEGIN: 攻撃力の表示を直し, 状態異常のターンを進め (毒はダメージ), 眠っていれば何もせずにダメージへ. そうでなければ
+/// BEGIN: 攻撃力の表示を直し, 進み具合を保存し, 状態異常のターンを進め (毒はダメージ), 眠っていれば何もせずにダメージへ. そうでなければ
 /// PROCESSING で線 (AcDgTouchManager) を待つ. 線が来たら ACTIONING: 移動のマスを 1 つずつ進み
 /// (アイテムと金を拾い, 出口なら階を出る), 攻撃のマスにダメージを置く. その後 DAMAGING, FALLING を経て END.
 /// 1 回の行動でパンを 1 つ減らす (無ければ体力が減る).
@@ -121,8 +121,12 @@ public class AcDgTurnHero : Singleton<AcDgTurnHero>
 		AcDgFloorHero hero = AcDgHero.FloorHero;
 		switch( controller.GetProcessState() ) {
 		case EDgProcessState.BEGIN:
-			// 前のターンが終わったところ: 攻撃力の表示を当たりの値にする.
+			// 前のターンが終わったところ: 攻撃力の表示を当たりの値にし, 途中から再開できるよう進み具合を保存する
+			// (チュートリアルはダンジョンの前の職で始めに保存したものだけ).
 			AcDgUtility.UpdateAttackPowInfo();
+			if( !AcDgInfoManager.IsTutorialDungeon() ) {
+				AcDgSaveData.SaveProgress( controller.GetRandomSeed(), true );
+			}
 			hero.UpdateBuffDebuffTurn();
 			hero.UpdatePoison();
 			if( hero.IsSleep() ) {
