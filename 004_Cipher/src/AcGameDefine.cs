@@ -16,17 +16,17 @@ public static class AcGameDefine
 }
 
 /// <summary>
-/// アイテムの種類 (アイテムレコードの Type). 千の位が種類, 百の位が同じ種類の中の違い.
+/// アイテムの種類 (アイテムレコードの Type). 使うものは EMasterDataId の IT_ と同じ値 (AcGameUtility.IsUseItemType).
 /// </summary>
 public enum EItemType
 {
 	WEAPON					= 1000,
 	SHIELD					= 2000,
-	RECOVERY_HP				= 3000,
-	RECOVERY_BREAD			= 4000,
-	RECOVERY_BREAD_SKILLMAX	= 4100,
-	RECOVERY_BREAD_LEVELUP	= 4200,
-	KEY						= 5000,
-	REBIRTH					= 6000,
+	RECOVERY_HP				= 100,
+	RECOVERY_BREAD			= 200,
+	RECOVERY_BREAD_SKILLMAX	= 220,
+	RECOVERY_BREAD_LEVELUP	= 210,
+	KEY						= 600,
+	REBIRTH					= 320,
 	BOOK					= 7000,
 }
