@@ -270,6 +270,14 @@ public static class Player
 		select.gameObject.AddComponent<BoxCollider>();
 		select.onClick.Add(new EventDelegate(row, "OnButtonSelect"));
 		Fill(row, "m_spSkillIconList", 1);
+		// The item window's close and discard buttons (each with its collider).
+		Component items = Find("AcDgGuiWindowItemNew");
+		foreach (string button in new[] { "m_btmClose:OnButtonClose", "m_btnTrush:OnButtonTrush" })
+		{
+			UIButton b = Get<UIButton>(items, button.Split(':')[0]);
+			b.gameObject.AddComponent<BoxCollider>();
+			b.onClick.Add(new EventDelegate((MonoBehaviour)items, button.Split(':')[1]));
+		}
 		// The skill gauges: a button each for the weapon's, the shield's and the friend's skill, opening the confirm window
 		// (its opening and closing fades tell it their end), whose use and cancel buttons (each with its collider) answer it.
 		Component skillGui = Find("AcDgGuiSkill");
