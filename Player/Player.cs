@@ -832,5 +832,22 @@ public static class Player
 			else if (label != null && label.enabled && !string.IsNullOrEmpty(label.text)) Console.WriteLine("label: " + go.name + " = " + label.text);
 		}
 		foreach (string shown in Engine.GuiShown) Console.WriteLine(shown);
+		if (Singleton<AcDgGridManager>.IsValid && AcDgGridManager.GetGridList() != null) ShowBoard();
+	}
+
+	// A dungeon's floor as its screen shows it, a row a line from the top, a column a cell from the left (x,y of drag):
+	// "." open, bN a block of colour N, MID:LIFE a monster and its life, IID an item, GID:ARG a gimmick, EXIT, COFFIN, HERO.
+	static void ShowBoard()
+	{
+		int width = AcDgGridManager.GetGridMaxX(), height = AcDgGridManager.GetGridMaxY();
+		string[][] rows = Enumerable.Range(0, height).Select(y => Enumerable.Range(0, width).Select(x => AcDgGridManager.GetGrid(x, y)).Select(g =>
+			g == null || g.ObjectList.Count == 0 ? "." : string.Join("+", g.ObjectList.Select(o =>
+				o is AcDgFloorHero ? "HERO" : o is AcDgFloorEnemy ? "M" + ((AcDgFloorEnemy)o).RecordLink.Id + ":" + o.Life : o is AcDgFloorItem ? "I" + ((AcDgFloorItem)o).RecordLink.Id
+				: o is AcDgFloorExitDoor ? "EXIT" : o is AcDgFloorGimmick ? "G" + ((AcDgFloorGimmick)o).GimmickId + ":" + ((AcDgFloorGimmick)o).Arg : o is AcDgFloorBlock ? "b" + o.ColorType
+				: o is AcDgFloorCoffin ? "COFFIN" : o.FloorObjectType.ToString()).OrderBy(x => x, StringComparer.Ordinal))).ToArray()).ToArray();
+		int cell = rows.SelectMany(r => r).Select(c => c.Length).DefaultIfEmpty(1).Max() + 1;
+		Console.WriteLine("board " + width + "x" + height + ":");
+		Console.WriteLine("   " + string.Concat(Enumerable.Range(0, width).Select(x => x.ToString().PadRight(cell))));
+		for (int y = 0; y < height; y++) Console.WriteLine(y.ToString().PadRight(3) + string.Concat(rows[y].Select(c => c.PadRight(cell))));
 	}
 }
