@@ -73,9 +73,10 @@ public class DungeonPlayTests : IDisposable
 
 	/// A new account on the Map, then the Dungeon scene loaded for the map's second stage (a random dungeon) from aFloor,
 	/// until the hero's first turn (the turns before it, each once).
-	private static List<EDgActionTurn> IntoTheRandomStage(StandIn.GameServer aServer, uint aFloor = 1)
+	private static List<EDgActionTurn> IntoTheRandomStage(StandIn.GameServer aServer, uint aFloor = 1, Action aOnTheMap = null)
 	{
 		Play.NewAccountOnTheMap(aServer, "Alice");
+		aOnTheMap?.Invoke();
 		DataHolderNew.Instance.MapData.StageId = 2;
 		DataHolderNew.Instance.MapData.DungeonId = 2;
 		AcMapDataProxy.SetDungeonOptionStartFloor(aFloor);
@@ -118,6 +119,134 @@ public class DungeonPlayTests : IDisposable
 			Assert.Equal(AcGameUtility.GetExitReasonText(Protocol.ResultDungeon.ESCAPE, 0), GameObject.Find("m_lbExitReason").GetComponent<UILabel>().text);
 			Player.Command("click m_btnClose");
 			Play.Until(() => Application.loadedLevelName == "Map", 1000, "Map");
+		}
+	}
+
+	/// The floor's board as the Player's show prints it (a row a line, beginning with its number).
+	private static string Board()
+	{
+		System.IO.TextWriter console = Console.Out;
+		System.IO.StringWriter shown = new System.IO.StringWriter();
+		Console.SetOut(shown);
+		try { Player.Command("show"); }
+		finally { Console.SetOut(console); }
+		return shown.ToString().Substring(shown.ToString().IndexOf("board "));
+	}
+
+	/// The herb bought at the shop (the server's answer put in the bag, as the shop does).
+	private static AcItemOwn BuyTheHerb()
+	{
+		Protocol.S2C_BuyUserItem answer = null;
+		AcNetworkManager.DgNetworkCallbackBuyUserItem callback = (aHeader, aData) => { answer = aData; return ENetworkReceiveCallbackResult.SUCCESS; };
+		AcNetworkManager.RegistNetworkCallbackBuyUserItem(callback);
+		long user = DataHolderNew.Instance.UserData.UserId;
+		AcNetworkManager.RequestNetworkBuyUserItem(user, user, 1, 0, new Protocol.ItemInfo { item_id = 102, count = 1, item_level = 1, in_bag_flg = true }, 1, true, 1, 0, 0);
+		Play.Until(() => answer != null, 300, "the herb bought");
+		AcNetworkManager.UnregistNetworkCallbackBuyUserItem(callback);
+		return DataHolderNew.Instance.ItemInventory.AddItemOwn(answer.item_info);
+	}
+
+	private static bool HerosTurnWaits()
+	{
+		return AcDgGameController.Instance.IsActionTurnHero() && AcDgGameController.Instance.IsProcessState(EDgProcessState.PROCESSING);
+	}
+
+	/// The hero's line, then the turns until the hero's next.
+	private static void HerosLine(string aLine)
+	{
+		Player.Command("drag " + aLine);
+		Play.Until(() => AcDgGameController.Instance.GetActionTurn() != EDgActionTurn.HERO, 600, "the hero's turn done: " + aLine);
+		Play.Until(HerosTurnWaits, 600, "the hero's next turn");
+	}
+
+	[Fact]
+	public void RandomFloorShowsItsBoardAndTheHitTheBagClosesGoldAndHerbArePickedUpAnEnemyComesAndHitsAndTheHerbsUsedStayUsed()
+	{
+		using (StandIn.GameServer server = Play.StartServer())
+		{
+			AcItemOwn bought = null;
+			IntoTheRandomStage(server, 1, () => bought = BuyTheHerb());
+			AcDgFloorHero hero = AcDgHero.FloorHero;
+			int x = hero.GridX, y = hero.GridY;
+
+			// The attack label shows what a hit does now; show prints the board, the hero in its row.
+			Assert.Equal(AcDgDamage.CalcCurrentDamage().ToString(), GameObject.Find("m_lbAttack").GetComponent<UILabel>().text);
+			string[] row = Board().Split('\n').First(l => l.StartsWith(y + " ")).Split(' ', StringSplitOptions.RemoveEmptyEntries);
+			Assert.Equal("HERO", row[1 + x]);
+
+			// The bag opens; its discard's mode is left by the close, which then closes it.
+			AcDgGuiWindowItemNew window = Singleton<AcDgGuiWindowItemNew>.Instance;
+			Player.Command("click m_btnOpen");
+			Play.Until(() => window.GetItemRecord(102u) != null, 300, "the bag open");
+			Player.Command("click m_btnTrush");
+			Player.Command("click m_btmClose");
+			Assert.True(window.IsOpen());
+			Player.Command("click m_btmClose");
+			Play.Until(() => !window.IsOpen(), 300, "the bag closed");
+
+			// On the hero's open row: gold (10) and a herb to its right, a slime (monster 1: side moves and hits) to its left;
+			// the floor's own monsters turned into blocks (their moves let what stands above them fall).
+			foreach (AcDgFloorEnemy enemy in AcDgGridManager.GetFloorEnemyList().ToList())
+			{
+				AcDgUtility.RemoveGridAndDestroyGameObject(enemy);
+				AcDgDungeonGenerator.CreateFloorBlock(enemy.GridX, enemy.GridY, 1);
+			}
+			AcDgDungeonGenerator.CreateFieldGimmick(100, x + 1, y, "10", EDgDir.None);
+			AcDgDungeonGenerator.CreateFieldItem(102, x + 2, y);
+			AcDgFloorEnemy slime = AcDgDungeonGenerator.CreateFieldEnemy(1, x - 1, y);
+			int gold = DataHolderNew.Instance.UserData.Gold;
+			HerosLine(x + "," + y + " " + (x + 1) + "," + y + " " + (x + 2) + "," + y);
+			Assert.Equal(gold + 10, DataHolderNew.Instance.UserData.Gold);
+			Assert.Equal(10, Singleton<AcDgRecorder>.Instance.GainGoldGimmickDg);
+			Assert.Empty(AcDgGridManager.GetGrid(x + 1, y).ObjectList);
+			Assert.Equal(2, DataHolderNew.Instance.ItemInventory.GetItemIdCount(102));
+			Assert.Equal(x, slime.GridX);
+
+			// Next to it, the slime hits the hero.
+			int life = hero.Life;
+			HerosLine((x + 2) + "," + y + " " + (x + 1) + "," + y);
+			Assert.Equal(x, slime.GridX);
+			Assert.True(hero.Life < life);
+
+			// Both herbs used from the bag; the escape's result leaves the bought one used at the server, the picked up one unknown to it.
+			UseTheHerbFromTheBag();
+			UseTheHerbFromTheBag();
+			Assert.Equal(0, DataHolderNew.Instance.ItemInventory.GetItemIdCount(102));
+			Assert.Equal(bought.ServerUniqueItemId, Assert.Single(AcDgRecorder.GetUseItemListToSv()).unique_item_id);
+			AcDgTouchManager.CallExitFloor(true, true, 1);
+			Play.Until(Play.Shown("m_btnEscape"), 300, "floor cleared");
+			Play.EscapedToTheResult();
+			Assert.DoesNotContain(Play.ServerUser().bag_item_list, i => i.item_id == 102);
+		}
+	}
+
+	[Fact]
+	public void RunQuitMidFloorResumesWithTheHeroWhereItStoodAndTheFloorAsItWas()
+	{
+		using (StandIn.GameServer server = Play.StartServer())
+		{
+			IntoTheRandomStage(server);
+			AcDgFloorHero hero = AcDgHero.FloorHero;
+			int x = hero.GridX, y = hero.GridY;
+			// A slime at its last point of life beside the hero, killed by its hit; then a step, and the run is left.
+			AcDgDungeonGenerator.CreateFieldEnemy(1, x + 1, y, false, 1);
+			HerosLine(x + "," + y + " " + (x + 1) + "," + y);
+			HerosLine(x + "," + y + " " + (x - 1) + "," + y);
+			Assert.Equal(1, AcDgRecorder.GetMonsterKillCount());
+			string board = Board();
+			int life = hero.Life, bread = hero.Bread, gold = DataHolderNew.Instance.UserData.Gold;
+			(int, int) cell = (hero.GridX, hero.GridY);
+
+			Play.NextStartTapped(server);
+			Play.Until(Play.Titled("TX_UI_RESUME_START_TITLE"), 300, "resume question");
+			Player.Command("frames 60");
+			Player.Command("click m_buttonYes");
+			Play.Until(() => Application.loadedLevelName == "Dungeon" && AcDgGameController.Instance != null && AcDgGameController.Instance.IsReady() && HerosTurnWaits(), 1500, "the run resumed");
+			hero = AcDgHero.FloorHero;
+			Assert.Equal(cell, (hero.GridX, hero.GridY));
+			Assert.Equal((life, bread, gold), (hero.Life, hero.Bread, DataHolderNew.Instance.UserData.Gold));
+			Assert.Equal(1, AcDgRecorder.GetMonsterKillCount());
+			Assert.Equal(board, Board());
 		}
 	}
 
