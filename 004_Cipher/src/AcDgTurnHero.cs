@@ -4,9 +4,9 @@ using UnityEngine;
 
 /// <summary>
 /// ヒーローのターン.
-/// BEGIN: 状態異常のターンを進め (毒はダメージ), 眠っていれば何もせずにダメージへ. そうでなければ
+/// BEGIN: 攻撃力の表示を直し, 進み具合を保存し, 状態異常のターンを進め (毒はダメージ), 眠っていれば何もせずにダメージへ. そうでなければ
 /// PROCESSING で線 (AcDgTouchManager) を待つ. 線が来たら ACTIONING: 移動のマスを 1 つずつ進み
-/// (アイテムを拾い, 出口なら階を出る), 攻撃のマスにダメージを置く. その後 DAMAGING, FALLING を経て END.
+/// (アイテムと金を拾い, 出口なら階を出る), 攻撃のマスにダメージを置く. その後 DAMAGING, FALLING を経て END.
 /// 1 回の行動でパンを 1 つ減らす (無ければ体力が減る).
 /// </summary>
 public class AcDgTurnHero : Singleton<AcDgTurnHero>
@@ -121,6 +121,12 @@ public class AcDgTurnHero : Singleton<AcDgTurnHero>
 		AcDgFloorHero hero = AcDgHero.FloorHero;
 		switch( controller.GetProcessState() ) {
 		case EDgProcessState.BEGIN:
+			// 前のターンが終わったところ: 攻撃力の表示を当たりの値にし, 途中から再開できるよう進み具合を保存する
+			// (チュートリアルはダンジョンの前の職で始めに保存したものだけ).
+			AcDgUtility.UpdateAttackPowInfo();
+			if( !AcDgInfoManager.IsTutorialDungeon() ) {
+				AcDgSaveData.SaveProgress( controller.GetRandomSeed(), true );
+			}
 			hero.UpdateBuffDebuffTurn();
 			hero.UpdatePoison();
 			if( hero.IsSleep() ) {
@@ -215,6 +221,15 @@ public class AcDgTurnHero : Singleton<AcDgTurnHero>
 			if( floorItem.TresureKeyId == 0 || DataHolderNew.Instance.ItemInventory.HasItem( floorItem.TresureKeyId ) ) {
 				AcDgItem.ObtainFieldGridItem( floorItem, aGrid, moveTime );
 			}
+		}
+
+		// 金のギミック: その金を所持金と記録に足して消える.
+		foreach( AcDgFloorGimmick gold in aGrid.GetFloorObjectListByType( EFloorObjectType.GM_GOLD ).OfType<AcDgFloorGimmick>() ) {
+			int amount;
+			int.TryParse( gold.Arg, out amount );
+			AcDgUtility.AddGold( amount );
+			AcDgRecorder.AddGainGoldGimmick( amount );
+			AcDgUtility.RemoveGridAndDestroyGameObject( aGrid, gold, moveTime );
 		}
 
 		if( aGrid.HasType( EFloorObjectType.EXIT_DOOR ) ) {
