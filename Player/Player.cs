@@ -344,13 +344,9 @@ public static class Player
 		// The bag button opens the item window, whose rows (its prefab) use their item by their select button and show one skill icon.
 		Component bag = Find("AcDgGuiItemWindowButton");
 		Get<UIButton>(bag, "m_btnOpen").onClick.Add(new EventDelegate((MonoBehaviour)bag, "OnButtonClick"));
-		AcItemRecord row = Get<GameObject>(Find("AcDgGuiWindowItemNew"), "m_prefabContentsObject").AddComponent<AcItemRecord>();
-		UIButton select = Get<UIButton>(row, "m_btnSelect");
-		select.gameObject.AddComponent<BoxCollider>();
-		select.onClick.Add(new EventDelegate(row, "OnButtonSelect"));
-		Fill(row, "m_spSkillIconList", 1);
-		// The item window's close and discard buttons (each with its collider).
 		Component items = Find("AcDgGuiWindowItemNew");
+		ItemRow(Get<GameObject>(items, "m_prefabContentsObject"));
+		// The item window's close and discard buttons (each with its collider).
 		foreach (string button in new[] { "m_btmClose:OnButtonClose", "m_btnTrush:OnButtonTrush" })
 		{
 			UIButton b = Get<UIButton>(items, button.Split(':')[0]);
