@@ -29,11 +29,11 @@ public static class Player
 	// Each scene's own root objects.
 	static readonly Dictionary<string, string[]> s_scenes = new Dictionary<string, string[]> {
 		{ "Login", new[] { "AcLoginManager", "AcYesNoWindow", "AcLoginFailedWindow", "AcLoginProhibitUserWindow", "AcLoginDungeonSaveDataDeleter", "AcDgRecorder", "AcDgFloorNoManager" } },
-		{ "CharaMake", new[] { "AcCharaMakeController", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer" } },
+		{ "CharaMake", new[] { "AcCharaMakeController", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer", "AcYesNoDialog" } },
 		{ "Map", new[] { "AcMapController", "AcMapDataProxy", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer", "AcMapRankingView",
 			"AcMapTreasureView", "AcMapFloorNumberView+UIPanel", "AcHelpPanel", "AcPurchaseMenu", "AcHomeStatusMenu", "AcItemWindowDefault", "AcQuestManager",
 			"AcMapMessagePlayer", "AcBannerImageManager", "AcMapInfoMessageResultWindow", "AcTownMessageWindow",
-			"AcMapInfoMessageManager", "AcQuestPanel+UIPanel", "AcBlockColorDefineGui" } },
+			"AcMapInfoMessageManager", "AcQuestPanel+UIPanel", "AcBlockColorDefineGui", "AcYesNoDialog" } },
 		{ "Dungeon", new[] { "AcDgGameController", "AcDgDungeonGenerator", "AcDgItem", "AcDgTurnEnemy", "AcDgGridManager",
 			"AcDgTurnGimmick", "AcDgTurnSatanNew", "AcDgSatanManagerNew", "AcDgSkill", "AcDgDamage", "AcDgEffect", "AcDgRecorder",
 			"AcDgCoffinManager", "AcDgRankingManager", "AcDgCameraTarget", "AcDgAttackLine", "AcYesNoWindow", "AcMessageWindow",
@@ -198,6 +198,8 @@ public static class Player
 			foreach (Type t in s_game.GetTypes().Where(x => commonType != null && commonType.IsAssignableFrom(x) && typeof(MonoBehaviour).IsAssignableFrom(x) && !x.IsAbstract && !x.ContainsGenericParameters))
 				Build(t.Name).transform.SetParent(common.transform, false);
 			foreach (string root in s_kept) Object.DontDestroyOnLoad(Build(root));
+			// The message manager's prefab of a message table.
+			Get<GameObject>(Find("AcMessageManager"), "m_prefabMessageData").AddComponent<AcMasterDataMessage>();
 			if (s_plain) Set(Find("AcHspManager"), "m_useHsp", false);
 		}
 		// After AcNetworkManagerBehaviour.Awake set its own address: the one given (again at each start in one process).
@@ -689,8 +691,11 @@ public static class Player
 		Component blank = Get<Component>(aController, "m_PanelEnd");
 		GameObject end = new GameObject("m_PanelEnd");
 		end.transform.SetParent(aController.transform, false);
-		Set(aController, "m_PanelEnd", end.AddComponent(s_game.GetType("AcCharaMakePanelEnd")));
+		Component panelEnd = end.AddComponent(s_game.GetType("AcCharaMakePanelEnd"));
+		Set(aController, "m_PanelEnd", panelEnd);
 		Object.Destroy(blank.gameObject);
+		// The opening's messages (the message table's ids), played before the tutorial.
+		Set(panelEnd, "m_MessageIds", new[] { 1, 2 });
 	}
 
 	// What the prefabs and materials whose art is not here hold, as far as the scripts read them.
