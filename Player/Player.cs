@@ -23,7 +23,7 @@ public static class Player
 		"AcMasterDataText+AcMasterTextManager", "LocalizationManager", "AcNetworkManagerBehaviour", "AcAssetBundleInfoLoader",
 		"AcSequenceManager", "AcSequenceNetworkManager", "AcMessageManager", "AcFacebookManager", "AcHelpManager",
 		"AcRandomMsgManager", "AcServerTimer", "SoundManager", "AcHspPurchaseManager", "AcHspProductManager", "AcHeroFactory",
-		"AcActivityIndicator", "AcDownloadIndicator", "AcGameStatus", "UICamera+Camera", "AcGameStaminaTimer",
+		"AcActivityIndicator", "AcDownloadIndicator", "AcGameStatus", "UICamera+Camera", "AcGameStaminaTimer", "AcQuestManager",
 	};
 
 	// Each scene's own root objects.
@@ -31,7 +31,7 @@ public static class Player
 		{ "Login", new[] { "AcLoginManager", "AcYesNoWindow", "AcLoginFailedWindow", "AcLoginProhibitUserWindow", "AcLoginDungeonSaveDataDeleter", "AcDgRecorder", "AcDgFloorNoManager" } },
 		{ "CharaMake", new[] { "AcCharaMakeController", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer", "AcYesNoDialog" } },
 		{ "Map", new[] { "AcMapController", "AcMapDataProxy", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer", "AcMapRankingView",
-			"AcMapTreasureView", "AcMapFloorNumberView+UIPanel", "AcHelpPanel", "AcPurchaseMenu", "AcHomeStatusMenu", "AcItemWindowDefault", "AcQuestManager",
+			"AcMapTreasureView", "AcMapFloorNumberView+UIPanel", "AcHelpPanel", "AcPurchaseMenu", "AcHomeStatusMenu", "AcItemWindowDefault",
 			"AcMapMessagePlayer", "AcBannerImageManager", "AcMapInfoMessageResultWindow", "AcTownMessageWindow",
 			"AcMapInfoMessageManager", "AcQuestPanel+UIPanel", "AcBlockColorDefineGui", "AcYesNoDialog" } },
 		{ "Dungeon", new[] { "AcDgGameController", "AcDgDungeonGenerator", "AcDgItem", "AcDgTurnEnemy", "AcDgGridManager",
@@ -41,7 +41,7 @@ public static class Player
 			"AcDgSoundManager", "AcDgNpcManager", "AcDgCamera", "AcDgGuiCommon", "AcDgGuiAttack", "AcDgGuiResult", "AcDgFloorMask",
 			"AcDgFloorLimit", "AcDgGridMarkerManager", "AcDgSatanMarkerManager", "AcDgGuiEffect", "AcDgMiddleBgShaker", "AcDgGuiChain",
 			"AcDgGuiBaseTop", "AcDgGuiBaseBottom", "AcDgGuiSatanName", "AcDgCameraPostEffectParamManager", "AcDgFloorBlockFactory",
-			"AcMasterDataDungeonDefined", "AcBlockColorDefineGui", "AcMessagePlayer", "AcYesNoDialog", "AcDgGuiSystem", "AcQuestManager", "AcDgDailyMissionRecorder" } },
+			"AcMasterDataDungeonDefined", "AcBlockColorDefineGui", "AcMessagePlayer", "AcYesNoDialog", "AcDgGuiSystem", "AcDgDailyMissionRecorder" } },
 		// The sign-in SDK's sample scenes: every sample screen sits on the menu's object, which switches them on.
 		{ "OneBuildGameExample", new[] { "HSPExample+OneBuildGameCoreExample+ProfileExample+AmigoExample+RankingExample+PurchaseExample+CGPExample+UtilExample+OneBuildGameSocialExample+UiViewWithTermsExample" } },
 		{ "ToastGameExample", new[] { "HSPExample+ToastGameCoreExample+ProfileExample+AmigoExample+RankingExample+PurchaseExample+CGPExample+UtilExample+SocialExample+UiViewExample" } },
@@ -329,6 +329,7 @@ public static class Player
 		GameObject questPanel = Get<GameObject>(Find("AcDgGuiSystem"), "m_prefabQuestPanel");
 		questPanel.AddComponent<UIPanel>();
 		AcQuestWindow questWindow = Get<GameObject>(questPanel.AddComponent<AcQuestPanel>(), "m_prefabQuestWindow").AddComponent<AcQuestWindow>();
+		QuestTabs(questWindow);
 		Get<UIPanel>(questWindow, "m_tabPanel").gameObject.AddComponent<UIDraggablePanel>();
 		Get<UIButton>(questWindow, "m_buttonOk").onClick.Add(new EventDelegate(questWindow, "OnPressOkButton"));
 		// A progress bar sits on its slider.
@@ -645,9 +646,17 @@ public static class Player
 		Fill<AcQuestPanel>(x =>
 		{
 			AcQuestWindow window = Get<GameObject>(x, "m_prefabQuestWindow").AddComponent<AcQuestWindow>();
+			QuestTabs(window);
 			Get<UIPanel>(window, "m_tabPanel").gameObject.AddComponent<UIDraggablePanel>();
 			Get<UIButton>(window, "m_buttonOk").onClick.Add(new EventDelegate(window, "OnPressOkButton"));
 		});
+	}
+
+	// The quest window's tabs: one for each quest category (the Stage master's dungeons of the map), titled by that stage.
+	static void QuestTabs(AcQuestWindow aWindow)
+	{
+		Set(aWindow, "m_tabIdToDungeonIdKey", new List<int> { 1, 2 });
+		Set(aWindow, "m_tabIdToDungeonIdValue", new List<int> { 1, 2 });
 	}
 
 	// A list menu of tabs: a grid and a draggable panel for each.

@@ -22,7 +22,7 @@ public class AcDgTouchManager : Singleton<AcDgTouchManager>
 
 	/// <summary>
 	/// 階を出る. aIsWithEffect なら踏破の演出 (星と「先へ」「脱出」のボタン) を出し, そうでなければ
-	/// すぐに aSkipFloorCount 階先へ進む. aIsRecordClear なら踏破として記録する.
+	/// すぐに aSkipFloorCount 階先へ進む. aIsRecordClear なら踏破として記録し, シーケンスに伝える.
 	/// </summary>
 	public static void CallExitFloor( bool aIsWithEffect, bool aIsRecordClear, int aSkipFloorCount )
 	{
@@ -31,6 +31,8 @@ public class AcDgTouchManager : Singleton<AcDgTouchManager>
 		}
 		if( aIsRecordClear ) {
 			AcDgRecorder.AddProgressFloorCount( aSkipFloorCount );
+			// 階を抜けたことをシーケンスに伝える (階の踏破で終わるフェイズが次へ進む)
+			SingletonDontDestroyGameObject<AcSequenceManager>.Instance.UpdateClearFloor( AcDgFloorNoManager.GetCurrentFloorNo() );
 		}
 		if( aIsWithEffect ) {
 			AcDgGuiFloorStarGet.PlayEffect( AcDgFloorNoManager.GetCurrentFloorNo() + aSkipFloorCount, 0.0f, null );

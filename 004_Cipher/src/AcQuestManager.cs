@@ -5,7 +5,7 @@ using MasterDataSequence;
 
 /// <summary>
 /// ユーザーのクエストの状態 (サーバーのクエスト一覧) とマスターのクエストを合わせて引く.
-/// カテゴリはダンジョン ID. 0 は全て.
+/// カテゴリはダンジョン ID. 0 は全て. 場面をまたいで残り (ログインの間に届く一覧を持つ), ログインごとに空になる.
 /// </summary>
 public class AcQuestManager : Singleton<AcQuestManager>
 {
@@ -15,11 +15,13 @@ public class AcQuestManager : Singleton<AcQuestManager>
 	{
 		base.Awake();
 		AcNetworkManager.RegistNetworkCallback(new System.Func<AcReceiveHeader, S2C_GetUserQuestList, ENetworkReceiveCallbackResult>(OnGetUserQuestList));
+		AcNetworkManager.RegistNetworkCallback(new System.Func<AcReceiveHeader, S2C_Login, ENetworkReceiveCallbackResult>(OnLogin));
 	}
 
 	protected override void OnDestroy()
 	{
 		AcNetworkManager.UnregistNetworkCallback(new System.Func<AcReceiveHeader, S2C_GetUserQuestList, ENetworkReceiveCallbackResult>(OnGetUserQuestList));
+		AcNetworkManager.UnregistNetworkCallback(new System.Func<AcReceiveHeader, S2C_Login, ENetworkReceiveCallbackResult>(OnLogin));
 		base.OnDestroy();
 	}
 
@@ -36,10 +38,24 @@ public class AcQuestManager : Singleton<AcQuestManager>
 		return ENetworkReceiveCallbackResult.SUCCESS;
 	}
 
+	// 別のユーザーのログイン: 前のユーザーのクエストは持たない
+	ENetworkReceiveCallbackResult OnLogin(AcReceiveHeader aHeader, S2C_Login aData)
+	{
+		m_dictQuestData.Clear();
+		return ENetworkReceiveCallbackResult.SUCCESS;
+	}
+
+	/// <summary>
+	/// ユーザーのクエストの状態. サーバーの一覧に無いマスターのクエストはまだ受けていない (NONE) もの. マスターに無ければ null.
+	/// </summary>
 	public QuestData GetQuestData(int aQuestId)
 	{
 		QuestData data;
-		m_dictQuestData.TryGetValue(aQuestId, out data);
+		if (!m_dictQuestData.TryGetValue(aQuestId, out data) && Singleton<AcMasterDataQuest>.IsValid
+			&& Singleton<AcMasterDataQuest>.Instance.GetRecordByQuestNumber((uint)aQuestId) != null)
+		{
+			data = new QuestData() { quest_id = aQuestId, quest_status_type = QuestStatusType.QUEST_STATUS_TYPE_NONE };
+		}
 		return data;
 	}
 
@@ -51,8 +67,8 @@ public class AcQuestManager : Singleton<AcQuestManager>
 
 	public void SetQuestStatus(int aQuestId, QuestStatusType aStatus)
 	{
-		QuestData data = GetQuestData(aQuestId);
-		if (data == null)
+		QuestData data;
+		if (!m_dictQuestData.TryGetValue(aQuestId, out data))
 		{
 			data = new QuestData() { quest_id = aQuestId };
 			m_dictQuestData[aQuestId] = data;

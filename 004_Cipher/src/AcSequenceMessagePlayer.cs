@@ -7,7 +7,7 @@ using UnityEngine;
 
 /// <summary>
 /// シーケンスのメッセージ (マップの滞在メッセージ, NPC のイベントメッセージ) を
-/// シーンの AcMessagePlayer で一つずつ順に再生し、全部終わったらコールバックを呼ぶ.
+/// シーンの AcMessagePlayer で一つずつ順に再生し (話し終えたメッセージはシーケンスに伝える)、全部終わったらコールバックを呼ぶ.
 /// 空の一覧でもコールバックは一度呼ぶ.
 /// </summary>
 public class AcSequenceMessagePlayer : SingletonDontDestroyGameObject<AcSequenceMessagePlayer>
@@ -21,14 +21,14 @@ public class AcSequenceMessagePlayer : SingletonDontDestroyGameObject<AcSequence
 
 	public void StartMapMessage(List<LcDataMapMessage> aMessageList, Action aCallback)
 	{
-		List<int> idList = new List<int>();
+		List<KeyValuePair<int, Action>> idList = new List<KeyValuePair<int, Action>>();
 		if (aMessageList != null)
 		{
 			foreach (LcDataMapMessage message in aMessageList)
 			{
 				if (message != null && message.NpcMessage != null)
 				{
-					idList.Add(message.NpcMessage.MessageId);
+					idList.Add(new KeyValuePair<int, Action>(message.NpcMessage.MessageId, () => SingletonDontDestroyGameObject<AcSequenceManager>.Instance.FinishedMapMessage(message)));
 				}
 			}
 		}
@@ -37,30 +37,31 @@ public class AcSequenceMessagePlayer : SingletonDontDestroyGameObject<AcSequence
 
 	public void StartNpcEventMessage(List<LcNpcInfo> aNpcList, Action aCallback)
 	{
-		List<int> idList = new List<int>();
+		List<KeyValuePair<int, Action>> idList = new List<KeyValuePair<int, Action>>();
 		if (aNpcList != null)
 		{
 			foreach (LcNpcInfo npc in aNpcList)
 			{
 				if (npc != null && npc.MessageInfo != null)
 				{
-					idList.Add(npc.MessageInfo.MessageId);
+					idList.Add(new KeyValuePair<int, Action>(npc.MessageInfo.MessageId, () => SingletonDontDestroyGameObject<AcSequenceManager>.Instance.FinishedNpcMessage(npc)));
 				}
 			}
 		}
 		_start(idList, aCallback);
 	}
 
-	private void _start(List<int> aIdList, Action aCallback)
+	private void _start(List<KeyValuePair<int, Action>> aIdList, Action aCallback)
 	{
 		m_isPlay = true;
 		StartCoroutine(_playMessageList(aIdList, aCallback));
 	}
 
-	private IEnumerator _playMessageList(List<int> aIdList, Action aCallback)
+	private IEnumerator _playMessageList(List<KeyValuePair<int, Action>> aIdList, Action aCallback)
 	{
-		foreach (int messageId in aIdList)
+		foreach (KeyValuePair<int, Action> message in aIdList)
 		{
+			int messageId = message.Key;
 			MasterDataMessage.LcDataMessage data = SingletonDontDestroyGameObject<AcMessageManager>.Instance.GetMessageData(messageId);
 			if (data == null || !Singleton<AcMessagePlayer>.IsValid)
 			{
@@ -80,6 +81,11 @@ public class AcSequenceMessagePlayer : SingletonDontDestroyGameObject<AcSequence
 			while (Singleton<AcMessagePlayer>.IsValid && Singleton<AcMessagePlayer>.Instance.IsRunning)
 			{
 				yield return null;
+			}
+			// 話し終えたことをシーケンスに伝える (メッセージで終わるフェイズが次へ進む). 場面が変わって途切れたものは伝えない
+			if (Singleton<AcMessagePlayer>.IsValid)
+			{
+				message.Value();
 			}
 		}
 

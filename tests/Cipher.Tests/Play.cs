@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -67,8 +68,9 @@ public static class Play
 		return server;
 	}
 
-	/// A new account (aAccount) made through Login and CharaMake, until the tutorial dungeon's scene is loaded.
-	public static void NewAccountIntoTheTutorialDungeon(string aName, string aAccount = "tester")
+	/// A new account (aAccount) made through Login and CharaMake, until the tutorial dungeon's scene is loaded; the opening's
+	/// messages tapped through (their texts as shown, returned).
+	public static List<string> NewAccountIntoTheTutorialDungeon(string aName, string aAccount = "tester")
 	{
 		Player.Command("frames 60");
 		Until(Shown("m_labelAccount"), 300, "account field");
@@ -90,7 +92,23 @@ public static class Play
 		Player.Command("frames 60");
 		Until(Shown("m_buttonYes"), 300, "confirm window");
 		Player.Command("click m_buttonYes");
-		Until(() => Application.loadedLevelName == "Dungeon", 1000, "tutorial dungeon");
+		List<string> messages = new List<string>();
+		Until(() =>
+		{
+			if (Application.loadedLevelName == "CharaMake" && Singleton<AcMessageWindow>.IsValid && Singleton<AcMessageWindow>.Instance.IsOpen())
+			{
+				messages.Add(Singleton<AcMessageWindow>.Instance.GetText());
+				Player.Command("click AcMessageWindow");
+			}
+			return Application.loadedLevelName == "Dungeon";
+		}, 1000, "tutorial dungeon");
+		return Whole(messages);
+	}
+
+	/// The texts that a message window showed, as a whole (not as they were being typed).
+	public static List<string> Whole(List<string> aShown)
+	{
+		return aShown.Distinct().Where(x => x.Length > 0 && !aShown.Any(y => y.Length > x.Length && y.StartsWith(x))).ToList();
 	}
 
 	/// The next start of the game (same saved data, same server), up to the tap to start.
