@@ -1477,6 +1477,24 @@ public static class AcGameUtility
 		case Protocol.ResultDungeon.BOSS_WAIT:			return AcGameUtility.ConvertText("TX_DG_RESULT_R150");
 		case Protocol.ResultDungeon.BOSS_RESIGN:			return AcGameUtility.ConvertText("TX_DG_RESULT_R151");
 		case Protocol.ResultDungeon.AUTO_SANCTUARY_CONDITION:			return AcGameUtility.ConvertText("TX_DG_RESULT_R152");
+		case Protocol.ResultDungeon.DEAD_MONSTER_HIGH:			return AcGameUtility.ConvertText("TX_DG_RESULT_R153", "monster", AcGameUtility._getMonsterName(aParam));
+		case Protocol.ResultDungeon.DEAD_BATTLE_HIGH:			return AcGameUtility.ConvertText("TX_DG_RESULT_R154", "monster", AcGameUtility._getMonsterName(aParam));
+		case Protocol.ResultDungeon.DEAD_MONSTER_LOW:			return AcGameUtility.ConvertText("TX_DG_RESULT_R155", "monster", AcGameUtility._getMonsterName(aParam));
+		case Protocol.ResultDungeon.DEAD_BREAD:			return AcGameUtility.ConvertText("TX_DG_RESULT_R156");
+		case Protocol.ResultDungeon.DEAD_GIMMICK_BOMB:			return AcGameUtility.ConvertText("TX_DG_RESULT_R157");
+		case Protocol.ResultDungeon.DEAD_GIMMICK_FIRE:			return AcGameUtility.ConvertText("TX_DG_RESULT_R158");
+		case Protocol.ResultDungeon.DEAD_GIMMICK_LIFT_UP:			return AcGameUtility.ConvertText("TX_DG_RESULT_R159");
+		case Protocol.ResultDungeon.DEAD_GIMMICK_LIFT:			return AcGameUtility.ConvertText("TX_DG_RESULT_R160");
+		case Protocol.ResultDungeon.DEAD_GIMMICK_PUSH:			return AcGameUtility.ConvertText("TX_DG_RESULT_R161");
+		case Protocol.ResultDungeon.DEAD_SATAN:			return AcGameUtility.ConvertText("TX_DG_RESULT_R162");
+		case Protocol.ResultDungeon.DEAD_FALL_CEILING:			return AcGameUtility.ConvertText("TX_DG_RESULT_R163");
+		case Protocol.ResultDungeon.DEAD_GIMMICK_SPURT_LAVA:			return AcGameUtility.ConvertText("TX_DG_RESULT_R164");
+		case Protocol.ResultDungeon.DEAD_GIMMICK_SPURT_POIZON:			return AcGameUtility.ConvertText("TX_DG_RESULT_R165");
+		case Protocol.ResultDungeon.DEAD_GIMMICK_SPURT_POIZON_DRIP:			return AcGameUtility.ConvertText("TX_DG_RESULT_R166");
+		case Protocol.ResultDungeon.ESCAPE:			return AcGameUtility.ConvertText("TX_DG_RESULT_R168");
+		case Protocol.ResultDungeon.INVALID_PERIOD:			return AcGameUtility.ConvertText("TX_DG_RESULT_R170");
+		case Protocol.ResultDungeon.LOSE_HOME:			return AcGameUtility.ConvertText("TX_DG_RESULT_R171");
+		case Protocol.ResultDungeon.RESUME_DEAD:			return AcGameUtility.ConvertText("TX_DG_RESULT_R172");
 		}
 		return string.Empty;
 	}

@@ -49,7 +49,7 @@ public class EventDungeonTests : IDisposable
 			Play.Until(Play.Shown("m_buttonYes"), 300, "event confirm");
 			Player.Command("frames 30");
 			Player.Command("click m_buttonYes");
-			Play.Until(() => GameObject.Find("m_labelMessage")?.GetComponent<UILabel>().text == "TX_MAP_EVENT_CONTINUE_TEXT", 300, "continue question");
+			Play.Until(Play.Titled("TX_MAP_EVENT_CONTINUE_TITLE"), 300, "continue question");
 			Player.Command("frames 30");
 			Player.Command("click m_buttonNo");
 			Play.Until(() => UnityEngine.Object.FindObjectOfType<AcStageInfoConfirmPanel>()?.IsOpenComplete == true, 300, "confirm");

@@ -147,7 +147,7 @@ public class MapTests
 			Player.Command("click m_buttonRanking");
 			// Its own rank: none yet; the world's and the friends' lists (GET_EVENT_RANKING_LIST) are empty.
 			Play.Until(() => Play.Shown("m_labelEmptyWorld")() && Play.Shown("m_labelEmptyFriend")(), 300, "ranking lists");
-			Assert.Equal("TX_MAP_EVENT_NOENTRY", GameObject.Find("m_labelNoEntry").GetComponent<UILabel>().text);
+			Assert.Equal(AcGameUtility.ConvertText("TX_MAP_EVENT_NOENTRY"), GameObject.Find("m_labelNoEntry").GetComponent<UILabel>().text);
 		}
 	}
 }
