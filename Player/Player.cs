@@ -25,18 +25,18 @@ public static class Player
 		"AcMasterDataText+AcMasterTextManager", "LocalizationManager", "AcNetworkManagerBehaviour", "AcAssetBundleInfoLoader",
 		"AcSequenceManager", "AcSequenceNetworkManager", "AcMessageManager", "AcFacebookManager", "AcHelpManager",
 		"AcRandomMsgManager", "AcServerTimer", "SoundManager", "AcHspPurchaseManager", "AcHspProductManager", "AcHeroFactory",
-		"AcActivityIndicator", "AcDownloadIndicator", "AcGameStatus", "UICamera+Camera", "AcGameStaminaTimer",
+		"AcActivityIndicator", "AcDownloadIndicator", "AcGameStatus", "UICamera+Camera", "AcGameStaminaTimer", "AcQuestManager",
 	};
 
 	// Each scene's own root objects.
 	static readonly Dictionary<string, string[]> s_scenes = new Dictionary<string, string[]> {
 		{ "Login", new[] { "AcLoginManager", "AcYesNoWindow", "AcLoginFailedWindow", "AcLoginProhibitUserWindow", "AcLoginDungeonSaveDataDeleter", "AcDgRecorder", "AcDgFloorNoManager" } },
-		{ "CharaMake", new[] { "AcCharaMakeController", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer" } },
+		{ "CharaMake", new[] { "AcCharaMakeController", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer", "AcYesNoDialog" } },
 		{ "Map", new[] { "AcMapController", "AcMapDataProxy", "AcYesNoWindow", "AcMessageWindow", "AcMessagePlayer", "AcMapRankingView",
-			"AcMapTreasureView", "AcMapFloorNumberView+UIPanel", "AcHelpPanel", "AcPurchaseMenu", "AcHomeStatusMenu", "AcItemWindowDefault", "AcQuestManager",
+			"AcMapTreasureView", "AcMapFloorNumberView+UIPanel", "AcHelpPanel", "AcPurchaseMenu", "AcHomeStatusMenu", "AcItemWindowDefault",
 			"AcMatchingHeroManager", "AcMapFriendInfoWindow", "AcMapFriendMaxWindow", "AcMappingToAccountWindow",
 			"AcMapMessagePlayer", "AcBannerImageManager", "AcMapInfoMessageResultWindow", "AcTownMessageWindow",
-			"AcMapInfoMessageManager", "AcQuestPanel+UIPanel", "AcBlockColorDefineGui" } },
+			"AcMapInfoMessageManager", "AcQuestPanel+UIPanel", "AcBlockColorDefineGui", "AcYesNoDialog" } },
 		{ "Dungeon", new[] { "AcDgGameController", "AcDgDungeonGenerator", "AcDgItem", "AcDgTurnEnemy", "AcDgGridManager",
 			"AcDgTurnGimmick", "AcDgTurnSatanNew", "AcDgSatanManagerNew", "AcDgSkill", "AcDgDamage", "AcDgEffect", "AcDgRecorder",
 			"AcDgCoffinManager", "AcDgRankingManager", "AcDgCameraTarget", "AcDgAttackLine", "AcYesNoWindow", "AcMessageWindow",
@@ -44,7 +44,7 @@ public static class Player
 			"AcDgSoundManager", "AcDgNpcManager", "AcDgCamera", "AcDgGuiCommon", "AcDgGuiAttack", "AcDgGuiResult", "AcDgFloorMask",
 			"AcDgFloorLimit", "AcDgGridMarkerManager", "AcDgSatanMarkerManager", "AcDgGuiEffect", "AcDgMiddleBgShaker", "AcDgGuiChain",
 			"AcDgGuiBaseTop", "AcDgGuiBaseBottom", "AcDgGuiSatanName", "AcDgCameraPostEffectParamManager", "AcDgFloorBlockFactory",
-			"AcMasterDataDungeonDefined", "AcBlockColorDefineGui", "AcMessagePlayer", "AcYesNoDialog", "AcDgGuiSystem", "AcQuestManager", "AcDgDailyMissionRecorder" } },
+			"AcMasterDataDungeonDefined", "AcBlockColorDefineGui", "AcMessagePlayer", "AcYesNoDialog", "AcDgGuiSystem", "AcDgDailyMissionRecorder" } },
 		// The sign-in SDK's sample scenes: every sample screen sits on the menu's object, which switches them on.
 		{ "OneBuildGameExample", new[] { "HSPExample+OneBuildGameCoreExample+ProfileExample+AmigoExample+RankingExample+PurchaseExample+CGPExample+UtilExample+OneBuildGameSocialExample+UiViewWithTermsExample" } },
 		{ "ToastGameExample", new[] { "HSPExample+ToastGameCoreExample+ProfileExample+AmigoExample+RankingExample+PurchaseExample+CGPExample+UtilExample+SocialExample+UiViewExample" } },
@@ -238,6 +238,8 @@ public static class Player
 			foreach (Type t in s_game.GetTypes().Where(x => commonType != null && commonType.IsAssignableFrom(x) && typeof(MonoBehaviour).IsAssignableFrom(x) && !x.IsAbstract && !x.ContainsGenericParameters))
 				Build(t.Name).transform.SetParent(common.transform, false);
 			foreach (string root in s_kept) Object.DontDestroyOnLoad(Build(root));
+			// The message manager's prefab of a message table.
+			Get<GameObject>(Find("AcMessageManager"), "m_prefabMessageData").AddComponent<AcMasterDataMessage>();
 			if (s_plain) Set(Find("AcHspManager"), "m_useHsp", false);
 		}
 		// After AcNetworkManagerBehaviour.Awake set its own address: the one given (again at each start in one process).
@@ -410,6 +412,7 @@ public static class Player
 		GameObject questPanel = Get<GameObject>(Find("AcDgGuiSystem"), "m_prefabQuestPanel");
 		questPanel.AddComponent<UIPanel>();
 		AcQuestWindow questWindow = Get<GameObject>(questPanel.AddComponent<AcQuestPanel>(), "m_prefabQuestWindow").AddComponent<AcQuestWindow>();
+		QuestTabs(questWindow);
 		Get<UIPanel>(questWindow, "m_tabPanel").gameObject.AddComponent<UIDraggablePanel>();
 		Get<UIButton>(questWindow, "m_buttonOk").onClick.Add(new EventDelegate(questWindow, "OnPressOkButton"));
 		// A progress bar sits on its slider.
@@ -764,9 +767,17 @@ public static class Player
 		Fill<AcQuestPanel>(x =>
 		{
 			AcQuestWindow window = Get<GameObject>(x, "m_prefabQuestWindow").AddComponent<AcQuestWindow>();
+			QuestTabs(window);
 			Get<UIPanel>(window, "m_tabPanel").gameObject.AddComponent<UIDraggablePanel>();
 			Get<UIButton>(window, "m_buttonOk").onClick.Add(new EventDelegate(window, "OnPressOkButton"));
 		});
+	}
+
+	// The quest window's tabs: one for each quest category (the Stage master's dungeons of the map), titled by that stage.
+	static void QuestTabs(AcQuestWindow aWindow)
+	{
+		Set(aWindow, "m_tabIdToDungeonIdKey", new List<int> { 1, 2 });
+		Set(aWindow, "m_tabIdToDungeonIdValue", new List<int> { 1, 2 });
 	}
 
 	// A list menu of tabs: a grid and a draggable panel for each.
@@ -810,8 +821,11 @@ public static class Player
 		Component blank = Get<Component>(aController, "m_PanelEnd");
 		GameObject end = new GameObject("m_PanelEnd");
 		end.transform.SetParent(aController.transform, false);
-		Set(aController, "m_PanelEnd", end.AddComponent(s_game.GetType("AcCharaMakePanelEnd")));
+		Component panelEnd = end.AddComponent(s_game.GetType("AcCharaMakePanelEnd"));
+		Set(aController, "m_PanelEnd", panelEnd);
 		Object.Destroy(blank.gameObject);
+		// The opening's messages (the message table's ids), played before the tutorial.
+		Set(panelEnd, "m_MessageIds", new[] { 1, 2 });
 	}
 
 	// What the prefabs and materials whose art is not here hold, as far as the scripts read them.
