@@ -24,6 +24,12 @@ namespace UnityEngine {
 
 		static readonly List<GameObject> s_roots = new List<GameObject>();
 		static readonly List<MonoBehaviour> s_behaviours = new List<MonoBehaviour>();
+		// The same behaviours (in that order) by what a frame calls on them: not yet started, Update, LateUpdate, OnGUI; and by a
+		// type FindObjectsOfType asked for. One destroyed, or on a prefab (an asset: never in the scene), stays until the next sweep.
+		static readonly List<MonoBehaviour> s_unstarted = new List<MonoBehaviour>(), s_updates = new List<MonoBehaviour>(), s_lateUpdates = new List<MonoBehaviour>(), s_guis = new List<MonoBehaviour>();
+		static readonly Dictionary<Type, List<MonoBehaviour>> s_ofType = new Dictionary<Type, List<MonoBehaviour>>();
+		static readonly Dictionary<Type, List<MonoBehaviour>[]> s_typeLists = new Dictionary<Type, List<MonoBehaviour>[]>();
+		static bool s_dropped;
 		static readonly List<Coroutine> s_coroutines = new List<Coroutine>();
 		static readonly List<(MonoBehaviour owner, string name, float at, float repeat)> s_invokes = new List<(MonoBehaviour, string, float, float)>();
 		static readonly List<(Object obj, float at)> s_destroys = new List<(Object, float)>();
@@ -46,7 +52,40 @@ namespace UnityEngine {
 		internal static void RemoveRoot(GameObject go) => s_roots.Remove(go);
 		public static IEnumerable<GameObject> Roots() => s_roots.Where(Object.Alive).ToArray();
 		internal static IEnumerable<MonoBehaviour> Behaviours => s_behaviours;
-		public static IEnumerable<GameObject> AllObjects() => Roots().SelectMany(r => r.transform.Walk()).Select(t => t.gameObject).ToArray();
+		public static IEnumerable<GameObject> AllObjects() {
+			var all = new List<GameObject>();
+			foreach (GameObject r in s_roots) if (Object.Alive(r)) r.transform.WalkInto(all);
+			return all.ToArray();
+		}
+		// The first active object of that name, in AllObjects' order.
+		internal static GameObject FindActive(string name) {
+			foreach (GameObject r in s_roots) {
+				GameObject found = Object.Alive(r) ? r.transform.FindActive(name) : null;
+				if (found != null) return found;
+			}
+			return null;
+		}
+		// The behaviours of a type, as FindObjectsOfType finds them (alive, their object active), in s_behaviours' order.
+		internal static IEnumerable<MonoBehaviour> ActiveOfType(Type type) {
+			if (!s_ofType.TryGetValue(type, out List<MonoBehaviour> list)) {
+				s_ofType[type] = list = s_behaviours.Where(b => type.IsInstanceOfType(b) && !Gone(b)).ToList();
+				s_typeLists.Clear();
+			}
+			int gone = 0;
+			foreach (MonoBehaviour b in list) {
+				if (Gone(b)) gone++;
+				else if (b.m_gameObject.m_active) yield return b;
+			}
+			if (gone > 16 && gone * 2 > list.Count) list.RemoveAll(Gone);
+		}
+		static bool Gone(MonoBehaviour b) => b.m_destroyed || b.m_gameObject.m_prefab;
+		// Drops from the lists the behaviours destroyed or on a prefab since the last sweep (none is being gone through).
+		static void Sweep() {
+			s_unstarted.RemoveAll(b => b.m_started || Gone(b));
+			if (!s_dropped) return;
+			s_dropped = false;
+			foreach (List<MonoBehaviour> list in new[] { s_behaviours, s_updates, s_lateUpdates, s_guis }) list.RemoveAll(Gone);
+		}
 
 		internal static Component AddComponent(GameObject go, Type type, bool wire) {
 			if (type == typeof(Transform)) return go.transform;
@@ -56,10 +95,22 @@ namespace UnityEngine {
 			var c = (Component)Activator.CreateInstance(type, true);
 			c.m_gameObject = go;
 			go.m_components.Add(c);
-			if (c is MonoBehaviour mb) s_behaviours.Add(mb);
+			if (c is MonoBehaviour mb && !go.m_prefab) AddBehaviour(mb);
 			if (wire) Wire(c);
 			if (go.m_active && !s_cloning) Awaken(c);
 			return c;
+		}
+
+		static void AddBehaviour(MonoBehaviour mb) {
+			Type type = mb.GetType();
+			s_behaviours.Add(mb);
+			s_unstarted.Add(mb);
+			if (FindMethod(type, "Update") != null) s_updates.Add(mb);
+			if (FindMethod(type, "LateUpdate") != null) s_lateUpdates.Add(mb);
+			if (FindMethod(type, "OnGUI") != null) s_guis.Add(mb);
+			if (!s_typeLists.TryGetValue(type, out List<MonoBehaviour>[] lists))
+				s_typeLists[type] = lists = s_ofType.Where(kv => kv.Key.IsAssignableFrom(type)).Select(kv => kv.Value).ToArray();
+			foreach (List<MonoBehaviour> list in lists) list.Add(mb);
 		}
 
 		static void Awaken(Component c) {
@@ -290,7 +341,7 @@ namespace UnityEngine {
 		static void DropComponent(Component c) {
 			if (c.m_destroyed) return;
 			if (c is Behaviour b && b.m_awoken) Call(b, "OnDestroy");
-			if (c is MonoBehaviour mb) { StopCoroutines(mb, x => true); CancelInvoke(mb, null); s_behaviours.Remove(mb); }
+			if (c is MonoBehaviour mb) { StopCoroutines(mb, x => true); CancelInvoke(mb, null); s_dropped = true; }
 			c.m_destroyed = true;
 		}
 
@@ -404,14 +455,17 @@ namespace UnityEngine {
 			s_unscaledTime += DeltaTime;
 			s_inFrame = true;
 			try {
-				foreach (MonoBehaviour b in s_behaviours.ToArray())
+				Sweep();
+				for (int i = 0, n = s_unstarted.Count; i < n; i++) {
+					MonoBehaviour b = s_unstarted[i];
 					if (Object.Alive(b) && !b.m_started && b.isActiveAndEnabled) { b.m_started = true; Call(b, "Start"); }
-				Pass("Update");
+				}
+				Pass(s_updates, "Update");
 				RunInvokes();
 				RunCoroutines(false);
-				Pass("LateUpdate");
+				Pass(s_lateUpdates, "LateUpdate");
 				Gui.BeginFrame();
-				Pass("OnGUI");
+				Pass(s_guis, "OnGUI");
 				Gui.EndFrame();
 				RunCoroutines(true);
 				foreach (var d in s_destroys.ToArray())
@@ -427,9 +481,12 @@ namespace UnityEngine {
 
 		public static void RunFrames(int n) { for (int i = 0; i < n && !QuitRequested; i++) RunFrame(); }
 
-		static void Pass(string message) {
-			foreach (MonoBehaviour b in s_behaviours.ToArray())
+		// The behaviours that have the message (a list only grows while it is gone through: one added is not started yet).
+		static void Pass(List<MonoBehaviour> behaviours, string message) {
+			for (int i = 0, n = behaviours.Count; i < n; i++) {
+				MonoBehaviour b = behaviours[i];
 				if (Object.Alive(b) && b.m_started && b.isActiveAndEnabled) Call(b, message);
+			}
 		}
 
 		// The application going to the background and back, and quitting.

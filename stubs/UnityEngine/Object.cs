@@ -43,11 +43,13 @@ namespace UnityEngine {
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Clone(original, position, rotation);
 		public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null, null);
 
-		public static Object FindObjectOfType(Type type) => FindObjectsOfType(type).FirstOrDefault();
+		public static Object FindObjectOfType(Type type) =>
+			typeof(MonoBehaviour).IsAssignableFrom(type) ? Engine.ActiveOfType(type).FirstOrDefault() : FindObjectsOfType(type).FirstOrDefault();
 		// The array's element type is the type asked for (so that "as T[]" holds).
 		public static Object[] FindObjectsOfType(Type type) {
-			IEnumerable<Component> all = typeof(MonoBehaviour).IsAssignableFrom(type) ? Engine.Behaviours : Engine.AllObjects().SelectMany(go => go.m_components);
-			Component[] found = all.Where(c => type.IsInstanceOfType(c) && Alive(c) && c.m_gameObject.m_active).ToArray();
+			IEnumerable<Component> all = typeof(MonoBehaviour).IsAssignableFrom(type) ? Engine.ActiveOfType(type) : Engine.AllObjects().SelectMany(go => go.m_components)
+				.Where(c => type.IsInstanceOfType(c) && Alive(c) && c.m_gameObject.m_active);
+			Component[] found = all.ToArray();
 			var result = (Object[])Array.CreateInstance(type, found.Length);
 			Array.Copy(found, result, found.Length);
 			return result;
@@ -265,7 +267,7 @@ namespace UnityEngine {
 					}
 				return null;
 			}
-			return Engine.AllObjects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
+			return Engine.FindActive(name);
 		}
 		public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
 		public static GameObject FindGameObjectWithTag(string tag) => Engine.AllObjects().FirstOrDefault(g => g.tag == tag && g.activeInHierarchy);

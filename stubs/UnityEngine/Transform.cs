@@ -83,6 +83,19 @@ namespace UnityEngine {
 			yield return this;
 			foreach (Transform c in m_children.ToArray()) foreach (Transform t in c.Walk()) yield return t;
 		}
+		// The same order at once, into a list.
+		internal void WalkInto(List<GameObject> all) {
+			all.Add(gameObject);
+			foreach (Transform c in m_children) c.WalkInto(all);
+		}
+		// The first object of that name active in the hierarchy, in Walk's order (under an inactive one none is active).
+		internal GameObject FindActive(string name) {
+			GameObject go = gameObject;
+			if (!go.activeSelf || go.m_prefab) return null;
+			if (!go.m_destroyed && go.name == name) return go;
+			foreach (Transform c in m_children) { GameObject found = c.FindActive(name); if (found != null) return found; }
+			return null;
+		}
 
 		public void Translate(Vector3 v) => Translate(v, Space.Self);
 		public void Translate(Vector3 v, Space space) => position += space == Space.Self ? TransformDirection(v) : v;
