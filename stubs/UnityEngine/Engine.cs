@@ -89,9 +89,8 @@ namespace UnityEngine {
 
 		internal static Component AddComponent(GameObject go, Type type, bool wire) {
 			if (type == typeof(Transform)) return go.transform;
-			foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type t in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-					if (t != null && go.GetComponents(t).Length == 0) AddComponent(go, t, wire);
+			foreach (Type t in Required(type))
+				if (go.GetComponents(t).Length == 0) AddComponent(go, t, wire);
 			var c = (Component)Activator.CreateInstance(type, true);
 			c.m_gameObject = go;
 			go.m_components.Add(c);
@@ -100,6 +99,11 @@ namespace UnityEngine {
 			if (go.m_active && !s_cloning) Awaken(c);
 			return c;
 		}
+
+		// The components a type's [RequireComponent] names, in order (kept per type).
+		static readonly Dictionary<Type, Type[]> s_required = new Dictionary<Type, Type[]>();
+		static Type[] Required(Type type) => s_required.TryGetValue(type, out Type[] required) ? required : s_required[type] =
+			type.GetCustomAttributes(typeof(RequireComponent), true).Cast<RequireComponent>().SelectMany(rc => new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 }).Where(t => t != null).ToArray();
 
 		static void AddBehaviour(MonoBehaviour mb) {
 			Type type = mb.GetType();
@@ -168,15 +172,18 @@ namespace UnityEngine {
 			} finally { s_wiring.RemoveAt(s_wiring.Count - 1); }
 		}
 
-		static IEnumerable<FieldInfo> AllFields(Type t) {
+		// A type's fields, its base types' after its own (kept per type).
+		static readonly Dictionary<Type, FieldInfo[]> s_fields = new Dictionary<Type, FieldInfo[]>(), s_serialized = new Dictionary<Type, FieldInfo[]>(), s_copied = new Dictionary<Type, FieldInfo[]>();
+		static IEnumerable<FieldInfo> AllFields(Type t) => s_fields.TryGetValue(t, out FieldInfo[] all) ? all : s_fields[t] = DeclaredFields(t).ToArray();
+		static IEnumerable<FieldInfo> DeclaredFields(Type t) {
 			for (; t != null && t != typeof(object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					yield return f;
 		}
 		// Fields a scene file would hold: public or [SerializeField], not [NonSerialized], outside the engine, not a many-dimensional array.
-		static IEnumerable<FieldInfo> SerializedFields(Type t) => AllFields(t).Where(f =>
+		static IEnumerable<FieldInfo> SerializedFields(Type t) => s_serialized.TryGetValue(t, out FieldInfo[] fields) ? fields : s_serialized[t] = AllFields(t).Where(f =>
 			f.DeclaringType.Assembly != typeof(Engine).Assembly && !f.IsInitOnly && !f.IsNotSerialized && !(f.FieldType.IsArray && f.FieldType.GetArrayRank() > 1) &&
-			(f.IsPublic || f.IsDefined(typeof(SerializeField), true)));
+			(f.IsPublic || f.IsDefined(typeof(SerializeField), true))).ToArray();
 
 		// ---- reflection messages ----
 		internal static MethodInfo FindMethod(Type type, string name) {
@@ -394,13 +401,19 @@ namespace UnityEngine {
 		// components and the other libraries) keep all their state but what is [NonSerialized] and the object's bookkeeping.
 		static readonly Type[] s_bookkeeping = { typeof(Object), typeof(Component), typeof(Behaviour), typeof(MonoBehaviour), typeof(Transform) };
 		static void CopyFields(object src, object dst, Dictionary<object, object> map) {
-			foreach (FieldInfo f in AllFields(src.GetType())) {
+			foreach (FieldInfo f in CopiedFields(src.GetType())) f.SetValue(dst, CopyValue(f.GetValue(src), map));
+		}
+		static FieldInfo[] CopiedFields(Type type) {
+			if (s_copied.TryGetValue(type, out FieldInfo[] copied)) return copied;
+			var list = new List<FieldInfo>();
+			foreach (FieldInfo f in AllFields(type)) {
 				if (f.IsNotSerialized || s_bookkeeping.Contains(f.DeclaringType)) continue;
 				Type ft = f.FieldType;
 				bool copyable = ft.IsValueType || ft == typeof(string) || typeof(Object).IsAssignableFrom(ft) || ft.IsArray || IsList(ft) || IsSerializableClass(ft);
 				if (!IsGameAssembly(f.DeclaringType.Assembly) || (!f.IsInitOnly && copyable && (f.IsPublic || f.IsDefined(typeof(SerializeField), true))))
-					f.SetValue(dst, CopyValue(f.GetValue(src), map));
+					list.Add(f);
 			}
+			return s_copied[type] = list.ToArray();
 		}
 		static bool IsGameAssembly(Assembly a) => a.GetName().Name == "Cipher" || a.GetName().Name == "NEHsp";
 		static bool IsList(Type t) => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>);

@@ -360,17 +360,17 @@ namespace UnityEngine {
 		public Matrix4x4 inverse {
 			get {
 				// Gauss-Jordan elimination.
-				float[,] a = new float[4, 8];
-				for (int i = 0; i < 4; i++) { for (int j = 0; j < 4; j++) a[i, j] = this[i, j]; a[i, 4 + i] = 1; }
+				Span<float> a = stackalloc float[4 * 8];
+				for (int i = 0; i < 4; i++) { for (int j = 0; j < 4; j++) a[i * 8 + j] = this[i, j]; a[i * 8 + 4 + i] = 1; }
 				for (int c = 0; c < 4; c++) {
-					int p = c; for (int r = c + 1; r < 4; r++) if (Math.Abs(a[r, c]) > Math.Abs(a[p, c])) p = r;
-					if (Math.Abs(a[p, c]) < 1e-12f) return new Matrix4x4();
-					for (int j = 0; j < 8; j++) { float t = a[c, j]; a[c, j] = a[p, j]; a[p, j] = t; }
-					float d = a[c, c]; for (int j = 0; j < 8; j++) a[c, j] /= d;
-					for (int r = 0; r < 4; r++) if (r != c) { float f = a[r, c]; for (int j = 0; j < 8; j++) a[r, j] -= f * a[c, j]; }
+					int p = c; for (int r = c + 1; r < 4; r++) if (Math.Abs(a[r * 8 + c]) > Math.Abs(a[p * 8 + c])) p = r;
+					if (Math.Abs(a[p * 8 + c]) < 1e-12f) return new Matrix4x4();
+					for (int j = 0; j < 8; j++) { float t = a[c * 8 + j]; a[c * 8 + j] = a[p * 8 + j]; a[p * 8 + j] = t; }
+					float d = a[c * 8 + c]; for (int j = 0; j < 8; j++) a[c * 8 + j] /= d;
+					for (int r = 0; r < 4; r++) if (r != c) { float f = a[r * 8 + c]; for (int j = 0; j < 8; j++) a[r * 8 + j] -= f * a[c * 8 + j]; }
 				}
 				Matrix4x4 m = new Matrix4x4();
-				for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) m[i, j] = a[i, 4 + j];
+				for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) m[i, j] = a[i * 8 + 4 + j];
 				return m;
 			}
 		}

@@ -218,13 +218,15 @@ namespace UnityEngine {
 		public T[] GetComponents<T>() => m_components.Where(c => c is T && Alive(c)).Cast<T>().ToArray();
 		public Component[] GetComponents(Type type) => m_components.Where(c => type.IsInstanceOfType(c) && Alive(c)).ToArray();
 
-		IEnumerable<Component> InChildren(Type type, bool includeInactive) =>
-			m_transform.Walk().Where(t => includeInactive || t.gameObject.activeInHierarchy)
-				.SelectMany(t => t.gameObject.m_components).Where(c => type.IsInstanceOfType(c) && Alive(c));
+		IEnumerable<Component> InChildren(Type type, bool includeInactive, bool first = false) {
+			var found = new List<Component>();
+			m_transform.InChildren(type, includeInactive, found, first);
+			return found;
+		}
 		public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
 		public T GetComponentInChildren<T>(bool includeInactive) => (T)(object)GetComponentInChildren(typeof(T), includeInactive);
 		public Component GetComponentInChildren(Type type, bool includeInactive = false) {
-			Component c = InChildren(type, includeInactive).FirstOrDefault();
+			Component c = InChildren(type, includeInactive, true).FirstOrDefault();
 			return c == null && m_blank ? Find(type, true) : c;
 		}
 		public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);

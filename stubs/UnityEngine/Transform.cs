@@ -88,6 +88,17 @@ namespace UnityEngine {
 			all.Add(gameObject);
 			foreach (Transform c in m_children) c.WalkInto(all);
 		}
+		// The components of a type on this object and under it, in Walk's order (of the objects active in the hierarchy, or
+		// all); true when the first is found and that is all that is asked.
+		internal bool InChildren(System.Type type, bool includeInactive, List<Component> found, bool first) {
+			GameObject go = gameObject;
+			if (!includeInactive && (!go.activeSelf || go.m_prefab)) return false;
+			if (includeInactive || go.activeInHierarchy)
+				foreach (Component c in go.m_components)
+					if (type.IsInstanceOfType(c) && Alive(c)) { found.Add(c); if (first) return true; }
+			foreach (Transform t in m_children) if (t.InChildren(type, includeInactive, found, first)) return true;
+			return false;
+		}
 		// The first object of that name active in the hierarchy, in Walk's order (under an inactive one none is active).
 		internal GameObject FindActive(string name) {
 			GameObject go = gameObject;
