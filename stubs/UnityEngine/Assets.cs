@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: assets. Resources reads text and bytes from 004_Cipher/Resources; a prefab is a blank
 // object; art and sound are blank; an AssetBundle is a folder of files (zipped over HTTP); WWW does real HTTP (and file://).
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
@@ -155,27 +156,27 @@ namespace UnityEngine {
 		public static void UnloadAsset(Object asset) { }
 	}
 
-	// An asset bundle: a folder of files, loaded like Resources.
+	// An asset bundle: a folder of files (or, unpacked in memory, its files' bytes by their paths in the folder), loaded like Resources.
 	public sealed class AssetBundle : Object {
 		internal string m_folder;
+		internal Dictionary<string, byte[]> m_files;
 		public static AssetBundle CreateFromFile(string path) => Directory.Exists(path) ? new AssetBundle { m_folder = path, name = Path.GetFileName(path) } : null;
 		public Object mainAsset => null;
 		public bool Contains(string name) => File(name) != null;
+		IEnumerable<string> Files() => m_files != null ? m_files.Keys : Directory.GetFiles(m_folder, "*", SearchOption.AllDirectories);
 		string File(string name) =>
-			Directory.GetFiles(m_folder, "*", SearchOption.AllDirectories).OrderBy(f => f)
+			Files().OrderBy(f => f)
 				.FirstOrDefault(f => Path.GetFileNameWithoutExtension(f) == Path.GetFileNameWithoutExtension(name));
 		public Object Load(string name) => Load(name, typeof(Object));
 		public Object Load(string name, Type type) {
 			string f = File(name);
 			if (f == null) return null;
-			if (type.IsAssignableFrom(typeof(TextAsset))) return new TextAsset { name = name, m_bytes = System.IO.File.ReadAllBytes(f) };
+			if (type.IsAssignableFrom(typeof(TextAsset))) return new TextAsset { name = name, m_bytes = m_files != null ? m_files[f] : System.IO.File.ReadAllBytes(f) };
 			return Resources.Blank(name, type);
 		}
-		public Object[] LoadAll() => Directory.GetFiles(m_folder, "*", SearchOption.AllDirectories).OrderBy(f => f).Select(f => Load(Path.GetFileName(f))).ToArray();
-		internal string m_temp;
+		public Object[] LoadAll() => Files().OrderBy(f => f).Select(f => Load(Path.GetFileName(f))).ToArray();
 		public void Unload(bool unloadAllLoadedObjects) {
 			m_destroyed = true;
-			if (m_temp != null && Directory.Exists(m_temp)) Directory.Delete(m_temp, true);
 		}
 	}
 
@@ -213,7 +214,7 @@ namespace UnityEngine {
 		public Texture2D texture { get { var t = new Texture2D(2, 2); t.LoadImage(bytes); return t; } }
 		public AudioClip audioClip => new AudioClip();
 		// A bundle fetched from a file:// folder address is that folder; one fetched over HTTP arrives zipped
-		// and is unpacked into a temporary folder, removed when the bundle is unloaded.
+		// and is unpacked in memory, its files by the paths they would have in a folder of the address's last part.
 		AssetBundle m_bundle;
 		public AssetBundle assetBundle {
 			get {
@@ -221,12 +222,12 @@ namespace UnityEngine {
 				if (url.StartsWith("file://", StringComparison.OrdinalIgnoreCase)) return m_bundle = AssetBundle.CreateFromFile(new Uri(url).LocalPath);
 				byte[] b = bytes;
 				if (b.Length < 4 || b[0] != 'P' || b[1] != 'K') return null;
-				string temp = Path.Combine(Path.GetTempPath(), "standin-bundles", Guid.NewGuid().ToString("N"));
-				string folder = Path.Combine(temp, new Uri(url).Segments.Last().Trim('/'));
-				using (var zip = new System.IO.Compression.ZipArchive(new MemoryStream(b))) System.IO.Compression.ZipFileExtensions.ExtractToDirectory(zip, folder);
-				m_bundle = AssetBundle.CreateFromFile(folder);
-				m_bundle.m_temp = temp;
-				return m_bundle;
+				string folder = new Uri(url).Segments.Last().Trim('/');
+				var files = new Dictionary<string, byte[]>();
+				using (var zip = new System.IO.Compression.ZipArchive(new MemoryStream(b)))
+					foreach (var entry in zip.Entries.Where(e => e.Name.Length > 0))
+						using (Stream s = entry.Open()) { var m = new MemoryStream(); s.CopyTo(m); files.Add(Path.Combine(folder, entry.FullName), m.ToArray()); }
+				return m_bundle = new AssetBundle { m_files = files, name = folder };
 			}
 		}
 		public static string EscapeURL(string s) => Uri.EscapeDataString(s);

@@ -333,9 +333,10 @@ namespace UnityEngine {
 	public struct Matrix4x4 {
 		public float m00, m01, m02, m03, m10, m11, m12, m13, m20, m21, m22, m23, m30, m31, m32, m33;
 		public static Matrix4x4 identity => new Matrix4x4 { m00 = 1, m11 = 1, m22 = 1, m33 = 1 };
+		// Row by row, as the fields lie (index 15 and any other: m33).
 		public float this[int row, int col] {
-			get { switch (row * 4 + col) { case 0: return m00; case 1: return m01; case 2: return m02; case 3: return m03; case 4: return m10; case 5: return m11; case 6: return m12; case 7: return m13; case 8: return m20; case 9: return m21; case 10: return m22; case 11: return m23; case 12: return m30; case 13: return m31; case 14: return m32; default: return m33; } }
-			set { switch (row * 4 + col) { case 0: m00 = value; break; case 1: m01 = value; break; case 2: m02 = value; break; case 3: m03 = value; break; case 4: m10 = value; break; case 5: m11 = value; break; case 6: m12 = value; break; case 7: m13 = value; break; case 8: m20 = value; break; case 9: m21 = value; break; case 10: m22 = value; break; case 11: m23 = value; break; case 12: m30 = value; break; case 13: m31 = value; break; case 14: m32 = value; break; default: m33 = value; break; } }
+			get { int i = row * 4 + col; return (uint)i < 16 ? System.Runtime.CompilerServices.Unsafe.Add(ref m00, i) : m33; }
+			set { int i = row * 4 + col; if ((uint)i < 16) System.Runtime.CompilerServices.Unsafe.Add(ref m00, i) = value; else m33 = value; }
 		}
 		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s) {
 			Matrix4x4 m = identity;
