@@ -83,6 +83,30 @@ namespace UnityEngine {
 			yield return this;
 			foreach (Transform c in m_children.ToArray()) foreach (Transform t in c.Walk()) yield return t;
 		}
+		// The same order at once, into a list.
+		internal void WalkInto(List<GameObject> all) {
+			all.Add(gameObject);
+			foreach (Transform c in m_children) c.WalkInto(all);
+		}
+		// The components of a type on this object and under it, in Walk's order (of the objects active in the hierarchy, or
+		// all); true when the first is found and that is all that is asked.
+		internal bool InChildren(System.Type type, bool includeInactive, List<Component> found, bool first) {
+			GameObject go = gameObject;
+			if (!includeInactive && (!go.activeSelf || go.m_prefab)) return false;
+			if (includeInactive || go.activeInHierarchy)
+				foreach (Component c in go.m_components)
+					if (type.IsInstanceOfType(c) && Alive(c)) { found.Add(c); if (first) return true; }
+			foreach (Transform t in m_children) if (t.InChildren(type, includeInactive, found, first)) return true;
+			return false;
+		}
+		// The first object of that name active in the hierarchy, in Walk's order (under an inactive one none is active).
+		internal GameObject FindActive(string name) {
+			GameObject go = gameObject;
+			if (!go.activeSelf || go.m_prefab) return null;
+			if (!go.m_destroyed && go.name == name) return go;
+			foreach (Transform c in m_children) { GameObject found = c.FindActive(name); if (found != null) return found; }
+			return null;
+		}
 
 		public void Translate(Vector3 v) => Translate(v, Space.Self);
 		public void Translate(Vector3 v, Space space) => position += space == Space.Self ? TransformDirection(v) : v;
