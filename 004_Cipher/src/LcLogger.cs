@@ -63,10 +63,10 @@ public class LcLogger
 		Debug( string.Format( aFormat, aParams ) );
 	}
 	
-	// 画面のログ表示があれば, そこにも出す
+	// 画面のログ表示があれば (起きているもの: 探さないのでワーカースレッドからも呼べる), そこにも出す
 	private static void _Display( string aMessage )
 	{
-		if( Singleton<LcLoggerDisplay>.IsValid ) Singleton<LcLoggerDisplay>.Instance.Print( aMessage );
+		if( Singleton<LcLoggerDisplay>.instance != null ) Singleton<LcLoggerDisplay>.instance.Print( aMessage );
 	}
 	
 	private static string _BuildMessage( StackFrame aStackFrame , string aMessage )
