@@ -148,6 +148,8 @@ public class AcDgTurnHero : Singleton<AcDgTurnHero>
 			break;
 
 		case EDgProcessState.DAMAGING_BEGIN:
+			// 崩れる天井はこのターンのダメージの前に下り, 潰した物はこのターンのダメージで片付く.
+			AcDgTurnFallCeiling.UpdateTurn();
 			AcDgDamage.StartDamageProcess( EDgActionTurn.HERO );
 			controller.SetProcessState( EDgProcessState.DAMAGING );
 			break;
@@ -176,7 +178,6 @@ public class AcDgTurnHero : Singleton<AcDgTurnHero>
 				controller.ChangeGameStateSatanDeath();
 			}
 			else {
-				AcDgTurnFallCeiling.UpdateTurn();
 				controller.SetProcessState( EDgProcessState.END );
 			}
 			break;

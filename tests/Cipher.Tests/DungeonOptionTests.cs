@@ -101,7 +101,7 @@ public class DungeonOptionTests : IDisposable
 
 	/// The hero hits a block next to it (aDown: the lowest, so that it falls into it; else the highest); the turns
 	/// run until it waits again or is dead. Each time the ceiling comes down in them, the row it reached and what stood
-	/// there to be crushed, as it was then.
+	/// there to be crushed, as it was the frame before (the turn's damage clears it away in the next).
 	private static void HeroHitsABlock(bool aDown, List<int> aRows, List<AcDgFloorObject> aUnderTheCeiling)
 	{
 		AcDgFloorHero hero = AcDgHero.FloorHero;
@@ -109,16 +109,18 @@ public class DungeonOptionTests : IDisposable
 		AcDgGrid block = aDown ? blocks.OrderByDescending(x => x.GridY).First() : blocks.OrderBy(x => x.GridY).First();
 		Player.Command("drag " + hero.GridX + "," + hero.GridY + " " + block.GridX + "," + block.GridY);
 		int row = AcDgTurnFallCeiling.GetCurrentGridY();
+		List<AcDgFloorObject> next = new List<AcDgFloorObject>();
 		Play.Until(() =>
 		{
 			if (row != AcDgTurnFallCeiling.GetCurrentGridY())
 			{
 				row = AcDgTurnFallCeiling.GetCurrentGridY();
 				aRows.Add(row);
-				for (int x = 0; x < AcDgGridManager.GetGridMaxX(); x++)
-					aUnderTheCeiling.AddRange(AcDgGridManager.GetGrid(x, row).ObjectList.Where(o => o.IsDamageableFallCeiling()));
+				aUnderTheCeiling.AddRange(next);
 			}
-			Player.Command("frames 1");
+			next.Clear();
+			for (int x = 0; x < AcDgGridManager.GetGridMaxX() && row + 1 < AcDgGridManager.GetGridMaxY(); x++)
+				next.AddRange(AcDgGridManager.GetGrid(x, row + 1).ObjectList.Where(o => o.IsDamageableFallCeiling()));
 			return HeroWaits() || hero.IsKilled;
 		}, 600, "the hero's next turn");
 	}
@@ -131,6 +133,12 @@ public class DungeonOptionTests : IDisposable
 			IntoTheRandomStage(server, 4);
 			Assert.True(AcDgInfoManager.IsFloorCeiling());
 			Assert.Equal(-1, AcDgTurnFallCeiling.GetCurrentGridY());
+			// The floor's own monsters turned into blocks: none hits the hero before the ceiling, none stands beside it for a block.
+			foreach (AcDgFloorEnemy enemy in AcDgGridManager.GetFloorEnemyList().ToList())
+			{
+				AcDgUtility.RemoveGridAndDestroyGameObject(enemy);
+				AcDgDungeonGenerator.CreateFloorBlock(enemy.GridX, enemy.GridY, 1);
+			}
 			int start = Singleton<AcMasterDataAll>.Instance.GetValue(EMasterDataAllKey.FALL_CEILING_START_STEP.ToString());
 			int speed = Math.Max(1, Singleton<AcMasterDataAll>.Instance.GetValue(EMasterDataAllKey.FALL_CEILING_SPEED.ToString()));
 
