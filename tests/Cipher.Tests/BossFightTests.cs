@@ -112,7 +112,11 @@ public class BossFightTests : IDisposable
 					satanBefore = AcDgSatanManagerNew.GetCurrentLife();
 				}
 				if (turn == EDgActionTurn.SATAN && satanStates.Add(AcDgTurnSatanNew.GetBattleSequenceState()) && AcDgTurnSatanNew.GetBattleSequenceState() == 2) attackX = hero.GridX;
-				if (HerosTurnWaits()) Player.Command("drag " + HerosLine());
+				if (HerosTurnWaits())
+				{
+					hero.RecoverMaxLife();	// as a herb at each of its turns: the floor's monsters and the Satan don't end the fight first
+					Player.Command("drag " + HerosLine());
+				}
 				else Player.Command("frames 1");
 				return false;
 			}, 20000, "the Satan or the hero beaten");
