@@ -51,6 +51,13 @@ public class AcTownData
 		}
 		DestroyVaseCount = aData.today_destroy_count;
 		ReciveDestroyPotCountDate = Singleton<AcServerTimer>.Instance.GetDate();
+		// 次の日替わり (TW_POD_RESET_TIME 時) まで数は変わらないので, それまで聞かない
+		DateTime reset = ReciveDestroyPotCountDate.Date.AddHours(Singleton<AcMasterDataAll>.Instance.GetValue(EMasterDataAllKey.TW_POD_RESET_TIME.ToString()));
+		if (reset <= ReciveDestroyPotCountDate)
+		{
+			reset = reset.AddDays(1);
+		}
+		RestUpdateVaseCountTime = (int)(reset - ReciveDestroyPotCountDate).TotalSeconds;
 	}
 
 	/// <summary>

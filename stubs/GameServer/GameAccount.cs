@@ -921,12 +921,13 @@ namespace StandIn
 			return new RankingInfo { user_info = _simpleInfo(aUser), rank = score > 0 ? better + 1 : 0, score = score, is_friend = _isFriend(m_user.user_id, aUser.user_id) };
 		}
 
-		/// The pots broken today (the count starts again each day).
+		/// The pots broken today (the count starts again each day at All's TW_POD_RESET_TIME, an hour of the client's server time, UTC+9).
 		private int _todayPots()
 		{
-			if (m_potDay != DateTime.UtcNow.Date)
+			DateTime day = DateTime.UtcNow.AddHours(9 - _allValue("TW_POD_RESET_TIME")).Date;
+			if (m_potDay != day)
 			{
-				m_potDay = DateTime.UtcNow.Date;
+				m_potDay = day;
 				m_user.destroy_pot_count = 0;
 			}
 			return m_user.destroy_pot_count;

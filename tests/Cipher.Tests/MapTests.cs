@@ -68,7 +68,7 @@ public class MapTests
 	/// A pot on the map tapped, until it is gone.
 	private static void BreakPot()
 	{
-		Play.Until(() => Singleton<AcMapController>.Instance.IsStageSelectMode() && GameObject.Find("tw_vase01(Clone)") != null, 1000, "pot");
+		Play.Until(() => Application.loadedLevelName == "Map" && Singleton<AcMapController>.Instance.IsStageSelectMode() && GameObject.Find("tw_vase01(Clone)") != null, 1000, "pot");
 		Player.Command("frames 10");
 		GameObject pot = GameObject.Find("tw_vase01(Clone)");
 		Player.Command("click tw_vase01(Clone)");
@@ -94,17 +94,35 @@ public class MapTests
 	}
 
 	[Fact]
-	public void PotsRunOutAfterTheDaysCount()
+	public void PotsRunOutAfterTheDaysCountWhichIsAskedAgainOnlyAtTheDaysReset()
 	{
-		// TownPot level 1: 3 pots a day; the map has 2 places, the third pot comes when one is broken.
+		// TownPot level 1: 3 pots a day; the map has 2 places: the third comes at the next entry of the Map.
 		using (StandIn.GameServer server = Play.StartServer())
 		{
 			Play.NewAccountOnTheMap(server, "Alice");
-			BreakPot();
-			BreakPot();
-			BreakPot();
-			Player.Command("frames 200");
+			int asked = 0;
+			AcNetworkManager.DgNetworkCallbackGetDestroyPotCount callback = (aHeader, aData) => { asked++; return ENetworkReceiveCallbackResult.SUCCESS; };
+			AcNetworkManager.RegistNetworkCallbackGetDestroyPotCount(callback);
+			try
+			{
+				BreakPot();
+				BreakPot();
+				Player.Command("frames 200");
+				Assert.Null(GameObject.Find("tw_vase01(Clone)"));
+				Assert.Equal(0, asked);
+			}
+			finally
+			{
+				AcNetworkManager.UnregistNetworkCallbackGetDestroyPotCount(callback);
+			}
+			// The count is asked again at the day's reset (All's TW_POD_RESET_TIME o'clock), within a day.
+			Assert.InRange(AcMapDataProxy.RestResetVaseCountTime, 1, 24 * 60 * 60);
 
+			Play.NextStartTapped(server);
+			BreakPot();
+			Play.NextStartTapped(server);
+			Play.Until(() => Application.loadedLevelName == "Map" && Singleton<AcMapController>.Instance.IsStageSelectMode() && AcMapDataProxy.RestResetVaseCountTime > 0, 1000, "Map");
+			Player.Command("frames 200");
 			Assert.Null(GameObject.Find("tw_vase01(Clone)"));
 			Assert.Equal(3, Play.ServerUser().destroy_pot_count);
 		}
