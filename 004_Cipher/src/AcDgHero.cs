@@ -36,6 +36,9 @@ public class AcDgHero : Singleton<AcDgHero>
 		bool isRequested = SingletonDontDestroyGameObject<AcHeroFactory>.Instance.CreateWithWeaponAndShield( aJobId, aSex, aColorId, weaponName, shieldName, ( aResult, aGo ) => {
 			if( Instance.m_floorHero != null ) {
 				Instance.m_floorHero.SetAvatar( aGo );
+				// 持ってきた装備をヒーローに付ける (攻撃力, 盾の効果)
+				Instance.m_floorHero.EquipWeapon( aWeapon );
+				Instance.m_floorHero.EquipShield( aShield );
 			}
 			Instance.m_isLoadingAvatar = false;
 		} );

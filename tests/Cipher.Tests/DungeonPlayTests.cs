@@ -327,9 +327,9 @@ public class DungeonPlayTests : IDisposable
 	{
 		using (StandIn.GameServer server = Play.StartServer())
 		{
-			IntoTheRandomStage(server);
-			AcItemOwn sword = DataHolderNew.Instance.ItemInventory.AddItemOwn(101u, null);
-			AcDgItem.UseOrEquipOwnItem((int)sword.UniqueId);
+			// The sword equipped on the Map (as its bag leaves it) is the hero's in the dungeon.
+			AcItemOwn sword = null;
+			IntoTheRandomStage(server, 1, () => (sword = DataHolderNew.Instance.ItemInventory.AddItemOwn(101u, null)).IsEquipped = true);
 			Assert.Same(sword, AcDgHero.FloorHero.EquipWeaponItemOwnLink);
 			AcDgSkillInfo skill = AcDgSkillManager.GetSkillInfo(ESkillOwner.WEAPON);
 			Assert.Equal(sword.ItemRecordLink.SkillId, skill.SkillRecordLink.Id);
