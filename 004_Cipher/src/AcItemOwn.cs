@@ -23,6 +23,12 @@ public class AcItemOwn : LcDisposable
 		{
 			m_itemId = value;
 			m_itemRecordLink = null;
+			// 武器の今の攻撃力はマスターの攻撃力 (Arg0) から始まる (鍛冶屋の結果と同じ)
+			NowAttackPow = 0;
+			if (IsWeapon())
+			{
+				int.TryParse(ItemRecordLink.Arg0, out NowAttackPow);
+			}
 		}
 	}
 

@@ -320,7 +320,7 @@ public class DungeonPlayTests : IDisposable
 		}
 	}
 
-	/// A sword equipped brings its skill, whose gauge fills from the broken blocks of the skill's colour only, up to
+	/// A sword equipped adds its attack to the hit and brings its skill, whose gauge fills from the broken blocks of the skill's colour only, up to
 	/// the gauge's maximum (All: SKILL_PRICE_RANK of the sword's rarity); used from its button, it recolours the blocks around.
 	[Fact]
 	public void SwordEquippedBringsItsSkillWhoseGaugeFillsFromBlocksOfItsColourAndWhichRecoloursTheBlocksAround()
@@ -331,6 +331,11 @@ public class DungeonPlayTests : IDisposable
 			AcItemOwn sword = null;
 			IntoTheRandomStage(server, 1, () => (sword = DataHolderNew.Instance.ItemInventory.AddItemOwn(101u, null)).IsEquipped = true);
 			Assert.Same(sword, AcDgHero.FloorHero.EquipWeaponItemOwnLink);
+			// Its attack (Arg0) and the job's bonus for it add to the hit.
+			int with = AcDgDamage.CalcCurrentDamage();
+			AcDgHero.FloorHero.UnequipWeapon();
+			Assert.Equal(int.Parse(sword.ItemRecordLink.Arg0) + AcDgJob.GetEquipBonus(sword.ItemRecordLink), with - AcDgDamage.CalcCurrentDamage());
+			AcDgHero.FloorHero.EquipWeapon(sword);
 			AcDgSkillInfo skill = AcDgSkillManager.GetSkillInfo(ESkillOwner.WEAPON);
 			Assert.Equal(sword.ItemRecordLink.SkillId, skill.SkillRecordLink.Id);
 			Assert.Equal(Singleton<AcMasterDataAll>.Instance.GetValue("SKILL_PRICE_RANK" + sword.ItemRecordLink.Rarity), skill.GaugeValueMax);
