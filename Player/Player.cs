@@ -175,7 +175,7 @@ public static class Player
 				Engine.Quit();
 				break;
 			default:
-				Console.WriteLine("commands: frames N | click NAME | type NAME TEXT | drag X,Y X,Y ... | show | quit");
+				Console.WriteLine("commands: frames N | click NAME | type NAME TEXT | drag X,Y X,Y ... | tap [X,Y] | swipe X,Y X,Y | scene NAME | show | quit");
 				break;
 		}
 	}
