@@ -42,11 +42,7 @@ public class DungeonPlayTests : IDisposable
 			Assert.Empty(AcDgGridManager.GetFloorObjectListByType(EFloorObjectType.ENEMY));
 			Player.Command("drag 2,6 2,5 3,4 4,4 5,4");
 			Play.Until(Play.Shown("m_btnEscape"), 600, "floor cleared");
-			Player.Command("click m_btnEscape");
-			Play.Until(Play.Shown("m_buttonYes"), 100, "escape question");
-			Player.Command("frames 60");
-			Player.Command("click m_buttonYes");
-			Play.Until(() => Application.loadedLevelName == "Map", 1000, "Map");
+			Play.EscapedToTheMap();
 			Assert.False(AcDgSaveData.IsExistsProgressData());
 
 			// The server has the result: the next start asks no resume and goes to the Map.

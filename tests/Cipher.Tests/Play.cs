@@ -203,10 +203,22 @@ public static class Play
 	/// A cleared floor's escape, confirmed, until the result screen.
 	public static void EscapedToTheResult()
 	{
+		Escaped();
+		Until(Shown("m_btnClose"), 600, "result screen");
+	}
+
+	/// A cleared floor of the first stage (the tutorial's dungeon) escaped, confirmed, until the Map (it shows no result).
+	public static void EscapedToTheMap()
+	{
+		Escaped();
+		Until(() => Application.loadedLevelName == "Map", 1000, "Map");
+	}
+
+	static void Escaped()
+	{
 		Player.Command("click m_btnEscape");
 		Until(Shown("m_buttonYes"), 100, "escape question");
 		Player.Command("frames 60");
 		Player.Command("click m_buttonYes");
-		Until(Shown("m_btnClose"), 600, "result screen");
 	}
 }

@@ -141,11 +141,7 @@ public class StageTests : IDisposable
 				Player.Command(command);
 			}
 			Play.Until(Play.Shown("m_btnEscape"), 600, "first stage's floor cleared");
-			Player.Command("click m_btnEscape");
-			Play.Until(Play.Shown("m_buttonYes"), 100, "escape question");
-			Player.Command("frames 60");
-			Player.Command("click m_buttonYes");
-			Play.Until(() => Application.loadedLevelName == "Map", 1000, "Map");
+			Play.EscapedToTheMap();
 			// Back on the first stage's entry (its floor select stays closed: its step is above its floors).
 			Play.Until(StageInfoOpen(), 1000, "first stage's info again");
 			CloseStageInfo();

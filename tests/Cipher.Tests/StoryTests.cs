@@ -90,11 +90,7 @@ public class StoryTests
 			Play.Until(() => Singleton<AcQuestManager>.Instance.GetQuestStatus(1) == QuestStatusType.QUEST_STATUS_TYPE_END, 600, "quest 1 cleared");
 			Play.Until(Play.Shown("m_btnEscape"), 600, "floor cleared");
 			AssertNoBareKey("the floor's clear");
-			Player.Command("click m_btnEscape");
-			Play.Until(Play.Shown("m_buttonYes"), 100, "escape question");
-			Player.Command("frames 60");
-			Player.Command("click m_buttonYes");
-			Play.Until(() => Application.loadedLevelName == "Map", 1000, "Map");
+			Play.EscapedToTheMap();
 
 			// On the Map the elder speaks, which ends the story's phase: it waits in its last one
 			Assert.Equal(new[] { AcGameUtility.ConvertText("TX_MSG_0003_01").Replace("#hero", "Alice"), AcGameUtility.ConvertText("TX_MSG_0003_02") },

@@ -111,6 +111,12 @@ public class TownShopTests
 	{
 		Player.Command("click m_buttonBuy" + aMoney);
 		Play.Until(Play.Shown("m_buttonBuy"), 100, aMoney + " offers");
+		BuyTheFirstOffer();
+	}
+
+	/// The purchase menu's first offer bought, until its result.
+	private static void BuyTheFirstOffer()
+	{
 		Player.Command("frames 30");
 		Player.Command("click m_buttonBuy#0");
 		Play.Until(Play.Shown("m_buttonYes"), 100, "confirm");
@@ -269,12 +275,7 @@ public class TownShopTests
 			Play.Until(Play.Titled("TX_SHOP_TITLE_GOLD"), 300, "gold offers");
 			Assert.Equal(50, Play.ServerUser().gold);
 			// Gold bought with gems; the menu's back returns to the shop, whose sword purchase goes on.
-			Player.Command("frames 30");
-			Player.Command("click m_buttonBuy#0");
-			Play.Until(Play.Shown("m_buttonYes"), 100, "gold for gems?");
-			Player.Command("frames 10");
-			Player.Command("click m_buttonYes");
-			Play.Until(Play.Shown("m_buttonYesOnly"), 300, "gold bought");
+			BuyTheFirstOffer();
 			Player.Command("frames 10");
 			Player.Command("click m_buttonYesOnly");
 			Player.Command("frames 30");
