@@ -939,12 +939,12 @@ public static class Player
 			}
 			nodes.Add(node);
 		}
-		// The pots' places, beside the stages.
+		// The pots' places and the other players' heroes' places, beside the stages.
 		foreach (AcMapStageNode node in nodes)
+		{
 			Get<List<Transform>>(manager, "m_vasePoints").Add(Child(node.transform, "VasePoint").transform);
-		// The other players' heroes' places, beside the stages.
-		foreach (AcMapStageNode node in nodes)
 			Get<List<Transform>>(manager, "m_matchingPoints").Add(Child(node.transform, "MatchingPoint").transform);
+		}
 		return map;
 	}
 

@@ -200,6 +200,21 @@ public static class Play
 		Player.Command("frames 30");
 	}
 
+	/// The messages that the Map's message window shows (opened within aWithin frames), each tapped on until the window closes.
+	public static string[] MapMessagesTappedThrough(int aWithin)
+	{
+		List<string> shown = new List<string>();
+		Until(() => Singleton<AcMessageWindow>.IsValid && Singleton<AcMessageWindow>.Instance.IsOpen(), aWithin, "the Map's message");
+		Until(() =>
+		{
+			if (!Singleton<AcMessageWindow>.Instance.IsOpen()) return !SingletonDontDestroyGameObject<AcSequenceMessagePlayer>.Instance.IsPlay;
+			shown.Add(Singleton<AcMessageWindow>.Instance.GetText());
+			Player.Command("click AcMessageWindow");
+			return false;
+		}, 600, "the message read");
+		return Whole(shown).ToArray();
+	}
+
 	/// A cleared floor's escape, confirmed, until the result screen.
 	public static void EscapedToTheResult()
 	{

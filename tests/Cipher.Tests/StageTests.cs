@@ -149,16 +149,7 @@ public class StageTests : IDisposable
 			// Map comes back to his stage), and speaks when the hero comes to it from another stage.
 			ChooseStageItem(2);
 			ChooseStageItem(1);
-			System.Collections.Generic.List<string> elder = new System.Collections.Generic.List<string>();
-			Play.Until(() => Singleton<AcMessageWindow>.Instance.IsOpen(), 300, "the elder's message");
-			Play.Until(() =>
-			{
-				if (!Singleton<AcMessageWindow>.Instance.IsOpen()) return !SingletonDontDestroyGameObject<AcSequenceMessagePlayer>.Instance.IsPlay;
-				elder.Add(Singleton<AcMessageWindow>.Instance.GetText());
-				Player.Command("click AcMessageWindow");
-				return false;
-			}, 600, "the elder's message read");
-			Assert.Equal(new[] { AcGameUtility.ConvertText("TX_MSG_0003_01").Replace("#hero", "Alice"), AcGameUtility.ConvertText("TX_MSG_0003_02") }, Play.Whole(elder));
+			Assert.Equal(new[] { AcGameUtility.ConvertText("TX_MSG_0003_01").Replace("#hero", "Alice"), AcGameUtility.ConvertText("TX_MSG_0003_02") }, Play.MapMessagesTappedThrough(300));
 
 			// The second stage chosen and started: never played, it starts at its first floor, free (no floor select yet).
 			int stamina = Play.ServerUser().stamina;

@@ -34,21 +34,6 @@ public class StoryTests
 			&& AcDgDefinedDungeonOperation.IsSelectOperation();
 	}
 
-	/// The messages that the Map's message window shows, each tapped on until the window closes.
-	private static string[] MapMessagesTappedThrough()
-	{
-		System.Collections.Generic.List<string> shown = new System.Collections.Generic.List<string>();
-		Play.Until(() => Singleton<AcMessageWindow>.IsValid && Singleton<AcMessageWindow>.Instance.IsOpen(), 1000, "the Map's message");
-		Play.Until(() =>
-		{
-			if (!Singleton<AcMessageWindow>.Instance.IsOpen()) return !SingletonDontDestroyGameObject<AcSequenceMessagePlayer>.Instance.IsPlay;
-			shown.Add(Singleton<AcMessageWindow>.Instance.GetText());
-			Player.Command("click AcMessageWindow");
-			return false;
-		}, 600, "the message read");
-		return Play.Whole(shown).ToArray();
-	}
-
 	/// The menu facility's action of that text tapped (its list's item).
 	private static void MenuAction(string aTextKey)
 	{
@@ -94,7 +79,7 @@ public class StoryTests
 
 			// On the Map the elder speaks, which ends the story's phase: it waits in its last one
 			Assert.Equal(new[] { AcGameUtility.ConvertText("TX_MSG_0003_01").Replace("#hero", "Alice"), AcGameUtility.ConvertText("TX_MSG_0003_02") },
-				MapMessagesTappedThrough());
+				Play.MapMessagesTappedThrough(1000));
 			AcSequenceTask story = SingletonDontDestroyGameObject<AcSequenceManager>.Instance.GetSequenceTask(2);
 			Play.Until(() => story.NowPhase == 7, 300, "the story's last phase");
 			Assert.True(story.IsRunning);
