@@ -120,6 +120,8 @@ public class BossFightTests : IDisposable
 				else Player.Command("frames 1");
 				return false;
 			}, 20000, "the Satan or the hero beaten");
+			// The hero's turn that beat it ended no turn: its hit counted here.
+			if (turns.Last() == EDgActionTurn.HERO && AcDgSatanManagerNew.GetCurrentLife() < satanBefore) heroHits++;
 
 			Assert.False(hero.IsKilled);
 			Assert.Equal(0, AcDgSatanManagerNew.GetCurrentLife());
