@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -49,9 +50,11 @@ public static class Play
 
 	/// The account that an earlier start in this process left in memory (the login falls back to it) is forgotten,
 	/// and the map's choices (an event's id goes into a new account's tutorial run), the options (not yet loaded) and the
-	/// shown language (a saved one sets it) are as a new process has them.
+	/// shown language (a saved one sets it) are as a new process has them; and its connection, to a server now stopped, is
+	/// dropped (its reconnects, run out, would take a scene without the login's window back to Login).
 	public static void ForgetAccount()
 	{
+		LcSingleton<AcNetworkManager>.Instance.ClearAll();
 		if (SingletonDontDestroyGameObject<DataHolderNew>.IsValid)
 		{
 			DataHolderNew.Instance.UserData.AccId = string.Empty;
@@ -176,11 +179,19 @@ public static class Play
 		return info.user_info;
 	}
 
+	/// A facility's action menu opened: its items all made (the gacha's and the events' after their banners are loaded;
+	/// a click before reaches no callback).
+	public static bool ActionsOpen()
+	{
+		AcTownShopActionSelectMenu menu = UnityEngine.Object.FindObjectOfType<AcTownShopActionSelectMenu>();
+		return menu != null && typeof(AcTownShopActionSelectMenu).GetField("m_callback", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu) != null;
+	}
+
 	/// A facility's menu from the Map's bottom menu (m_button + aFacility), and its action aIndex.
 	public static void OpenFacility(string aFacility, int aIndex)
 	{
 		Player.Command("click m_button" + aFacility);
-		Until(Shown("ShopActionSelectItem000"), 300, aFacility);
+		Until(ActionsOpen, 300, aFacility);
 		Player.Command("frames 30");
 		Player.Command("click m_button#" + aIndex);
 		Player.Command("frames 60");
@@ -192,7 +203,7 @@ public static class Play
 	{
 		Until(() => Singleton<AcMapController>.Instance.IsStageSelectMode(), 1000, "stage select");
 		Player.Command("click m_buttonEvent");
-		Until(Shown("ShopActionSelectItem000"), 300, "event list");
+		Until(ActionsOpen, 300, "event list");
 		Player.Command("frames 30");
 		int item = Engine.AllObjects().Where(x => x.name == "m_button" && x.activeInHierarchy).ToList().FindIndex(x => x.transform.parent.name == "ShopActionSelectItem000");
 		Player.Command("click m_button#" + item);

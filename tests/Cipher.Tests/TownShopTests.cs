@@ -20,16 +20,6 @@ public class TownShopTests
 		return server;
 	}
 
-	/// The facility's menu opened from the bottom menu and its aAction-th action taken.
-	private static void Take(string aFacility, int aAction)
-	{
-		Player.Command("click m_button" + aFacility);
-		Play.Until(Play.Shown("ShopActionSelectItem000"), 300, aFacility + " action select");
-		Player.Command("frames 5");
-		Player.Command("click m_button#" + aAction);
-		Player.Command("frames 60");
-	}
-
 	private static void Buy(int aItem)
 	{
 		Play.Until(Play.Shown("m_buttonExec"), 100, "list");
@@ -76,7 +66,7 @@ public class TownShopTests
 		using (StandIn.GameServer server = InTown())
 		{
 			// The copper sword (Item 101) for 100 gold, all a new account has.
-			Take("Item", 0);
+			Play.OpenFacility("Item", 0);
 			Buy(0);
 			UserInfo user = Play.ServerUser();
 			Assert.Equal(101, user.bag_item_list.Single().item_id);
@@ -90,7 +80,7 @@ public class TownShopTests
 	{
 		using (StandIn.GameServer server = InTown())
 		{
-			Take("Item", 0);
+			Play.OpenFacility("Item", 0);
 			Buy(0);
 			BackTo(1);
 			Player.Command("click m_buttonExec#0");
@@ -172,7 +162,7 @@ public class TownShopTests
 		using (StandIn.GameServer server = InTown())
 		{
 			// All master: level 1 to 2 for HERO_BAG_UPGRADE01 (1) gem, HERO_BAG_ITEMS02 (8) items.
-			Take("Item", 3);
+			Play.OpenFacility("Item", 3);
 			Play.Until(Play.Shown("m_buttonBagYes"), 100, "bag dialog");
 			Player.Command("click m_buttonBagYes");
 			Play.Until(Play.Shown("m_buttonBagClose"), 300, "bag result");
@@ -189,7 +179,7 @@ public class TownShopTests
 	{
 		using (StandIn.GameServer server = InTown())
 		{
-			Take("Item", 0);
+			Play.OpenFacility("Item", 0);
 			Buy(1);
 			BackTo(2);
 			Player.Command("click m_buttonExec#0");
@@ -206,7 +196,7 @@ public class TownShopTests
 		using (StandIn.GameServer server = InTown())
 		{
 			// All master: WAREHOUSE_DEFAULT (20) items, WAREHOUSE_EXTEND_COUNT (10) more for WAREHOUSE_EXTEND_COST (10) gems.
-			Take("Item", 2);
+			Play.OpenFacility("Item", 2);
 			Play.Until(Play.Shown("m_buttonExtendWarehouse"), 100, "cloak list");
 			Assert.Equal(20, AcMapDataProxy.WarehouseSize);
 			Player.Command("click m_buttonExtendWarehouse");
@@ -266,7 +256,7 @@ public class TownShopTests
 		using (StandIn.GameServer server = InTown())
 		{
 			// The herb (50), then the sword (100) with 50 left: the notice, then the gold offers.
-			Take("Item", 0);
+			Play.OpenFacility("Item", 0);
 			Buy(1);
 			Player.Command("click m_buttonExec#0");
 			Play.Until(Play.Shown("m_buttonYesOnly"), 100, "short of gold notice");
@@ -291,7 +281,7 @@ public class TownShopTests
 	/// The blacksmith's first recipe (Blacksmith master: the iron sword from a copper sword) asked for and confirmed.
 	private static void Combine()
 	{
-		Take("Blacksmith", 0);
+		Play.OpenFacility("Blacksmith", 0);
 		Play.Until(Play.Shown("m_buttonExec"), 100, "recipes");
 		Player.Command("frames 30");
 		Player.Command("click m_buttonExec#0");
@@ -305,7 +295,7 @@ public class TownShopTests
 	{
 		using (StandIn.GameServer server = InTown())
 		{
-			Take("Item", 0);
+			Play.OpenFacility("Item", 0);
 			Buy(0);
 			Player.Command("click m_buttonBottomBack");
 			Player.Command("frames 30");
@@ -358,7 +348,7 @@ public class TownShopTests
 		{
 			List<JobInfo> before = ServerJobs();
 			// HeroJobGacha master: the first is free.
-			Take("Gacha", 0);
+			Play.OpenFacility("Gacha", 0);
 			Play.Until(Play.Shown("m_buttonYes"), 300, "gacha dialog");
 			Player.Command("frames 10");
 			Player.Command("click m_buttonYes");
