@@ -50,11 +50,9 @@ public static class Play
 
 	/// The account that an earlier start in this process left in memory (the login falls back to it) is forgotten,
 	/// and the map's choices (an event's id goes into a new account's tutorial run), the options (not yet loaded) and the
-	/// shown language (a saved one sets it) are as a new process has them; and its connection, to a server now stopped, is
-	/// dropped (its reconnects, run out, would take a scene without the login's window back to Login).
+	/// shown language (a saved one sets it) are as a new process has them.
 	public static void ForgetAccount()
 	{
-		LcSingleton<AcNetworkManager>.Instance.ClearAll();
 		if (SingletonDontDestroyGameObject<DataHolderNew>.IsValid)
 		{
 			DataHolderNew.Instance.UserData.AccId = string.Empty;
@@ -71,6 +69,9 @@ public static class Play
 	public static StandIn.GameServer StartServer(params string[] aOptions)
 	{
 		ForgetAccount();
+		// The earlier start's connection, to its server now stopped, closed as when the game goes to the background (its
+		// reconnects, run out, would take a scene without the login's window back to Login; its requests wait for a connection).
+		LcSingleton<AcNetworkManager>.Instance.ApplicationPause(true);
 		Engine.DataPath = Path.Combine(Path.GetTempPath(), "player-tests-" + Guid.NewGuid().ToString("N"));
 		StandIn.GameServer server = new StandIn.GameServer(FreePort(), Path.Combine(Engine.ResourcesPath, "..", "AssetBundles"), aOptions);
 		Player.Start(server.Url + "prpg", true);
