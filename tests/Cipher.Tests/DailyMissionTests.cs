@@ -70,9 +70,7 @@ public class DailyMissionTests : IDisposable
 			// The reward waits in the messages (beside the day's login reward) and is received from there: the server's gems are
 			// the pot's gain and the mission's 5 more, and the status bar shows them.
 			Play.Until(() => !Play.Shown("m_labelProgress")() && Singleton<AcMapManager>.Instance.IsStageSelectMode(), 600, "the notice closed");
-			Player.Command("click m_buttonMenu");
-			Play.Until(Play.Shown("ShopActionSelectItem000"), 300, "menu");
-			Player.Command("click m_button#1");
+			Play.OpenFacility("Menu", 1);
 			Play.Until(Play.Shown("m_labelContents"), 300, "message list");
 			Assert.Contains(AcGameUtility.ConvertText("TX_UI_COMMON_GEM") + " 5", Labels("m_labelContents"));
 			Player.Command("click m_buttonReceiveAll");

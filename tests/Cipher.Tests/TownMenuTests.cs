@@ -14,10 +14,7 @@ public class TownMenuTests
 		StandIn.GameServer server = Play.StartServer();
 		Play.NewAccountOnTheMap(server, "Menu");
 		Play.Until(() => Play.Shown("m_buttonMenu")() && Singleton<AcMapManager>.Instance.IsStageSelectMode(), 600, "stage select");
-		Player.Command("click m_buttonMenu");
-		Play.Until(Play.Shown("ShopActionSelectItem000"), 300, "menu");
-		Player.Command("click m_button#" + aEntry);
-		Player.Command("frames 60");
+		Play.OpenFacility("Menu", aEntry);
 		return server;
 	}
 
@@ -161,9 +158,7 @@ public class TownMenuTests
 			network.StartCoroutine(network.RequestNetworkChangeUserQuestStatus(quest, x => done = true));
 			Play.Until(() => done, 300, "quest cleared again");
 			Play.Until(() => Play.Shown("m_buttonMenu")() && Singleton<AcMapManager>.Instance.IsStageSelectMode(), 600, "stage select");
-			Player.Command("click m_buttonMenu");
-			Play.Until(Play.Shown("ShopActionSelectItem000"), 300, "menu");
-			Player.Command("click m_button#" + MESSAGE);
+			Play.OpenFacility("Menu", MESSAGE);
 			Play.Until(Play.Shown("m_labelContents"), 300, "message list");
 			string gold = AcGameUtility.ConvertText("TX_UI_COMMON_GOLD") + " 100";
 			Assert.Single(Object.FindObjectsOfType<UILabel>(), x => x.name == "m_labelContents" && x.text == gold);
@@ -240,10 +235,7 @@ public class TownMenuTests
 			Assert.Equal("Herb", AcMasterDataText.GetText("TX_IT_102_NAME"));
 
 			// Japanese chosen is kept by the server: a start whose saved option says English takes it at the login.
-			Player.Command("click m_buttonMenu");
-			Play.Until(Play.Shown("ShopActionSelectItem000"), 300, "menu");
-			Player.Command("click m_button#" + OPTION);
-			Player.Command("frames 60");
+			Play.OpenFacility("Menu", OPTION);
 			ChooseLanguage(Protocol.LanguageType.LANGUAGE_TYPE_JAPANESE);
 			Assert.True(Checked(Protocol.LanguageType.LANGUAGE_TYPE_JAPANESE) && !Checked(Protocol.LanguageType.LANGUAGE_TYPE_ENGLISH));
 			AcLoginDataProxy.LanguageId = Protocol.LanguageType.LANGUAGE_TYPE_ENGLISH;
