@@ -939,10 +939,11 @@ public static class Player
 			}
 			nodes.Add(node);
 		}
-		// The pots' places and the other players' heroes' places, beside the stages.
+		// The pots' places (as many as md_townpot's largest day's count) and the other players' heroes' places, beside the stages.
+		int pots = Get<List<AcMasterDataTownPotRecord>>(Singleton<AcMasterDataTownPot>.Instance, "m_recordList").Max(x => (int)x.Count);
 		foreach (AcMapStageNode node in nodes)
 		{
-			Get<List<Transform>>(manager, "m_vasePoints").Add(Child(node.transform, "VasePoint").transform);
+			for (int i = nodes.IndexOf(node); i < pots; i += nodes.Count) Get<List<Transform>>(manager, "m_vasePoints").Add(Child(node.transform, "VasePoint").transform);
 			Get<List<Transform>>(manager, "m_matchingPoints").Add(Child(node.transform, "MatchingPoint").transform);
 		}
 		return map;

@@ -96,7 +96,7 @@ public class MapTests
 	[Fact]
 	public void PotsRunOutAfterTheDaysCountWhichIsAskedAgainOnlyAtTheDaysReset()
 	{
-		// TownPot level 1: 3 pots a day; the map has 2 places: the third comes at the next entry of the Map.
+		// TownPot level 1: 3 pots a day, all on the Map in one stay; none more at the next start.
 		using (StandIn.GameServer server = Play.StartServer())
 		{
 			Play.NewAccountOnTheMap(server, "Alice");
@@ -105,6 +105,7 @@ public class MapTests
 			AcNetworkManager.RegistNetworkCallbackGetDestroyPotCount(callback);
 			try
 			{
+				BreakPot();
 				BreakPot();
 				BreakPot();
 				Player.Command("frames 200");
@@ -118,8 +119,6 @@ public class MapTests
 			// The count is asked again at the day's reset (All's TW_POD_RESET_TIME o'clock), within a day.
 			Assert.InRange(AcMapDataProxy.RestResetVaseCountTime, 1, 24 * 60 * 60);
 
-			Play.NextStartTapped(server);
-			BreakPot();
 			Play.NextStartTapped(server);
 			Play.Until(() => Application.loadedLevelName == "Map" && Singleton<AcMapController>.Instance.IsStageSelectMode() && AcMapDataProxy.RestResetVaseCountTime > 0, 1000, "Map");
 			Player.Command("frames 200");
