@@ -113,7 +113,8 @@ public static class Player
 		switch (words[0])
 		{
 			case "frames":
-				int count = words.Length > 1 ? int.Parse(words[1]) : 1;
+				int count = 1;
+				if (words.Length > 1 && !int.TryParse(words[1], out count)) { Console.WriteLine("frames N"); break; }
 				for (int i = 0; i < count && !Engine.QuitRequested; i++)
 				{
 					Engine.RunFrame();
