@@ -961,7 +961,7 @@ public static class Player
 				yield return f;
 	}
 
-	// The active labels, buttons and text fields, and what OnGUI drew.
+	// The active labels, buttons, toggles and text fields, and what OnGUI drew.
 	static void Show()
 	{
 		Console.WriteLine("[scene " + Application.loadedLevelName + "]");
@@ -972,6 +972,7 @@ public static class Player
 			UIInput input = scripts.OfType<UIInput>().FirstOrDefault();
 			UILabel label = scripts.OfType<UILabel>().FirstOrDefault();
 			if (button != null && button.enabled) Console.WriteLine("button: " + go.name);
+			foreach (UIToggle toggle in scripts.OfType<UIToggle>().Where(x => x.enabled)) Console.WriteLine("toggle: " + go.name + " = " + (toggle.value ? "on" : "off"));
 			if (input != null) Console.WriteLine("input: " + go.name + " = " + input.value);
 			else if (label != null && label.enabled && !string.IsNullOrEmpty(label.text)) Console.WriteLine("label: " + go.name + " = " + label.text);
 		}

@@ -507,8 +507,8 @@ namespace UnityEngine {
 		public static void Quit() { QuitRequested = true; SendAll("OnApplicationQuit", null); }
 
 		// ---- OnGUI input: a click names a button's text; a typed text goes to the field drawn after the label of that name ----
-		public static void Click(string text) => Gui.s_nextClick = text;
-		public static void Type(string name, string text) => Gui.s_nextTyped = (name, text);
+		public static void Click(string text) => Gui.s_nextClick.Enqueue(text);
+		public static void Type(string name, string text) => Gui.s_nextTyped.Enqueue((name, text));
 		public static IReadOnlyList<string> GuiShown => Gui.s_shown;
 		// A tap on the screen, on no object in particular: the mouse button is down in the next frame.
 		internal static int s_tapFrame = -1;

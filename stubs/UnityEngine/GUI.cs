@@ -1,19 +1,22 @@
 // Stand-in for the Unity engine: the immediate-mode GUI (GUI, GUILayout). Nothing is drawn: each OnGUI pass records
 // its labels, buttons and fields (Engine.GuiShown); a button returns true on the frame after Engine.Click names its text,
-// a text field returns the text given by Engine.Type for its control name or for the label drawn just before it.
+// a text field returns the text given by Engine.Type for its control name or for the label drawn just before it (clicks
+// and texts given before a frame wait their turn, one of each a frame).
 using System.Collections.Generic;
 
 namespace UnityEngine {
 	static class Gui {
-		internal static string s_nextClick, s_click;
-		internal static (string name, string text)? s_nextTyped, s_typed;
+		internal static Queue<string> s_nextClick = new Queue<string>();
+		internal static string s_click;
+		internal static Queue<(string name, string text)?> s_nextTyped = new Queue<(string name, string text)?>();
+		internal static (string name, string text)? s_typed;
 		internal static List<string> s_shown = new List<string>();
 		static List<string> s_drawing = new List<string>();
 		internal static string s_lastLabel, s_nextControlName;
 
 		internal static void BeginFrame() {
-			s_click = s_nextClick; s_nextClick = null;
-			s_typed = s_nextTyped; s_nextTyped = null;
+			s_nextClick.TryDequeue(out s_click);
+			s_nextTyped.TryDequeue(out s_typed);
 			s_drawing = new List<string>();
 			s_lastLabel = null;
 		}
