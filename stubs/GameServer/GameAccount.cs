@@ -67,6 +67,8 @@ namespace StandIn
 			// the daily missions of the last seven days, and the counts that the running dungeon's results have reported so far
 			public readonly List<DailyMissionInfo> DailyMissions = new List<DailyMissionInfo>();
 			public readonly Dictionary<string, int> RunMissionCounts = new Dictionary<string, int>();
+			// the items that the running dungeon's last result put in the bag (each result names the run's pick-ups so far)
+			public List<ItemInfo> RunItems = new List<ItemInfo>();
 			// by stage id: the best floor reached (and whether it was cleared), and how that run ended
 			public readonly Dictionary<int, StarData> Stars = new Dictionary<int, StarData>();
 			public readonly Dictionary<int, FailedData> StageExits = new Dictionary<int, FailedData>();
@@ -89,6 +91,7 @@ namespace StandIn
 		private int m_warehouseLevel { get { return m_own.WarehouseLevel; } set { m_own.WarehouseLevel = value; } }
 		private List<DailyMissionInfo> m_dailyMissions => m_own.DailyMissions;
 		private Dictionary<string, int> m_runMissionCounts => m_own.RunMissionCounts;
+		private List<ItemInfo> m_runItems { get { return m_own.RunItems; } set { m_own.RunItems = value; } }
 
 		static GameAccount()
 		{
@@ -661,7 +664,7 @@ namespace StandIn
 					check.stamina_max = m_user.stamina_max;
 					break;
 				case C2S_StartStage start:
-					if (start.enter_flg) m_runMissionCounts.Clear();
+					if (start.enter_flg) { m_runMissionCounts.Clear(); m_runItems = new List<ItemInfo>(); }
 					m_startedStage = new InterruptStageData { stage_id = start.stage_id, floor_id = start.floor_id, floor_start_date = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
 					((S2C_StartStage)aAnswer).floor_start_date = m_startedStage.floor_start_date;
 					break;
@@ -678,7 +681,8 @@ namespace StandIn
 					m_user.gold += result.gold;
 					m_user.job_info.exp += result.job_exp;
 					result.get_item_info.ForEach(i => i.unique_item_id = ++m_lastUniqueItemId);
-					_move(result.get_item_info, null, m_user.bag_item_list);
+					_move(m_runItems, m_user.bag_item_list, null);
+					_move(m_runItems = result.get_item_info, null, m_user.bag_item_list);
 					_move(result.use_item_info, m_user.bag_item_list, null);
 					_move(result.trash_item_info, m_user.bag_item_list, null);
 					_move(result.lost_item_info, m_user.bag_item_list, null);

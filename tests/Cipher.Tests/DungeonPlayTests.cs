@@ -217,6 +217,27 @@ public class DungeonPlayTests : IDisposable
 	}
 
 	[Fact]
+	public void HerbPickedUpOnTheFirstFloorAndCarriedOverTheSecondIsOneHerbInTheBagAfterTheRun()
+	{
+		using (StandIn.GameServer server = Play.StartServer())
+		{
+			IntoTheRandomStage(server);
+			int x = AcDgHero.FloorHero.GridX, y = AcDgHero.FloorHero.GridY;
+			AcDgDungeonGenerator.CreateFieldItem(102, x + 1, y);
+			HerosLine(x + "," + y + " " + (x + 1) + "," + y);
+			// Each floor's result names the run's pick-ups so far: two floors left, the run escaped, the bag holds the one herb.
+			AcDgTouchManager.CallExitFloor(true, true, 1);
+			Play.Until(Play.Shown("m_btnForward"), 600, "first floor cleared");
+			Player.Command("click m_btnForward");
+			Play.Until(() => AcDgFloorNoManager.GetCurrentFloorNo() == 2 && AcDgGameController.Instance.IsReady() && HerosTurnWaits(), 1000, "the second floor");
+			AcDgTouchManager.CallExitFloor(true, true, 1);
+			Play.Until(Play.Shown("m_btnEscape"), 600, "second floor cleared");
+			Play.EscapedToTheResult();
+			Assert.Single(Play.ServerUser().bag_item_list, i => i.item_id == 102);
+		}
+	}
+
+	[Fact]
 	public void RunQuitMidFloorResumesWithTheHeroWhereItStoodAndTheFloorAsItWas()
 	{
 		using (StandIn.GameServer server = Play.StartServer())
