@@ -9,7 +9,7 @@ using Xunit;
 // A new account's story (md_sequence00, sequence 2, started on a first play, after CharaMake's opening messages): it raises the
 // town's facilities to level 2 (the interpreter's level-up commands and phase-end checks), opens the first quest (SEQ_QUEST_START),
 // which the tutorial's first floor clears (SEQ_END_PHASE_DUNGEON, then SEQ_QUEST_CLEAR: the server sends its reward to the
-// messages), then the elder speaks on the Map (a map NPC's message ends its phase); md_all's WELCOME_OPEN_QUESTID names that
+// messages), then the elder speaks on the Map (a map NPC's message ends its phase; its end offers to link the account); md_all's WELCOME_OPEN_QUESTID names that
 // quest, so the welcome opens at the title of the next start.
 [Collection("Engine")]
 public class StoryTests
@@ -83,6 +83,9 @@ public class StoryTests
 			AcSequenceTask story = SingletonDontDestroyGameObject<AcSequenceManager>.Instance.GetSequenceTask(2);
 			Play.Until(() => story.NowPhase == 7, 300, "the story's last phase");
 			Assert.True(story.IsRunning);
+			// His message's end offers to link the guest account; its No closes the offer
+			Play.Until(() => Singleton<AcMappingToAccountWindow>.IsValid && Singleton<AcMappingToAccountWindow>.Instance.IsOpenComplete(), 300, "the account-link offer");
+			Player.Command("click m_buttonNo");
 
 			// The quest list (the menu's fourth action) shows the quest; its reward waits in the messages (the menu's second)
 			// (after the notice of the day's missions that the tutorial's slime counted)
