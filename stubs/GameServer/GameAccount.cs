@@ -69,6 +69,8 @@ namespace StandIn
 			public readonly Dictionary<string, int> RunMissionCounts = new Dictionary<string, int>();
 			// the items that the running dungeon's last result put in the bag (each result names the run's pick-ups so far)
 			public List<ItemInfo> RunItems = new List<ItemInfo>();
+			// the gold and job experience that the running dungeon's last result reported (each result names the run's totals so far)
+			public int RunGold, RunExp;
 			// by stage id: the best floor reached (and whether it was cleared), and how that run ended
 			public readonly Dictionary<int, StarData> Stars = new Dictionary<int, StarData>();
 			public readonly Dictionary<int, FailedData> StageExits = new Dictionary<int, FailedData>();
@@ -664,7 +666,7 @@ namespace StandIn
 					check.stamina_max = m_user.stamina_max;
 					break;
 				case C2S_StartStage start:
-					if (start.enter_flg) { m_runMissionCounts.Clear(); m_runItems = new List<ItemInfo>(); }
+					if (start.enter_flg) { m_runMissionCounts.Clear(); m_runItems = new List<ItemInfo>(); m_own.RunGold = m_own.RunExp = 0; }
 					m_startedStage = new InterruptStageData { stage_id = start.stage_id, floor_id = start.floor_id, floor_start_date = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds() };
 					((S2C_StartStage)aAnswer).floor_start_date = m_startedStage.floor_start_date;
 					break;
@@ -678,8 +680,10 @@ namespace StandIn
 						m_eventScores[(m_user.user_id, result.event_dungeon_id)] = Math.Max(best, result.floor_id);
 					}
 					_recordStageResult(result);
-					m_user.gold += result.gold;
-					m_user.job_info.exp += result.job_exp;
+					m_user.gold += result.gold - m_own.RunGold;
+					m_user.job_info.exp += result.job_exp - m_own.RunExp;
+					m_own.RunGold = result.gold;
+					m_own.RunExp = result.job_exp;
 					result.get_item_info.ForEach(i => i.unique_item_id = ++m_lastUniqueItemId);
 					_move(m_runItems, m_user.bag_item_list, null);
 					_move(m_runItems = result.get_item_info, null, m_user.bag_item_list);

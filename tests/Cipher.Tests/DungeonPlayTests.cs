@@ -217,15 +217,17 @@ public class DungeonPlayTests : IDisposable
 	}
 
 	[Fact]
-	public void HerbPickedUpOnTheFirstFloorAndCarriedOverTheSecondIsOneHerbInTheBagAfterTheRun()
+	public void GoldAndHerbPickedUpOnTheFirstFloorAndCarriedOverTheSecondCountOnceAfterTheRun()
 	{
 		using (StandIn.GameServer server = Play.StartServer())
 		{
 			IntoTheRandomStage(server);
-			int x = AcDgHero.FloorHero.GridX, y = AcDgHero.FloorHero.GridY;
-			AcDgDungeonGenerator.CreateFieldItem(102, x + 1, y);
-			HerosLine(x + "," + y + " " + (x + 1) + "," + y);
-			// Each floor's result names the run's pick-ups so far: two floors left, the run escaped, the bag holds the one herb.
+			int x = AcDgHero.FloorHero.GridX, y = AcDgHero.FloorHero.GridY, gold = Play.ServerUser().gold;
+			AcDgDungeonGenerator.CreateFieldGimmick(100, x + 1, y, "10", EDgDir.None);
+			AcDgDungeonGenerator.CreateFieldItem(102, x + 2, y);
+			HerosLine(x + "," + y + " " + (x + 1) + "," + y + " " + (x + 2) + "," + y);
+			// Each floor's result names the run's pick-ups and gold so far: two floors left, the run escaped, the bag holds the
+			// one herb and the gold is the run's once.
 			AcDgTouchManager.CallExitFloor(true, true, 1);
 			Play.Until(Play.Shown("m_btnForward"), 600, "first floor cleared");
 			Player.Command("click m_btnForward");
@@ -234,6 +236,8 @@ public class DungeonPlayTests : IDisposable
 			Play.Until(Play.Shown("m_btnEscape"), 600, "second floor cleared");
 			Play.EscapedToTheResult();
 			Assert.Single(Play.ServerUser().bag_item_list, i => i.item_id == 102);
+			Assert.InRange(AcDgRecorder.GetGainGoldTotal(), 10, int.MaxValue);
+			Assert.Equal(gold + AcDgRecorder.GetGainGoldTotal(), Play.ServerUser().gold);
 		}
 	}
 
