@@ -35,7 +35,7 @@ namespace StandIn
 		// {user, event}: the user's best floor in the event
 		private readonly Dictionary<(long, int), int> m_eventScores = new Dictionary<(long, int), int>();
 		private long m_lastItemBoxId;
-		// each account's language (the options' choice; none yet: the protocol's default), the serial codes it has entered,
+		// each account's language (the one its creation sent, then the options' choice), the serial codes it has entered,
 		// the serial codes known to this server (code -> Reward master id: SerialCodes.txt beside it), the accounts (by
 		// account id) whose login is refused, with the answer's code
 		private readonly Dictionary<long, LanguageType> m_languages = new Dictionary<long, LanguageType>();
@@ -187,11 +187,10 @@ namespace StandIn
 			}
 		}
 
-		/// The logged-in account's language: the one last chosen in its options, else the protocol's default.
+		/// The logged-in account's language: the one last chosen in its options, else the one its creation sent.
 		private LanguageType _language()
 		{
-			LanguageType language;
-			return m_languages.TryGetValue(m_user.user_id, out language) ? language : LanguageType.LANGUAGE_TYPE_ENGLISH;
+			return m_languages[m_user.user_id];
 		}
 
 		/// What a request changes in the account, and the answers that list the account's own lists.
@@ -244,6 +243,8 @@ namespace StandIn
 				m_user.job_info = new JobInfo();
 				m_user.job_info.job_id = _allValue("HR_JOB_DEFAULT");
 				m_user.job_info.gender_type = create.gender_type;
+				// the client's language table (Resources' 8bit_Param_Language): JP is Japanese, any other code English
+				m_languages[m_user.user_id] = create.country_code == "JP" ? LanguageType.LANGUAGE_TYPE_JAPANESE : LanguageType.LANGUAGE_TYPE_ENGLISH;
 				m_user.job_info.level = 1;
 				m_own = m_states[m_user.user_id] = new AccountState();
 				m_jobs.Add(m_user.job_info);

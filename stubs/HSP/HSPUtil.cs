@@ -16,8 +16,10 @@ public class HSPUtil {
 	/// <summary>No native SDK stands behind the stand-in.</summary>
 	public static string HSPNativeSdkVersion { get { return string.Empty; } }
 
-	public static string GetCountryCode() { return RegionInfo.CurrentRegion.TwoLetterISORegionName; }
-	public static string GetSystemLanguageCode() { return CultureInfo.CurrentUICulture.TwoLetterISOLanguageName; }
+	/// <summary>The device's codes in the game's language table's form: the machine's region (two letters), else (the
+	/// invariant culture: no region) the stand-in's device is in Japan.</summary>
+	public static string GetCountryCode() { return CultureInfo.CurrentCulture.Name == string.Empty ? "JP" : RegionInfo.CurrentRegion.TwoLetterISORegionName; }
+	public static string GetSystemLanguageCode() { return GetCountryCode(); }
 	public static string GetCarrierName() { return string.Empty; }
 	public static string GetCarrierCode() { return string.Empty; }
 
