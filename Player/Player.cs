@@ -3,6 +3,7 @@
 // address it is given, runs frames, and reads the touch screen's stand-in from standard input:
 //   frames N | click NAME (NAME#N: the Nth of that name) | type NAME TEXT | drag X,Y X,Y ... | show | quit
 //   tap [X,Y] | swipe X,Y X,Y (the gestures at screen points) | scene NAME (a debug build's scene switch)
+//   press NAME ... release (a press held on an object)
 // Usage: Player SERVER_URL [--plain] [--data DIR] [--frame-ms N] [--scene NAME]
 //   --plain: the sign-in SDK off (AcHspManager.m_useHsp), the plain account path.
 //   --data: where the saved data (PlayerPrefs, save files) live.
@@ -63,6 +64,7 @@ public static class Player
 	static bool s_keptBuilt;
 	static int s_frameMs = 2;
 	static string s_firstScene = "Login";
+	static GameObject s_pressed;
 
 	public static int Main(string[] aArgs)
 	{
@@ -139,6 +141,19 @@ public static class Player
 					tapped.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
 				}
 				break;
+			case "press":
+				// A press held on an object (found as click finds it) until release.
+				string press = ControlName(aLine.Trim().Substring(5));
+				GameObject pressNth = Nth(press);
+				s_pressed = UICamera.Press(press);
+				if (pressNth != null) pressNth.name = press.Split('#')[0];
+				if (s_pressed == null) Console.WriteLine("no active object " + press);
+				break;
+			case "release":
+				if (s_pressed == null) Console.WriteLine("nothing pressed");
+				else s_pressed.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+				s_pressed = null;
+				break;
 			case "type":
 				if (words.Length > 1 && words[1].StartsWith("\"")) words = Quoted(aLine);
 				if (words.Length < 3) { Console.WriteLine("type NAME TEXT"); break; }
@@ -175,7 +190,7 @@ public static class Player
 				Engine.Quit();
 				break;
 			default:
-				Console.WriteLine("commands: frames N | click NAME | type NAME TEXT | drag X,Y X,Y ... | tap [X,Y] | swipe X,Y X,Y | scene NAME | show | quit");
+				Console.WriteLine("commands: frames N | click NAME | press NAME | release | type NAME TEXT | drag X,Y X,Y ... | tap [X,Y] | swipe X,Y X,Y | scene NAME | show | quit");
 				break;
 		}
 	}

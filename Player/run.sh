@@ -1,6 +1,6 @@
 #!/bin/bash
 # Starts the game server stand-in on loopback, then the Player against it; the Player reads its
-# commands from standard input (frames N, click NAME, type NAME TEXT, drag, tap, swipe, scene NAME, show, quit).
+# commands from standard input (frames N, click NAME, press NAME, release, type NAME TEXT, drag, tap, swipe, scene NAME, show, quit).
 # A new user each time: the server keeps its account in memory, and the client's saved data go to a
 # new folder unless --data DIR is given. A server already listening on PORT is used as it is (its account
 # kept): the next start of the game, with the same --data DIR.

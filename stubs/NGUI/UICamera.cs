@@ -1,5 +1,5 @@
 // Stand-in for NGUI's UICamera: the event source of the interface. There is no touch screen; the
-// start names what is touched (Click, Type) and UICamera sends the events to that object as NGUI
+// start names what is touched (Click, Press, Type) and UICamera sends the events to that object as NGUI
 // would: OnPress(true), OnPress(false), OnClick through SendMessage, which runs UIButton.onClick,
 // UIToggle and the game's own OnClick handlers.
 using System.Collections.Generic;
@@ -46,12 +46,20 @@ public class UICamera : MonoBehaviour
 		return target;
 	}
 
+	// A press on the named active object (OnPress(true); its release is OnPress(false) to it): the object, null when there is
+	// none or no camera takes input.
+	public static GameObject Press(string aName)
+	{
+		GameObject target = Target(aName);
+		if (target != null) target.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+		return target;
+	}
+
 	// A tap on the named active object: false when there is none or no camera takes input.
 	public static bool Click(string aName)
 	{
-		GameObject target = Target(aName);
+		GameObject target = Press(aName);
 		if (target == null) return false;
-		target.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
 		target.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 		target.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
 		return true;

@@ -134,9 +134,9 @@ public static class Play
 	/// tutorial run that it left is declined (and confirmed), and the login goes on to the Map.
 	/// aTownOpen: the town's facilities raised to level 2 before the next start (a second account made in the same process
 	/// finds the first account's story in the client, which does not raise them).
-	public static void NewAccountOnTheMap(StandIn.GameServer aServer, string aName, bool aTownOpen = false)
+	public static void NewAccountOnTheMap(StandIn.GameServer aServer, string aName, bool aTownOpen = false, string aAccount = "tester")
 	{
-		NewAccountIntoTheTutorialDungeon(aName);
+		NewAccountIntoTheTutorialDungeon(aName, aAccount);
 		Until(AcDgSaveData.IsExistsProgressData, 1000, "tutorial run started");
 		if (aTownOpen) OpenTown();
 		NextStartTapped(aServer);

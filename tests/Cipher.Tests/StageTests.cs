@@ -110,6 +110,27 @@ public class StageTests : IDisposable
 	}
 
 	[Fact]
+	public void AFriendsRowInTheStageRankingHeldShowsTheirInfoAndReleasedClosesIt()
+	{
+		using (StandIn.GameServer server = Play.StartServer())
+		{
+			// Bob and Alice, each with the first stage's floor 1, Bob her friend: his row in its ranking (asked as it comes to the middle).
+			TownPubTests.BobThenAliceOnTheMap(server, true, true);
+			ChooseStageItem(2);
+			ChooseStageItem(1);
+			Play.Until(() => UnityEngine.Object.FindObjectOfType<AcMapRankingViewItem>() != null, 300, "Bob's row");
+			Player.Command("press m_prefabItem(Clone)");
+			Play.Until(() => AcMapFriendInfoWindow.Instance.IsOpenComplete(), 300, "Bob's info");
+			Func<string, string> shown = x => UnityEngine.Object.FindObjectsOfType<UILabel>().Single(l => l.name == x && l.transform.parent.GetComponent<AcFriendInfo>() != null).text;
+			Assert.Equal("Bob", shown("m_labelName"));
+			Assert.NotEmpty(shown("m_labelJob"));
+			Assert.NotEmpty(shown("m_labelLastLoginTime"));
+			Player.Command("release");
+			Play.Until(() => !AcMapFriendInfoWindow.Instance.IsOpen(), 300, "Bob's info closed");
+		}
+	}
+
+	[Fact]
 	public void StagesAreChosenByTheirItemsTheLockedOneRefusedTheSecondOpenedByTheFirstsClearAndItsFloorSelectOffersTheClearedFloorsAndTheNext()
 	{
 		using (StandIn.GameServer server = Play.StartServer())

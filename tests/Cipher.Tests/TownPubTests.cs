@@ -16,10 +16,12 @@ public class TownPubTests : IDisposable
 		Play.ForgetAccount();
 	}
 
-	/// Bob's account made (account "bob"), then Alice's on the Map with the town open; aFriends: Bob is her friend.
-	internal static void BobThenAliceOnTheMap(StandIn.GameServer aServer, bool aFriends)
+	/// Bob's account made (account "bob"), then Alice's on the Map with the town open; aFriends: Bob is her friend; aBobOnTheMap:
+	/// Bob's tutorial run declined too (the first stage's floor 1 his result).
+	internal static void BobThenAliceOnTheMap(StandIn.GameServer aServer, bool aFriends, bool aBobOnTheMap = false)
 	{
-		Play.NewAccountIntoTheTutorialDungeon("Bob", "bob");
+		if (aBobOnTheMap) Play.NewAccountOnTheMap(aServer, "Bob", false, "bob");
+		else Play.NewAccountIntoTheTutorialDungeon("Bob", "bob");
 		Play.ForgetAccount();
 		Engine.DataPath = Path.Combine(Path.GetTempPath(), "player-tests-" + Guid.NewGuid().ToString("N"));
 		Player.Start(aServer.Url + "prpg", true);
