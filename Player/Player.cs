@@ -164,11 +164,12 @@ public static class Player
 				Show();
 				break;
 			case "tap":
-				// A tap on the screen, on no button (a banner that waits for any tap); at X,Y also the gestures' short tap there.
+				// A tap on the screen, on no button (a banner that waits for any tap); at X,Y also the gestures' short tap there and
+				// one finger lifted there.
 				Vector2 at = default;
 				if (words.Length > 1 && !ScreenPoint(words[1], out at)) { Console.WriteLine("tap [X,Y]"); break; }
 				if (words.Length > 1) Gesture.ShortTap(at);
-				Engine.Tap();
+				Engine.Tap(words.Length > 1 ? at : (Vector2?)null);
 				Command("frames 1");
 				break;
 			case "drag":
@@ -989,6 +990,12 @@ public static class Player
 			else if (label != null && label.enabled && !string.IsNullOrEmpty(label.text)) Console.WriteLine("label: " + go.name + " = " + label.text);
 		}
 		foreach (string shown in Engine.GuiShown) Console.WriteLine(shown.Replace("\n", "\\n"));
+		// The Map's people who have a message, at their screen points (where tap X,Y finds them).
+		foreach (AcMapNpc npc in Object.FindObjectsOfType<AcMapNpc>().Where(x => x.IsSetMessage()))
+		{
+			Vector3 at = Singleton<AcMapController>.Instance.Camera.GetComponent<Camera>().WorldToScreenPoint(npc.transform.position);
+			Console.WriteLine("npc: " + npc.name + " at " + Mathf.RoundToInt(at.x) + "," + Mathf.RoundToInt(at.y));
+		}
 		if (Singleton<AcDgGridManager>.IsValid && AcDgGridManager.GetGridList() != null) ShowBoard();
 	}
 

@@ -68,11 +68,12 @@ namespace UnityEngine {
 	}
 
 	// The touch screen and keys of the device: nothing is pressed but a tap (Engine.Tap: the first mouse button down during
-	// the next frame); the start's other input arrives through the GUI and NGUI.
+	// the next frame, and at a point one finger lifted there); the start's other input arrives through the GUI and NGUI.
 	public sealed class Input {
-		public static int touchCount => 0;
-		public static Touch[] touches => new Touch[0];
-		public static Touch GetTouch(int index) => throw new ArgumentOutOfRangeException(nameof(index), "Index out of bounds.");
+		public static int touchCount => touches.Length;
+		public static Touch[] touches => Engine.s_tapFrame == Engine.s_frame && Engine.s_tapAt.HasValue
+			? new[] { new Touch { position = Engine.s_tapAt.Value, phase = TouchPhase.Ended, tapCount = 1 } } : new Touch[0];
+		public static Touch GetTouch(int index) => index >= 0 && index < touchCount ? touches[index] : throw new ArgumentOutOfRangeException(nameof(index), "Index out of bounds.");
 		public static bool multiTouchEnabled { get; set; }
 		public static Vector3 mousePosition => Vector3.zero;
 		public static bool anyKey => false;

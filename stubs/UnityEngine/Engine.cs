@@ -510,9 +510,11 @@ namespace UnityEngine {
 		public static void Click(string text) => Gui.s_nextClick = text;
 		public static void Type(string name, string text) => Gui.s_nextTyped = (name, text);
 		public static IReadOnlyList<string> GuiShown => Gui.s_shown;
-		// A tap on the screen, on no object in particular: the mouse button is down in the next frame.
+		// A tap on the screen, on no object in particular: the mouse button is down in the next frame (at a point: also one
+		// finger lifted there).
 		internal static int s_tapFrame = -1;
-		public static void Tap() => s_tapFrame = s_frame + 1;
+		internal static Vector2? s_tapAt;
+		public static void Tap(Vector2? at = null) { s_tapFrame = s_frame + 1; s_tapAt = at; }
 	}
 
 	public class YieldInstruction { }

@@ -167,10 +167,14 @@ public class StageTests : IDisposable
 			Play.Until(StageInfoOpen(), 1000, "first stage's info again");
 			CloseStageInfo();
 			// That floor cleared the story's quest: the elder waits at the first stage (until he has spoken, each return to the
-			// Map comes back to his stage), and speaks when the hero comes to it from another stage.
+			// Map comes back to his stage); a tap on his place plays his message, and he speaks when the hero comes to it from another stage.
+			string[] elder = { AcGameUtility.ConvertText("TX_MSG_0003_01").Replace("#hero", "Alice"), AcGameUtility.ConvertText("TX_MSG_0003_02") };
+			Vector3 place = Singleton<AcMapController>.Instance.Camera.GetComponent<Camera>().WorldToScreenPoint(UnityEngine.Object.FindObjectOfType<AcMapNpc>().transform.position);
+			Player.Command("tap " + Mathf.RoundToInt(place.x) + "," + Mathf.RoundToInt(place.y));
+			Assert.Equal(elder, Play.MapMessagesTappedThrough(300));
 			ChooseStageItem(2);
 			ChooseStageItem(1);
-			Assert.Equal(new[] { AcGameUtility.ConvertText("TX_MSG_0003_01").Replace("#hero", "Alice"), AcGameUtility.ConvertText("TX_MSG_0003_02") }, Play.MapMessagesTappedThrough(300));
+			Assert.Equal(elder, Play.MapMessagesTappedThrough(300));
 
 			// The second stage chosen and started: never played, it starts at its first floor, free (no floor select yet).
 			int stamina = Play.ServerUser().stamina;
