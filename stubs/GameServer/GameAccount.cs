@@ -71,6 +71,8 @@ namespace StandIn
 			public List<ItemInfo> RunItems = new List<ItemInfo>();
 			// the gold and job experience that the running dungeon's last result reported (each result names the run's totals so far)
 			public int RunGold, RunExp;
+			// the floors of the ended runs (each run's end names its count), the total a friend's info shows
+			public int TotalFloors;
 			// by stage id: the best floor reached (and whether it was cleared), and how that run ended
 			public readonly Dictionary<int, StarData> Stars = new Dictionary<int, StarData>();
 			public readonly Dictionary<int, FailedData> StageExits = new Dictionary<int, FailedData>();
@@ -685,6 +687,7 @@ namespace StandIn
 					m_user.job_info.exp += result.job_exp - m_own.RunExp;
 					m_own.RunGold = result.gold;
 					m_own.RunExp = result.job_exp;
+					m_own.TotalFloors += result.clear_floor_count;
 					result.get_item_info.ForEach(i => i.unique_item_id = ++m_lastUniqueItemId);
 					_move(m_runItems, m_user.bag_item_list, null);
 					_move(m_runItems = result.get_item_info, null, m_user.bag_item_list);
@@ -984,7 +987,7 @@ namespace StandIn
 			return 0;
 		}
 
-		private static UserSimpleInfo _simpleInfo(UserInfo aUser)
+		private UserSimpleInfo _simpleInfo(UserInfo aUser)
 		{
 			UserSimpleInfo info = new UserSimpleInfo();
 			info.user_id = aUser.user_id;
@@ -993,6 +996,7 @@ namespace StandIn
 			info.last_login_date = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
 			info.job_info = aUser.job_info;
 			info.stamina = aUser.stamina;
+			info.total_floor_count = m_states[aUser.user_id].TotalFloors;
 			return info;
 		}
 

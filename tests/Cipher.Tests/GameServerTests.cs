@@ -68,8 +68,10 @@ public class GameServerTests
 		Assert.Equal(aliceJobs, Jobs(server));
 		Assert.Equal((ResultCode.SUCCESS, 2), LoginReward(server));
 		Assert.Equal(ResultCode.RESULT_CODE_ERROR_SERIAL_USED, SerialCode(server, "WELCOME01"));
-		// A request of Bob's session (a second client) is his, hers stay hers.
+		// A request of Bob's session (a second client) is his, hers stay hers: his ended run's floors are in his info she finds.
 		Assert.Equal(3, Ask<S2C_CheckNewArrivals>(server, new C2S_CheckNewArrivals(), bob).Item2.item_box_count);
+		Ask<S2C_SetStageResult>(server, new C2S_SetStageResult { stage_id = 2, floor_id = 4, clear_floor_count = 3 }, bob);
+		Assert.Equal(3, Ask<S2C_SearchUserData>(server, new C2S_SearchUserData { friend_code = bob.ToString() }, answer.user_id).Item2.user_simple_info.Single().total_floor_count);
 	}
 
 	static void LoginAs(string aAccount)
