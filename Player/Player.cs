@@ -221,8 +221,9 @@ public static class Player
 	static GameObject Nth(string aTarget)
 	{
 		string[] parts = aTarget.Split('#');
-		if (parts.Length != 2) return null;
-		GameObject go = Engine.AllObjects().Where(x => x.name == parts[0] && x.activeInHierarchy).ElementAtOrDefault(int.Parse(parts[1]));
+		int n;
+		if (parts.Length != 2 || !int.TryParse(parts[1], out n)) return null;
+		GameObject go = Engine.AllObjects().Where(x => x.name == parts[0] && x.activeInHierarchy).ElementAtOrDefault(n);
 		if (go != null) go.name = aTarget;
 		return go;
 	}
