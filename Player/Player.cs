@@ -125,11 +125,9 @@ public static class Player
 				break;
 			case "click":
 				string target = ControlName(aLine.Trim().Substring(5));
-				GameObject nth = Nth(target);
-				bool clicked = UICamera.Click(target);
+				bool clicked = AtNth(target, () => UICamera.Click(target));
 				GameObject tapped = clicked ? UICamera.hoveredObject : null;
 				if (clicked) Engine.Tap();
-				if (nth != null) nth.name = target.Split('#')[0];
 				if (!clicked)
 				{
 					if (Engine.GuiShown.Any(x => x == "button: " + target)) Engine.Click(target);
@@ -145,9 +143,7 @@ public static class Player
 			case "press":
 				// A press held on an object (found as click finds it) until release.
 				string press = ControlName(aLine.Trim().Substring(5));
-				GameObject pressNth = Nth(press);
-				s_pressed = UICamera.Press(press);
-				if (pressNth != null) pressNth.name = press.Split('#')[0];
+				s_pressed = AtNth(press, () => UICamera.Press(press));
 				if (s_pressed == null) Console.WriteLine("no active object " + press);
 				break;
 			case "release":
@@ -217,15 +213,16 @@ public static class Player
 		return ok;
 	}
 
-	// NAME#N: the Nth (from 0) active object of that name (list items share names), named NAME#N for the click.
-	static GameObject Nth(string aTarget)
+	// aAct on NAME#N: the Nth (from 0) active object of that name (list items share names), named NAME#N while aAct runs.
+	static T AtNth<T>(string aTarget, Func<T> aAct)
 	{
 		string[] parts = aTarget.Split('#');
 		int n;
-		if (parts.Length != 2 || !int.TryParse(parts[1], out n)) return null;
-		GameObject go = Engine.AllObjects().Where(x => x.name == parts[0] && x.activeInHierarchy).ElementAtOrDefault(n);
+		GameObject go = parts.Length == 2 && int.TryParse(parts[1], out n) ? Engine.AllObjects().Where(x => x.name == parts[0] && x.activeInHierarchy).ElementAtOrDefault(n) : null;
 		if (go != null) go.name = aTarget;
-		return go;
+		T done = aAct();
+		if (go != null) go.name = parts[0];
+		return done;
 	}
 
 	// The dungeon's touch: a finger pressed on the first grid cell (the hero's), drawn over the next ones, lifted; a frame between.
