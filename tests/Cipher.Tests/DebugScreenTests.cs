@@ -25,10 +25,7 @@ public class DebugScreenTests
 	{
 		using (StandIn.GameServer server = Play.StartServer())
 		{
-			Player.Command("frames 60");
-			Play.Until(Play.Shown("m_labelAccount"), 300, "account field");
-			Player.Command("type m_labelAccount tester");
-			Player.Command("click m_btnLogin");
+			Play.LoginAs("tester");
 			Play.Until(Play.Shown("m_uiSkip"), 1000, "tap to start");
 			Player.Command("scene SequenceDebug");
 			Play.Until(() => GameObject.Find("m_labelFlagId")?.GetComponent<UILabel>().text == "1", 60, "the list and the first flag");

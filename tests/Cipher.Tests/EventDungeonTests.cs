@@ -130,9 +130,7 @@ public class EventDungeonTests : IDisposable
 			// Bob reaches floor 3 of the event; then Alice, not his friend, floor 2.
 			Play.NewAccountIntoTheTutorialDungeon("Bob", "bob");
 			EventResult(3);
-			Play.ForgetAccount();
-			Engine.DataPath = Path.Combine(Path.GetTempPath(), "player-tests-" + Guid.NewGuid().ToString("N"));
-			Player.Start(server.Url + "prpg", true);
+			Play.NewInstall(server);
 			Play.NewAccountOnTheMap(server, "Alice");
 			Assert.Equal((0, 0), OwnRank());
 			EventResult(2);

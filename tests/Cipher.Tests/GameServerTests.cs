@@ -74,14 +74,6 @@ public class GameServerTests
 		Assert.Equal(3, Ask<S2C_SearchUserData>(server, new C2S_SearchUserData { friend_code = bob.ToString() }, answer.user_id).Item2.user_simple_info.Single().total_floor_count);
 	}
 
-	static void LoginAs(string aAccount)
-	{
-		Player.Command("frames 60");
-		Play.Until(Play.Shown("m_labelAccount"), 300, "account field");
-		Player.Command("type m_labelAccount " + aAccount);
-		Player.Command("click m_btnLogin");
-	}
-
 	static Func<bool> ProhibitWindow(string aTitleKey)
 	{
 		return () => UnityEngine.Object.FindObjectOfType<AcLoginProhibitUserWindow>()?.GetComponentsInChildren<UILabel>().Any(x => x.text == AcGameUtility.ConvertText(aTitleKey)) == true;
@@ -92,12 +84,10 @@ public class GameServerTests
 	{
 		using (StandIn.GameServer server = Play.StartServer("--banned", "bad", "--suspended", "later"))
 		{
-			LoginAs("bad");
+			Play.LoginAs("bad");
 			Play.Until(ProhibitWindow("TX_UI_PROHIBIT_USER_TITLE"), 600, "prohibit window");
-			Play.ForgetAccount();
-			Engine.DataPath = Path.Combine(Path.GetTempPath(), "player-tests-" + Guid.NewGuid().ToString("N"));
-			Player.Start(server.Url + "prpg", true);
-			LoginAs("later");
+			Play.NewInstall(server);
+			Play.LoginAs("later");
 			Play.Until(ProhibitWindow("TX_UI_SUSPEND_USER_TITLE"), 600, "suspension window");
 			Assert.Equal("Login", Application.loadedLevelName);
 		}

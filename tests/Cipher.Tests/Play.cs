@@ -78,14 +78,28 @@ public static class Play
 		return server;
 	}
 
-	/// A new account (aAccount) made through Login and CharaMake, until the tutorial dungeon's scene is loaded; the opening's
-	/// messages tapped through (their texts as shown, returned).
-	public static List<string> NewAccountIntoTheTutorialDungeon(string aName, string aAccount = "tester")
+	/// The game started again against aServer with new saved data (a new install), at its Login.
+	public static void NewInstall(StandIn.GameServer aServer)
+	{
+		ForgetAccount();
+		Engine.DataPath = Path.Combine(Path.GetTempPath(), "player-tests-" + Guid.NewGuid().ToString("N"));
+		Player.Start(aServer.Url + "prpg", true);
+	}
+
+	/// The Login's account field typed (aAccount) and its login clicked, once the field is up.
+	public static void LoginAs(string aAccount)
 	{
 		Player.Command("frames 60");
 		Until(Shown("m_labelAccount"), 300, "account field");
 		Player.Command("type m_labelAccount " + aAccount);
 		Player.Command("click m_btnLogin");
+	}
+
+	/// A new account (aAccount) made through Login and CharaMake, until the tutorial dungeon's scene is loaded; the opening's
+	/// messages tapped through (their texts as shown, returned).
+	public static List<string> NewAccountIntoTheTutorialDungeon(string aName, string aAccount = "tester")
+	{
+		LoginAs(aAccount);
 		Until(Shown("m_uiSkip"), 1000, "tap to start");
 		Player.Command("click m_uiSkip");
 		Until(() => Application.loadedLevelName == "CharaMake", 300, "CharaMake");

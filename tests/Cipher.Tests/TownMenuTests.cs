@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -257,13 +256,8 @@ public class TownMenuTests
 			Assert.Equal(Protocol.LanguageType.LANGUAGE_TYPE_JAPANESE, Singleton<LocalizationManager>.Instance.currentLanguage);
 			// English chosen; a new install (new saved data) of the same account shows it after the login.
 			ChooseLanguage(Protocol.LanguageType.LANGUAGE_TYPE_ENGLISH);
-			Play.ForgetAccount();
-			Engine.DataPath = Path.Combine(Path.GetTempPath(), "player-tests-" + System.Guid.NewGuid().ToString("N"));
-			Player.Start(server.Url + "prpg", true);
-			Player.Command("frames 60");
-			Play.Until(Play.Shown("m_labelAccount"), 300, "account field");
-			Player.Command("type m_labelAccount tester");
-			Player.Command("click m_btnLogin");
+			Play.NewInstall(server);
+			Play.LoginAs("tester");
 			Play.Until(Play.Shown("m_uiSkip"), 1000, "tap to start");
 			Assert.Equal(Protocol.LanguageType.LANGUAGE_TYPE_ENGLISH, Singleton<LocalizationManager>.Instance.currentLanguage);
 			Assert.Equal("Herb", AcMasterDataText.GetText("TX_IT_102_NAME"));

@@ -22,9 +22,7 @@ public class TownPubTests : IDisposable
 	{
 		if (aBobOnTheMap) Play.NewAccountOnTheMap(aServer, "Bob", false, "bob");
 		else Play.NewAccountIntoTheTutorialDungeon("Bob", "bob");
-		Play.ForgetAccount();
-		Engine.DataPath = Path.Combine(Path.GetTempPath(), "player-tests-" + Guid.NewGuid().ToString("N"));
-		Player.Start(aServer.Url + "prpg", true);
+		Play.NewInstall(aServer);
 		Play.NewAccountOnTheMap(aServer, "Alice", true);
 		if (aFriends)
 		{
