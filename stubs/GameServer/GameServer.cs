@@ -46,7 +46,9 @@ namespace StandIn
 		}
 
 		// HttpListener.Start on Linux can throw ArgumentNullException when a client connects while it
-		// starts (dotnet/corefx#35191), and a listener whose Start failed is closed: a new one is tried.
+		// starts (dotnet/corefx#35191); its listening socket, which nothing holds then, keeps the port until
+		// it is finalized: a collection runs its finalizer before a new listener is tried, and a port still
+		// in use is waited out the same way.
 		private static HttpListener _start(string aPrefix)
 		{
 			for (int attempt = 1; ; attempt++)
@@ -58,8 +60,10 @@ namespace StandIn
 					listener.Start();
 					return listener;
 				}
-				catch (ArgumentNullException) when (attempt < 10)
+				catch (Exception e) when ((e is ArgumentNullException || e is HttpListenerException) && attempt < 10)
 				{
+					GC.Collect();
+					GC.WaitForPendingFinalizers();
 					Thread.Sleep(50);
 				}
 			}
