@@ -103,7 +103,7 @@ public class AcDgCameraTarget : Singleton<AcDgCameraTarget> {
 
 		// Unit vector from the ACTION camera's pitch, used to take the offset's share along the
 		// view axis out of the distance.
-		var dir = new Vector3(0.0f, -Mathf.Sin(heroCamera.RotX), -Mathf.Cos(heroCamera.RotX));
+		var dir = new Vector3(0.0f, -Mathf.Sin(heroCamera.RotX * Mathf.Deg2Rad), -Mathf.Cos(heroCamera.RotX * Mathf.Deg2Rad));
 
 		var dist = heroCamera.Distance - Vector3.Dot(heroCamera.Offset, dir);
 
@@ -380,6 +380,9 @@ public class AcDgCameraTarget : Singleton<AcDgCameraTarget> {
 		if (diff.magnitude <= moveMag) {
 			this.m_isMoveToTarget = false;
 			this.transform.localPosition = targetPos;
+			if (this.m_moveState == EMoveState.MOVE_TO_MID_BOSS) {
+				this.m_moveState = EMoveState.NORMAL;
+			}
 			return;
 		}
 		this._moveDelta(diff, moveMag);
