@@ -342,12 +342,15 @@ public class AcDgDefinedDungeonOperation : Singleton<AcDgDefinedDungeonOperation
             this.m_targetGridList = null;
         }
 
-        // Clears the contents but keeps the reference, so a later _startFloor reaches the end at
-        // once and returns to Free.
+        // Clears the contents but keeps the reference, and returns to Free so every action is
+        // allowed again.
         if (!LcUtility.IsNullOrEmptyList(this.m_operationList))
         {
             this.m_operationList.Clear();
         }
+
+        this.m_currentOperationType = EDgOperationType.Free;
+        this.m_operationState = EDgOperationState.None;
     }
 
     /// <summary>
