@@ -135,8 +135,8 @@ public class AcDgDungeonGeneratorWall : Singleton<AcDgDungeonGeneratorWall>
 		
 		_generateWallBottom( goWall, halfWallSize, halfBlockSize, maxGridX, maxGridY, m_tfWallRootBottom );
 		
-		_generateWallSide( goWall, halfWallSize, halfBlockSize, maxGridX, maxGridY, m_tfWallRootBottom, false );
-		_generateWallSide( goWall, halfWallSize, halfBlockSize, maxGridX, maxGridY, m_tfWallRootBottom, true );
+		_generateWallSide( goWall, halfWallSize, halfBlockSize, maxGridX, maxGridY, m_tfWallRootLeft, false );
+		_generateWallSide( goWall, halfWallSize, halfBlockSize, maxGridX, maxGridY, m_tfWallRootRight, true );
 		
 		// All three roots are checked before any is merged, so either all are combined or all keep
 		// their separate wall objects.
