@@ -36,6 +36,7 @@ public class AcDgFloorGimmick : AcDgFloorObject
     private UIPanel    m_panelRootLink;
     private bool       m_isTemporaryFallThrough;
     private Transform  m_tfNazoMagmaEffectLink;
+    private IEnumerator m_crtnPlayAnimationList;
 
 
 
@@ -186,9 +187,12 @@ public class AcDgFloorGimmick : AcDgFloorObject
                                               string   aFinalizeAnimationName,
                                               System.Action aCallback )
     {
-        // The run is stopped by name, but it is started below from an IEnumerator; Unity stops by
-        // name only those coroutines that were started by name.
-        base.StopCoroutine( "_crtnUpdatePlayAnimationList" );
+        // The run is stopped through the handle kept when it was started below.
+        if( m_crtnPlayAnimationList != null )
+        {
+            base.StopCoroutine( m_crtnPlayAnimationList );
+            m_crtnPlayAnimationList = null;
+        }
 
         // Unlike PlayAnimation, m_resource is not null-checked here, so this must run only after
         // the resource has loaded.
@@ -213,7 +217,8 @@ public class AcDgFloorGimmick : AcDgFloorObject
             }
         }
 
-        base.StartCoroutine( this._crtnUpdatePlayAnimationList( aAnimationNameList, aTimeList, aFinalizeAnimationName, aCallback ) );
+        m_crtnPlayAnimationList = this._crtnUpdatePlayAnimationList( aAnimationNameList, aTimeList, aFinalizeAnimationName, aCallback );
+        base.StartCoroutine( m_crtnPlayAnimationList );
 
 
         return EResultCodeGame.SUCCESS;
