@@ -41,7 +41,7 @@ public class AcDgFloorObjectResourceBase
 
     public virtual bool IsValid()
     {
-        // TextureInfo is not checked for null before IsValid is called on it.
-        return ModelLink != null && MaterialLink != null && TextureInfo.IsValid();
+        // TextureInfo is checked for null before IsValid is called on it.
+        return ModelLink != null && MaterialLink != null && TextureInfo != null && TextureInfo.IsValid();
     }
 }
