@@ -1079,7 +1079,7 @@ public class AcDgGameController : Singleton<AcDgGameController>
 
 		// A run saved while the hero was dying resumes in the dead state. The death sequence
 		// itself is started from _updateSetupGaming once the floor is shown.
-		if( _isDungeonStartRouteResume() && m_saveDataReturn.HeroState.IsKilled )
+		if( _isDungeonStartRouteResume() && m_saveDataReturn.HeroState != null && m_saveDataReturn.HeroState.IsKilled )
 		{
 			AcDgRecorder.SetExitReason(ResultDungeon.RESUME_DEAD);
 
