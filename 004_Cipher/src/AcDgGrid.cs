@@ -42,11 +42,11 @@ public class AcDgGrid : MonoBehaviour {
 
 	public void	RemoveObject		( int aObjectId, bool aIsDestroyGameObject=false, bool aIsRemoveFromGridManager=true )
 	{
-		// Walks backwards so RemoveAt does not shift entries not yet visited; a null entry matches
-		// any id and is removed as the first hit.
+		// Walks backwards so RemoveAt does not shift entries not yet visited; a null entry is
+		// skipped.
 		for ( int i=ObjectList.Count-1; 0<=i; i-- ) {
 			AcDgFloorObject	floorObj	= ObjectList[i];
-			if ( floorObj!=null && floorObj.ObjectId!=aObjectId ) {
+			if ( floorObj==null || floorObj.ObjectId!=aObjectId ) {
 				continue;
 			}
 			ObjectList.RemoveAt( i );
