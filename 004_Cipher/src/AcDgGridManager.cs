@@ -604,18 +604,14 @@ public class AcDgGridManager : Singleton<AcDgGridManager>
 			return null;
 		}
 
-		// The comparator never returns 0, so enemies that share a cell keep no defined order.
+		// The sort is not stable, so enemies that share a cell keep no defined order.
 		enemyList.Sort(delegate(AcDgFloorEnemy lhs, AcDgFloorEnemy rhs)
 		{
-			if (lhs.GridY < rhs.GridY)
+			if (lhs.GridY != rhs.GridY)
 			{
-				return -1;
+				return lhs.GridY.CompareTo(rhs.GridY);
 			}
-			if (lhs.GridX < rhs.GridX)
-			{
-				return -1;
-			}
-			return 1;
+			return lhs.GridX.CompareTo(rhs.GridX);
 		});
 
 		return enemyList.Select(elm => elm.ObjectId).ToArray();
@@ -697,15 +693,11 @@ public class AcDgGridManager : Singleton<AcDgGridManager>
 		// than null.
 		gimmickList.Sort(delegate(AcDgFloorGimmick lhs, AcDgFloorGimmick rhs)
 		{
-			if (lhs.GridY < rhs.GridY)
+			if (lhs.GridY != rhs.GridY)
 			{
-				return -1;
+				return lhs.GridY.CompareTo(rhs.GridY);
 			}
-			if (lhs.GridX < rhs.GridX)
-			{
-				return -1;
-			}
-			return 1;
+			return lhs.GridX.CompareTo(rhs.GridX);
 		});
 
 		return gimmickList.Select(elm => elm.ObjectId).ToArray();
