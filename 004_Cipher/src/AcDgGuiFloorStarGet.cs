@@ -112,6 +112,8 @@ public class AcDgGuiFloorStarGet : Singleton<AcDgGuiFloorStarGet>
 	{
 		this.m_callbackEffect	= aCallback;
 
+		this._setActiveControl( false );
+
 		this.StartCoroutine( this._crtnPlayEffect( aDelay ) );
 	}
 
