@@ -239,7 +239,12 @@ public class AcDgHelp : Singleton<AcDgHelp>
 		}
 		
 		// ヘルプ処理が終わったことを通知
-		m_helpState = EDgHelpState.NONE;
+		if( m_helpState != EDgHelpState.RUNNING )
+		{
+			AcDgDefinedDungeonOperation.CheckHelp();
+			
+			m_helpState = EDgHelpState.NONE;
+		}
 	}
 	
 #endregion
