@@ -633,8 +633,11 @@ public class AcDgJob : LcSingleton<AcDgJob>
 
     private AcMasterDataHeroAbilityRecord _getAbilityRecord()
     {
-      // This requires at least one entry. It is read before any successful SetJob, so an empty
-      // list throws.
+      // An empty list, as before any successful SetJob, gives null.
+      if (LcUtility.IsNullOrEmptyList(m_jobInfoList))
+      {
+        return null;
+      }
       return m_jobInfoList[0].AbilityRecordLink;
     }
 
@@ -661,8 +664,8 @@ public class AcDgJob : LcSingleton<AcDgJob>
     ///////////////////////////////////////////////////////////////////////////////////////////////
     private int _getJobExp()
     {
-      // Like _getAbilityRecord, this indexes slot 0 without an emptiness check.
-      if (m_jobInfoList[0].JobInfoLink == null)
+      // An empty list or a slot 0 without a job gives 0.
+      if (!_hasJob())
       {
         return 0;
       }
