@@ -81,8 +81,8 @@ public class AcDgNpcPosition : LcSingleton<AcDgNpcPosition>
 			return;
 		}
 		
-		// Makes indices 1..10 valid so the fixed slots 6 and 7 and the mob slots can be assigned.
-		for (int i = 0; i < 10; i++) {
+		// Makes indices 1..12 valid so the fixed slots 6 and 7 and the mob slots can be assigned.
+		for (int i = 0; i < 12; i++) {
 			pointList.Add(Vector3.zero);
 		}
 		
@@ -94,11 +94,12 @@ public class AcDgNpcPosition : LcSingleton<AcDgNpcPosition>
 		int		dispCount = mobNpcCount + 2;
 		float	dispBaseX = dispCount/2.0f;
 		for (int i = 0; i < mobNpcCount; i++) {
-			// Mobs fill from index 0, which overwrites the placeholder; with 3 mobs dispCount is
-			// 5, dispBaseX is 2.5, and mobs sit at x = -2.5, -1.5, -0.5.
-			pointList[i] = new Vector3(i-dispBaseX, aHeroPos.y, aHeroPos.z);
+			// Mobs fill from index 1, after the placeholder, and skip the fixed slots 6 and 7; with
+			// 3 mobs dispCount is 5, dispBaseX is 2.5, and mobs sit at x = -2.5, -1.5, -0.5.
+			pointList[(i < 5) ? (i+1) : (i+3)] = new Vector3(i-dispBaseX, aHeroPos.y, aHeroPos.z);
 		}
 		
+		Singleton<AcDgNpcManager>.Instance.NpcPoints	= pointList.ToArray();
 		m_heroPos		= new Vector3(dispBaseX, aHeroPos.y, aHeroPos.z);
 	}
 	/// <summary>
