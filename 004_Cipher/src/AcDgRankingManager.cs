@@ -353,11 +353,12 @@ public class AcDgRankingManager : Singleton<AcDgRankingManager>
 			m_serverRankingList.Add(myRecord);
 		}
 
+		m_localRankingRecordList.Clear();
 		for (int i = 0; i < m_serverRankingList.Count; i++ )
 		{
 			StageRanking	serverRecord	= m_serverRankingList[i];
-			// Each new request appends to m_localRankingRecordList without clearing it, so a
-			// second request duplicates the entries.
+			// Each new request rebuilds m_localRankingRecordList from the server list, so no
+			// entries are carried over from an earlier request.
 			AcDgLocalRankingReord	localRecord	= new AcDgLocalRankingReord();
 			localRecord.StargeRankingServer	= serverRecord;
 			localRecord.BestFloorNo			= serverRecord.value;
