@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 
 public class AcDgSaveData {
@@ -464,7 +465,7 @@ public class AcDgSaveData {
         _append(recorder.SkillGaugeMaxCount, aSb, true);
         _append(recorder.SkillGaugeMaxTurnCount, aSb, true);
         _append(recorder.FloorObjectInfoWindowOpenCount, aSb, true);
-        _append(recorder.AttackOverChainBlockCountAverage, aSb, true);
+        _append(recorder.AttackOverChainBlockCountAverage.ToString(CultureInfo.InvariantCulture), aSb, true);
         _append(recorder.EnemyAllKillCount, aSb, true);
         _append(recorder.TotalSkillUseCount, aSb, true);
         _append(recorder.ItemUseCountRecover, aSb, true);
@@ -1131,7 +1132,7 @@ public class AcDgSaveData {
         recorder.SkillGaugeMaxCount = int.Parse(tokens[index++]);
         recorder.SkillGaugeMaxTurnCount = int.Parse(tokens[index++]);
         recorder.FloorObjectInfoWindowOpenCount = int.Parse(tokens[index++]);
-        recorder.AttackOverChainBlockCountAverage = float.Parse(tokens[index++]);
+        recorder.AttackOverChainBlockCountAverage = float.Parse(tokens[index++], CultureInfo.InvariantCulture);
         recorder.EnemyAllKillCount = int.Parse(tokens[index++]);
         recorder.TotalSkillUseCount = int.Parse(tokens[index++]);
         recorder.ItemUseCountRecover = int.Parse(tokens[index++]);
