@@ -381,7 +381,8 @@ public class AcDgTurnEnemy : SingletonSceneRequire<AcDgTurnEnemy>
 				else
 				{
 					//敵達は毒に侵されていても一気にPP0にはならない.
-					if (enemy.IsPoison())
+					bool isFirstAction = (enemy.ActionCount == 0);
+					if (isFirstAction && enemy.IsPoison())
 					{
 						// Poison takes one point per enemy turn, applied before sleep and action
 						// checks.
@@ -434,12 +435,16 @@ public class AcDgTurnEnemy : SingletonSceneRequire<AcDgTurnEnemy>
 					}
 					
 					//毒・睡眠ターン加算.
-					enemy.UpdateBuffDebuffTurn();
-					if (enemy.IsBuffDebufEnd(EDgBuffDebuffIndex.POISON))
+					if (isFirstAction)
 					{
-						AcDgGuiWindowMessage.PushMessageConvert("TX_DG_POISON_RECOVER", false, true, new object[] { "target", enemy.FloorObjectName });
+						enemy.UpdateBuffDebuffTurn();
+						if (enemy.IsBuffDebufEnd(EDgBuffDebuffIndex.POISON))
+						{
+							AcDgGuiWindowMessage.PushMessageConvert("TX_DG_POISON_RECOVER", false, true, new object[] { "target", enemy.FloorObjectName });
+						}
 					}
 
+					m_currentActioningEnemyId = m_nowActionEnemyID;
 					//複数行動の残りがなくなる、または複数行動できない場合は合わせて次に進ませる
 					if ( actionCount <= 0 )
 					{
