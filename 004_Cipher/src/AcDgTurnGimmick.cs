@@ -147,6 +147,7 @@ public partial class AcDgTurnGimmick : Singleton<AcDgTurnGimmick>
 				m_nowActionIndex = 0;
 				m_waitTime = 0;
 				m_nowActionIndex = 0;
+				m_turnEndState = ETurnEndState.None;
 				_changeProcess(EDgProcessState.PROCESSING);
 				m_actionOrder = EActionOrder.First;
 				// Ability messages are shown once per turn. The effect itself still plays on every
@@ -207,6 +208,7 @@ public partial class AcDgTurnGimmick : Singleton<AcDgTurnGimmick>
 			AcDgFloorGimmick flrGimmick = AcDgGridManager.GetManagedFloorObject(id) as AcDgFloorGimmick;
 			if (flrGimmick == null || AcDgUtility.IsDungeonActiveRangeFromHero(flrGimmick.GridY) == false)
 			{
+				m_turnEndState = ETurnEndState.None;
 				m_nowActionIndex++;
 				continue;
 			}
@@ -227,6 +229,10 @@ public partial class AcDgTurnGimmick : Singleton<AcDgTurnGimmick>
 						m_actionOrder = EActionOrder.Other;
 					}
 				}
+			}
+			else
+			{
+				m_turnEndState = ETurnEndState.None;
 			}
 
 			if (m_turnEndState == ETurnEndState.None)
