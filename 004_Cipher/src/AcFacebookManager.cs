@@ -264,6 +264,10 @@ public class AcFacebookManager : SingletonDontDestroyGameObject<AcFacebookManage
 		
 		AcNetworkManager.RegistNetworkCallbackRemoveFacebookId( OnRemoveFacebookIdCallback );
 		
+		while( !AcFacebookDataProxy.IsGameLogin ) {
+			yield return null;
+		}
+		
 		long user_id = AcFacebookDataProxy.UserId;
 				
 		AcNetworkManager.RequestNetworkRemoveFacebookId( user_id, OnCallbackRequestError );
@@ -523,7 +527,7 @@ public class AcFacebookManager : SingletonDontDestroyGameObject<AcFacebookManage
 		
 		m_state = STATE.SEND_INVITE;
 
-		FB.AppRequest( aMessage, null, null, null, null, string.Empty, aTitle, OnFriendInviteCallback );
+		FB.AppRequest( aMessage, new string[] { aFriendId }, null, null, null, string.Empty, aTitle, OnFriendInviteCallback );
 
 		StartCoroutine( StateInviteFriend() );
 	}
