@@ -50,7 +50,7 @@ public class AcFriendInfo : MonoBehaviour
         }
 
         // 職アイコン設定
-        if(m_avatarIcon != null)
+        if(m_avatarIcon != null && aInfo.job_info != null)
         {
             m_avatarIcon.SetInfo((uint)aInfo.job_info.job_id, aInfo.job_info.gender_type, aInfo.job_info.color_no, aInfo.facebook_id);
         }
