@@ -101,10 +101,8 @@ public class AcGameStaminaTimer : Singleton<AcGameStaminaTimer>
 		if ( m_restTimer > tTotalSeconds )
 		{
 			// 残りの経過時間を出す
-			m_roundCount += (int)Mathf.Floor( tTotalSeconds / m_healTime );
-
 			// 微妙に時間が足りない場合は何かしら回復している
-			if ( tTotalSeconds > m_timer ) m_roundCount++;
+			if ( tTotalSeconds > m_timer ) m_roundCount += 1 + (int)Mathf.Floor( ( tTotalSeconds - m_timer ) / m_healTime );
 
 			m_restTimer -= tTotalSeconds;
 			m_timer = m_restTimer % m_healTime;
@@ -112,15 +110,16 @@ public class AcGameStaminaTimer : Singleton<AcGameStaminaTimer>
 		else
 		{
 			// 体力は全回復しているので
-			m_restTimer = 0f; // もう進めないようにしておく
-			m_timer = 0f;
 			tTotalSeconds -= m_timer;					// 回復分の秒を削る
 
 			// 残りの経過時間を出す
-			m_roundCount += 1 + (int)Mathf.Floor( m_restTimer / m_healTime );
+			m_roundCount += 1 + Mathf.RoundToInt( ( m_restTimer - m_timer ) / m_healTime );
+			m_restTimer = 0f; // もう進めないようにしておく
+			m_timer = 0f;
+			StopTimer();
 		}
 		m_timerEndDate = tNow;
-		m_isUpdateTimer = true;							// Updateを始める
+		m_isUpdateTimer = m_isStartTimer;				// Updateを始める
 	}
 	/// <summary>
 	/// タイマーを入れたり出したりする
@@ -203,6 +202,7 @@ public class AcGameStaminaTimer : Singleton<AcGameStaminaTimer>
 		if ( m_restTimer <= 0f )
 		{
 			m_restTimer = 0f;
+			StopTimer();
 		}
 	}
 	/// <summary>
