@@ -1788,6 +1788,7 @@ public static class AcGameUtility
 	private static void _playTween( UITweener aTw, bool aIsPlayForward, float aDelay )
 	{
 		aTw.enabled = true;
+		aTw.delay = aDelay;
 
 		if ( aIsPlayForward )
 		{
@@ -1797,11 +1798,6 @@ public static class AcGameUtility
 		{
 			aTw.PlayReverse();
 		}
-
-		// The delay argument is never applied. The delay is forced to 1.0 and then Reset is called
-		// after play starts.
-		aTw.delay = 1.0f;
-		aTw.Reset();
 	}
 
 	/// <summary>
