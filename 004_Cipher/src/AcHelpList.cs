@@ -129,7 +129,7 @@ public class AcHelpList : Singleton<AcHelpList>
 	{
 		// Escape and the Android back key (Menu) act like the close button, including stepping
 		// back from a help list to the index.
-		if(Input.GetKeyUp(KeyCode.Escape) || Input.GetKeyUp(KeyCode.Menu))
+		if(m_sequence == ESequence.Show && (Input.GetKeyUp(KeyCode.Escape) || Input.GetKeyUp(KeyCode.Menu)))
 		{
 			//閉じる処理.
 			OnClickCloseButton();
@@ -324,6 +324,11 @@ public class AcHelpList : Singleton<AcHelpList>
 	{
 		// 全リスト削除.
 		yield return 0;
+
+		while(m_sequence == ESequence.Open)
+		{
+			yield return 0;
+		}
 
 		// Waits one frame before destroying list items so the click that started this can finish.
 		ClearAllList();
