@@ -371,9 +371,10 @@ public class AcHelpPanel : Singleton<AcHelpPanel>
 		// 呼んでおく.
 		if(m_callbackClosedView != null)
 		{
-			// Cleared after calling so one close runs each callback at most once.
-			m_callbackClosedView();
+			// Cleared before calling so one close runs each callback at most once.
+			System.Action callback = m_callbackClosedView;
 			m_callbackClosedView = null;
+			callback();
 		}
 		
 		if(m_callbackClosedList != null)
