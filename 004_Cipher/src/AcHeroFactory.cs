@@ -544,7 +544,8 @@ public class AcHeroFactory : SingletonDontDestroyGameObject<AcHeroFactory>
 				info.onFinishCreate = null;
 				yield return StartCoroutine(StateEquip(info));
 			}
-			if (comp.m_weaponName == string.Empty) {
+			if (newComp.m_weaponName != comp.m_weaponName) {
+				RestoreBody(transParent, transOldAvatar, transNewAvatar, heroAnim);
 				GameObject.Destroy(newAvatar);
 				aInfo.onFinishCreate(EResultCodeLibrary.ERR_FILE_READ, null);
 				yield break;
@@ -557,7 +558,8 @@ public class AcHeroFactory : SingletonDontDestroyGameObject<AcHeroFactory>
 				info.onFinishCreate = null;
 				yield return StartCoroutine(StateEquip(info));
 			}
-			if (comp.m_shieldName == string.Empty) {
+			if (newComp.m_shieldName != comp.m_shieldName) {
+				RestoreBody(transParent, transOldAvatar, transNewAvatar, heroAnim);
 				GameObject.Destroy(newAvatar);
 				aInfo.onFinishCreate(EResultCodeLibrary.ERR_FILE_READ, null);
 				yield break;
@@ -570,7 +572,8 @@ public class AcHeroFactory : SingletonDontDestroyGameObject<AcHeroFactory>
 				info.onFinishCreate = null;
 				yield return StartCoroutine(StateEquip(info));
 			}
-			if(comp.m_maskName == string.Empty){
+			if(newComp.m_maskName != comp.m_maskName){
+				RestoreBody(transParent, transOldAvatar, transNewAvatar, heroAnim);
 				GameObject.Destroy(newAvatar);
 				aInfo.onFinishCreate(EResultCodeLibrary.ERR_FILE_READ, null);
 				yield break;
@@ -588,6 +591,16 @@ public class AcHeroFactory : SingletonDontDestroyGameObject<AcHeroFactory>
 		}
 	}
 	
+	private void RestoreBody(Transform aParent, Transform aOld, Transform aNew, AcHeroAnim aAnim)
+	{
+		aOld.parent = aParent;
+		aOld.localPosition = aNew.localPosition;
+		aOld.localRotation = aNew.localRotation;
+		aOld.localScale = aNew.localScale;
+		aNew.parent = null;
+		aAnim.Reset();
+	}
+
 	/// <summary>
 	/// Puts an equipment material onto the target's renderers. A name equal to the one already worn
 	/// returns SUCCESS without loading or counting anything.
@@ -624,7 +637,10 @@ public class AcHeroFactory : SingletonDontDestroyGameObject<AcHeroFactory>
 				info.onFinishCreate = null;
 				yield return StartCoroutine(StateEquip(info));
 				if (comp.m_maskName != DEFAULT_MASK) {
-					aInfo.onFinishCreate(EResultCodeLibrary.ERR_FILE_READ, null);
+					if(aInfo.onFinishCreate != null)
+					{
+						aInfo.onFinishCreate(EResultCodeLibrary.ERR_FILE_READ, null);
+					}
 					yield break;
 				}
 			}
@@ -640,7 +656,10 @@ public class AcHeroFactory : SingletonDontDestroyGameObject<AcHeroFactory>
 				info.onFinishCreate = null;
 				yield return StartCoroutine(StateEquip(info));
 				if (comp.m_shieldName != DEFAULT_SHIELD) {
-					aInfo.onFinishCreate(EResultCodeLibrary.ERR_FILE_READ, null);
+					if(aInfo.onFinishCreate != null)
+					{
+						aInfo.onFinishCreate(EResultCodeLibrary.ERR_FILE_READ, null);
+					}
 					yield break;
 				}
 			}
