@@ -237,9 +237,9 @@ public class AcHomeStatusMenu : Singleton<AcHomeStatusMenu>
 				}
 			}
 
-			// Above the sprite count the timer gives way to a surplus label, e.g. stamina 7 with
+			// Above the max the timer gives way to a surplus label, e.g. stamina 7 with
 			// max 5 shows "+2".
-			if( stamina > stamina_sprite_num )
+			if( stamina > stamina_max )
 			{
 				m_goStaminaTimerRoot.SetActive( false );
 				m_labelStaminaStock.gameObject.SetActive( true );
