@@ -844,8 +844,9 @@ public class AcHspManagerImpl
 			this.RequestTask(AcHspManagerImpl.ETaskId.NONE);
 			return;
 		}
-		// Clears the login flag, not the logout flag, so IsExitLogout keeps any earlier value.
+		// Clears the login and logout flags before the call so an earlier result is not read as this one.
 		this.m_loginResult.IsExitLogin = false;
+		this.m_logoutResult.IsExitLogout = false;
 		HSPCore.GetInstance().Logout(new AcHspLogoutCb());
 		this.m_currentTaskStep++;
 	}
