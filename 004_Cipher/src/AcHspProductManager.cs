@@ -263,6 +263,7 @@ public class AcHspProductManager : MonoBehaviour
 	private void _onRequestStoreProductInfosEnd(System.Collections.Generic.List<StoreProductInfo> aStoreProductInfoList)
     {
         LcLogger.Debug("##### AcHspProductManager._onRequestStoreProductInfosEnd() start");
+        if(m_itemIdList == null) return;
 
         System.Collections.Generic.Dictionary<string, AcHspProductItemInfo> tmpItemIdToItemInfo = new System.Collections.Generic.Dictionary<string, AcHspProductItemInfo>();
         System.Collections.Generic.List<AcMasterDataShopRecord> shopRecordList = Singleton<AcMasterDataShop>.Instance.GetAllRecord();
@@ -309,6 +310,7 @@ public class AcHspProductManager : MonoBehaviour
 	private void _onRequestGoogleIabProductInfosEnd(System.Collections.Generic.List<GoogleProductInfo> aGoogleProductInfoList)
     {
         LcLogger.Debug("##### AcHspProductManager._onRequestGoogleIabProductInfosEnd() start");
+        if(m_itemIdList == null) return;
 
         System.Collections.Generic.Dictionary<string, AcHspProductItemInfo> tmpItemIdToItemInfo = new System.Collections.Generic.Dictionary<string, AcHspProductItemInfo>();
         System.Collections.Generic.List<AcMasterDataShopRecord> shopRecordList = Singleton<AcMasterDataShop>.Instance.GetAllRecord();
@@ -370,10 +372,11 @@ public class AcHspProductManager : MonoBehaviour
             if(m_getProductItemInfoCb != null)
             {
                 LcLogger.Debug("##### AcHspProductManager._endRequestInfo() call callback");
-                m_getProductItemInfoCb(aItemInfo);
-                // Set to null after the call, so each chained callback runs exactly once per
+                var cb = m_getProductItemInfoCb;
+                // Set to null before the call, so each chained callback runs exactly once per
                 // request.
                 m_getProductItemInfoCb = null;
+                cb(aItemInfo);
             }
         }
         else
