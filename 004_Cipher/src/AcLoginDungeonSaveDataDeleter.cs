@@ -131,7 +131,8 @@ public class AcLoginDungeonSaveDataDeleter : Singleton<AcLoginDungeonSaveDataDel
         List<AcItemOwn> bringingItemList = new List<AcItemOwn>();
         bringingItemList = SingletonDontDestroyGameObject<DataHolderNew>.Instance.ItemInventory.ItemOwnList.Where(elm => elm.ServerUniqueItemId != 0).ToList();
 
-        SingletonDontDestroyGameObject<DataHolderNew>.Instance.ItemInventory.ItemOwnList.Clear();
+        if (m_s2cSetStageResultArg != null)
+            SingletonDontDestroyGameObject<DataHolderNew>.Instance.ItemInventory.ItemOwnList.Clear();
         if( m_s2cSetStageResultArg != null && !LcUtility.IsNullOrEmptyList(m_s2cSetStageResultArg.item_bag_data) )
         {
             //所持アイテムの更新
