@@ -405,9 +405,9 @@ public class AcLoginManager : MonoBehaviour
 			yield return null;
 		}
 		// Old-format save data (isSaveDataOlder10019) is left alone here; only newer data is
-		// reconciled with the server's interrupt status. On a failed login the response may still
-		// be non-null and is applied too.
-		if (!isSaveDataOlder10019 && this.m_loginResponse != null)
+		// reconciled with the server's interrupt status. It is applied only after a successful
+		// login.
+		if (!isSaveDataOlder10019 && this.m_state == AcLoginManager.STATE.LOGIN_SUCCESS && this.m_loginResponse != null)
 		{
 			// The local dungeon progress is dropped whenever the server does not report an
 			// interrupted stage, so the two cannot disagree.
