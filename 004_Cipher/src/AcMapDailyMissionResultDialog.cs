@@ -53,6 +53,7 @@ public class AcMapDailyMissionResultDialog : MonoBehaviour
 			return;
 		}
 		m_sequence = ESequence.Open;
+		m_isTouch = false;
 		m_windowTweener.Open(FinishedTween);
 		StartCoroutine(StateOpen());
 	}
