@@ -236,6 +236,11 @@ public class AcMapFriendManager : Singleton<AcMapFriendManager>
 	private IEnumerator _StateCheckFollowerCount()
 	{
 		this.m_isCheckedFollowerCount = true;
+		// Waits out a partnership request, which shares m_ReceiveHeader.
+		while (this.m_isRequestedUserPartnership)
+		{
+			yield return null;
+		}
 		yield return base.StartCoroutine(this.StateCheckFollowerCount());
 		this.m_isCheckedFollowerCount = false;
 		yield break;
@@ -406,6 +411,7 @@ public class AcMapFriendManager : Singleton<AcMapFriendManager>
 		{
 			// Copies the returned ids into the friend id set. The set drops ids it already holds.
 			linkedUserList = this.m_GetUserFriendListData.user_info;
+			this.m_friendUserIdList.Clear();
 			int userIdCnt = 0;
 			while (userIdCnt < linkedUserList.Count)
 			{
