@@ -316,7 +316,7 @@ public class AcMapInfoMessageManager : Singleton<AcMapInfoMessageManager> {
    /// </summary>
    private IEnumerator StateUpdateNewArrivals() {
 
-      if (string.IsNullOrEmpty(DataHolderNew.Instance.UserData.AuthTicket)) {
+      while (string.IsNullOrEmpty(DataHolderNew.Instance.UserData.AuthTicket)) {
          yield return null;
       }
 
