@@ -184,9 +184,10 @@ public abstract class AcMasterDataBase<T> : Singleton<T> where T : MonoBehaviour
 		else
 		{
 			_onCompleteParse(false);
+			m_masterDataLoadState = EMasterDataLoadState.ERROR;
+			yield break;
 		}
-		// The state ends as COMPLETE even after a failed parse; only _onCompleteParse receives the
-		// failure.
+		// Only a successful parse reaches this point, so the state ends as COMPLETE.
 		m_masterDataLoadState = EMasterDataLoadState.COMPLETE;
 	}
 
