@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Linq;
+using System.Globalization;
 
 //----------------------------------------------
 // レコード
@@ -345,9 +346,9 @@ public class AcMasterDataHero : AcMasterDataBase< AcMasterDataHero > , LiMasterD
 
 			i0++;
 			if( !string.IsNullOrEmpty( i_tokenList[i0] ) ) {
-				// float.Parse uses the current culture, so the decimal separator must match it.
-				// For example, "0.05" may fail where a comma is the decimal separator.
-				data.CriticalRatio = float.Parse( i_tokenList[i0] );
+				// float.Parse uses the invariant culture, so the decimal separator is always a dot.
+				// For example, "0.05" parses the same where a comma is the decimal separator.
+				data.CriticalRatio = float.Parse( i_tokenList[i0], CultureInfo.InvariantCulture );
 			}
 			else {
 				Debug.LogError( "null column : CriticalRatio");
