@@ -85,7 +85,7 @@ public class AcMasterDataItemRecord : AiDataRecord
             {
                 // Type 2000 needs both Arg1 as an int value and Arg0 as a float ratio shown as a
                 // percent; e.g. Arg0 "0.25" gives avoid 25. Empty or non-numeric args throw here.
-                return AcGameUtility.ConvertText(this.InfoKey, "value",int.Parse(this.Arg1), "avoid", float.Parse(this.Arg0) * 100.0f).Replace("\\n", "\n");
+                return AcGameUtility.ConvertText(this.InfoKey, "value",int.Parse(this.Arg1), "avoid", float.Parse(this.Arg0, System.Globalization.CultureInfo.InvariantCulture) * 100.0f).Replace("\\n", "\n");
             }
             else if (!string.IsNullOrEmpty(this.Arg0))
             {
