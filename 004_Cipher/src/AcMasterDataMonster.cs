@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 
@@ -19,8 +20,9 @@ public class AcMasterDataMonster : AcMasterDataBase<AcMasterDataMonster>, LiMast
     /// </summary>
     public static AcMasterDataMonsterRecord GetMonsterData(uint aId)
     {
-        // Throws if called before the first parse, since m_recordList is still null then.
-        return Singleton<AcMasterDataMonster>.Instance.m_recordList.FirstOrDefault(x => x.Id == aId);
+        // Before the first parse m_recordList is still null, so null is returned then.
+        List<AcMasterDataMonsterRecord> recordList = Singleton<AcMasterDataMonster>.Instance.m_recordList;
+        return (recordList == null) ? null : recordList.FirstOrDefault(x => x.Id == aId);
     }
 
     /// <summary>
@@ -183,9 +185,9 @@ public class AcMasterDataMonster : AcMasterDataBase<AcMasterDataMonster>, LiMast
             index++;
             if (false == string.IsNullOrEmpty(token[index]))
             {
-                // float.Parse uses the current culture, so a decimal comma or point in the data
-                // must match the device culture.
-                record.NothingRatio = float.Parse(token[index]);
+                // float.Parse uses the invariant culture, so the data must use a decimal point
+                // whatever the device culture.
+                record.NothingRatio = float.Parse(token[index], CultureInfo.InvariantCulture);
             }
             else
             {
@@ -196,7 +198,7 @@ public class AcMasterDataMonster : AcMasterDataBase<AcMasterDataMonster>, LiMast
             index++;
             if (false == string.IsNullOrEmpty(token[index]))
             {
-                record.EscapeRatio = float.Parse(token[index]);
+                record.EscapeRatio = float.Parse(token[index], CultureInfo.InvariantCulture);
             }
             else
             {
@@ -335,7 +337,7 @@ public class AcMasterDataMonster : AcMasterDataBase<AcMasterDataMonster>, LiMast
             index++;
             if (false == string.IsNullOrEmpty(token[index]))
             {
-                record.AttackCriticalRatio = float.Parse(token[index]);
+                record.AttackCriticalRatio = float.Parse(token[index], CultureInfo.InvariantCulture);
             }
             else
             {
@@ -378,7 +380,7 @@ public class AcMasterDataMonster : AcMasterDataBase<AcMasterDataMonster>, LiMast
 			index++;
             if (false == string.IsNullOrEmpty(token[index]))
             {
-                record.AttackAddRatio = float.Parse(token[index]);
+                record.AttackAddRatio = float.Parse(token[index], CultureInfo.InvariantCulture);
             }
             else
             {
@@ -479,7 +481,7 @@ public class AcMasterDataMonster : AcMasterDataBase<AcMasterDataMonster>, LiMast
             index++;
             if (false == string.IsNullOrEmpty(token[index]))
             {
-                record.ResultItem0Ratio = float.Parse(token[index]);
+                record.ResultItem0Ratio = float.Parse(token[index], CultureInfo.InvariantCulture);
             }
 
             index++;
@@ -491,7 +493,7 @@ public class AcMasterDataMonster : AcMasterDataBase<AcMasterDataMonster>, LiMast
             index++;
             if (false == string.IsNullOrEmpty(token[index]))
             {
-                record.ResultItem1Ratio = float.Parse(token[index]);
+                record.ResultItem1Ratio = float.Parse(token[index], CultureInfo.InvariantCulture);
             }
 
             index++;
@@ -503,7 +505,7 @@ public class AcMasterDataMonster : AcMasterDataBase<AcMasterDataMonster>, LiMast
             index++;
             if (false == string.IsNullOrEmpty(token[index]))
             {
-                record.ResultItem2Ratio = float.Parse(token[index]);
+                record.ResultItem2Ratio = float.Parse(token[index], CultureInfo.InvariantCulture);
             }
 
             index++;
