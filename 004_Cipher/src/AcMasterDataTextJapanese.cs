@@ -125,7 +125,7 @@ public class AcMasterDataTextJapanese : AcMasterDataBase<AcMasterDataTextJapanes
 
 		// A missing key gives an empty string, which makes AcMasterDataText.GetText fall back to
 		// ConvertText.
-		if( !Singleton<AcMasterDataTextJapanese>.Instance.m_dict.ContainsKey( aKey ) ) {
+		if( null == Singleton<AcMasterDataTextJapanese>.Instance.m_dict || !Singleton<AcMasterDataTextJapanese>.Instance.m_dict.ContainsKey( aKey ) ) {
 			return string.Empty;
 		}
 		
