@@ -149,7 +149,7 @@ public class AcMatchingHeroManager : Singleton<AcMatchingHeroManager>
 
 	public void RequestMatching()
 	{
-		if(m_state != STATE.NONE) {
+		if(m_state != STATE.NONE && m_state != STATE.END) {
 			return;
 		}
 
