@@ -472,21 +472,29 @@ public class AcMessagePlayer:Singleton<AcMessagePlayer>
 		string path
 			= AcMasterDataText.GetText(
 					EResourcePathKey.PATH_D_SOUND_SE.ToString());
+		bool isLoaded = false;
 		LcAssetBundleLoader.Instance.Load
 		(
 			path + fileName,
-			OnLoadSe,
+			(Object aObj) =>
+			{
+				OnLoadSe(aObj);
+				isLoaded = true;
+			},
 			false
 		);
 
-		// This waits until the load callback hands back an AudioClip. A result that is not an
-		// AudioClip leaves this null and keeps waiting.
-		while (m_audioClipSe == null)
+		// This waits until the load callback returns. A result that is not an AudioClip leaves
+		// this null and nothing is played.
+		while (!isLoaded)
 		{
 			yield return 0;
 		}
 
-		Singleton<SoundManager>.Instance.PlayAsSE(m_audioClipSe);
+		if (m_audioClipSe != null)
+		{
+			Singleton<SoundManager>.Instance.PlayAsSE(m_audioClipSe);
+		}
 	}
 
 	private void OnLoadSe(Object aObj)
@@ -513,19 +521,27 @@ public class AcMessagePlayer:Singleton<AcMessagePlayer>
 		
 		string path = AcMasterDataText.GetText(
 							EResourcePathKey.PATH_D_SOUND_JINGLE.ToString());
+		bool isLoaded = false;
 		LcAssetBundleLoader.Instance.Load
 		(
 			path + fileName,
-			OnLoadJingle,
+			(Object aObj) =>
+			{
+				OnLoadJingle(aObj);
+				isLoaded = true;
+			},
 			false
 		);
 		
-		while (m_audioClipJingle == null)
+		while (!isLoaded)
 		{
 			yield return 0;
 		}
 
-		Singleton<SoundManager>.Instance.PlayAsJingle(m_audioClipJingle);
+		if (m_audioClipJingle != null)
+		{
+			Singleton<SoundManager>.Instance.PlayAsJingle(m_audioClipJingle);
+		}
 	}
 	
 	private void OnLoadJingle(Object aObj)
@@ -1329,13 +1345,15 @@ public class AcMessagePlayer:Singleton<AcMessagePlayer>
 			NpcDefine.LcMapNpcInfo[] npcInfos = SingletonDontDestroyGameObject<AcSequenceManager>.Instance.GetMapNpcArray();
 			NpcDefine.LcMapNpcInfo npcInfo = npcInfos.FirstOrDefault((NpcDefine.LcMapNpcInfo npc) =>
 			{
-				return npc.NpcRecord.NpcId == npcRecord.NpcId;
+				return npc.NpcRecord.NpcId == (uint)aCommand.Params[0];
 			}
 			);
-			// Without an assigned message nothing is shown, but the typing and click flags are
-			// still set.
+			// Without an assigned message nothing is shown, and the typing and click flags are
+			// cleared.
 			if (npcInfo == null || npcInfo.MessageInfo == null || npcInfo.MessageInfo.RandomMsg == null)
 			{
+				m_isMessageTyping = false;
+				m_isWaitClick = false;
 				return;
 			}
 
