@@ -81,9 +81,9 @@ public class AcMultiListMenu : MonoBehaviour {
 		AcListItemBase item = aItemObject.GetComponent<AcListItemBase>();
 		if ( item != null )
 		{
-			// An item's index is the number of children already under the grid, so it is only
-			// correct while items are added in order and nothing else is placed under the grid.
-			item.ItemIndex = m_listGrid[aListIndex].gameObject.transform.childCount;
+			// An item's index is the number of items already in the list, which is its position
+			// in the list once it is added.
+			item.ItemIndex = m_listItemObject[aListIndex].Count;
 			item.SetNonSelectedColor();
 		}
 
