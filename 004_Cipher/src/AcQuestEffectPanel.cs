@@ -25,6 +25,8 @@ public class AcQuestEffectPanel : Singleton<AcQuestEffectPanel>
 	bool m_isPlay;
 	AcLwfPlayerLabel m_lwfPlayer;
 	AudioClip m_audioClip;
+	bool m_isSoundLoaded;
+	IEnumerator m_coroutine;
 	UIPanel m_panel;
 	Collider m_collider;
 	Camera m_targetCamera;
@@ -40,10 +42,14 @@ public class AcQuestEffectPanel : Singleton<AcQuestEffectPanel>
 		// a new one is created.
 		if(m_lwfPlayer != null)
 		{
-			StopCoroutine("PlayQuestEffect");
+			if(m_coroutine != null)
+			{
+				StopCoroutine(m_coroutine);
+			}
 			Destroy(m_lwfPlayer.gameObject);
 		}
-		StartCoroutine(PlayQuestEffect(aType, aQuestName, aFinishedCallback));
+		m_coroutine = PlayQuestEffect(aType, aQuestName, aFinishedCallback);
+		StartCoroutine(m_coroutine);
 		// IsPlay becomes true even if CreatePlayer fails. In that case it stays true, because only
 		// OnLwfStop resets it.
 		m_isPlay = true;
@@ -119,6 +125,7 @@ public class AcQuestEffectPanel : Singleton<AcQuestEffectPanel>
         if (m_dictSoundId.ContainsKey(aType) && m_dictSoundId[aType] != 0)
         {
             m_audioClip = null;
+            m_isSoundLoaded = false;
             string fileName = AcMasterDataFileId.GetFileName(m_dictSoundId[aType]);
 
             if (!System.String.IsNullOrEmpty(fileName))
@@ -126,9 +133,12 @@ public class AcQuestEffectPanel : Singleton<AcQuestEffectPanel>
                 string path = AcMasterDataText.GetText(EResourcePathKey.PATH_D_SOUND_JINGLE.ToString());
                 LcAssetBundleLoader.Instance.Load(path + fileName, OnLoadSound, false);
 
-                while (m_audioClip == null) yield return 0;
+                while (!m_isSoundLoaded) yield return 0;
 
-                Singleton<SoundManager>.Instance.PlayAsJingle(m_audioClip);
+                if (m_audioClip != null)
+                {
+                    Singleton<SoundManager>.Instance.PlayAsJingle(m_audioClip);
+                }
             }
         }
 
@@ -140,6 +150,7 @@ public class AcQuestEffectPanel : Singleton<AcQuestEffectPanel>
 	void OnLoadSound(Object aObj)
 	{
 		m_audioClip = aObj as AudioClip;
+		m_isSoundLoaded = true;
 	}
 
 	void OnLwfLoop()
