@@ -202,7 +202,7 @@ public class AcSaveData
 	public static void SaveUserCharaIndex(int aValue)
 	{
 		EnableEncryption();
-		// Written as a long but read back with LoadInt. Any change here must keep the save type
+		// Written as a long and read back with LoadLong. Any change here must keep the save type
 		// and the load type in agreement.
 		SaveLong(ESaveData.USER_CHARAINDEX, aValue);
 	}
@@ -214,7 +214,7 @@ public class AcSaveData
 		{
 			return 0;
 		}
-		return LoadInt(ESaveData.USER_CHARAINDEX);
+		return (int)LoadLong(ESaveData.USER_CHARAINDEX);
 	}
 
 	// Facebook ID
