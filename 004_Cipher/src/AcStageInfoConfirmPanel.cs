@@ -291,8 +291,8 @@ public class AcStageInfoConfirmPanel : MonoBehaviour {
 	}
 
 	public void UnlockMenu() {
-		m_toggleRec.enabled = false;
-		m_toggleMic.enabled = false;
+		m_toggleRec.enabled = true;
+		m_toggleMic.enabled = m_toggleRec.value;
 	}
 
 	private void Awake() {
