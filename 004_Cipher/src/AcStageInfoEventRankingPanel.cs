@@ -152,7 +152,7 @@ public class AcStageInfoEventRankingPanel : MonoBehaviour
 	{
 		// Stops any earlier load before starting a new one, since all the coroutines share one
 		// response slot and would otherwise read each other's replies.
-		StopCoroutine("StateRankingView");
+		StopAllCoroutines();
 		StopCoroutine("CreateMyRankingView");
 		StopCoroutine("CreateWorldRankingView");
 		StopCoroutine("CreateFriendRankingView");
@@ -214,6 +214,16 @@ public class AcStageInfoEventRankingPanel : MonoBehaviour
 
 	private IEnumerator StateRankingView(AcMasterDataDungeonOriginalTimeTableRecord aEventRecord, Protocol.RankingInfo aOwnRanking)
 	{
+		if (aEventRecord == null)
+		{
+			if (m_isRankingCreating && IsOpen())
+			{
+				AcActivityIndicator.End();
+			}
+			m_isRankingCreating = false;
+			yield break;
+		}
+
 		m_isRankingCreating = true;
 		m_listMenu.ClearAllItemObject();
 
@@ -235,13 +245,6 @@ public class AcStageInfoEventRankingPanel : MonoBehaviour
 		else
 		{
 			m_labelNotice.text = AcGameUtility.ConvertText("TX_MAP_EVENT_RANKING_RESULT");
-		}
-
-		// This check comes after aEventRecord.EndDate has already been read above, so it only
-		// guards the code that follows it.
-		if (aEventRecord == null)
-		{
-			yield break;
 		}
 
 		if (aEventRecord.IsRankingEvent)
