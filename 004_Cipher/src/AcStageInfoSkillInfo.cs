@@ -65,19 +65,19 @@ public class AcStageInfoSkillInfo : MonoBehaviour
 			if (aItemType == (uint)DG.Tostran.JobType.JOB_WEAPON)
 			{
 				m_spriteIcon.spriteName = "ui_dg_sk_weapon00";
-				// m_labelName is used here without the null check made in the branch above, and it
+				// m_labelName is optional, as in the branch above, and it
 				// is not reactivated here.
-				m_labelName.text = AcGameUtility.ConvertText("TX_MAP_NO_SKILL_WEAPON");
+				if (m_labelName != null) m_labelName.text = AcGameUtility.ConvertText("TX_MAP_NO_SKILL_WEAPON");
 			}
 			else if (aItemType == (uint)DG.Tostran.JobType.JOB_SHIELD)
 			{
 				m_spriteIcon.spriteName = "ui_dg_sk_shield00";
-				m_labelName.text = AcGameUtility.ConvertText("TX_MAP_NO_SKILL_SHIELD");
+				if (m_labelName != null) m_labelName.text = AcGameUtility.ConvertText("TX_MAP_NO_SKILL_SHIELD");
 			}
 			else
 			{
 				m_spriteIcon.spriteName = "ui_dg_sk_friend00";
-				m_labelName.text = AcGameUtility.ConvertText("TX_MAP_NO_SKILL_FRIEND");
+				if (m_labelName != null) m_labelName.text = AcGameUtility.ConvertText("TX_MAP_NO_SKILL_FRIEND");
 			}
 			m_spriteFrame.enabled = false;
 
