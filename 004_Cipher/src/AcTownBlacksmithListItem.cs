@@ -293,6 +293,7 @@ public class AcTownBlacksmithListItem : AcListItemBase
 		}
 
 		m_spriteIcon.color = colorEnable;
+		m_labelParam.enabled = true;
 		m_buttonExec.enabled = true;
 		m_spriteButtonExecBg.color = colorEnable;
 		m_labelAction.color = colorEnable;
