@@ -121,7 +121,7 @@ public class AcTownDailyMissionActionSelectMenu : AcTownShopActionSelectMenu
 			// Keeps only dates from today back six days: a date six days ago gives span.Days 7 and
 			// is still kept, a date seven days ago gives 8 and is dropped, and future dates are
 			// dropped.
-			if( ( serverDate <= today ) && ( span.Days < 7 ) ) {
+			if( ( serverDate <= today ) && ( span.Days <= 7 ) ) {
 
 				// セパレータ挿入
 				if( ( beforeDate != 0 ) && ( beforeDate != info.mission_date ) ) {
