@@ -1237,7 +1237,7 @@ public class AcTownFacilityMenuGacha : AcTownFacilityMenuBase
 
 		// Change body color.
 		AcJobInfo		current_job_info	= AcMapDataProxy.GetJobInfo( AcMapDataProxy.JobId );
-		// In a multi draw, icon creation may have changed colours only on the pre-draw clones. The
+		// In a multi draw, icon creation may have changed the stored colours of owned jobs. The
 		// avatar is rebuilt only when the equipped job's stored colour differs from the colour
 		// currently shown.
 		if( current_job_info != null && current_job_info.ColorId != AcMapDataProxy.ColorId )
@@ -1481,6 +1481,11 @@ public class AcTownFacilityMenuGacha : AcTownFacilityMenuBase
 							if( color_index >= 0 )
 							{
 								info.ColorId = color_index + 1;
+								AcJobInfo	stored_info	= AcMapDataProxy.GetJobInfo( (uint)job_info.job_id );
+								if( stored_info != null )
+								{
+									stored_info.ColorId = info.ColorId;
+								}
 							}
 						}
 					}
