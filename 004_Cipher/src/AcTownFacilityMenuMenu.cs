@@ -119,8 +119,10 @@ public class AcTownFacilityMenuMenu : AcTownFacilityMenuBase
 		Protocol.InvitationStatusType type = Protocol.InvitationStatusType.INVITATION_STATUS_TYPE_NONE;
 		int version = AcGameUtility.ConvertVersionStringToInteger(NE.Hsp.HSPUnityPlugin.GameVersion);
 		int limit_ver = Singleton<AcMasterDataAll>.Instance.GetValue("NET_ENABLE_INVITE_VER");
-		if( m_getInvitationStatusData != null )
+		if( version >= limit_ver )
 		{
+			m_getInvitationStatusHeader = null;
+			m_getInvitationStatusData = null;
 			AcNetworkManager.RequestNetworkGetInvitationStatus();
 			// Waits for OnGetInvitationStatus to store a header. There is no timeout, so the menu
 			// does not appear until a response arrives.
