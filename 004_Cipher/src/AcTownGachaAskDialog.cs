@@ -51,6 +51,8 @@ public class AcTownGachaAskDialog : AcWindowBase<AcTownGachaAskDialog>
 		SetButtonText(m_buttonYes, AcGameUtility.ConvertText("TX_UI_YES"));
 		SetButtonText(m_buttonNo, AcGameUtility.ConvertText("TX_UI_NO"));
 
+		m_spriteCostIcon.gameObject.SetActive(true);
+		m_labelCost.gameObject.SetActive(true);
 		m_spriteCostIcon.spriteName = "ui_gold00";
 		m_labelCost.text			= aCost.ToString() + "G";
 		m_textureBanner.mainTexture	= aBanner;
@@ -69,6 +71,8 @@ public class AcTownGachaAskDialog : AcWindowBase<AcTownGachaAskDialog>
 		SetButtonText(m_buttonYes, AcGameUtility.ConvertText("TX_UI_YES"));
 		SetButtonText(m_buttonNo, AcGameUtility.ConvertText("TX_UI_NO"));
 
+		m_spriteCostIcon.gameObject.SetActive(true);
+		m_labelCost.gameObject.SetActive(true);
 		m_spriteCostIcon.spriteName = "ui_gem00";
 		m_labelCost.text			= aCost.ToString();
 		m_textureBanner.mainTexture = aBanner;
@@ -87,8 +91,7 @@ public class AcTownGachaAskDialog : AcWindowBase<AcTownGachaAskDialog>
 		SetButtonText(m_buttonYes, AcGameUtility.ConvertText("TX_UI_YES"));
 		SetButtonText(m_buttonNo, AcGameUtility.ConvertText("TX_UI_NO"));
 
-		// Turns off the cost icon and label; the other open methods never turn them back on, so a
-		// dialog used here later shows no cost.
+		// Turns off the cost icon and label; the other open methods turn them back on.
 		m_spriteCostIcon.gameObject.SetActive(false);
 		m_labelCost.gameObject.SetActive(false);
 		m_textureBanner.mainTexture = aBanner;
@@ -181,6 +184,11 @@ public class AcTownGachaAskDialog : AcWindowBase<AcTownGachaAskDialog>
 	//	YES押した時の処理
 	void OnClickYes()
 	{
+		if (m_sequence != ESequence.Show)
+		{
+			return;
+		}
+
 		m_bResult = true;
 		// The select callback fires right away; the result callback waits for the close tween to
 		// finish in OnFinishedTween.
@@ -197,6 +205,11 @@ public class AcTownGachaAskDialog : AcWindowBase<AcTownGachaAskDialog>
 	//	NO押した時の処理
 	void OnClickNo()
 	{
+		if (m_sequence != ESequence.Show)
+		{
+			return;
+		}
+
 		m_bResult					= false;
 		WindowClose();
 
