@@ -132,11 +132,13 @@ public class AcTownGachaResultDialog : AcWindowBase<AcTownGachaResultDialog>
 			}
 			case AcCostInfo.ECostType.GEM:
 			{
+				m_buttonContinue.gameObject.SetActive(true);
 				m_spriteCostIcon.spriteName = "ui_gem00";
 				break;
 			}
 			case AcCostInfo.ECostType.GOLD:
 			{
+				m_buttonContinue.gameObject.SetActive(true);
 				m_spriteCostIcon.spriteName = "ui_gold00";
 				break;
 			}
