@@ -82,6 +82,7 @@ public class AcTownItemInfoWindow : AcWindowBase<AcTownItemInfoWindow>
         if (skillRecord != null)
         {
             m_spriteSkill.spriteName = skillRecord.IconName;
+            m_spriteSkill.enabled = true;
 
             m_spriteSkillBg.enabled = true;
             // The skill background is tinted by the block colour the skill targets.
@@ -104,8 +105,8 @@ public class AcTownItemInfoWindow : AcWindowBase<AcTownItemInfoWindow>
         }
         else
         {
-            // With no skill, only these two item types get a fixed icon. Other types keep whatever
-            // skill sprite was set last, and it is hidden only by the background being disabled.
+            // With no skill, only these two item types get a fixed icon. Other types hide the
+            // skill sprite, and the background is disabled.
             if (aRecord.Type == 1000u)
             {
                 m_spriteSkill.spriteName = "ui_dg_sk_weapon00";
@@ -114,6 +115,7 @@ public class AcTownItemInfoWindow : AcWindowBase<AcTownItemInfoWindow>
             {
                 m_spriteSkill.spriteName = "ui_dg_sk_shield00";
             }
+            m_spriteSkill.enabled = aRecord.Type == 1000u || aRecord.Type == 2000u;
 
             m_spriteSkillBg.enabled = false;
 
