@@ -240,7 +240,6 @@ public class AcTownProfileMenu : AcWindowBase<AcTownProfileMenu>
 		{
 			m_inputGreeting.label.text = m_inputGreeting.defaultText;
 			m_inputGreeting.value = m_inputGreeting.defaultText;
-			m_isChange = false;
 		}
 	}
 
