@@ -460,6 +460,10 @@ public class AcTownRebirthMenu : AcWindowBase<AcTownRebirthMenu>
 				AcIndicatorBase<AcActivityIndicator>.End();
 				LcLogger.Error("Job : ChangeJob Error[ " + ret.ToString() + " ]");
 
+				m_nowJobId = aJobId;
+				ResetScrollPos();
+				Singleton<AcMapController>.Instance.Menu.SetBottomBackButtonActive(true);
+
 				m_buttonYes.enabled = true;
 				m_buttonColorChange.enabled = true;
 				m_processJobChange = false;
@@ -761,6 +765,7 @@ public class AcTownRebirthMenu : AcWindowBase<AcTownRebirthMenu>
 
 			m_buttonYes.enabled = true;
 			m_processJobChange = false;
+			Singleton<AcMapController>.Instance.Menu.SetBottomBackButtonActive(true);
 			yield break;
 		}
 
