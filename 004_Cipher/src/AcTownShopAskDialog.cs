@@ -66,7 +66,7 @@ public class AcTownShopAskDialog : MonoBehaviour
 		m_itemRecord = record;
 		m_skill = aSkill;
 		
-		if(m_skill == null)
+		if(m_skill == null || m_skill.Length == 0)
 		{
 			// Only the first skill slot is used here; with no skills, or an unknown skill id, the
 			// icon and its background are both hidden.
@@ -75,8 +75,7 @@ public class AcTownShopAskDialog : MonoBehaviour
 		}
 		else
 		{
-			// A non-null but empty skill array would throw here, since index 0 is read without a
-			// length check.
+			// The skill array is non-empty here, so index 0 can be read.
 			AcMasterDataSkillRecord skillR = AcMasterDataSkill.GetRecord(m_skill[0]);
 			
 			if(skillR != null)
