@@ -36,6 +36,7 @@ public class AcTownShopBuyAskDialog : MonoBehaviour
 	uint[] m_skill;
 	
 	int m_count = 1;
+	bool m_closing;
 	
 	public AcItemOwn ItemOwn
 	{
@@ -96,6 +97,7 @@ public class AcTownShopBuyAskDialog : MonoBehaviour
 		
 		// Quantity resets to 1 and the price to a single unit on every setup.
 		m_count = 1;
+		m_closing = false;
 		m_labelCount.text = m_count.ToString();
 		m_labelCaution.gameObject.SetActive(false);
 
@@ -139,8 +141,9 @@ public class AcTownShopBuyAskDialog : MonoBehaviour
 
 	void OnClickYes()
 	{
-		// There is no click guard here, so repeated clicks can start several fade-outs and
-		// callbacks.
+		// Only the first yes or no click starts a fade-out and callback.
+		if(m_closing) return;
+		m_closing = true;
 		AcUISoundController.PlayOK();
 		StartCoroutine(FadeOut(true));
 
@@ -148,6 +151,8 @@ public class AcTownShopBuyAskDialog : MonoBehaviour
 
 	void OnClickNo()
 	{
+		if(m_closing) return;
+		m_closing = true;
 		AcUISoundController.PlayCancel();
 		StartCoroutine(FadeOut(false));
 	}
