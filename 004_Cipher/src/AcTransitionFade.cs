@@ -76,9 +76,9 @@ public class AcTransitionFade : MonoBehaviour
 	public void Resize()
 	{
 		Camera component = transitionCamera;
-		// pixelWidth and pixelHeight are ints, so the ratio is truncated: 1920/1080 gives 1, so
-		// the scale becomes 1.1.
-		float num = Mathf.Max(component.pixelWidth / component.pixelHeight, 1.1f);
+		// pixelWidth and pixelHeight are ints, so the ratio is taken in floats: 1920/1080 gives
+		// about 1.78, and the scale is never below 1.1.
+		float num = Mathf.Max((float)component.pixelWidth / (float)component.pixelHeight, 1.1f);
 		base.transform.localScale = new Vector3(num, num, num);
 	}
 }
