@@ -216,6 +216,7 @@ public class AcUserAvatarIcon : MonoBehaviour {
   protected void SetImageUrl( string aImageUrl )
   {
 	  m_reqIconUrl = aImageUrl;
+	  m_reqFacebookId = 0;
 	  if( gameObject.activeInHierarchy )
 	  {
 		  StopCoroutine( "StateChangeTexture" );
@@ -240,6 +241,10 @@ public class AcUserAvatarIcon : MonoBehaviour {
     using( WWW request = new WWW(aImageUrl) )
     {
       yield return request;
+      if( ! string.IsNullOrEmpty( request.error ) )
+      {
+        yield break;
+      }
       m_facebookTex = request.texture;
 	  // The URL is cleared once loaded, so reenabling the object does not download it again.
 	  m_reqIconUrl = string.Empty;
