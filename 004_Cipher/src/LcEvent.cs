@@ -93,7 +93,14 @@ public class LcEvent<Type> : LcDisposable
 				}
 			}
 			
-			mEventCallbackLinkList.Add( aEventId, aEventCallbackFunction );
+			if( mEventCallbackLinkList.ContainsKey( aEventId ) )
+			{
+				mEventCallbackLinkList[aEventId] += aEventCallbackFunction;
+			}
+			else
+			{
+				mEventCallbackLinkList.Add( aEventId, aEventCallbackFunction );
+			}
 			
 			return mEventManagerLink.RegistEventCallbackFunction( aEventId, aEventCallbackFunction );
 		}
@@ -113,7 +120,10 @@ public class LcEvent<Type> : LcDisposable
 				return LcResultCode.ReturnWarn( EResultCodeLibrary.ERR_EVNT_NOT_REGISTED_KEY, aEventId.ToString() );
 			}
 			
-			mEventManagerLink.UnregistEventCallbackFunction( aEventId, mEventCallbackLinkList[aEventId] );
+			foreach( DgEventListener listener in mEventCallbackLinkList[aEventId].GetInvocationList() )
+			{
+				mEventManagerLink.UnregistEventCallbackFunction( aEventId, listener );
+			}
 			mEventCallbackLinkList.Remove( aEventId );
 			
 			return EResultCodeLibrary.SUCCESS;
@@ -156,7 +166,10 @@ public class LcEvent<Type> : LcDisposable
 		{
 			foreach( Type eventId in mEventCallbackLinkList.Keys )
 			{
-				mEventManagerLink.UnregistEventCallbackFunction( eventId, mEventCallbackLinkList[eventId] );
+				foreach( DgEventListener listener in mEventCallbackLinkList[eventId].GetInvocationList() )
+				{
+					mEventManagerLink.UnregistEventCallbackFunction( eventId, listener );
+				}
 			}
 			
 			mEventCallbackLinkList.Clear();
