@@ -57,15 +57,20 @@ public class LcEventManager<Type> : LcSingleton<LcEventManager<Type>>
 		
 		mIsSending = true;
 		
-		lock( mLock )
+		try
 		{
-			if( mEventListenerList.ContainsKey( aEventId ) )
+			lock( mLock )
 			{
-				mEventListenerList[aEventId].SendEvent( aSender, aArgs );
+				if( mEventListenerList.ContainsKey( aEventId ) )
+				{
+					mEventListenerList[aEventId].SendEvent( aSender, aArgs );
+				}
 			}
 		}
-
-		mIsSending = false;
+		finally
+		{
+			mIsSending = false;
+		}
 	}
 
 
