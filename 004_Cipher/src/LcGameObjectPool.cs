@@ -62,12 +62,15 @@ public class LcGameObjectPool : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
     {
-		m_container = new LcGameObjectPoolContainer(m_prefabLink, m_maxCount);
+		if(m_container == null)
+		{
+			m_container = new LcGameObjectPoolContainer(m_prefabLink, m_maxCount);
 
-		StartCoroutine(StateObjectPool());
+			StartCoroutine(StateObjectPool());
+		}
 	}
 
-	void OnEnabled()
+	void OnEnable()
 	{
 		if(m_container == null)
 		{
