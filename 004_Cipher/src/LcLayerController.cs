@@ -38,7 +38,10 @@ public class LcLayerController : MonoBehaviour
 	// Use this for initialization
 	void Awake()
     {
-        TargetList = new List<GameObject>();
+        if(TargetList == null)
+        {
+            TargetList = new List<GameObject>();
+        }
         Reset();
 	}
 }
