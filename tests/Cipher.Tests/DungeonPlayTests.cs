@@ -306,6 +306,21 @@ public class DungeonPlayTests : IDisposable
 		}
 	}
 
+	[Fact]
+	public void EnemiesTakeTheirTurnsRowByRowEachRowInTheOrderOfItsCells()
+	{
+		using (Play.StartServer())
+		{
+			// Beside the tutorial's slime at 3,6: one a row higher but further left, one in its row further right.
+			IntoTheTutorialsAttackStep();
+			AcDgDungeonGenerator.CreateFieldEnemy(1, 0, 7);
+			AcDgDungeonGenerator.CreateFieldEnemy(1, 4, 6);
+			List<AcDgFloorEnemy> enemies = AcDgGridManager.GetFloorEnemyList();
+			Assert.Equal(3, enemies.Count);
+			Assert.Equal(enemies.OrderBy(e => e.GridY).ThenBy(e => e.GridX).Select(e => e.ObjectId), AcDgGridManager.GetSortedFloorEnemyIdList());
+		}
+	}
+
 	//------------------------------------------------------------------------------------------------
 	// Items used in the dungeon.
 
