@@ -483,7 +483,7 @@ public class AcDgSaveData {
         _append(recorder.GainGoldFloor, aSb, true);
         if (_isSaveAppended(SAVE_DATA_VERSION_10019))
         {
-            _append(recorder.MaxAgilityFloor, aSb, true);
+            _append(recorder.MaxAgilityFloor.ToString(CultureInfo.InvariantCulture), aSb, true);
         }
         _append(recorder.GainGoldDg, aSb, true);
         _append(recorder.GainGoldMonsterDg, aSb, true);
@@ -783,9 +783,9 @@ public class AcDgSaveData {
         }
         _append(hero.ComboCount, aSb, true);
         _append((int)hero.GetBuffDebuff(), aSb, true);
-        _append(AcDgSkillManager.GetCurrentSkillGaugeValue(ESkillOwner.WEAPON), aSb, true);
-        _append(AcDgSkillManager.GetCurrentSkillGaugeValue(ESkillOwner.SHIELD), aSb, true);
-        _append(AcDgSkillManager.GetCurrentSkillGaugeValue(ESkillOwner.FRIEND), aSb, true);
+        _append(AcDgSkillManager.GetCurrentSkillGaugeValue(ESkillOwner.WEAPON).ToString(CultureInfo.InvariantCulture), aSb, true);
+        _append(AcDgSkillManager.GetCurrentSkillGaugeValue(ESkillOwner.SHIELD).ToString(CultureInfo.InvariantCulture), aSb, true);
+        _append(AcDgSkillManager.GetCurrentSkillGaugeValue(ESkillOwner.FRIEND).ToString(CultureInfo.InvariantCulture), aSb, true);
         _append(hero.IsKilled, aSb, true);
         _append((int)(hero.IsKilled ? hero.KilledBy : EDamagedBy.None), aSb, true);
         _append(hero.AttackerMonsterRecord != null ? hero.AttackerMonsterRecord.Id : 0u, aSb, true);
@@ -1155,7 +1155,7 @@ public class AcDgSaveData {
             }
             if (SAVE_DATA_VERSION_10019 <= savedVersion)
             {
-                recorder.MaxAgilityFloor = float.Parse(tokens[index++]);
+                recorder.MaxAgilityFloor = float.Parse(tokens[index++], CultureInfo.InvariantCulture);
             }
             recorder.GainGoldDg = int.Parse(tokens[index++]);
             recorder.GainGoldMonsterDg = int.Parse(tokens[index++]);
@@ -1960,7 +1960,7 @@ public class AcDgSaveData {
 
     private static float _parseFloat(string[] aTokenList, ref int oIndex)
     {
-        return float.Parse(aTokenList[oIndex++]);
+        return float.Parse(aTokenList[oIndex++], CultureInfo.InvariantCulture);
     }
 
     private static string _encryptString(string aText)
