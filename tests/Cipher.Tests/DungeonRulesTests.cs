@@ -121,6 +121,40 @@ public class DungeonRulesTests : IDisposable
 	}
 
 	[Fact]
+	public void RunSavedWhereTheDecimalSeparatorIsACommaReadsBackEqual()
+	{
+		System.Globalization.CultureInfo before = System.Globalization.CultureInfo.CurrentCulture;
+		System.Globalization.CultureInfo comma = (System.Globalization.CultureInfo)System.Globalization.CultureInfo.InvariantCulture.Clone();
+		comma.NumberFormat.NumberDecimalSeparator = ",";
+		using (Play.StartServer())
+		{
+			NewAccountIntoTheTutorialDungeon();
+			HoldRunInProgress();
+			AcDgRecorder recorder = Singleton<AcDgRecorder>.Instance;
+			recorder.AttackOverChainBlockCountAverage = 2.5f;
+			recorder.MaxAgilityFloor = 0.25f;
+			recorder.TurnEndCount = 12;
+			try
+			{
+				System.Globalization.CultureInfo.CurrentCulture = comma;
+				AcDgSaveData.SaveProgress(4321, true);
+				recorder.AttackOverChainBlockCountAverage = 0f;
+				recorder.MaxAgilityFloor = 0f;
+				recorder.TurnEndCount = 0;
+				Assert.True(AcDgSaveData.LoadProgress(new AcDgSaveDataReturn()));
+			}
+			finally
+			{
+				System.Globalization.CultureInfo.CurrentCulture = before;
+			}
+			Assert.Equal(2.5f, recorder.AttackOverChainBlockCountAverage);
+			Assert.Equal(0.25f, recorder.MaxAgilityFloor);
+			Assert.Equal(12, recorder.TurnEndCount);
+			Assert.True(AcDgSaveData.IsExistsProgressData());
+		}
+	}
+
+	[Fact]
 	public void SaveOfAnotherUserCutShortNotCipherTextOrMissingIsRefusedAndDeleted()
 	{
 		using (Play.StartServer())
