@@ -1694,9 +1694,12 @@ public class AcDgGameController : Singleton<AcDgGameController>
 		List<AcItemOwn> bringingItemList = new List<AcItemOwn>();
 
 		// Only items with a server id are kept as the list shown on the result screen. The
-		// inventory is then cleared and rebuilt from the list the server returned.
+		// inventory is then cleared and rebuilt from the list the server returned, when a reply came.
 		bringingItemList = DataHolderNew.Instance.ItemInventory.ItemOwnList.Where(elm => elm.ServerUniqueItemId != 0).ToList();
-		DataHolderNew.Instance.ItemInventory.ItemOwnList.Clear();
+		if( m_s2cSetStageResultArg != null )
+		{
+			DataHolderNew.Instance.ItemInventory.ItemOwnList.Clear();
+		}
 
 		if( !LcUtility.IsNullOrEmptyList(m_dungeonExitOwnItemInfoListLink) )
 		{
