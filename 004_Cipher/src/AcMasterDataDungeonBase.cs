@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -217,7 +218,7 @@ public class AcMasterDataDungeonBase : AcMasterDataBase<AcMasterDataDungeonBase>
 					Debug.LogError("null column : JobExpRatio");
 					return false;
 				}
-				record.JobExpRatio = float.Parse(token[tokenIndex]);
+				record.JobExpRatio = float.Parse(token[tokenIndex], CultureInfo.InvariantCulture);
 				tokenIndex++;	// JobExpRatio
 
 
@@ -281,7 +282,7 @@ public class AcMasterDataDungeonBase : AcMasterDataBase<AcMasterDataDungeonBase>
 					Debug.LogError("null column : Floor Type Emit Ratio");
 					return false;
 				}
-				form.TypeRatio = float.Parse(token[tokenIndex]);
+				form.TypeRatio = float.Parse(token[tokenIndex], CultureInfo.InvariantCulture);
 				tokenIndex++;	// FloorTypeEmitRatio
 
 				record.FormList.Add(form);
@@ -307,7 +308,7 @@ public class AcMasterDataDungeonBase : AcMasterDataBase<AcMasterDataDungeonBase>
 					Debug.LogError("null column : Monster Ratio");
 					return false;
 				}
-				monster.Ratio = float.Parse(token[tokenIndex]);
+				monster.Ratio = float.Parse(token[tokenIndex], CultureInfo.InvariantCulture);
 				tokenIndex++;	// MonsterRatio
 				// The minimum count is optional; an empty cell keeps the object's default.
 				if (!string.IsNullOrEmpty(token[tokenIndex]))
@@ -343,7 +344,7 @@ public class AcMasterDataDungeonBase : AcMasterDataBase<AcMasterDataDungeonBase>
 					Debug.LogError("null column : Item Ratio");
 					return false;
 				}
-				item.Ratio = float.Parse(token[tokenIndex]);
+				item.Ratio = float.Parse(token[tokenIndex], CultureInfo.InvariantCulture);
 				tokenIndex++;	// ItemRatio
 				if (!string.IsNullOrEmpty(token[tokenIndex]))
 				{
@@ -373,7 +374,7 @@ public class AcMasterDataDungeonBase : AcMasterDataBase<AcMasterDataDungeonBase>
 					Debug.LogError("null column : Gimmick Ratio");
 					return false;
 				}
-				gimmick.Ratio = float.Parse(token[tokenIndex]);
+				gimmick.Ratio = float.Parse(token[tokenIndex], CultureInfo.InvariantCulture);
 				tokenIndex++;	// GimmickRatio
 				if (!string.IsNullOrEmpty(token[tokenIndex]))
 				{
