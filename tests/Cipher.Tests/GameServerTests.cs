@@ -92,4 +92,21 @@ public class GameServerTests
 			Assert.Equal("Login", Application.loadedLevelName);
 		}
 	}
+
+	[Fact]
+	public void ARefusedLoginKeepsTheRunThatTheLastStartLeft()
+	{
+		using (StandIn.GameServer server = Play.StartServer())
+		{
+			Play.NewAccountIntoTheTutorialDungeon("Alice");
+			Play.Until(AcDgSaveData.IsExistsProgressData, 1000, "tutorial run started");
+			// The next start (same saved data) against a server that suspends the account: its login is refused.
+			using (StandIn.GameServer refusing = new StandIn.GameServer(Play.FreePort(), Path.Combine(Engine.ResourcesPath, "..", "AssetBundles"), "--suspended", "tester"))
+			{
+				Player.Start(refusing.Url + "prpg", true);
+				Play.Until(ProhibitWindow("TX_UI_SUSPEND_USER_TITLE"), 600, "suspension window");
+				Assert.True(AcDgSaveData.IsExistsProgressData());
+			}
+		}
+	}
 }
