@@ -82,9 +82,9 @@ public class AcListMenu : MonoBehaviour
         AcListItemBase addItemObject = aItemObject.GetComponent<AcListItemBase>();
         if (addItemObject != null)
         {
-            // The index is taken from the grid's child count before parenting, so the new row gets
-            // the next index from 0.
-            addItemObject.ItemIndex = this.m_listGrid.gameObject.transform.childCount;
+            // The index is the number of rows already in the list, so the new row gets the next
+            // index from 0.
+            addItemObject.ItemIndex = this.m_listItemObject.Count;
             addItemObject.SetNonSelectedColor();
         }
 
