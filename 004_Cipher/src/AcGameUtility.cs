@@ -230,7 +230,7 @@ public static class AcGameUtility
 		{
 			retText = AcGameUtility.ConvertText("TX_IT_SPEC_SHIELD",
 				"value", aRecord.Arg1,
-				"avoid", (float.Parse(aRecord.Arg0) * 100.0f).ToString());
+				"avoid", (float.Parse(aRecord.Arg0, System.Globalization.CultureInfo.InvariantCulture) * 100.0f).ToString());
 			break;
 		}
 		case 200:		// food
