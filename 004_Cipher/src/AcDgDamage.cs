@@ -275,7 +275,7 @@ public class AcDgDamage : Singleton<AcDgDamage>
         // "0.25" avoids about one hit in four.
         if (shieldItem != null
             && aFlrHero.IsDamagedBy(EDamagedBy.Enemy)
-            && Random.Range(0f, 1f) < float.Parse(shieldItem.ItemRecordLink.Arg0))
+            && Random.Range(0f, 1f) < float.Parse(shieldItem.ItemRecordLink.Arg0, System.Globalization.CultureInfo.InvariantCulture))
         {
             AcDgSoundManager.PlaySe(ESe.se_hero_avoid00);
             aFlrHero.ClearDamage();
