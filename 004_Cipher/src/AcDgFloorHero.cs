@@ -374,7 +374,7 @@ public class AcDgFloorHero : AcDgFloorBuffDebuff
 		}
 
 		//魔力上限を上げる
-		AcDgRecorder.SetMaxAgility( float.Parse( aShieldItemLink.ItemRecordLink.Arg0 ) );
+		AcDgRecorder.SetMaxAgility( float.Parse( aShieldItemLink.ItemRecordLink.Arg0, System.Globalization.CultureInfo.InvariantCulture ) );
 	}
 
 	//-------------------------------------------------
@@ -418,7 +418,7 @@ public class AcDgFloorHero : AcDgFloorBuffDebuff
 		}
 
 		//魔力上限を上げる
-		AcDgRecorder.SetMaxAgility( float.Parse( aShieldItemLink.ItemRecordLink.Arg0 ) );
+		AcDgRecorder.SetMaxAgility( float.Parse( aShieldItemLink.ItemRecordLink.Arg0, System.Globalization.CultureInfo.InvariantCulture ) );
 	}
 
 	//-------------------------------------------------
