@@ -59,6 +59,24 @@ public class TownMenuTests
 	}
 
 	[Fact]
+	public void ATweetIsSavedAfterABannedGreetingIsTakenBack()
+	{
+		using (StandIn.GameServer server = OnTheMenu(PROFILE))
+		{
+			Player.Command("type m_inputTweetDying Help");
+			// the ProhibitWord master's word: the warning's No puts the greeting back
+			Player.Command("type m_inputGreeting badword");
+			Play.Until(Play.Shown("m_buttonNo"), 300, "banned word warning");
+			Player.Command("frames 60");
+			Player.Command("click m_buttonNo");
+			Player.Command("frames 60");
+			Player.Command("click m_buttonBottomBack");
+			Play.Until(Play.Shown("ShopActionSelectItem000"), 300, "saved, menu again");
+			Assert.Equal("Help", Play.ServerUser().user_comment.danger);
+		}
+	}
+
+	[Fact]
 	public void AnOptionIsSavedAndReadAtTheNextStart()
 	{
 		using (StandIn.GameServer server = OnTheMenu(OPTION))
