@@ -626,6 +626,7 @@ public class AcTownRebirthMenu : AcWindowBase<AcTownRebirthMenu>
 				m_buttonYes.enabled = true;
 				m_buttonColorChange.enabled = true;
 				m_processJobChange = false;
+				Singleton<AcMapController>.Instance.Menu.SetBottomBackButtonActive(true);
 				yield break;
 			}
 			Singleton<AcMapController>.Instance.Hero.SetHeroObject(goHero);
