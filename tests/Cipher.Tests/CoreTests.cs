@@ -134,4 +134,43 @@ public class CoreTests
 		Assert.Same(second, bag.FindItemOwn(second.UniqueId));
 		Assert.Equal(1, bag.GetItemOwnCount());
 	}
+
+	[Fact]
+	public void ACallbackAddedWithDuplicatesAllowedRunsAlongAndLeavesWithTheOthers()
+	{
+		List<string> log = new List<string>();
+		LcEventManager<ETestTask> manager = new LcEventManager<ETestTask>();
+		LcEvent<ETestTask> first = manager.CreateEventHandler(this);
+		LcEvent<ETestTask> second = manager.CreateEventHandler(this);
+		first.RegistEventCallbackFunction(ETestTask.A, (aSender, aArgs) => log.Add("first1"));
+		second.RegistEventCallbackFunction(ETestTask.A, (aSender, aArgs) => log.Add("second"));
+		first.RegistEventCallbackFunction(ETestTask.A, (aSender, aArgs) => log.Add("first2"), true);
+
+		first.SendBroadcastEvent(ETestTask.A, null);
+		first.UnregistEventCallbackFunction(ETestTask.A);
+		second.SendBroadcastEvent(ETestTask.A, null);
+
+		Assert.Equal(new[] { "first1", "second", "first2", "second" }, log);
+	}
+
+	[Fact]
+	public void APoolHiddenBeforeItIsFullFillsWhenShownAgain()
+	{
+		GameObject go = new GameObject("CoreTestsPool");
+		go.SetActive(false);
+		LcGameObjectPool pool = go.AddComponent<LcGameObjectPool>();
+		pool.m_maxCount = 10;
+		go.SetActive(true);
+		Engine.RunFrame();
+		go.SetActive(false);
+		go.SetActive(true);
+		for (int i = 0; i < 6; i++)
+		{
+			Engine.RunFrame();
+		}
+
+		Assert.True(pool.IsReady());
+		Object.Destroy(go);
+		Engine.RunFrame();
+	}
 }
