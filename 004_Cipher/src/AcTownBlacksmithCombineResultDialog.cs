@@ -31,6 +31,7 @@ public class AcTownBlacksmithCombineResultDialog : MonoBehaviour
     private AcMasterDataItemRecord m_itemRecord;
     private uint[] m_skill;
     private AcTownItemInfoWindow m_infoWindow;
+    private bool m_isClicked = false;
 
 
     public AcItemOwn ItemOwn
@@ -173,6 +174,13 @@ public class AcTownBlacksmithCombineResultDialog : MonoBehaviour
 
     void OnClickBag()
     {
+        // Bag and warehouse share one guard, so only the first press fades out and calls back.
+        if (m_isClicked)
+        {
+            return;
+        }
+        m_isClicked = true;
+
         AcUISoundController.PlayOK();
         StartCoroutine(FadeOut(true));
         // The info window closes alongside the fade.
@@ -181,6 +189,12 @@ public class AcTownBlacksmithCombineResultDialog : MonoBehaviour
 
     void OnClickWarehouse()
     {
+        if (m_isClicked)
+        {
+            return;
+        }
+        m_isClicked = true;
+
         AcUISoundController.PlayOK();
         StartCoroutine(FadeOut(false));
         m_infoWindow.WindowClose();
