@@ -191,7 +191,7 @@ public class AcDgSaveData {
 
     private static void _append(object aObj, StringBuilder aSb, bool aIsAddComma)
     {
-        aSb.Append(aObj.ToString());
+        aSb.Append(System.Convert.ToString(aObj, CultureInfo.InvariantCulture));
         if (aIsAddComma)
         {
             _addComma(aSb);
@@ -465,7 +465,7 @@ public class AcDgSaveData {
         _append(recorder.SkillGaugeMaxCount, aSb, true);
         _append(recorder.SkillGaugeMaxTurnCount, aSb, true);
         _append(recorder.FloorObjectInfoWindowOpenCount, aSb, true);
-        _append(recorder.AttackOverChainBlockCountAverage.ToString(CultureInfo.InvariantCulture), aSb, true);
+        _append(recorder.AttackOverChainBlockCountAverage, aSb, true);
         _append(recorder.EnemyAllKillCount, aSb, true);
         _append(recorder.TotalSkillUseCount, aSb, true);
         _append(recorder.ItemUseCountRecover, aSb, true);
@@ -483,7 +483,7 @@ public class AcDgSaveData {
         _append(recorder.GainGoldFloor, aSb, true);
         if (_isSaveAppended(SAVE_DATA_VERSION_10019))
         {
-            _append(recorder.MaxAgilityFloor.ToString(CultureInfo.InvariantCulture), aSb, true);
+            _append(recorder.MaxAgilityFloor, aSb, true);
         }
         _append(recorder.GainGoldDg, aSb, true);
         _append(recorder.GainGoldMonsterDg, aSb, true);
@@ -783,9 +783,9 @@ public class AcDgSaveData {
         }
         _append(hero.ComboCount, aSb, true);
         _append((int)hero.GetBuffDebuff(), aSb, true);
-        _append(AcDgSkillManager.GetCurrentSkillGaugeValue(ESkillOwner.WEAPON).ToString(CultureInfo.InvariantCulture), aSb, true);
-        _append(AcDgSkillManager.GetCurrentSkillGaugeValue(ESkillOwner.SHIELD).ToString(CultureInfo.InvariantCulture), aSb, true);
-        _append(AcDgSkillManager.GetCurrentSkillGaugeValue(ESkillOwner.FRIEND).ToString(CultureInfo.InvariantCulture), aSb, true);
+        _append(AcDgSkillManager.GetCurrentSkillGaugeValue(ESkillOwner.WEAPON), aSb, true);
+        _append(AcDgSkillManager.GetCurrentSkillGaugeValue(ESkillOwner.SHIELD), aSb, true);
+        _append(AcDgSkillManager.GetCurrentSkillGaugeValue(ESkillOwner.FRIEND), aSb, true);
         _append(hero.IsKilled, aSb, true);
         _append((int)(hero.IsKilled ? hero.KilledBy : EDamagedBy.None), aSb, true);
         _append(hero.AttackerMonsterRecord != null ? hero.AttackerMonsterRecord.Id : 0u, aSb, true);
@@ -1132,7 +1132,7 @@ public class AcDgSaveData {
         recorder.SkillGaugeMaxCount = int.Parse(tokens[index++]);
         recorder.SkillGaugeMaxTurnCount = int.Parse(tokens[index++]);
         recorder.FloorObjectInfoWindowOpenCount = int.Parse(tokens[index++]);
-        recorder.AttackOverChainBlockCountAverage = float.Parse(tokens[index++], CultureInfo.InvariantCulture);
+        recorder.AttackOverChainBlockCountAverage = _parseFloat(tokens, ref index);
         recorder.EnemyAllKillCount = int.Parse(tokens[index++]);
         recorder.TotalSkillUseCount = int.Parse(tokens[index++]);
         recorder.ItemUseCountRecover = int.Parse(tokens[index++]);
@@ -1155,7 +1155,7 @@ public class AcDgSaveData {
             }
             if (SAVE_DATA_VERSION_10019 <= savedVersion)
             {
-                recorder.MaxAgilityFloor = float.Parse(tokens[index++], CultureInfo.InvariantCulture);
+                recorder.MaxAgilityFloor = _parseFloat(tokens, ref index);
             }
             recorder.GainGoldDg = int.Parse(tokens[index++]);
             recorder.GainGoldMonsterDg = int.Parse(tokens[index++]);
