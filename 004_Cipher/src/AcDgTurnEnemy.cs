@@ -444,13 +444,12 @@ public class AcDgTurnEnemy : SingletonSceneRequire<AcDgTurnEnemy>
 						}
 					}
 
+					// Remembered before advancing so the item-steal check after the wait still
+					// finds the enemy that just acted.
 					m_currentActioningEnemyId = m_nowActionEnemyID;
 					//複数行動の残りがなくなる、または複数行動できない場合は合わせて次に進ませる
 					if ( actionCount <= 0 )
 					{
-						// Remembered before advancing so the item-steal check after the wait still
-						// finds the enemy that just acted.
-						m_currentActioningEnemyId = m_nowActionEnemyID;
 						m_nowActionEnemyID++;
 					}
 				}

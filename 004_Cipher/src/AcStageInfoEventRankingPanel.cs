@@ -153,9 +153,6 @@ public class AcStageInfoEventRankingPanel : MonoBehaviour
 		// Stops any earlier load before starting a new one, since all the coroutines share one
 		// response slot and would otherwise read each other's replies.
 		StopAllCoroutines();
-		StopCoroutine("CreateMyRankingView");
-		StopCoroutine("CreateWorldRankingView");
-		StopCoroutine("CreateFriendRankingView");
 		StartCoroutine(StateRankingView(aEventRecord, aOwnRanking));
 	}
 
