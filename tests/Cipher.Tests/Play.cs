@@ -205,6 +205,8 @@ public static class Play
 	/// A facility's menu from the Map's bottom menu (m_button + aFacility), and its action aIndex.
 	public static void OpenFacility(string aFacility, int aIndex)
 	{
+		// The Map takes a facility's button only in its stage select (its start's requests answer in real time).
+		Until(() => Singleton<AcMapManager>.Instance.IsStageSelectMode(), 1000, "stage select");
 		Player.Command("click m_button" + aFacility);
 		Until(ActionsOpen, 300, aFacility);
 		Player.Command("frames 30");
