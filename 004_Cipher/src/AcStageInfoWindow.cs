@@ -447,7 +447,7 @@ public class AcStageInfoWindow : AcWindowBase<AcStageInfoWindow>
 			// もしも制限範囲より現在階が大きかったら
 			if(best_floor >= event_record.FloorLimit)
 			{
-				// The best floor is capped one below the limit, so a resume floor never reaches
+				// The best floor is capped one below the limit, so a resume floor is at most
 				// FloorLimit.
 				best_floor = Mathf.Min(best_floor, (int)event_record.FloorLimit - 1);
 			}

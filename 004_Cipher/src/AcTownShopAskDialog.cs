@@ -3,8 +3,8 @@ using System;
 using System.Collections;
 
 /// <summary>
-/// Sell confirmation dialog: shows the item, its first skill and the gold before and after the
-/// sale, then fades out and reports yes or no.
+/// Buy confirmation dialog: shows the item, its first skill and the gold before and after the
+/// purchase, then fades out and reports yes or no.
 /// </summary>
 public class AcTownShopAskDialog : MonoBehaviour
 {
