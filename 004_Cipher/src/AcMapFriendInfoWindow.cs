@@ -37,8 +37,8 @@ public class AcMapFriendInfoWindow : AcWindowBase<AcMapFriendInfoWindow>
 
 	private IEnumerator StateWaitUserInfo( long aUserId )
 	{
-		// Each user is requested only once per window instance; later opens for that user wait on
-		// the cache filled by the callback.
+		// Each user is requested once per window instance (again after a failure); later opens for
+		// that user wait on the cache filled by the callback.
 		if( m_requestedUserInfo.Contains( aUserId ) == false )
 		{
 			m_requestedUserInfo.Add( aUserId );
@@ -58,6 +58,8 @@ public class AcMapFriendInfoWindow : AcWindowBase<AcMapFriendInfoWindow>
 			   m_userSimpleDataHeader.Header.result_code != Protocol.ResultCode.SUCCESS )
 			{
 				LcLogger.Error("FriendInfoWindow : Failed to Request SimpleUserData. [ " + m_userSimpleDataHeader.Header.result_message + " ]");
+				// Nothing was stored for this user, so a later open asks again.
+				m_requestedUserInfo.Remove( aUserId );
 				yield break;
 			}
 		}
@@ -180,10 +182,11 @@ public class AcMapFriendInfoWindow : AcWindowBase<AcMapFriendInfoWindow>
 			{
 				aData.user_simple_info.name = replaceName;
 			}
-		}
 
-		// Stored whatever the result code is. Add throws if the same user id arrives twice.
-		m_dictUserSimpleInfo.Add( aData.user_simple_info.user_id, aData.user_simple_info );
+			// Stored only for a success (a failure's answer may carry no user info). Add throws if
+			// the same user id arrives twice.
+			m_dictUserSimpleInfo.Add( aData.user_simple_info.user_id, aData.user_simple_info );
+		}
 
 		// Set last, so a waiting coroutine sees the header only once the info is in the
 		// dictionary.

@@ -179,6 +179,17 @@ public class MapTests
 			Player.Command("click m_buttonYes");
 			Play.Until(() => closed, 300, "friend max closed");
 			Play.Until(() => !AcMapFriendInfoWindow.Instance.IsOpen(), 300, "Bob's info closed");
+			// An unknown user's lookup fails, its answer without user info: the window stays closed, and a later open asks again.
+			int answers = 0;
+			AcNetworkManager.DgNetworkCallbackGetUserSimpleData answered = (aHeader, aData) => { answers++; return ENetworkReceiveCallbackResult.SUCCESS; };
+			AcNetworkManager.RegistNetworkCallbackGetUserSimpleData(answered);
+			AcMapFriendInfoWindow.Instance.Open(999L);
+			Play.Until(() => answers == 1, 300, "the unknown user's answer");
+			AcMapFriendInfoWindow.Instance.Open(999L);
+			Play.Until(() => answers == 2, 300, "the unknown user asked again");
+			AcNetworkManager.UnregistNetworkCallbackGetUserSimpleData(answered);
+			Player.Command("frames 30");
+			Assert.False(AcMapFriendInfoWindow.Instance.IsOpen());
 			bool declined = false;
 			AcMappingToAccountWindow.Instance.Open(() => declined = true);
 			Play.Until(() => AcMappingToAccountWindow.Instance.IsOpenComplete(), 300, "account link");
