@@ -92,6 +92,11 @@ public class AcMasterText
         {
             LcLogger.Error("error master data load : " + m_fileName, 1);
             m_masterDataLoadState = EMasterDataLoadState.ERROR;
+            if (m_callbackLoad != null)
+            {
+                m_callbackLoad();
+                m_callbackLoad = null;
+            }
             return;
         }
 

@@ -1,4 +1,5 @@
 using System.Globalization;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -50,6 +51,41 @@ public class MasterDataTests
 		finally
 		{
 			CultureInfo.CurrentCulture = before;
+		}
+	}
+
+	// A login whose map text does not load (its asset bundle holds another file) still builds the story's sequences, without that text.
+	[Fact]
+	public void ALoginWhoseMapTextFailsToLoadStillBuildsTheStorysSequences()
+	{
+		string shipped = Path.Combine(Engine.ResourcesPath, "..", "AssetBundles");
+		string assets = Path.Combine(Path.GetTempPath(), "assets-" + System.Guid.NewGuid().ToString("N"));
+		foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
+		{
+			string copy = Path.Combine(assets, Path.GetRelativePath(shipped, file));
+			Directory.CreateDirectory(Path.GetDirectoryName(copy));
+			File.Copy(file, copy.Contains("text_map00") ? Path.Combine(Path.GetDirectoryName(copy), "other.txt") : copy);
+		}
+		if (Singleton<AcMasterTextManager>.IsValid)
+		{
+			Singleton<AcMasterTextManager>.Instance.ClearMasterText("8bit_Param_Text_Map00");
+		}
+		try
+		{
+			using (StandIn.GameServer server = new StandIn.GameServer(Play.FreePort(), assets))
+			{
+				LcSingleton<AcNetworkManager>.Instance.ApplicationPause(true);
+				Play.NewInstall(server);
+				Play.LoginAs("tester");
+				Play.Until(Play.Shown("m_uiSkip"), 1000, "tap to start");
+				Play.Until(() => SingletonDontDestroyGameObject<AcSequenceManager>.Instance.IsReady, 100, "the story's sequences built");
+			}
+		}
+		finally
+		{
+			// The next start loads the shipped text again.
+			Singleton<AcMasterTextManager>.Instance.ClearMasterText("8bit_Param_Text_Map00");
+			Directory.Delete(assets, true);
 		}
 	}
 }
