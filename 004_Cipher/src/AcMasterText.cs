@@ -101,7 +101,7 @@ public class AcMasterText
         }
 
         LoadMasterData(LoadTsvFile(textAsset.text));
-        m_masterDataLoadState = EMasterDataLoadState.LOADED;
+        m_masterDataLoadState = EMasterDataLoadState.COMPLETE;
 
         if (m_callbackLoad != null)
         {

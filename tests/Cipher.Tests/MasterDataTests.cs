@@ -54,6 +54,18 @@ public class MasterDataTests
 		}
 	}
 
+	// The texts that a login loads (the local one and the map's) are ready.
+	[Fact]
+	public void TheTextsALoginLoadsAreReady()
+	{
+		using (StandIn.GameServer server = Play.StartServer())
+		{
+			Play.LoginAs("tester");
+			Play.Until(() => SingletonDontDestroyGameObject<AcSequenceManager>.Instance.IsReady, 1000, "the story's sequences built");
+			Assert.True(Singleton<AcMasterTextManager>.Instance.IsReady());
+		}
+	}
+
 	// A login whose map text does not load (its asset bundle holds another file) still builds the story's sequences, without that text.
 	[Fact]
 	public void ALoginWhoseMapTextFailsToLoadStillBuildsTheStorysSequences()
