@@ -663,7 +663,7 @@ public static class AcGameUtility
 
 	private static float _parseAbilityFloatParam00( AcMasterDataHeroAbilityRecord aRecord, int aLevel )
 	{
-		return float.Parse( aRecord.GetParam00( aLevel ) );
+		return float.Parse( aRecord.GetParam00( aLevel ), System.Globalization.CultureInfo.InvariantCulture );
 	}
 
 	private static int _parseAbilityIntParam00( AcMasterDataHeroAbilityRecord aRecord, int aLevel )
@@ -673,7 +673,7 @@ public static class AcGameUtility
 
 	private static float _parseAbilityFloatParam01( AcMasterDataHeroAbilityRecord aRecord, int aLevel )
 	{
-		return float.Parse( aRecord.GetParam01( aLevel ) );
+		return float.Parse( aRecord.GetParam01( aLevel ), System.Globalization.CultureInfo.InvariantCulture );
 	}
 
 	private static int _parseAbilityIntParam01( AcMasterDataHeroAbilityRecord aRecord, int aLevel )

@@ -1,4 +1,5 @@
 #region Header
+using System.Globalization;
 using UnityEngine;
 #endregion Header
 
@@ -142,9 +143,9 @@ public class AcMasterDataHeroAbilityRecord : AiDataRecord
 			return string.Empty;
 		}
 
-		// float.Parse throws on text that is not a number and uses the current culture, so a table
-		// with "0.5" may fail where the decimal separator is a comma.
-		float ability_f = float.Parse(ability);
+		// float.Parse throws on text that is not a number; the table's dotted ratios are read
+		// culture-invariant, so "0.5" is a half on a device whose decimal separator is a comma too.
+		float ability_f = float.Parse(ability, CultureInfo.InvariantCulture);
 		// Adding 0.5 before the int cast rounds half up only for non-negative values; a negative
 		// ratio such as -0.125 gives (int)(-12.0) = -12.
 		return (ability_f < 1.0f) ? ( (int)((ability_f * 100.0f) + 0.5f) ).ToString() : ability;
@@ -184,7 +185,7 @@ public class AcMasterDataHeroAbilityRecord : AiDataRecord
 			return string.Empty;
 		}
 
-		float ability_f = float.Parse(ability);
+		float ability_f = float.Parse(ability, CultureInfo.InvariantCulture);
 		return (ability_f < 1.0f) ? ( (int)((ability_f * 100.0f) + 0.5f) ).ToString() : ability;
 	}
 

@@ -54,6 +54,32 @@ public class MasterDataTests
 		}
 	}
 
+	// The hero ability table's dotted ratios, on the same device: shown as percentages and set as the ability's values.
+	[Fact]
+	public void HeroAbilityReadsItsDottedRatiosOnADeviceWithADecimalComma()
+	{
+		CultureInfo before = CultureInfo.CurrentCulture;
+		CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		comma.NumberFormat.NumberDecimalSeparator = ",";
+		comma.NumberFormat.NumberGroupSeparator = ".";
+		CultureInfo.CurrentCulture = comma;
+		try
+		{
+			AcMasterDataHeroAbilityRecord record = new AcMasterDataHeroAbilityRecord { AbilityType = 40, Param00_Lv01 = "0.125", Param01_Lv01 = "0.5" };
+			Assert.Equal("13", record.GetParam00IntString(1));
+			Assert.Equal("50", record.GetParam01IntString(1));
+			AcJobAbilityArgs args = new AcJobAbilityArgs();
+			AcGameUtility.SetAbilityParam(args, new AcMasterDataHeroAbilityRecord { AbilityType = 30, Param00_Lv01 = "3", Param01_Lv01 = "0.5" }, 1);
+			Assert.Equal(0.5f, args.ParamFloat01);
+			AcGameUtility.SetAbilityParam(args, new AcMasterDataHeroAbilityRecord { AbilityType = 20, Param00_Lv01 = "0.125" }, 1);
+			Assert.Equal(0.125f, args.ParamFloat00);
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = before;
+		}
+	}
+
 	// The texts that a login loads (the local one and the map's) are ready.
 	[Fact]
 	public void TheTextsALoginLoadsAreReady()
