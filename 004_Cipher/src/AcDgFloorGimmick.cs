@@ -604,6 +604,10 @@ public class AcDgFloorGimmick : AcDgFloorObject
         if( LcUtility.IsNullOrEmptyArray( aAnimationNameList ) )
         {
             m_resource.AnimationLink.Play( aFinalizeAnimationName );
+            if( aCallback != null )
+            {
+                aCallback();
+            }
 
             yield break;
         }
@@ -651,8 +655,8 @@ public class AcDgFloorGimmick : AcDgFloorObject
         }
 
 
-        // The callback runs only after the whole list has played; with an empty list only the
-        // final clip plays and the callback is never called.
+        // The callback runs only after the whole list has played; with an empty list it runs
+        // after the final clip starts, above.
         m_resource.AnimationLink.Play( aFinalizeAnimationName );
         if( aCallback != null )
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -318,6 +319,29 @@ public class DungeonPlayTests : IDisposable
 			List<AcDgFloorEnemy> enemies = AcDgGridManager.GetFloorEnemyList();
 			Assert.Equal(3, enemies.Count);
 			Assert.Equal(enemies.OrderBy(e => e.GridY).ThenBy(e => e.GridX).Select(e => e.ObjectId), AcDgGridManager.GetSortedFloorEnemyIdList());
+		}
+	}
+
+	//------------------------------------------------------------------------------------------------
+	// The floor's fader (AcDgGuiFader) and a gimmick's animation list: each calls back at its end.
+
+	[Fact]
+	public void GimmicksAnimationListCallsBackAfterItsClipsAndWithNoClipsAfterTheFinalOne()
+	{
+		using (Play.StartServer())
+		{
+			IntoTheTutorialsAttackStep();
+			// A gold bag, its model (which the asset bundles here lack) handed to it as its load would, with the clips played.
+			AcDgFloorGimmick gimmick = AcDgDungeonGenerator.CreateFieldGimmick(100, 3, 4, "10", EDgDir.None);
+			AcDgFloorObjectResourceBase model = new AcDgFloorObjectResourceBase { AnimationLink = new GameObject("model").AddComponent<Animation>() };
+			model.AnimationLink.AddClip(new AnimationClip(), "push");
+			model.AnimationLink.AddClip(new AnimationClip(), "idle_default");
+			typeof(AcDgFloorGimmick).GetMethod("_callbackResourceLoad", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(gimmick, new object[] { model });
+			int called = 0;
+			Assert.Equal(EResultCodeGame.SUCCESS, gimmick.PlayAnimationList(new[] { "push" }, new[] { 0.1f }, "idle_default", () => called++));
+			Play.Until(() => called == 1, 100, "called back after the clips");
+			Assert.Equal(EResultCodeGame.SUCCESS, gimmick.PlayAnimationList(new string[0], null, "idle_default", () => called++));
+			Play.Until(() => called == 2, 100, "called back with no clips");
 		}
 	}
 
