@@ -153,12 +153,12 @@ public class AcDgGuiFader : Singleton<AcDgGuiFader>
 		// フェードイン
         else if (m_widgetState == EWidgetState.Closing)
 		{
-            // The state is set to Hide before the callback so a callback that starts a new
-            // fade-out is accepted, but the object is deactivated right after it runs.
+            // The state is set to Hide and the object deactivated before the callback, so a
+            // callback that starts a new fade-out is accepted and runs.
             m_widgetState = EWidgetState.Hide;
 			m_twAlpha.enabled = false;
-			if( m_callback != null )	m_callback();
 			gameObject.SetActive( false );
+			if( m_callback != null )	m_callback();
 		}
 	}
 }

@@ -325,6 +325,27 @@ public class DungeonPlayTests : IDisposable
 	//------------------------------------------------------------------------------------------------
 	// The floor's fader (AcDgGuiFader) and a gimmick's animation list: each calls back at its end.
 
+	/// The scene's fader, its tween calling it back at its end as the scene file sets it.
+	private static void FaderCalledBackByItsTween()
+	{
+		AcDgGuiFader fader = Singleton<AcDgGuiFader>.Instance;
+		fader.GetComponentInChildren<TweenAlpha>(true).onFinished.Add(new EventDelegate(fader, "OnTweenEnd"));
+	}
+
+	[Fact]
+	public void FaderFadesOutAgainFromAFadeInsCallback()
+	{
+		using (Play.StartServer())
+		{
+			IntoTheTutorialsAttackStep();
+			FaderCalledBackByItsTween();
+			bool covered = false;
+			AcDgGuiFader.FadeOut(() => AcDgGuiFader.FadeIn(() => AcDgGuiFader.FadeOut(() => covered = true)));
+			Play.Until(() => covered, 600, "faded out, in and out again");
+			Assert.False(AcDgGuiFader.IsFading());
+		}
+	}
+
 	[Fact]
 	public void GimmicksAnimationListCallsBackAfterItsClipsAndWithNoClipsAfterTheFinalOne()
 	{
