@@ -131,12 +131,12 @@ public class AcDgGuiFader : Singleton<AcDgGuiFader>
             return;
         }
         Color color = m_spTarget.color;
-        // Forces full alpha and Hide without running the tween or the callback, so a later FadeOut
-        // is accepted.
+        // Forces full alpha and Show (faded out) without running the tween or the callback, so a
+        // later FadeIn is accepted.
         color.a = 1.0f;
         m_spTarget.color = color;
         m_twAlpha.enabled = false;
-        m_widgetState = EWidgetState.Hide;
+        m_widgetState = EWidgetState.Show;
     }
 
 	// TweenEnd

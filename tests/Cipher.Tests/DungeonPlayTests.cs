@@ -333,12 +333,16 @@ public class DungeonPlayTests : IDisposable
 	}
 
 	[Fact]
-	public void FaderFadesOutAgainFromAFadeInsCallback()
+	public void FaderFadesInFromItsForcedLookAndOutAgainFromAFadeInsCallback()
 	{
 		using (Play.StartServer())
 		{
 			IntoTheTutorialsAttackStep();
 			FaderCalledBackByItsTween();
+			bool shown = false;
+			AcDgGuiFader.SetFadeOut();
+			AcDgGuiFader.FadeIn(() => shown = true);
+			Play.Until(() => shown, 300, "faded in from the forced look");
 			bool covered = false;
 			AcDgGuiFader.FadeOut(() => AcDgGuiFader.FadeIn(() => AcDgGuiFader.FadeOut(() => covered = true)));
 			Play.Until(() => covered, 600, "faded out, in and out again");
