@@ -116,6 +116,8 @@ public class AcDgRecorder : Singleton<AcDgRecorder>
 
     /// <summary>ダンジョン開始時の所持金</summary>
     private int m_startGoldDg;
+    /// <summary>ダンジョン内の獲得ゴールド</summary>
+    private int m_gainGoldDg;
     /// <summary>ダンジョン内のモンスターから獲得したゴールド</summary>
     private int m_gainGoldMonsterDg;
     /// <summary>ダンジョン内のモンスターから獲得したゴールドの計測用最大値</summary>
@@ -353,8 +355,8 @@ public class AcDgRecorder : Singleton<AcDgRecorder>
 
     public int GainGoldDg
     {
-        get { return m_startGoldDg; }
-        set { m_startGoldDg = value; }
+        get { return m_gainGoldDg; }
+        set { m_gainGoldDg = value; }
     }
 
     public int GainGoldMonsterDg
