@@ -327,6 +327,9 @@ public static class Player
 			if (Object.FindObjectOfType(t) == null) PlaceWindowContents(Build(t.Name));
 		// The hero status's backgrounds (the first one's colour is the one blinking returns to).
 		Fill(Find("AcDgGuiHeroStatus"), "m_spBgList", 1);
+		// The fader's tween calls it back at its end.
+		Component fader = Find("AcDgGuiFader");
+		Get<TweenAlpha>(fader, "m_twAlpha").onFinished.Add(new EventDelegate((MonoBehaviour)fader, "OnTweenEnd"));
 		// The help panel prefab that the GUI system puts up: a panel with a collider, its background fading.
 		GameObject help = Resources.Load<GameObject>("HelpPanel");
 		help.AddComponent<UIPanel>();

@@ -325,20 +325,12 @@ public class DungeonPlayTests : IDisposable
 	//------------------------------------------------------------------------------------------------
 	// The floor's fader (AcDgGuiFader) and a gimmick's animation list: each calls back at its end.
 
-	/// The scene's fader, its tween calling it back at its end as the scene file sets it.
-	private static void FaderCalledBackByItsTween()
-	{
-		AcDgGuiFader fader = Singleton<AcDgGuiFader>.Instance;
-		fader.GetComponentInChildren<TweenAlpha>(true).onFinished.Add(new EventDelegate(fader, "OnTweenEnd"));
-	}
-
 	[Fact]
 	public void FaderFadesInFromItsForcedLookAndOutAgainFromAFadeInsCallback()
 	{
 		using (Play.StartServer())
 		{
 			IntoTheTutorialsAttackStep();
-			FaderCalledBackByItsTween();
 			bool shown = false;
 			AcDgGuiFader.SetFadeOut();
 			AcDgGuiFader.FadeIn(() => shown = true);
