@@ -1103,7 +1103,7 @@ public class AcDgDamage : Singleton<AcDgDamage>
             var equipWeapon = aFlrH.EquipWeaponItemOwnLink;
             // Passive effects 700 and 800 scale gold by PassiveEffectParam1, and experience by
             // Param0 below.
-            ratio *= float.Parse(equipWeapon.ItemRecordLink.PassiveEffectParam1);
+            ratio *= float.Parse(equipWeapon.ItemRecordLink.PassiveEffectParam1, System.Globalization.CultureInfo.InvariantCulture);
         }
         return ratio;
     }
@@ -1124,7 +1124,7 @@ public class AcDgDamage : Singleton<AcDgDamage>
             || aFlrH.IsEquipWeaponPassiveEffect(800u))
         {
             var equipWeapon = aFlrH.EquipWeaponItemOwnLink;
-            ratio *= float.Parse(equipWeapon.ItemRecordLink.PassiveEffectParam0);
+            ratio *= float.Parse(equipWeapon.ItemRecordLink.PassiveEffectParam0, System.Globalization.CultureInfo.InvariantCulture);
         }
         return ratio;
     }
