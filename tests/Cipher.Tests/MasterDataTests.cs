@@ -32,7 +32,7 @@ public class MasterDataTests
 
 	// A device whose culture writes decimals with a comma (its point groups thousands) still reads the tables' dotted ratios.
 	[Fact]
-	public void MonsterTableReadsItsDottedRatiosOnADeviceWithADecimalComma()
+	public void TablesReadTheirDottedRatiosOnADeviceWithADecimalComma()
 	{
 		CultureInfo before = CultureInfo.CurrentCulture;
 		CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
@@ -47,24 +47,7 @@ public class MasterDataTests
 				Play.Until(Play.Shown("m_uiSkip"), 1000, "tap to start");
 				Assert.Equal(0.05f, AcMasterDataMonster.GetMonsterData(1).AttackCriticalRatio);
 			}
-		}
-		finally
-		{
-			CultureInfo.CurrentCulture = before;
-		}
-	}
-
-	// The hero ability table's dotted ratios, on the same device: shown as percentages and set as the ability's values.
-	[Fact]
-	public void HeroAbilityReadsItsDottedRatiosOnADeviceWithADecimalComma()
-	{
-		CultureInfo before = CultureInfo.CurrentCulture;
-		CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
-		comma.NumberFormat.NumberDecimalSeparator = ",";
-		comma.NumberFormat.NumberGroupSeparator = ".";
-		CultureInfo.CurrentCulture = comma;
-		try
-		{
+			// The hero ability table's: shown as percentages and set as the ability's values.
 			AcMasterDataHeroAbilityRecord record = new AcMasterDataHeroAbilityRecord { AbilityType = 40, Param00_Lv01 = "0.125", Param01_Lv01 = "0.5" };
 			Assert.Equal("13", record.GetParam00IntString(1));
 			Assert.Equal("50", record.GetParam01IntString(1));
