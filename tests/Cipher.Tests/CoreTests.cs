@@ -6,6 +6,12 @@ using Xunit;
 [Collection("Engine")]
 public class CoreTests
 {
+	// The frames run here also run what a Player test left.
+	public CoreTests()
+	{
+		Play.CloseEarlierStart();
+	}
+
 	private static AcUserDataOwner LoadOwnerScene(string aSceneName)
 	{
 		AcUserDataOwner created = null;

@@ -69,13 +69,18 @@ public static class Play
 	public static StandIn.GameServer StartServer(params string[] aOptions)
 	{
 		ForgetAccount();
-		// The earlier start's connection, to its server now stopped, closed as when the game goes to the background (its
-		// reconnects, run out, would take a scene without the login's window back to Login; its requests wait for a connection).
-		LcSingleton<AcNetworkManager>.Instance.ApplicationPause(true);
+		CloseEarlierStart();
 		Engine.DataPath = Path.Combine(Path.GetTempPath(), "player-tests-" + Guid.NewGuid().ToString("N"));
 		StandIn.GameServer server = new StandIn.GameServer(FreePort(), Path.Combine(Engine.ResourcesPath, "..", "AssetBundles"), aOptions);
 		Player.Start(server.Url + "prpg", true);
 		return server;
+	}
+
+	/// The earlier start's connection, to its server now stopped, closed as when the game goes to the background (it stays
+	/// across scene loads: its reconnect, in a scene without the yes/no window, would load Login; its requests wait for a connection).
+	public static void CloseEarlierStart()
+	{
+		LcSingleton<AcNetworkManager>.Instance.ApplicationPause(true);
 	}
 
 	/// The game started again against aServer with new saved data (a new install), at its Login.
