@@ -95,7 +95,7 @@ public class MasterDataTests
 		{
 			using (StandIn.GameServer server = new StandIn.GameServer(Play.FreePort(), assets))
 			{
-				LcSingleton<AcNetworkManager>.Instance.ApplicationPause(true);
+				Play.CloseEarlierStart();
 				Play.NewInstall(server);
 				Play.LoginAs("tester");
 				Play.Until(Play.Shown("m_uiSkip"), 1000, "tap to start");
